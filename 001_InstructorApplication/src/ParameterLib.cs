@@ -1,0 +1,42 @@
+using Zalrevel.ManikinCapabilitiesHelperCsNet;
+using ObsaVex;
+using NetClientLib;
+using NetParamLibCS;
+using System;
+using System.ComponentModel;
+using System.Windows;
+
+namespace InstructorApplication
+{
+    static class ParameterLib
+    {
+        const string ParameterListName = "CL";
+
+        /// <summary>
+        /// Creates a mirrored parameter in the "CL" list, registers the action for later value
+        /// changes and calls it once at once so listeners see the initial value.
+        /// </summary>
+        internal static void Assign(out ParameterDocEventBool parameter, string name, Action action)
+        {
+            parameter = ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.DocEventBool, SendBehavior.WhenStarted) as ParameterDocEventBool;
+            parameter.AddValueListener((object o, PropertyChangedEventArgs p) => { action(); });
+            action();
+        }
+        internal static void Assign(out ParameterVariableInteger parameter, string name, Action action)
+        {
+            parameter = ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.VarInt, SendBehavior.WhenStarted) as ParameterVariableInteger;
+            parameter.AddValueListener((object o, PropertyChangedEventArgs p) => { action(); });
+            action();
+        }
+        /// <summary>
+        /// Requests ParameterType.DocEventBool whatever T is; if the created parameter is not a
+        /// ParameterDocValue&lt;T&gt; the cast yields null and AddValueListener throws.
+        /// </summary>
+        internal static void Assign<T>(out ParameterDocValue<T> parameter, string name, Action action) where T : IComparable<T>
+        {
+            parameter = ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.DocEventBool, SendBehavior.WhenStarted) as ParameterDocValue<T>;
+            parameter.AddValueListener((object o, PropertyChangedEventArgs p) => { action(); });
+            action();
+        }
+    }
+}

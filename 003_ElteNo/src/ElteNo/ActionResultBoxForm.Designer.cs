@@ -1,0 +1,58 @@
+namespace ElteNo
+{
+  partial class ActionResultBoxForm
+  {
+    /// <summary>
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && (components != null))
+      {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
+    #region Windows Form Designer generated code
+
+    /// <summary>
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActionResultBoxForm));
+      this.actionResultBox = new System.Windows.Forms.ListBox();
+      this.SuspendLayout();
+      // 
+      // actionResultBox
+      // 
+      resources.ApplyResources(this.actionResultBox, "actionResultBox");
+      this.actionResultBox.FormattingEnabled = true;
+      this.actionResultBox.Name = "actionResultBox";
+      // 
+      // ActionResultBoxForm
+      // 
+      resources.ApplyResources(this, "$this");
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+      this.ControlBox = false;
+      this.Controls.Add(this.actionResultBox);
+      this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+      this.Name = "ActionResultBoxForm";
+      this.ShowInTaskbar = false;
+      this.ResumeLayout(false);
+
+    }
+
+    #endregion
+
+    public System.Windows.Forms.ListBox actionResultBox;
+  }
+}

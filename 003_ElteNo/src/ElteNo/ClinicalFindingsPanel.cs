@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+using vbAccelerator.Components.Controls;
+
+namespace ElteNo
+{
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+
+using ElteNoPublic.Tools;
+
+namespace ElteNo
+{
+	public partial class ProgressMessageView : Window
+	{
+		/// <summary>
+		/// The data context is not set here; ProgressMessage.Show assigns it.
+		/// </summary>
+		public ProgressMessageView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,32 @@
+namespace ElteNo
+{
+    public delegate void ChildMinSizeChangedEventHandler();
+
+    public delegate void CollapseToggleEventHandler(object sender, CollapseToggleEventArgs e);
+
+    public enum DockingPolicies
+    {
+        INVALID = -1,
+        ALWAYSDOCKED = 0,
+        ALWAYSUNDOCKED = 1
+    }
+
+    public enum LayoutMode
+    {
+        AUTOLAYOUT = 0,
+        MANUALLAYOUT = 1,
+        MANUALMODEOLDCONVENTION = 2
+    }
+
+    public enum PanelSelection
+    {
+        Panel1 = 0,
+        Panel2 = 1,
+        Both = 2
+    }
+
+    public interface IControlForm
+    {
+        void UndockMe(UndockedControlForm undockedControlForm);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using ElteNoPublic;
+
+namespace ElteNo
+{
+    /// <summary>
+    /// Handler signature for countdown changes; it receives the new value.
+    /// </summary>
+    public delegate void CountdownChanged(int newValue);
+}

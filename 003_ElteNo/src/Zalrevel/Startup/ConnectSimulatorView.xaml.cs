@@ -1,0 +1,28 @@
+using System.Windows;
+using System.Windows.Controls;
+using ElteNoPublic.Startup.StartupWizard;
+using ElteNoPublic;
+using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
+using ElteNoPublic.Tools;
+using ElteNoPublic.Wizard;
+
+namespace Zalrevel.Startup
+{
+	/// <summary>
+	/// Interaction logic for ConnectSimulatorView.xaml
+	/// </summary>
+	public partial class ConnectSimulatorView : UserControl
+	{
+		/// <summary>
+		/// The view only builds its XAML. All of the step's behaviour lives in the view model.
+		/// </summary>
+		public ConnectSimulatorView()
+		{
+			this.InitializeComponent();
+
+		}
+
+
+
+	}
+}

@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+using Lleap.Ui.Base.Bases.UserControls;
+using LLEAPClientServerUtil.Events;
+
+namespace Zalrevel.Startup
+{
+    /// <summary>
+    /// View for selecting profile, complemented with typing free text.
+    /// </summary>
+    public partial class SelectProfileAdvView : LleapBaseSpecialIotUserControl
+    {
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+        public SelectProfileAdvView()=> InitializeComponent();
+    }
+}

@@ -1,0 +1,12 @@
+namespace Zalrevel.Startup
+{
+    /// <summary>
+    /// How a wizard step was left.
+    /// </summary>
+    public enum StopMethod
+    {
+        Back,
+        Next,
+        Close
+    }
+}

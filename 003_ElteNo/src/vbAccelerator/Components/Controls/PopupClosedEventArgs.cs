@@ -1,0 +1,7 @@
+namespace vbAccelerator.Components.Controls
+{
+	/// <summary>
+	/// Handler raised after a popup has closed.
+	/// </summary>
+	public delegate void PopupClosedEventHandler(object sender, PopupClosedEventArgs e);
+}
