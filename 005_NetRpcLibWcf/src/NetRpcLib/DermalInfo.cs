@@ -1,0 +1,13 @@
+using System;
+
+namespace NetRpcLib
+{
+    /// <summary>
+    /// A running dermal administration.
+    /// </summary>
+    [Serializable]
+    public class DermalInfo
+    {
+        public int indexKey;
+    }
+}

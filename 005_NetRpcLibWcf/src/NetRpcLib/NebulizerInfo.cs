@@ -1,0 +1,13 @@
+using System;
+
+namespace NetRpcLib
+{
+    /// <summary>
+    /// A running nebulizer.
+    /// </summary>
+    [Serializable]
+    public class NebulizerInfo
+    {
+        public int indexKey;
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for NetDataLib (outside library): kind of client registered at the simulator server.
+namespace NetDataLib
+{
+    public enum ClientType
+    {
+        Instructor,
+        APM,
+        VCA,
+        DebriefingSystem,
+    }
+}
