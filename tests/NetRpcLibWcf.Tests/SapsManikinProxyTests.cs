@@ -1,7 +1,10 @@
 using System;
 using System.Linq;
 using System.ServiceModel;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using NetDataLib;
 using NetFileLib.Wcf;
 using NetRpcLib;
@@ -96,6 +99,43 @@ namespace NetRpcLibWcf.Tests
             {
                 proxy.DisconnectAll();
                 manikinHost.Abort();
+            }
+        }
+
+        [Fact]
+        public void DuplexProxyRegistersAndReceivesServerCallback()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string address = "net.tcp://127.0.0.1:" + port + "/SapsManikinService";
+
+            TestDuplexManikinService service = new TestDuplexManikinService();
+            ServiceHost manikinHost = new ServiceHost(service);
+            manikinHost.AddServiceEndpoint(typeof(ISapsManikinService), new NetTcpBinding(SecurityMode.None), address);
+            manikinHost.Open();
+            ServiceHost fileHost = HostFileTransferService();
+            SapsManikinProxy proxy = new SapsManikinProxy();
+            try
+            {
+                string layout = null;
+                ManualResetEvent received = new ManualResetEvent(false);
+                proxy.SetModifyWindowLayoutCallback(delegate(string file) { layout = file; received.Set(); });
+
+                Assert.Equal(0, proxy.ConnectToServer(address, ClientType.VCA));
+                Assert.True(proxy.CanCallback);
+                Assert.Equal(ClientType.VCA, service.Clients.Single().ClientType);
+
+                service.Callback.ModifyWindowLayoutCallback("layout.xml");
+                Assert.True(received.WaitOne(5000));
+                Assert.Equal("layout.xml", layout);
+            }
+            finally
+            {
+                proxy.DisconnectAll();
+                manikinHost.Abort();
+                fileHost.Abort();
             }
         }
     }

@@ -77,7 +77,7 @@ namespace NetFileLib.Wcf.Client
 
         public void UploadFile(string localFileName, string remoteFileName, FileTransferCompleteDelegate transferComplete, object data)
         {
-            IFileTransferService service = Service;
+            CheckConnected();
             ThreadPool.QueueUserWorkItem(delegate
             {
                 bool success = Run(delegate { return UploadFileAndWait(localFileName, remoteFileName); });
@@ -88,7 +88,7 @@ namespace NetFileLib.Wcf.Client
 
         public void DownloadFile(string remoteFileName, string localFileName, FileTransferCompleteDelegate transferComplete, object data)
         {
-            IFileTransferService service = Service;
+            CheckConnected();
             ThreadPool.QueueUserWorkItem(delegate
             {
                 bool success = Run(delegate { return DownloadFileAndWait(remoteFileName, localFileName); });
@@ -97,12 +97,17 @@ namespace NetFileLib.Wcf.Client
             });
         }
 
+        private void CheckConnected()
+        {
+            if (mService == null)
+                throw new InvalidOperationException("FileTransferClient is not connected");
+        }
+
         private IFileTransferService Service
         {
             get
             {
-                if (mService == null)
-                    throw new InvalidOperationException("FileTransferClient is not connected");
+                CheckConnected();
                 return mService;
             }
         }
