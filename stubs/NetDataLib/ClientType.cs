@@ -7,5 +7,8 @@ namespace NetDataLib
         APM,
         VCA,
         DebriefingSystem,
+        Executer,
+        INSTRUCTOR,
+        MONITOR,
     }
 }
