@@ -543,7 +543,7 @@ namespace AVS2
                         // Recorded before the request is sent. If GetResponse throws,
                         // HasLastCommand stays true and ResendLastCommand can repeat it. It is
                         // cleared only after a response arrives.
-                        LastExecutedCommand = new LastCommand() { LastCommandEnum = LastCommandEnum.RecordingCommand, ID = ID, command = command }; // This command should be resent.
+                        LastExecutedCommand = new LastCommand() { LastCommandEnum = LastCommandEnum.RecordingCommand, ID = ID, command = command, license = license }; // This command should be resent.
 
                         if (request != null)
                         {
