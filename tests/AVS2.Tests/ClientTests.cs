@@ -164,7 +164,6 @@ namespace AVS2.Tests
             silent.Start();
             Socket accepted = null;
             silent.BeginAcceptSocket(r => { try { accepted = silent.EndAcceptSocket(r); } catch { } }, null);
-            Client.LastStatus = new SimViewStatus();
             var lost = new ManualResetEvent(false);
             SimViewStatus broadcast = null;
             Client.StatusHandler handler = (s, initial, once) => { broadcast = s; lost.Set(); };
