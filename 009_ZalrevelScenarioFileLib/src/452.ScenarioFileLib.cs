@@ -35,7 +35,7 @@ namespace Zalrevel.ScenarioFileLib {
             // Each ReporterRoleId is parsed as an unsigned 32-bit integer with whitespace
             // collapsed. The collection is built with a minimum count of 1 and -1 as its upper
             // bound.
-            this.m_ReporterRoleIdCol = new Zalrevel.ScenarioFile.XmlSimpleTypeCollection<uint>("ReporterRoleId", "", Conversions.ConversionType.type_ui4, 1, -1, null, WhitespaceUtils.WhitespaceRule.Collapse, new PrimitiveRestrictions("", "-1", "-1", "", "", "", "", "-1", "-1", "-1"));
+            this.m_ReporterRoleIdCol = new Zalrevel.ScenarioFile.XmlSimpleTypeCollection<uint>("ReporterRoleId", "", Conversions.ConversionType.UInt, 1, -1, null, WhitespaceUtils.WhitespaceRule.Collapse, new PrimitiveRestrictions("", "-1", "-1", "", "", "", "", "-1", "-1", "-1"));
         }
         
         /// <summary>
@@ -212,7 +212,7 @@ namespace Zalrevel.ScenarioFileLib {
         /// property in this class: Id is 0, DefaultColorIndex is 1 and IsInstructorRole is 2.
         /// Adding or reordering attributes must keep these indices in step.
         /// </summary>
-        [AttributeInfoPrimitiveAttribute("Id", "", Conversions.ConversionType.type_ui4, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("Id", "", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public uint Id {
             get {
                 return this.m_Id;
@@ -231,7 +231,7 @@ namespace Zalrevel.ScenarioFileLib {
         /// should test IsValidDefaultColorIndex first. Any successful set makes the value valid
         /// again.
         /// </summary>
-        [AttributeInfoPrimitiveAttribute("DefaultColorIndex", "", "IsValidDefaultColorIndex", Conversions.ConversionType.type_i4, null, WhitespaceUtils.WhitespaceRule.Collapse, "-1", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("DefaultColorIndex", "", "IsValidDefaultColorIndex", Conversions.ConversionType.Int, null, WhitespaceUtils.WhitespaceRule.Collapse, "-1", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public int DefaultColorIndex {
             get {
                 if ((this.m_IsValidDefaultColorIndex == false)) {
@@ -267,7 +267,7 @@ namespace Zalrevel.ScenarioFileLib {
             }
         }
         
-        [AttributeInfoPrimitiveAttribute("IsInstructorRole", "", Conversions.ConversionType.type_boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("IsInstructorRole", "", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool IsInstructorRole {
             get {
                 return this.m_IsInstructorRole;
@@ -563,7 +563,7 @@ namespace Zalrevel.ScenarioFileLib {
         /// value. When the attribute is absent, the attribute metadata supplies "false" as its
         /// default.
         /// </summary>
-        [AttributeInfoPrimitiveAttribute("SetAllOtherParamsToDefault", "", "IsValidSetAllOtherParamsToDefault", Conversions.ConversionType.type_boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("SetAllOtherParamsToDefault", "", "IsValidSetAllOtherParamsToDefault", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool SetAllOtherParamsToDefault {
             get {
                 if ((this.m_IsValidSetAllOtherParamsToDefault == false)) {

@@ -12,7 +12,7 @@ namespace Zalrevel.ScenarioFileLib
     ///  
     /// </summary>
     [
-    XmlObjectInfo(XmlObjectBase.XmlElementGroupType.TemplateGroup, XmlObjectBase.XmlElementType.ComplexType, "AllowedValuesType", "http://www.zalrevel.com/Scenario", true, false )
+    XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "AllowedValuesType", "http://www.zalrevel.com/Scenario", true, false )
     ]
     public class AllowedValuesType : XmlCommonBase
     {
@@ -23,7 +23,7 @@ namespace Zalrevel.ScenarioFileLib
             Registration.iRegistrationIndicator = 0;
             // Values use the preserve whitespace rule, so leading and trailing spaces stay part of
             // each allowed value.
-            m_AllowedValueCol = new XmlSimpleTypeCollection<string>("AllowedValue", "", Conversions.ConversionType.typeString, 1, -1, null, WhitespaceUtils.WhitespaceRule.wrPreserve,
+            m_AllowedValueCol = new XmlSimpleTypeCollection<string>("AllowedValue", "", Conversions.ConversionType.String, 1, -1, null, WhitespaceUtils.WhitespaceRule.Preserve,
                                     new PrimitiveRestrictions("", "-1","-1", "", "", "", "", "-1", "-1", "-1"));
         }
 

@@ -15,7 +15,7 @@ namespace Zalrevel.ScenarioFileLib
     ///  
     /// </summary>
     [
-    XmlObjectInfo(XmlObjectBase.XmlElementGroupType.TemplateGroup, XmlObjectBase.XmlElementType.ComplexType, "AndConditionType", "http://www.zalrevel.com/Scenario", true, true )
+    XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "AndConditionType", "http://www.zalrevel.com/Scenario", true, true )
     ]
     public class AndConditionType : XmlCommonBase, IConditionType
     {
@@ -41,7 +41,7 @@ namespace Zalrevel.ScenarioFileLib
             m_Transition = Enumerations.TransitionEnum.NONE;
             m_IsValidTransition = true;
             // Parsing "0" yields 0, the same default the attribute info below declares.
-            m_NextExecutionElementStorageId = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.wrCollapse);
+            m_NextExecutionElementStorageId = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
             m_IsValidNextExecutionElementStorageId = true;
             m_Description = null;
             m_Response = null;
@@ -136,7 +136,7 @@ namespace Zalrevel.ScenarioFileLib
         /// Use when Transition is specified. [Optional]
         /// </summary>
         [
-        AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.typeUnsignedInt, null, WhitespaceUtils.WhitespaceRule.wrCollapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+        AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
         ]
         public uint NextExecutionElementStorageId {
             // Throws while the flag is false, even though the field still holds 0.
@@ -168,7 +168,7 @@ namespace Zalrevel.ScenarioFileLib
                 // flag takes the requested value. The order keeps the setter from forcing the flag
                 // back to true.
                 if (value != m_IsValidNextExecutionElementStorageId) {
-                    NextExecutionElementStorageId = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.wrCollapse);
+                    NextExecutionElementStorageId = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
                     m_IsValidNextExecutionElementStorageId = value;
                 }
             }
@@ -180,7 +180,7 @@ namespace Zalrevel.ScenarioFileLib
         /// 
         /// </summary>
         [
-        ElementInfoSeqClsOpt("Description", "", XmlElementType.ComplexType, typeof(TranslatableStringType))
+        ElementInfoSeqClsOpt("Description", "", XmlElementType.Element, typeof(TranslatableStringType))
         ]
         public TranslatableStringType Description { 
             get { 
@@ -204,7 +204,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoSeqClsOpt("Response", "", XmlElementType.ComplexType, typeof(ResponseGroupType))
+        ElementInfoSeqClsOpt("Response", "", XmlElementType.Element, typeof(ResponseGroupType))
         ]
         public ResponseGroupType Response { 
             get { 
@@ -226,7 +226,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoSeqClsMnd("LeftTerm", "", XmlElementType.ComplexType, typeof(AnyConditionType), false)
+        ElementInfoSeqClsMnd("LeftTerm", "", XmlElementType.Element, typeof(AnyConditionType), false)
         ]
         public AnyConditionType LeftTerm { 
             get { 
@@ -248,7 +248,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoSeqClsMnd("RightTerm", "", XmlElementType.ComplexType, typeof(AnyConditionType), false)
+        ElementInfoSeqClsMnd("RightTerm", "", XmlElementType.Element, typeof(AnyConditionType), false)
         ]
         public AnyConditionType RightTerm { 
             get { 

@@ -13,7 +13,7 @@ namespace Zalrevel.ScenarioFileLib
     ///  
     /// </summary>
     [
-    XmlObjectInfo(XmlObjectBase.XmlElementGroupType.ChoiceGroup, XmlObjectBase.XmlElementType.ComplexType, "AnyConditionType", "http://www.zalrevel.com/Scenario", true, false )
+    XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.Element, "AnyConditionType", "http://www.zalrevel.com/Scenario", true, false )
     ]
     public class AnyConditionType : XmlCommonBase
     {
@@ -189,7 +189,7 @@ namespace Zalrevel.ScenarioFileLib
         /// 
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("TimeoutCondition", "", XmlElementType.ComplexType, typeof(TimeoutConditionType))
+        ElementInfoChoiceClsOpt("TimeoutCondition", "", XmlElementType.Element, typeof(TimeoutConditionType))
         ]
         public TimeoutConditionType TimeoutCondition { 
             get { 
@@ -220,7 +220,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("AndCondition", "", XmlElementType.ComplexType, typeof(AndConditionType))
+        ElementInfoChoiceClsOpt("AndCondition", "", XmlElementType.Element, typeof(AndConditionType))
         ]
         public AndConditionType AndCondition { 
             get { 
@@ -247,7 +247,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("OrCondition", "", XmlElementType.ComplexType, typeof(OrConditionType))
+        ElementInfoChoiceClsOpt("OrCondition", "", XmlElementType.Element, typeof(OrConditionType))
         ]
         public OrConditionType OrCondition { 
             get { 
@@ -272,7 +272,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
 		[
-		ElementInfoChoiceAbsClsOpt("EventCondition", "", XmlElementType.ComplexType, typeof(ClassFactory), "ISimpleConditionTypeCreateObject")
+		ElementInfoChoiceAbsClsOpt("EventCondition", "", XmlElementType.Element, typeof(ClassFactory), "ISimpleConditionTypeCreateObject")
         ]
         public ISimpleConditionType EventCondition { 
             get { 
@@ -299,7 +299,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("EventCountCondition", "", XmlElementType.ComplexType, typeof(EventCountConditionType))
+        ElementInfoChoiceClsOpt("EventCountCondition", "", XmlElementType.Element, typeof(EventCountConditionType))
         ]
         public EventCountConditionType EventCountCondition { 
             get { 
@@ -324,7 +324,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("EventValueCondition", "", XmlElementType.ComplexType, typeof(SingleValueConditionType))
+        ElementInfoChoiceClsOpt("EventValueCondition", "", XmlElementType.Element, typeof(SingleValueConditionType))
         ]
         public SingleValueConditionType EventValueCondition { 
             get { 
@@ -351,7 +351,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("EventValueSetCondition", "", XmlElementType.ComplexType, typeof(ValueSetConditionType))
+        ElementInfoChoiceClsOpt("EventValueSetCondition", "", XmlElementType.Element, typeof(ValueSetConditionType))
         ]
         public ValueSetConditionType EventValueSetCondition { 
             get { 
@@ -376,7 +376,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("ParamValueCondition", "", XmlElementType.ComplexType, typeof(SingleValueConditionType))
+        ElementInfoChoiceClsOpt("ParamValueCondition", "", XmlElementType.Element, typeof(SingleValueConditionType))
         ]
         public SingleValueConditionType ParamValueCondition { 
             get { 
@@ -404,7 +404,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("UserDefinedValueCondition", "", XmlElementType.ComplexType, typeof(SingleValueConditionType))
+        ElementInfoChoiceClsOpt("UserDefinedValueCondition", "", XmlElementType.Element, typeof(SingleValueConditionType))
         ]
         public SingleValueConditionType UserDefinedValueCondition { 
             get { 
@@ -431,7 +431,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("CompositeEventCondition", "", XmlElementType.ComplexType, typeof(CompositeEventConditionType))
+        ElementInfoChoiceClsOpt("CompositeEventCondition", "", XmlElementType.Element, typeof(CompositeEventConditionType))
         ]
         public CompositeEventConditionType CompositeEventCondition { 
             get { 
@@ -456,7 +456,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("DrugAmountCondition", "", XmlElementType.ComplexType, typeof(DrugAmountConditionType))
+        ElementInfoChoiceClsOpt("DrugAmountCondition", "", XmlElementType.Element, typeof(DrugAmountConditionType))
         ]
         public DrugAmountConditionType DrugAmountCondition { 
             get { 
@@ -481,7 +481,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("DrugInfusionCondition", "", XmlElementType.ComplexType, typeof(DrugInfusionConditionType))
+        ElementInfoChoiceClsOpt("DrugInfusionCondition", "", XmlElementType.Element, typeof(DrugInfusionConditionType))
         ]
         public DrugInfusionConditionType DrugInfusionCondition { 
             get { 
@@ -506,7 +506,7 @@ namespace Zalrevel.ScenarioFileLib
         ///  
         /// </summary>
         [
-        ElementInfoChoiceClsOpt("ExpressionCondition", "", XmlElementType.ComplexType, typeof(ExpressionConditionType))
+        ElementInfoChoiceClsOpt("ExpressionCondition", "", XmlElementType.Element, typeof(ExpressionConditionType))
         ]
         public ExpressionConditionType ExpressionCondition { 
             get { 

@@ -1,7 +1,6 @@
 using LiquidTechnologies.Runtime.Net40;
 using Zalrevel.ScenarioFile;
 using Conversions = LiquidTechnologies.Runtime.Net40.Conversions;
-using XmlUtils = LiquidTechnologies.Runtime.Net40.XmlUtils;
 
 namespace Zalrevel.ScenarioFileLib
 {
@@ -9,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
 	/// Maps this class to the complex type "CategoryType" in the scenario namespace; the serializer
 	/// reads member order and cardinality from the attributes below.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.SequenceGroup, XmlObjectBase.XmlElementType.ElementOnly, "CategoryType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.IsUnknown, null, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "CategoryType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
 	public class CategoryType : XmlCommonBase
 	{
 		protected bool m_IsValidIconId;
@@ -92,7 +91,7 @@ namespace Zalrevel.ScenarioFileLib
 			get { return "http://www.zalrevel.com/Scenario"; }
 		}
 
-		[AttributeInfoPrimitive("IconId", "", "IsValidIconId", Conversions.ConversionType.IsString, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("IconId", "", "IsValidIconId", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public string IconId
 		{
 			get
@@ -131,7 +130,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("Key", "", "IsValidKey", Conversions.ConversionType.IsUInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Key", "", "IsValidKey", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint Key
 		{
 			get
@@ -164,7 +163,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("ColorIndex", "", "IsValidColorIndex", Conversions.ConversionType.IsUInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("ColorIndex", "", "IsValidColorIndex", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint ColorIndex
 		{
 			get
@@ -197,7 +196,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsMnd("DisplayName", "", XmlElementType.ElementOnly, typeof(TranslatableStringType), false)]
+		[ElementInfoSeqClsMnd("DisplayName", "", XmlElementType.Element, typeof(TranslatableStringType), false)]
 		public TranslatableStringType DisplayName
 		{
 			get { return this.m_DisplayName; }
@@ -215,10 +214,10 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsCol("ViewItems", "", XmlElementType.ElementOnly)]
+		[ElementInfoSeqClsCol("ViewItems", "", XmlElementType.Element)]
 		public XmlObjectCollection<ViewItemsType> ViewItemsCol { get { return this.m_ViewItemsCol; } }
 
-		[ElementInfoSeqClsOpt("ReporterRoleIds", "", XmlElementType.ElementOnly, typeof(ReporterRoleIdsType))]
+		[ElementInfoSeqClsOpt("ReporterRoleIds", "", XmlElementType.Element, typeof(ReporterRoleIdsType))]
 		public ReporterRoleIdsType ReporterRoleIds
 		{
 			get { return this.m_ReporterRoleIds; }

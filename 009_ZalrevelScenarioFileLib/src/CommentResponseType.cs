@@ -1,7 +1,6 @@
 using LiquidTechnologies.Runtime.Net40;
 using Zalrevel.ScenarioFile;
 using Conversions = LiquidTechnologies.Runtime.Net40.Conversions;
-using XmlUtils = LiquidTechnologies.Runtime.Net40.XmlUtils;
 
 namespace Zalrevel.ScenarioFileLib
 {
@@ -9,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
 	/// Maps this class to "CommentResponseType"; the extra true flag sets it apart from the other
 	/// types here, which pass false.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.SequenceGroup, XmlObjectBase.XmlElementType.ElementOnly, "CommentResponseType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.IsUnknown, null, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "CommentResponseType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
 	public class CommentResponseType : XmlCommonBase, IResponseType
 	{
 		protected bool m_IsValidDelay_Seconds;
@@ -84,7 +83,7 @@ namespace Zalrevel.ScenarioFileLib
 		/// <summary>
 		/// The "0" in the metadata is the attribute's default, the same value Init assigns.
 		/// </summary>
-		[AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.IsUInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint Delay_Seconds
 		{
 			get
@@ -152,7 +151,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsOpt("Comment", "", XmlElementType.ElementOnly, typeof(TranslatableStringType))]
+		[ElementInfoSeqClsOpt("Comment", "", XmlElementType.Element, typeof(TranslatableStringType))]
 		public TranslatableStringType Comment
 		{
 			get { return this.m_Comment; }
@@ -171,7 +170,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsOpt("Grade", "", XmlElementType.ElementOnly, typeof(TranslatableStringType))]
+		[ElementInfoSeqClsOpt("Grade", "", XmlElementType.Element, typeof(TranslatableStringType))]
 		public TranslatableStringType Grade
 		{
 			get { return this.m_Grade; }
@@ -189,7 +188,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsOpt("GradeLogMessage", "", XmlElementType.ElementOnly, typeof(TranslatableStringType))]
+		[ElementInfoSeqClsOpt("GradeLogMessage", "", XmlElementType.Element, typeof(TranslatableStringType))]
 		public TranslatableStringType GradeLogMessage
 		{
 			get { return this.m_GradeLogMessage; }

@@ -1,14 +1,13 @@
 using LiquidTechnologies.Runtime.Net40;
 using Zalrevel.ScenarioFile;
 using Conversions = LiquidTechnologies.Runtime.Net40.Conversions;
-using XmlUtils = LiquidTechnologies.Runtime.Net40.XmlUtils;
 
 namespace Zalrevel.ScenarioFileLib
 {
 	/// <summary>
 	/// Wrapper for a list of CommentResponse elements in the scenario namespace.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.SequenceGroup, XmlObjectBase.XmlElementType.ElementOnly, "CommentResponsesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.IsUnknown, null, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "CommentResponsesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
 	public class CommentResponsesType : XmlCommonBase
 	{
 		protected XmlObjectCollection<CommentResponseType> m_CommentResponseCol;
@@ -55,7 +54,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 
-		[ElementInfoSeqClsCol("CommentResponse", "", XmlElementType.ElementOnly)]
+		[ElementInfoSeqClsCol("CommentResponse", "", XmlElementType.Element)]
 		public XmlObjectCollection<CommentResponseType> CommentResponseCol { get { return this.m_CommentResponseCol; } }
 		public override string Namespace{ get{ return "http://www.zalrevel.com/Scenario";} }
 		public override XmlObjectBase GetBase() { return this; }

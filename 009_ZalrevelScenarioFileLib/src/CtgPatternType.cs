@@ -7,8 +7,8 @@ namespace Zalrevel.ScenarioFileLib
     //  URI:     http://www.zalrevel.com/Scenario
     //  Content: Nested
     //
-    [LiquidTechnologies.Runtime.Net40.XmlObjectInfoAttribute(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.None,
-        LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Clr,
+    [LiquidTechnologies.Runtime.Net40.XmlObjectInfoAttribute(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.Sequence,
+        LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element,
         "CtgPatternType",
         "http://www.zalrevel.com/Scenario",
         true,
@@ -231,7 +231,7 @@ namespace Zalrevel.ScenarioFileLib
         [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsColAttribute(
             "Phase",
             "",
-            LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Clr)]
+            LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element)]
         public Zalrevel.ScenarioFile.XmlObjectCollection<Zalrevel.ScenarioFileLib.CtgPhase> PhaseCol
         {
             get { return m_PhaseCol; }
@@ -245,7 +245,7 @@ namespace Zalrevel.ScenarioFileLib
         [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsColAttribute(
             "Param",
             "",
-            LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Clr)]
+            LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element)]
         public Zalrevel.ScenarioFile.XmlObjectCollection<Zalrevel.ScenarioFileLib.CtgParam> ParamCol
         {
             get { return m_ParamCol; }

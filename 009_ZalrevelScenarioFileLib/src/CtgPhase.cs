@@ -7,8 +7,8 @@ namespace Zalrevel.ScenarioFileLib
     //  URI:     http://www.zalrevel.com/Scenario
     //  Content: Nested
     //
-    [LiquidTechnologies.Runtime.Net40.XmlObjectInfoAttribute(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.None,
-        LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Clr,
+    [LiquidTechnologies.Runtime.Net40.XmlObjectInfoAttribute(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.Sequence,
+        LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element,
         "CtgPhase",
         "http://www.zalrevel.com/Scenario",
         true,
@@ -81,7 +81,7 @@ namespace Zalrevel.ScenarioFileLib
         [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitiveAttribute(
             "MinDuration",
             "",
-            LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.Int32,
+            LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.Int,
             null,
             LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse,
             null,
@@ -120,7 +120,7 @@ namespace Zalrevel.ScenarioFileLib
         [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitiveAttribute(
             "MaxDuration",
             "",
-            LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.Int32,
+            LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.Int,
             null,
             LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse,
             null,
@@ -159,7 +159,7 @@ namespace Zalrevel.ScenarioFileLib
         [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsColAttribute(
             "Param",
             "",
-            LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Clr)]
+            LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element)]
         public Zalrevel.ScenarioFile.XmlObjectCollection<Zalrevel.ScenarioFileLib.CtgParam> ParamCol
         {
             get { return m_ParamCol; }

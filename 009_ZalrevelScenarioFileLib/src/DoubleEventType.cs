@@ -13,7 +13,7 @@ namespace Zalrevel.ScenarioFileLib
     /// getters throw LtInvalidStateException while the flag is false. Optional child elements are
     /// null when absent.
     /// </summary>
-    [XmlObjectInfo(XmlElementGroupType.None, XmlElementType.Element, "DoubleEventType", "http://www.zalrevel.com/Scenario", true, true, ConversionType.None, null, false)]
+    [XmlObjectInfo(XmlElementGroupType.Sequence, XmlElementType.Element, "DoubleEventType", "http://www.zalrevel.com/Scenario", true, true, ConversionType.None, null, false)]
     public class DoubleEventType : XmlCommonBase, IValueEventType, XmlObjectInterface, ICloneable, IEventType, IViewItemType
     {
 
@@ -307,7 +307,7 @@ namespace Zalrevel.ScenarioFileLib
 
 
 
-        [AttributeInfoPrimitiveAttribute("Key", "", "IsValidKey", ConversionType.UInt32, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitiveAttribute("Key", "", "IsValidKey", ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public uint Key
         {
             get

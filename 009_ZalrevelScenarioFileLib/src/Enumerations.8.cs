@@ -8,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
     /// Enumerations
     /// </summary>
 
-    public class Enumerations
+    public partial class Enumerations
     {
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Zalrevel.ScenarioFileLib {
   /// A handler entry with an optional Active attribute (default true), a mandatory Name element and
   /// one or more execution elements. It is used as the item type of HandlersType.HandlerCol.
   /// </summary>
-  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "HandlerExecutionElementsType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.type_none, null, false)]
+  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "HandlerExecutionElementsType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
   public class HandlerExecutionElementsType : XmlCommonBase, IExecutionElementsType {
     protected XmlObjectCollection<ExecutionElementType> m_ExecutionElementCol;
     protected bool m_IsValidActive;
@@ -62,7 +62,7 @@ namespace Zalrevel.ScenarioFileLib {
       get { return m_ExecutionElementCol; }
     }
     
-    [AttributeInfoPrimitive("Active", "", "IsValidActive", Conversions.ConversionType.type_boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "true", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+    [AttributeInfoPrimitive("Active", "", "IsValidActive", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "true", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
     public bool Active {
       get {
         // Reading Active while the flag is false throws instead of returning the stale default.
@@ -114,7 +114,7 @@ namespace Zalrevel.ScenarioFileLib {
   /// Groups zero or more handler responses. StopAllOther is an optional attribute that defaults to
   /// false.
   /// </summary>
-  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "HandlerResponseType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.type_none, null, false)]
+  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "HandlerResponseType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
   public class HandlerResponseType : XmlCommonBase {
     protected bool m_IsValidStopAllOther;
     protected bool m_StopAllOther;
@@ -155,7 +155,7 @@ namespace Zalrevel.ScenarioFileLib {
       get { return "http://www.zalrevel.com/Scenario"; }
     }
     
-    [AttributeInfoPrimitive("StopAllOther", "", "IsValidStopAllOther", Conversions.ConversionType.type_boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+    [AttributeInfoPrimitive("StopAllOther", "", "IsValidStopAllOther", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
     public bool StopAllOther {
       get {
         // Throws when the attribute is marked invalid. Check IsValidStopAllOther before reading.
@@ -190,7 +190,7 @@ namespace Zalrevel.ScenarioFileLib {
     public override string Namespace { get { return "http://www.zalrevel.com/Scenario"; } }
     public override XmlObjectBase GetBase() { return this; }
   }
-  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "HandlersType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.type_none, null, false)]
+  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "HandlersType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
   public class HandlersType : XmlCommonBase {
     protected XmlObjectCollection<HandlerExecutionElementsType> m_HandlerCol;
 
@@ -232,7 +232,7 @@ namespace Zalrevel.ScenarioFileLib {
   /// A response that switches the named item to NewState after Delay_Seconds seconds. Delay_Seconds
   /// is an unsigned 32-bit value with a default of 0.
   /// </summary>
-  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "HandlerType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.type_none, null, false)]
+  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "HandlerType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
   public class HandlerType : XmlCommonBase, IResponseType {
     protected bool m_IsValidDelay_Seconds;
     protected uint m_Delay_Seconds;
@@ -271,7 +271,7 @@ namespace Zalrevel.ScenarioFileLib {
       get { return "http://www.zalrevel.com/Scenario"; }
     }
     
-    [AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.type_ui4, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+    [AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
     public uint Delay_Seconds {
       get {
         // Throws when the attribute is marked invalid. A freshly built object starts valid with a
@@ -299,7 +299,7 @@ namespace Zalrevel.ScenarioFileLib {
       }
     }
     
-    [AttributeInfoPrimitive("Name", "", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+    [AttributeInfoPrimitive("Name", "", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
     public string Name {
       get {
         return m_Name;
@@ -330,7 +330,7 @@ namespace Zalrevel.ScenarioFileLib {
     public override string Namespace { get { return "http://www.zalrevel.com/Scenario"; } }
     public override XmlObjectBase GetBase() { return this; }
   }
-  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InitialEventValuesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.type_none, null, false)]
+  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InitialEventValuesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
   public class InitialEventValuesType : XmlCommonBase {
     protected XmlObjectCollection<InitialEventValueType> m_InitialEventValueCol;
 
@@ -371,7 +371,7 @@ namespace Zalrevel.ScenarioFileLib {
   /// <summary>
   /// One event Id paired with one or more initial values, kept as raw strings.
   /// </summary>
-  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InitialEventValueType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.type_none, null, false)]
+  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InitialEventValueType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
   public class InitialEventValueType : XmlCommonBase {
     protected string m_Id;
     protected XmlSimpleTypeCollection<string> m_InitialValueCol;
@@ -391,7 +391,7 @@ namespace Zalrevel.ScenarioFileLib {
       m_Id = "";
       // At least one InitialValue string is expected. Whitespace is preserved, and the
       // restrictions carry no length or pattern limits (-1 and empty).
-      m_InitialValueCol = new XmlSimpleTypeCollection<string>("InitialValue", "", Conversions.ConversionType.type_string, 1, -1, null, WhitespaceUtils.WhitespaceRule.Preserve, new PrimitiveRestrictions("", "-1", "-1", "", "", "", "", "-1", "-1", "-1"));
+      m_InitialValueCol = new XmlSimpleTypeCollection<string>("InitialValue", "", Conversions.ConversionType.String, 1, -1, null, WhitespaceUtils.WhitespaceRule.Preserve, new PrimitiveRestrictions("", "-1", "-1", "", "", "", "", "-1", "-1", "-1"));
     }
 
     override public object Clone() {
@@ -408,7 +408,7 @@ namespace Zalrevel.ScenarioFileLib {
       get { return "http://www.zalrevel.com/Scenario"; }
     }
     
-    [AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+    [AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
     public string Id {
       get {
         return m_Id;
@@ -433,7 +433,7 @@ namespace Zalrevel.ScenarioFileLib {
   /// <summary>
   /// A response identified by Id, with an optional delay in seconds that defaults to 0.
   /// </summary>
-  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InputDialogResponseType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.type_none, null, false)]
+  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InputDialogResponseType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
   public class InputDialogResponseType : XmlCommonBase, IResponseType {
     protected bool m_IsValidDelay_Seconds;
     protected uint m_Delay_Seconds;
@@ -467,7 +467,7 @@ namespace Zalrevel.ScenarioFileLib {
       get { return "http://www.zalrevel.com/Scenario"; }
     }
     
-    [AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.type_ui4, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+    [AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
     public uint Delay_Seconds {
       get {
         // Throws when the attribute is marked invalid. A freshly built object starts valid with a
@@ -495,7 +495,7 @@ namespace Zalrevel.ScenarioFileLib {
       }
     }
     
-    [AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+    [AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
     public string Id {
       get {
         return m_Id;
@@ -512,7 +512,7 @@ namespace Zalrevel.ScenarioFileLib {
     public override string Namespace { get { return "http://www.zalrevel.com/Scenario"; } }
     public override XmlObjectBase GetBase() { return this; }
   }
-  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InputDialogsType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.type_none, null, false)]
+  [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InputDialogsType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
   public class InputDialogsType : XmlCommonBase {
     protected XmlObjectCollection<InputDialogType> m_InputDialogCol;
 

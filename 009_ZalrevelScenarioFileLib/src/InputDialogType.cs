@@ -8,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
 /// <summary>
 /// Class to represent the XML Element 'InputDialogType'
 /// </summary>
-[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Class, "InputDialogType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.String, null, false)]
+[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InputDialogType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.String, null, false)]
 public class InputDialogType : Zalrevel.ScenarioFile.XmlCommonBase
 {
     #region Member Fields
@@ -115,7 +115,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
     /// <summary>
     /// Gets or sets the value of the DialogName attribute.
     /// </summary>
-    [AttributeInfoPrimitive("DialogName", "", Conversions.ConversionType.StringSeq, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+    [AttributeInfoPrimitive("DialogName", "", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
     
     public string DialogName
     {
@@ -302,7 +302,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
     /// <summary>
     /// Gets or Sets the Title child element
     /// </summary>
-    [ElementInfoSeqClsMnd("Title", "", XmlElementType.Class, typeof(TranslatableStringType), false)]
+    [ElementInfoSeqClsMnd("Title", "", XmlElementType.Element, typeof(TranslatableStringType), false)]
     
     public TranslatableStringType Title
     {
@@ -328,7 +328,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
     /// <summary>
     /// Gets or Sets the Content child element
     /// </summary>
-    [ElementInfoSeqClsMnd("Content", "", XmlElementType.Class, typeof(TranslatableStringType), false)]
+    [ElementInfoSeqClsMnd("Content", "", XmlElementType.Element, typeof(TranslatableStringType), false)]
     
     public TranslatableStringType Content
     {
@@ -353,7 +353,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
     /// <summary>
     /// Gets or Sets the Buttons child element
     /// </summary>
-    [ElementInfoSeqClsMnd("Buttons", "", XmlElementType.Class, typeof(ButtonsType), true)]
+    [ElementInfoSeqClsMnd("Buttons", "", XmlElementType.Element, typeof(ButtonsType), true)]
     
     public ButtonsType Buttons
     {
@@ -378,7 +378,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
     /// <summary>
     /// Gets or Sets the ReporterRoleIds child element
     /// </summary>
-    [ElementInfoSeqClsOpt("ReporterRoleIds", "", XmlElementType.Class, typeof(ReporterRoleIdsType))]
+    [ElementInfoSeqClsOpt("ReporterRoleIds", "", XmlElementType.Element, typeof(ReporterRoleIdsType))]
     public ReporterRoleIdsType ReporterRoleIds
     {
         get

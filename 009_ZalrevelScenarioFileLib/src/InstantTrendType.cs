@@ -8,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
 /// <summary>
 /// Class to represent the XML Element 'InstantTrendType'
 /// </summary>
-[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Class, "InstantTrendType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.String, null, false)]
+[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InstantTrendType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.String, null, false)]
 public class InstantTrendType : Zalrevel.ScenarioFile.XmlCommonBase
 {
     #region Member Fields

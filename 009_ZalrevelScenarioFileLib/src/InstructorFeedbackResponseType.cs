@@ -8,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
 /// <summary>
 /// Class to represent the XML Element 'InstructorFeedbackResponseType'
 /// </summary>
-[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Class, "InstructorFeedbackResponseType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.String, null, false)]
+[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InstructorFeedbackResponseType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.String, null, false)]
 public class InstructorFeedbackResponseType : Zalrevel.ScenarioFile.XmlCommonBase, IResponseType
 {
     #region Member Fields
@@ -250,7 +250,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
     /// <summary>
     /// Gets or Sets the Feedback child element
     /// </summary>
-    [ElementInfoSeqClsMnd("Feedback", "", XmlElementType.Class, typeof(TranslatableStringType), false)]
+    [ElementInfoSeqClsMnd("Feedback", "", XmlElementType.Element, typeof(TranslatableStringType), false)]
     
     public TranslatableStringType Feedback
     {
@@ -276,7 +276,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
     /// <summary>
     /// Gets or Sets the ReporterRoleIds child element
     /// </summary>
-    [ElementInfoSeqClsOpt("ReporterRoleIds", "", XmlElementType.Class, typeof(ReporterRoleIdsType))]
+    [ElementInfoSeqClsOpt("ReporterRoleIds", "", XmlElementType.Element, typeof(ReporterRoleIdsType))]
     public ReporterRoleIdsType ReporterRoleIds
     {
         get

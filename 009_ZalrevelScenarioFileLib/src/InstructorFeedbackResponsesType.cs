@@ -8,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
 /// <summary>
 /// Class to represent the XML Element 'InstructorFeedbackResponsesType'
 /// </summary>
-[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Class, "InstructorFeedbackResponsesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.String, null, false)]
+[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "InstructorFeedbackResponsesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.String, null, false)]
 public class InstructorFeedbackResponsesType : Zalrevel.ScenarioFile.XmlCommonBase
 {
     #region Member Fields
@@ -77,7 +77,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
     /// <summary>
     /// Gets or Sets the InstructorFeedbackResponse child element
     /// </summary>
-    [ElementInfoSeqClsCol("InstructorFeedbackResponse", "", XmlElementType.Class)]
+    [ElementInfoSeqClsCol("InstructorFeedbackResponse", "", XmlElementType.Element)]
     public Zalrevel.ScenarioFile.XmlObjectCollection<InstructorFeedbackResponseType> InstructorFeedbackResponseCol
     {
         // Read-only: callers change the contents of this collection but cannot replace it, so it

@@ -7,7 +7,7 @@ namespace Zalrevel.ScenarioFileLib
   /// must match the strings returned by TargetNamespace and Namespace below, or reading and writing
   /// will not line up with this type.
   /// </summary>
-  [XmlObjectInfoAttribute(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.None, XmlObjectBase.XmlElementType.None, "PresetType", "http://www.zalrevel.com/Scenario", true, false)]
+  [XmlObjectInfoAttribute(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "PresetType", "http://www.zalrevel.com/Scenario", true, false)]
   public class PresetType : XmlCommonBase
   {
     /// <summary>
@@ -323,7 +323,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Required attribute "myType", stored as a Unicode string with whitespace kept as given.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("myType","",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("myType","",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string MyType
     {
       get { return m_MyType; }
@@ -348,7 +348,7 @@ namespace Zalrevel.ScenarioFileLib
     /// Required attribute "presetName". The whitespace handling and check order are the same as for
     /// MyType.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("presetName","",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("presetName","",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string PresetName
     {
       get { return m_PresetName; }
@@ -367,7 +367,7 @@ namespace Zalrevel.ScenarioFileLib
     /// Required integer attribute "typeIndex". XmlInt with CollapseWhitespace means surrounding
     /// whitespace in the file is dropped when the number is read.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("typeIndex","",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("typeIndex","",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int TypeIndex
     {
       get { return m_TypeIndex; }
@@ -386,7 +386,7 @@ namespace Zalrevel.ScenarioFileLib
     /// Optional attribute. The third argument names the flag property the XML layer consults to
     /// decide whether the attribute is present.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("heartWholeArea","","IsValidHeartWholeArea",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("heartWholeArea","","IsValidHeartWholeArea",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string HeartWholeArea
     {
       get 
@@ -442,7 +442,7 @@ namespace Zalrevel.ScenarioFileLib
     /// Optional integer attribute. It follows the same flag rules as HeartWholeArea, with 0 as the
     /// reset value.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("heartWholeVolume","","IsValidHeartWholeVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("heartWholeVolume","","IsValidHeartWholeVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int HeartWholeVolume
     {
       get 
@@ -489,7 +489,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Optional aortic area sound. It behaves like HeartWholeArea, with restriction index 5.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("aorticArea","","IsValidAorticArea",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("aorticArea","","IsValidAorticArea",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string AorticArea
     {
       get 
@@ -531,7 +531,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Optional aortic volume. It behaves like HeartWholeVolume, with restriction index 6.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("aorticVolume","","IsValidAorticVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("aorticVolume","","IsValidAorticVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int AorticVolume
     {
       get 
@@ -572,7 +572,7 @@ namespace Zalrevel.ScenarioFileLib
     /// Optional pulmonary area sound, with restriction index 7. A flag and value pair with the same
     /// rules as the heart area.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("pulmonaryArea","","IsValidPulmonaryArea",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("pulmonaryArea","","IsValidPulmonaryArea",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string PulmonaryArea
     {
       get 
@@ -613,7 +613,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Optional pulmonary volume, with restriction index 8.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("pulmonaryVolume","","IsValidPulmonaryVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("pulmonaryVolume","","IsValidPulmonaryVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int PulmonaryVolume
     {
       get 
@@ -653,7 +653,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Optional tricuspid area sound, with restriction index 9.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("tricuspidArea","","IsValidTricuspidArea",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("tricuspidArea","","IsValidTricuspidArea",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string TricuspidArea
     {
       get 
@@ -694,7 +694,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Optional tricuspid volume, with restriction index 10.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("tricuspidVolume","","IsValidTricuspidVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("tricuspidVolume","","IsValidTricuspidVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int TricuspidVolume
     {
       get 
@@ -734,7 +734,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Optional mitral area sound, with restriction index 11.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("mitralArea","","IsValidMitralArea",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("mitralArea","","IsValidMitralArea",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string MitralArea
     {
       get 
@@ -775,7 +775,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Optional mitral volume, with restriction index 12.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("mitralVolume","","IsValidMitralVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("mitralVolume","","IsValidMitralVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int MitralVolume
     {
       get 
@@ -816,7 +816,7 @@ namespace Zalrevel.ScenarioFileLib
     /// Lung lobe sounds start here. Each lobe has a string sound and an integer volume, with
     /// indexes running in pairs from 13 to 30.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("leftUpperLobeAnteriorPresetLungsAudio","","IsValidLeftUpperLobeAnteriorPresetLungsAudio",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("leftUpperLobeAnteriorPresetLungsAudio","","IsValidLeftUpperLobeAnteriorPresetLungsAudio",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string LeftUpperLobeAnteriorPresetLungsAudio
     {
       get 
@@ -857,7 +857,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Optional volume for the same lobe, with index 14.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("leftUpperLobeAnteriorPresetVolumeLungsAudio","","IsValidLeftUpperLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("leftUpperLobeAnteriorPresetVolumeLungsAudio","","IsValidLeftUpperLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int LeftUpperLobeAnteriorPresetVolumeLungsAudio
     {
       get 
@@ -897,7 +897,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 15.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("leftLowerLobeAnteriorPresetLungsAudio","","IsValidLeftLowerLobeAnteriorPresetLungsAudio",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("leftLowerLobeAnteriorPresetLungsAudio","","IsValidLeftLowerLobeAnteriorPresetLungsAudio",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string LeftLowerLobeAnteriorPresetLungsAudio
     {
       get 
@@ -938,7 +938,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 16.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("leftLowerLobeAnteriorPresetVolumeLungsAudio","","IsValidLeftLowerLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("leftLowerLobeAnteriorPresetVolumeLungsAudio","","IsValidLeftLowerLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int LeftLowerLobeAnteriorPresetVolumeLungsAudio
     {
       get 
@@ -978,7 +978,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 17.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("leftUpperLobePosteriorPresetLungsAudio","","IsValidLeftUpperLobePosteriorPresetLungsAudio",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("leftUpperLobePosteriorPresetLungsAudio","","IsValidLeftUpperLobePosteriorPresetLungsAudio",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string LeftUpperLobePosteriorPresetLungsAudio
     {
       get 
@@ -1019,7 +1019,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 18.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("leftUpperLobePosteriorPresetVolumeLungsAudio","","IsValidLeftUpperLobePosteriorPresetVolumeLungsAudio",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("leftUpperLobePosteriorPresetVolumeLungsAudio","","IsValidLeftUpperLobePosteriorPresetVolumeLungsAudio",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int LeftUpperLobePosteriorPresetVolumeLungsAudio
     {
       get 
@@ -1059,7 +1059,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 19.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("leftLowerLobePosteriorPresetLungsAudio","","IsValidLeftLowerLobePosteriorPresetLungsAudio",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("leftLowerLobePosteriorPresetLungsAudio","","IsValidLeftLowerLobePosteriorPresetLungsAudio",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string LeftLowerLobePosteriorPresetLungsAudio
     {
       get 
@@ -1100,7 +1100,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 20.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("leftLowerLobePosteriorPresetVolumeLungsAudio","","IsValidLeftLowerLobePosteriorPresetVolumeLungsAudio",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("leftLowerLobePosteriorPresetVolumeLungsAudio","","IsValidLeftLowerLobePosteriorPresetVolumeLungsAudio",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int LeftLowerLobePosteriorPresetVolumeLungsAudio
     {
       get 
@@ -1140,7 +1140,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Right lung lobes start here, with index 21.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightUpperLobeAnteriorPresetLungsAudio","","IsValidRightUpperLobeAnteriorPresetLungsAudio",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightUpperLobeAnteriorPresetLungsAudio","","IsValidRightUpperLobeAnteriorPresetLungsAudio",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string RightUpperLobeAnteriorPresetLungsAudio
     {
       get 
@@ -1181,7 +1181,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 22.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightUpperLobeAnteriorPresetVolumeLungsAudio","","IsValidRightUpperLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightUpperLobeAnteriorPresetVolumeLungsAudio","","IsValidRightUpperLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int RightUpperLobeAnteriorPresetVolumeLungsAudio
     {
       get 
@@ -1221,7 +1221,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 23.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightMiddleLobeAnteriorPresetLungsAudio","","IsValidRightMiddleLobeAnteriorPresetLungsAudio",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightMiddleLobeAnteriorPresetLungsAudio","","IsValidRightMiddleLobeAnteriorPresetLungsAudio",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string RightMiddleLobeAnteriorPresetLungsAudio
     {
       get 
@@ -1262,7 +1262,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 24.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightMiddleLobeAnteriorPresetVolumeLungsAudio","","IsValidRightMiddleLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightMiddleLobeAnteriorPresetVolumeLungsAudio","","IsValidRightMiddleLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int RightMiddleLobeAnteriorPresetVolumeLungsAudio
     {
       get 
@@ -1302,7 +1302,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 25.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightLowerLobeAnteriorPresetLungsAudio","","IsValidRightLowerLobeAnteriorPresetLungsAudio",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightLowerLobeAnteriorPresetLungsAudio","","IsValidRightLowerLobeAnteriorPresetLungsAudio",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string RightLowerLobeAnteriorPresetLungsAudio
     {
       get 
@@ -1343,7 +1343,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 26.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightLowerLobeAnteriorPresetVolumeLungsAudio","","IsValidRightLowerLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightLowerLobeAnteriorPresetVolumeLungsAudio","","IsValidRightLowerLobeAnteriorPresetVolumeLungsAudio",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int RightLowerLobeAnteriorPresetVolumeLungsAudio
     {
       get 
@@ -1383,7 +1383,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 27.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightUpperLobePosteriorPresetLungsAudio","","IsValidRightUpperLobePosteriorPresetLungsAudio",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightUpperLobePosteriorPresetLungsAudio","","IsValidRightUpperLobePosteriorPresetLungsAudio",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string RightUpperLobePosteriorPresetLungsAudio
     {
       get 
@@ -1424,7 +1424,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 28.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightUpperLobePosteriorPresetVolumeLungsAudio","","IsValidRightUpperLobePosteriorPresetVolumeLungsAudio",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightUpperLobePosteriorPresetVolumeLungsAudio","","IsValidRightUpperLobePosteriorPresetVolumeLungsAudio",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int RightUpperLobePosteriorPresetVolumeLungsAudio
     {
       get 
@@ -1464,7 +1464,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 29.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightLowerLobePosteriorPresetLungsAudio","","IsValidRightLowerLobePosteriorPresetLungsAudio",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightLowerLobePosteriorPresetLungsAudio","","IsValidRightLowerLobePosteriorPresetLungsAudio",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string RightLowerLobePosteriorPresetLungsAudio
     {
       get 
@@ -1505,7 +1505,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 30, the last lung value.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("rightLowerLobePosteriorPresetVolumeLungsAudio","","IsValidRightLowerLobePosteriorPresetVolumeLungsAudio",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("rightLowerLobePosteriorPresetVolumeLungsAudio","","IsValidRightLowerLobePosteriorPresetVolumeLungsAudio",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int RightLowerLobePosteriorPresetVolumeLungsAudio
     {
       get 
@@ -1545,7 +1545,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Bowel sounds start here: one overall value and four quadrants, with indexes 31 to 40.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowel","","IsValidBowel",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowel","","IsValidBowel",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string Bowel
     {
       get 
@@ -1586,7 +1586,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 32.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowelVolume","","IsValidBowelVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowelVolume","","IsValidBowelVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int BowelVolume
     {
       get 
@@ -1626,7 +1626,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 33.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowelLowerLeft","","IsValidBowelLowerLeft",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowelLowerLeft","","IsValidBowelLowerLeft",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string BowelLowerLeft
     {
       get 
@@ -1667,7 +1667,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 34.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowelLowerLeftVolume","","IsValidBowelLowerLeftVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowelLowerLeftVolume","","IsValidBowelLowerLeftVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int BowelLowerLeftVolume
     {
       get 
@@ -1707,7 +1707,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 35.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowelLowerRight","","IsValidBowelLowerRight",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowelLowerRight","","IsValidBowelLowerRight",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string BowelLowerRight
     {
       get 
@@ -1748,7 +1748,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 36.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowelLowerRightVolume","","IsValidBowelLowerRightVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowelLowerRightVolume","","IsValidBowelLowerRightVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int BowelLowerRightVolume
     {
       get 
@@ -1788,7 +1788,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 37.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowelUpperLeft","","IsValidBowelUpperLeft",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowelUpperLeft","","IsValidBowelUpperLeft",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string BowelUpperLeft
     {
       get 
@@ -1829,7 +1829,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 38.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowelUpperLeftVolume","","IsValidBowelUpperLeftVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowelUpperLeftVolume","","IsValidBowelUpperLeftVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int BowelUpperLeftVolume
     {
       get 
@@ -1869,7 +1869,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 39.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowelUpperRight","","IsValidBowelUpperRight",Conversions.ConversionType.UnicodeString,null, WhitespaceUtils.WhitespaceRule.PreserveWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowelUpperRight","","IsValidBowelUpperRight",Conversions.ConversionType.String,null, WhitespaceUtils.WhitespaceRule.Preserve,null,"","-1","-1","","","","","-1","-1","-1")]
     public string BowelUpperRight
     {
       get 
@@ -1910,7 +1910,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Index 40, the highest restriction index. A new attribute added after this one would take 41.
     /// </summary>
-    [AttributeInfoPrimitiveAttribute("bowelUpperRightVolume","","IsValidBowelUpperRightVolume",Conversions.ConversionType.XmlInt,null, WhitespaceUtils.WhitespaceRule.CollapseWhitespace,null,"","-1","-1","","","","","-1","-1","-1")]
+    [AttributeInfoPrimitiveAttribute("bowelUpperRightVolume","","IsValidBowelUpperRightVolume",Conversions.ConversionType.Int,null, WhitespaceUtils.WhitespaceRule.Collapse,null,"","-1","-1","","","","","-1","-1","-1")]
     public int BowelUpperRightVolume
     {
       get 

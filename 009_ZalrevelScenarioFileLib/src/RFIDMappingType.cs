@@ -6,7 +6,7 @@ namespace Zalrevel.ScenarioFileLib
 	// Element Name:- RFIDMappingType
 	// Type Namespace:- "http://www.zalrevel.com/Scenario"
 	// Element Namespace:- "http://www.zalrevel.com/Scenario"
-	[XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.NoParticle,XmlObjectBase.XmlElementType.Element,"RFIDMappingType","http://www.zalrevel.com/Scenario",true,false,Conversions.ConversionType.Unknown,null, false)]
+	[XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Sequence,XmlObjectBase.XmlElementType.Element,"RFIDMappingType","http://www.zalrevel.com/Scenario",true,false,Conversions.ConversionType.None,null, false)]
 	public class RFIDMappingType : Zalrevel.ScenarioFile.XmlCommonBase
 	{
 		#region Constructors
@@ -48,15 +48,15 @@ namespace Zalrevel.ScenarioFileLib
 				// Tag has no schema default, so it starts invalid and reading it throws until a
 				// value is assigned.
 				this.m_IsValidTag=false;
-				this.m_UseFlowMeter=Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+				this.m_UseFlowMeter=Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Collapse);
 				this.m_IsValidUseFlowMeter=true;
-				this.m_ReregisterAutomaticallyWithinSec=Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+				this.m_ReregisterAutomaticallyWithinSec=Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 				this.m_IsValidReregisterAutomaticallyWithinSec=true;
 				// Both dialog timeouts default to 5 seconds, both here and when their validity is
 				// toggled.
-				this.m_InRangeDialogTimeoutSeconds=Conversions.i4FromString("5", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+				this.m_InRangeDialogTimeoutSeconds=Conversions.i4FromString("5", WhitespaceUtils.WhitespaceRule.Collapse);
 				this.m_IsValidInRangeDialogTimeoutSeconds=true;
-				this.m_OutOfRangeDialogTimeoutSeconds=Conversions.i4FromString("5", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+				this.m_OutOfRangeDialogTimeoutSeconds=Conversions.i4FromString("5", WhitespaceUtils.WhitespaceRule.Collapse);
 				this.m_IsValidOutOfRangeDialogTimeoutSeconds=true;
 				this.m_ValidAntennas=new ValidAntennasType("ValidAntennas");
 				this.m_InRangeEvent=new AnyViewItemType("InRangeEvent");
@@ -92,7 +92,7 @@ namespace Zalrevel.ScenarioFileLib
 		#region Properties
 		protected override string TargetNamespace { get { return "http://www.zalrevel.com/Scenario"; } }
 		// Attribute:- Tag
-		[AttributeInfoPrimitiveAttribute("Tag","","IsValidTag",Conversions.ConversionType.st,null,WhitespaceUtils.WhitespaceRule.ReplaceAndTrim,null,"","-1","-1","","","","","-1","-1","-1")]
+		[AttributeInfoPrimitiveAttribute("Tag","","IsValidTag",Conversions.ConversionType.String,null,WhitespaceUtils.WhitespaceRule.Replace,null,"","-1","-1","","","","","-1","-1","-1")]
 		public String Tag
 		{
 		
@@ -128,7 +128,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 		// Attribute:- UseFlowMeter
-		[AttributeInfoPrimitiveAttribute("UseFlowMeter","","IsValidUseFlowMeter",Conversions.ConversionType.b,null,WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue,"false","","-1","-1","","","","","-1","-1","-1")]
+		[AttributeInfoPrimitiveAttribute("UseFlowMeter","","IsValidUseFlowMeter",Conversions.ConversionType.Boolean,null,WhitespaceUtils.WhitespaceRule.Collapse,"false","","-1","-1","","","","","-1","-1","-1")]
 		public Boolean UseFlowMeter
 		{
 		
@@ -155,13 +155,13 @@ namespace Zalrevel.ScenarioFileLib
 				{
 					// Same pattern as the other flags: the value resets to its default of false,
 					// then the flag takes the requested state.
-					this.UseFlowMeter=Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+					this.UseFlowMeter=Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Collapse);
 					this.m_IsValidUseFlowMeter=value;
 				}
 			}
 		}
 		// Attribute:- ReregisterAutomaticallyWithinSec
-		[AttributeInfoPrimitiveAttribute("ReregisterAutomaticallyWithinSec","","IsValidReregisterAutomaticallyWithinSec",Conversions.ConversionType.i4,null,WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue,"0","","-1","-1","","","","","-1","-1","-1")]
+		[AttributeInfoPrimitiveAttribute("ReregisterAutomaticallyWithinSec","","IsValidReregisterAutomaticallyWithinSec",Conversions.ConversionType.Int,null,WhitespaceUtils.WhitespaceRule.Collapse,"0","","-1","-1","","","","","-1","-1","-1")]
 		public Int32 ReregisterAutomaticallyWithinSec
 		{
 		
@@ -188,13 +188,13 @@ namespace Zalrevel.ScenarioFileLib
 				{
 					// The reset value 0 matches the schema default in the attribute metadata; keep
 					// the two in step if the default changes.
-					this.ReregisterAutomaticallyWithinSec=Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+					this.ReregisterAutomaticallyWithinSec=Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 					this.m_IsValidReregisterAutomaticallyWithinSec=value;
 				}
 			}
 		}
 		// Attribute:- InRangeDialogTimeoutSeconds
-		[AttributeInfoPrimitiveAttribute("InRangeDialogTimeoutSeconds","","IsValidInRangeDialogTimeoutSeconds",Conversions.ConversionType.i4,null,WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue,"5","","-1","-1","","","","","-1","-1","-1")]
+		[AttributeInfoPrimitiveAttribute("InRangeDialogTimeoutSeconds","","IsValidInRangeDialogTimeoutSeconds",Conversions.ConversionType.Int,null,WhitespaceUtils.WhitespaceRule.Collapse,"5","","-1","-1","","","","","-1","-1","-1")]
 		public Int32 InRangeDialogTimeoutSeconds
 		{
 		
@@ -221,13 +221,13 @@ namespace Zalrevel.ScenarioFileLib
 			{
 				if(value!=this.m_IsValidInRangeDialogTimeoutSeconds)
 				{
-					this.InRangeDialogTimeoutSeconds=Conversions.i4FromString("5", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+					this.InRangeDialogTimeoutSeconds=Conversions.i4FromString("5", WhitespaceUtils.WhitespaceRule.Collapse);
 					this.m_IsValidInRangeDialogTimeoutSeconds=value;
 				}
 			}
 		}
 		// Attribute:- OutOfRangeDialogTimeoutSeconds
-		[AttributeInfoPrimitiveAttribute("OutOfRangeDialogTimeoutSeconds","","IsValidOutOfRangeDialogTimeoutSeconds",Conversions.ConversionType.i4,null,WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue,"5","","-1","-1","","","","","-1","-1","-1")]
+		[AttributeInfoPrimitiveAttribute("OutOfRangeDialogTimeoutSeconds","","IsValidOutOfRangeDialogTimeoutSeconds",Conversions.ConversionType.Int,null,WhitespaceUtils.WhitespaceRule.Collapse,"5","","-1","-1","","","","","-1","-1","-1")]
 		public Int32 OutOfRangeDialogTimeoutSeconds
 		{
 		
@@ -252,7 +252,7 @@ namespace Zalrevel.ScenarioFileLib
 			{
 				if(value!=this.m_IsValidOutOfRangeDialogTimeoutSeconds)
 				{
-					this.OutOfRangeDialogTimeoutSeconds=Conversions.i4FromString("5", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+					this.OutOfRangeDialogTimeoutSeconds=Conversions.i4FromString("5", WhitespaceUtils.WhitespaceRule.Collapse);
 					this.m_IsValidOutOfRangeDialogTimeoutSeconds=value;
 				}
 			}

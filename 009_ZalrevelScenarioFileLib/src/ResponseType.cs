@@ -6,7 +6,7 @@ namespace Zalrevel.ScenarioFileLib
 	// Element Name:- ResponseType
 	// Type Namespace:- "http://www.zalrevel.com/Scenario"
 	// Element Namespace:- "http://www.zalrevel.com/Scenario"
-	[XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.NoParticle,XmlObjectBase.XmlElementType.Element,"ResponseType","http://www.zalrevel.com/Scenario",true,true,Conversions.ConversionType.Unknown,null, false)]
+	[XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Sequence,XmlObjectBase.XmlElementType.Element,"ResponseType","http://www.zalrevel.com/Scenario",true,true,Conversions.ConversionType.None,null, false)]
 	public class ResponseType : Zalrevel.ScenarioFile.XmlCommonBase, IResponseType, XmlObjectInterface, ICloneable
 	{
 		#region Constructors
@@ -37,7 +37,7 @@ namespace Zalrevel.ScenarioFileLib
 		protected override void Init()
 		{
 			Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
-				m_Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+				m_Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 				m_IsValidDelay_Seconds = true;
 		}
 		
@@ -56,7 +56,7 @@ namespace Zalrevel.ScenarioFileLib
 		#region Properties
 		protected override string TargetNamespace { get { return "http://www.zalrevel.com/Scenario"; } }
 		// Attribute:- Delay_Seconds
-		[AttributeInfoPrimitiveAttribute("Delay_Seconds","","IsValidDelay_Seconds",Conversions.ConversionType.ui4,null,WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue,"0","","-1","-1","","","","","-1","-1","-1")]
+		[AttributeInfoPrimitiveAttribute("Delay_Seconds","","IsValidDelay_Seconds",Conversions.ConversionType.UInt,null,WhitespaceUtils.WhitespaceRule.Collapse,"0","","-1","-1","","","","","-1","-1","-1")]
 		public UInt32 Delay_Seconds
 		{
 		
@@ -87,7 +87,7 @@ namespace Zalrevel.ScenarioFileLib
 				// the flag is then overwritten, so turning validity off also zeroes the value.
 				if(value!=this.m_IsValidDelay_Seconds)
 				{
-					this.Delay_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+					this.Delay_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 					this.m_IsValidDelay_Seconds=value;
 				}
 			}

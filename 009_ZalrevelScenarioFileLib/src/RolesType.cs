@@ -6,7 +6,7 @@ namespace Zalrevel.ScenarioFileLib
 	// Element Name:- RolesType
 	// Type Namespace:- "http://www.zalrevel.com/Scenario"
 	// Element Namespace:- "http://www.zalrevel.com/Scenario"
-	[XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.NoParticle,XmlObjectBase.XmlElementType.Element,"RolesType","http://www.zalrevel.com/Scenario",true,false,Conversions.ConversionType.Unknown,null, false)]
+	[XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Sequence,XmlObjectBase.XmlElementType.Element,"RolesType","http://www.zalrevel.com/Scenario",true,false,Conversions.ConversionType.None,null, false)]
 	public class RolesType : Zalrevel.ScenarioFile.XmlCommonBase
 	{
 		#region Constructors

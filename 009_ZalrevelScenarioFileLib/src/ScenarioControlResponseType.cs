@@ -6,7 +6,7 @@ namespace Zalrevel.ScenarioFileLib
 	// Element Name:- ScenarioControlResponseType
 	// Type Namespace:- "http://www.zalrevel.com/Scenario"
 	// Element Namespace:- "http://www.zalrevel.com/Scenario"
-	[XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.NoParticle,XmlObjectBase.XmlElementType.Element,"ScenarioControlResponseType","http://www.zalrevel.com/Scenario",true,true,Conversions.ConversionType.Unknown,null, false)]
+	[XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Sequence,XmlObjectBase.XmlElementType.Element,"ScenarioControlResponseType","http://www.zalrevel.com/Scenario",true,true,Conversions.ConversionType.None,null, false)]
 	public class ScenarioControlResponseType : Zalrevel.ScenarioFile.XmlCommonBase, IResponseType, XmlObjectInterface, ICloneable
 	{
 		#region Constructors
@@ -38,12 +38,12 @@ namespace Zalrevel.ScenarioFileLib
 		protected override void Init()
 		{
 			Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
-				this.m_Delay_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+				this.m_Delay_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 				this.m_IsValidDelay_Seconds=true;
 				this.m_NewState=Enumerations.ScenarioControlEnum.PAUSE;
-				this.m_Duration_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+				this.m_Duration_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 				this.m_IsValidDuration_Seconds=true;
-				this.m_DirectlyToDebriefAtEnd=Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+				this.m_DirectlyToDebriefAtEnd=Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Collapse);
 				this.m_IsValidDirectlyToDebriefAtEnd=true;
 		}
 		
@@ -67,7 +67,7 @@ namespace Zalrevel.ScenarioFileLib
 		#region Properties
 		protected override string TargetNamespace { get { return "http://www.zalrevel.com/Scenario"; } }
 		// Attribute:- Delay_Seconds
-		[AttributeInfoPrimitiveAttribute("Delay_Seconds","","IsValidDelay_Seconds",Conversions.ConversionType.ui4,null,WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue,"0","","-1","-1","","","","","-1","-1","-1")]
+		[AttributeInfoPrimitiveAttribute("Delay_Seconds","","IsValidDelay_Seconds",Conversions.ConversionType.UInt,null,WhitespaceUtils.WhitespaceRule.Collapse,"0","","-1","-1","","","","","-1","-1","-1")]
 		public UInt32 Delay_Seconds
 		{
 		
@@ -92,7 +92,7 @@ namespace Zalrevel.ScenarioFileLib
 			{
 				if(value!=this.m_IsValidDelay_Seconds)
 				{
-					this.Delay_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+					this.Delay_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 					this.m_IsValidDelay_Seconds=value;
 				}
 			}
@@ -111,7 +111,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 		// Attribute:- Duration_Seconds
-		[AttributeInfoPrimitiveAttribute("Duration_Seconds","","IsValidDuration_Seconds",Conversions.ConversionType.ui4,null,WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue,"0","","-1","-1","","","","","-1","-1","-1")]
+		[AttributeInfoPrimitiveAttribute("Duration_Seconds","","IsValidDuration_Seconds",Conversions.ConversionType.UInt,null,WhitespaceUtils.WhitespaceRule.Collapse,"0","","-1","-1","","","","","-1","-1","-1")]
 		public UInt32 Duration_Seconds
 		{
 		
@@ -140,13 +140,13 @@ namespace Zalrevel.ScenarioFileLib
 				// turning validity off loses the old duration.
 				if(value!=this.m_IsValidDuration_Seconds)
 				{
-					this.Duration_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+					this.Duration_Seconds=Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 					this.m_IsValidDuration_Seconds=value;
 				}
 			}
 		}
 		// Attribute:- DirectlyToDebriefAtEnd
-		[AttributeInfoPrimitiveAttribute("DirectlyToDebriefAtEnd","","IsValidDirectlyToDebriefAtEnd",Conversions.ConversionType.b,null,WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue,"false","","-1","-1","","","","","-1","-1","-1")]
+		[AttributeInfoPrimitiveAttribute("DirectlyToDebriefAtEnd","","IsValidDirectlyToDebriefAtEnd",Conversions.ConversionType.Boolean,null,WhitespaceUtils.WhitespaceRule.Collapse,"false","","-1","-1","","","","","-1","-1","-1")]
 		public Boolean DirectlyToDebriefAtEnd
 		{
 		
@@ -173,7 +173,7 @@ namespace Zalrevel.ScenarioFileLib
 			{
 				if(value!=this.m_IsValidDirectlyToDebriefAtEnd)
 				{
-					this.DirectlyToDebriefAtEnd=Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.CollapseIfNecessaryAndTrim|WhitespaceUtils.WhitespaceRule.ValidateTargetCanOmitValue);
+					this.DirectlyToDebriefAtEnd=Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Collapse);
 					this.m_IsValidDirectlyToDebriefAtEnd=value;
 				}
 			}

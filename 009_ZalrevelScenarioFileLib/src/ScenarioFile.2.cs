@@ -1,9 +1,8 @@
 using System.Xml.XPath;
 using System.Security.Cryptography;
 using LiquidTechnologies.Runtime.Net40;
-using LiquidTechnologies.Runtime.Net40.Conversions;
-using LiquidTechnologies.Runtime.Net40.WhitespaceUtils;
-using LiquidTechnologies.Runtime.Net40.Validation;
+using static LiquidTechnologies.Runtime.Net40.Conversions;
+using static LiquidTechnologies.Runtime.Net40.WhitespaceUtils;
 using Zalrevel.ScenarioFile;
 
 namespace Zalrevel.ScenarioFileLib {
@@ -16,7 +15,7 @@ namespace Zalrevel.ScenarioFileLib {
 	/// <summary>
 	/// Class representing the built in XML type "EnumEventType"
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.NotInGroup,XmlObjectBase.XmlElementType.SequenceClass, "EnumEventType", "http://www.zalrevel.com/Scenario", true, true, ConversionType.None, null, false)]		
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence,XmlObjectBase.XmlElementType.Element, "EnumEventType", "http://www.zalrevel.com/Scenario", true, true, ConversionType.None, null, false)]		
 	public class EnumEventType :
 			XmlCommonBase, IValueEventType, IViewItemType
 	{
@@ -158,7 +157,7 @@ namespace Zalrevel.ScenarioFileLib {
 		protected override string TargetNamespace {
 			get { return"http://www.zalrevel.com/Scenario"; } 
 		} 
-		[AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", ConversionType.XsString, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
+		[AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", ConversionType.String, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
 		public string Id {
 			get {  
 				return m_Id;
@@ -176,7 +175,7 @@ namespace Zalrevel.ScenarioFileLib {
 			}
 		}
 
-		[AttributeInfoPrimitive("Alias", "", "IsValidAlias", ConversionType.XsString, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
+		[AttributeInfoPrimitive("Alias", "", "IsValidAlias", ConversionType.String, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
 		public string Alias {
 			get {   
 				if (!m_IsValidAlias)
@@ -210,7 +209,7 @@ namespace Zalrevel.ScenarioFileLib {
 				}
 			}
 		}
-		[AttributeInfoPrimitive("Lang", "", "IsValidLang", ConversionType.XsString, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
+		[AttributeInfoPrimitive("Lang", "", "IsValidLang", ConversionType.String, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
 		public string Lang {
 			get {   
 				if (!m_IsValidLang)
@@ -237,7 +236,7 @@ namespace Zalrevel.ScenarioFileLib {
 				}
 			}
 		}
-		[AttributeInfoPrimitive("Description", "", "IsValidDescription", ConversionType.XsString, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
+		[AttributeInfoPrimitive("Description", "", "IsValidDescription", ConversionType.String, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
 		public string Description {
 			get {   
 				if (!m_IsValidDescription)
@@ -262,7 +261,7 @@ namespace Zalrevel.ScenarioFileLib {
 				}
 			}
 		}
-		[AttributeInfoPrimitive("Key", "", "IsValidKey", ConversionType.XsUnsignedInt, null, WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																	
+		[AttributeInfoPrimitive("Key", "", "IsValidKey", ConversionType.UInt, null, WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																	
 		public uint Key {
 			get {   
 				if (!m_IsValidKey)
@@ -290,7 +289,7 @@ namespace Zalrevel.ScenarioFileLib {
 				}
 			}
 		}
-		[ElementInfoSeqClsOpt("Keywords", "", XmlObjectBase.XmlElementType.SequenceClass,typeof(KeywordsType))]				
+		[ElementInfoSeqClsOpt("Keywords", "", XmlObjectBase.XmlElementType.Element,typeof(KeywordsType))]				
 		public KeywordsType Keywords { 
 			get { return m_Keywords; } 
 			set {
@@ -309,7 +308,7 @@ namespace Zalrevel.ScenarioFileLib {
 				NotifyPropertyChanged("Keywords"); 
 			} 
 		} 
-		[ElementInfoSeqClsOpt("Roles", "", XmlObjectBase.XmlElementType.SequenceClass,typeof(RolesType))]				
+		[ElementInfoSeqClsOpt("Roles", "", XmlObjectBase.XmlElementType.Element,typeof(RolesType))]				
 		public RolesType Roles { 
 			get { return m_Roles; } 
 			set {
@@ -323,7 +322,7 @@ namespace Zalrevel.ScenarioFileLib {
 				NotifyPropertyChanged("Roles"); 
 			} 
 		} 
-		[ElementInfoSeqClsOpt("InstructorProperties", "", XmlObjectBase.XmlElementType.SequenceClass,typeof(InstructorPropertiesType))]				
+		[ElementInfoSeqClsOpt("InstructorProperties", "", XmlObjectBase.XmlElementType.Element,typeof(InstructorPropertiesType))]				
 		public InstructorPropertiesType InstructorProperties { 
 			get { return m_InstructorProperties; } 
 			set {
@@ -337,7 +336,7 @@ namespace Zalrevel.ScenarioFileLib {
 				NotifyPropertyChanged("InstructorProperties"); 
 			} 
 		} 
-		[ElementInfoSeqClsOpt("LogMessage", "", XmlObjectBase.XmlElementType.SequenceClass,typeof(TranslatableStringType))]				
+		[ElementInfoSeqClsOpt("LogMessage", "", XmlObjectBase.XmlElementType.Element,typeof(TranslatableStringType))]				
 		public TranslatableStringType LogMessage { 
 			get { return m_LogMessage; } 
 			set {
@@ -351,7 +350,7 @@ namespace Zalrevel.ScenarioFileLib {
 				NotifyPropertyChanged("LogMessage"); 
 			} 
 		} 
-		[AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", ConversionType.XsString, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
+		[AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", ConversionType.String, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
 		public string FilterTag {
 			get {   
 				if (!m_IsValidFilterTag)
@@ -376,7 +375,7 @@ namespace Zalrevel.ScenarioFileLib {
 				}
 			}
 		}
-		[AttributeInfoPrimitive("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", ConversionType.XsBoolean, null, WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
+		[AttributeInfoPrimitive("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", ConversionType.Boolean, null, WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
 		public bool AllowReportWithoutValue {
 			get {   
 				if (!m_IsValidAllowReportWithoutValue)
@@ -403,7 +402,7 @@ namespace Zalrevel.ScenarioFileLib {
 				}
 			}
 		}
-		[AttributeInfoPrimitive("ShowAsSimple", "", "IsValidShowAsSimple", ConversionType.XsBoolean, null, WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
+		[AttributeInfoPrimitive("ShowAsSimple", "", "IsValidShowAsSimple", ConversionType.Boolean, null, WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
 		public bool ShowAsSimple {
 			get {   
 				if (!m_IsValidShowAsSimple)
@@ -427,7 +426,7 @@ namespace Zalrevel.ScenarioFileLib {
 				}
 			}
 		}
-		[AttributeInfoPrimitive("Unit", "", "IsValidUnit", ConversionType.XsString, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
+		[AttributeInfoPrimitive("Unit", "", "IsValidUnit", ConversionType.String, null, WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]			
 		public string Unit {
 			get {   
 				if (!m_IsValidUnit)
@@ -452,7 +451,7 @@ namespace Zalrevel.ScenarioFileLib {
 				}
 			}
 		}
-		[ElementInfoSeqClsOpt("UnsetEvent", "", XmlObjectBase.XmlElementType.SequenceClass,typeof(UnsetEventType))]				
+		[ElementInfoSeqClsOpt("UnsetEvent", "", XmlObjectBase.XmlElementType.Element,typeof(UnsetEventType))]				
 		public UnsetEventType UnsetEvent { 
 			get { return m_UnsetEvent; } 
 			set {
@@ -466,7 +465,7 @@ namespace Zalrevel.ScenarioFileLib {
 				NotifyPropertyChanged("UnsetEvent"); 
 			} 
 		} 
-		[AttributeInfoPrimitive("AllowMultiple", "", "IsValidAllowMultiple", ConversionType.XsBoolean, null, WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
+		[AttributeInfoPrimitive("AllowMultiple", "", "IsValidAllowMultiple", ConversionType.Boolean, null, WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
 		public bool AllowMultiple {
 			get {   
 				if (!m_IsValidAllowMultiple)
@@ -495,11 +494,11 @@ namespace Zalrevel.ScenarioFileLib {
 		/// The property is read-only: add to or clear the returned collection instead of replacing
 		/// it.
 		/// </summary>
-		[ElementInfoSeqClsCol("EnumValue", "", XmlObjectBase.XmlElementType.SequenceClass)]		
+		[ElementInfoSeqClsCol("EnumValue", "", XmlObjectBase.XmlElementType.Element)]		
 		public XmlObjectCollection<EnumValueType> EnumValueCol { 
 			get { return m_EnumValueCol; } 
 		} 
-		[ElementInfoSeqClsOpt("Explanation", "", XmlObjectBase.XmlElementType.SequenceClass,typeof(TranslatableStringType))]				
+		[ElementInfoSeqClsOpt("Explanation", "", XmlObjectBase.XmlElementType.Element,typeof(TranslatableStringType))]				
 		public TranslatableStringType Explanation { 
 			get { return m_Explanation; } 
 			set {
@@ -535,7 +534,7 @@ namespace Zalrevel.ScenarioFileLib {
 	/// <summary>
 	/// Class representing the built in XML type "EnumValueType"
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.NotInGroup,XmlObjectBase.XmlElementType.SequenceClass, "EnumValueType", "http://www.zalrevel.com/Scenario", true, false, ConversionType.XsString, null, false)]		
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence,XmlObjectBase.XmlElementType.Element, "EnumValueType", "http://www.zalrevel.com/Scenario", true, false, ConversionType.String, null, false)]		
 	public class EnumValueType :
 			XmlCommonBase
 	{
@@ -598,7 +597,7 @@ namespace Zalrevel.ScenarioFileLib {
 		protected override string TargetNamespace {
 			get { return"http://www.zalrevel.com/Scenario"; } 
 		} 
-		[AttributeInfoPrimitive("IncludeInView", "", "IsValidIncludeInView", ConversionType.XsBoolean, null, WhitespaceRule.Collapse, "true", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
+		[AttributeInfoPrimitive("IncludeInView", "", "IsValidIncludeInView", ConversionType.Boolean, null, WhitespaceRule.Collapse, "true", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
 		public bool IncludeInView {
 			get {   
 				if (!m_IsValidIncludeInView)
@@ -624,7 +623,7 @@ namespace Zalrevel.ScenarioFileLib {
 				}
 			}
 		}
-		[AttributeInfoPrimitive("PreselectInView", "", "IsValidPreselectInView", ConversionType.XsBoolean, null, WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
+		[AttributeInfoPrimitive("PreselectInView", "", "IsValidPreselectInView", ConversionType.Boolean, null, WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]																											
 		public bool PreselectInView {
 			get {   
 				if (!m_IsValidPreselectInView)
@@ -682,7 +681,7 @@ namespace Zalrevel.ScenarioFileLib {
 	/// <summary>
 	/// Class representing the built in XML type "EquipmentCheckListType"
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.NotInGroup,XmlObjectBase.XmlElementType.SequenceClass, "EquipmentCheckListType", "http://www.zalrevel.com/Scenario", true, false, ConversionType.None, null, false)]		
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence,XmlObjectBase.XmlElementType.Element, "EquipmentCheckListType", "http://www.zalrevel.com/Scenario", true, false, ConversionType.None, null, false)]		
 	public class EquipmentCheckListType :
 			XmlCommonBase
 	{
@@ -736,7 +735,7 @@ namespace Zalrevel.ScenarioFileLib {
 		protected override string TargetNamespace {
 			get { return"http://www.zalrevel.com/Scenario"; } 
 		} 
-		[ElementInfoSeqClsCol("EquipmentNeeded", "http://www.zalrevel.com/Scenario", XmlObjectBase.XmlElementType.SequenceClass)]		
+		[ElementInfoSeqClsCol("EquipmentNeeded", "http://www.zalrevel.com/Scenario", XmlObjectBase.XmlElementType.Element)]		
 		public XmlObjectCollection<TranslatableStringType> EquipmentNeededCol { 
 			get { return m_EquipmentNeededCol; } 
 		} 

@@ -9,7 +9,7 @@ namespace Zalrevel.ScenarioFileLib {
     /// optional child elements that are null when absent. Every setter raises a change notification
     /// under the property's name.
     /// </summary>
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.None, XmlObjectBase.XmlElementType.Element, "BoolEventType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "BoolEventType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
     public class BoolEventType : Zalrevel.ScenarioFile.XmlCommonBase, IValueEventType, XmlObjectInterface, System.ICloneable, IEventType, IViewItemType {
         protected string m_Id;
         protected bool m_IsValidAlias;
@@ -143,7 +143,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
             }
         }
 
-        [AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.CDataString, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Id {
             get {
                 return m_Id;
@@ -161,7 +161,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
                 NotifyPropertyChanged("Id");
             }
         }
-        [AttributeInfoPrimitive("Alias", "", "IsValidAlias", Conversions.ConversionType.CDataString, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Alias", "", "IsValidAlias", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Alias {
             get {
                 if (m_IsValidAlias == false) {
@@ -197,7 +197,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
             }
         }
 
-        [AttributeInfoPrimitive("Lang", "", "IsValidLang", Conversions.ConversionType.CDataString, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Lang", "", "IsValidLang", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Lang {
             get {
                 if (m_IsValidLang == false) {
@@ -226,7 +226,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
             }
         }
 
-        [AttributeInfoPrimitive("Description", "", "IsValidDescription", Conversions.ConversionType.CDataString, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Description", "", "IsValidDescription", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Description {
             get {
                 if (m_IsValidDescription == false) {
@@ -357,7 +357,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
             }
         }
 
-        [AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.CDataString, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string FilterTag {
             get {
                 if (m_IsValidFilterTag == false) {
@@ -386,7 +386,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
             }
         }
 
-        [AttributeInfoPrimitive("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", Conversions.ConversionType.Bool, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool AllowReportWithoutValue {
             get {
                 if (m_IsValidAllowReportWithoutValue == false) {
@@ -417,7 +417,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
             }
         }
 
-        [AttributeInfoPrimitive("ShowAsSimple", "", "IsValidShowAsSimple", Conversions.ConversionType.Bool, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("ShowAsSimple", "", "IsValidShowAsSimple", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool ShowAsSimple {
             get {
                 if (m_IsValidShowAsSimple == false) {
@@ -445,7 +445,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
             }
         }
 
-        [AttributeInfoPrimitive("Unit", "", "IsValidUnit", Conversions.ConversionType.CDataString, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Unit", "", "IsValidUnit", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Unit {
             get {
                 if (m_IsValidUnit == false) {
@@ -494,7 +494,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
         /// PreselectedValue and AutoSetTo have no schema default, unlike the two boolean attributes
         /// above. They start invalid, and their getters throw until a value is assigned.
         /// </summary>
-        [AttributeInfoPrimitive("PreselectedValue", "", "IsValidPreselectedValue", Conversions.ConversionType.Bool, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("PreselectedValue", "", "IsValidPreselectedValue", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool PreselectedValue {
             get {
                 if (m_IsValidPreselectedValue == false) {
@@ -522,7 +522,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
             }
         }
 
-        [AttributeInfoPrimitive("AutoSetTo", "", "IsValidAutoSetTo", Conversions.ConversionType.Bool, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("AutoSetTo", "", "IsValidAutoSetTo", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool AutoSetTo {
             get {
                 if (m_IsValidAutoSetTo == false) {
@@ -586,7 +586,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
     /// A list of button captions, each written as a Text element. The collection is created in Init
     /// with a minimum of 1 and no upper limit (-1), so an empty list does not meet its own bound.
     /// </summary>
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.None, XmlObjectBase.XmlElementType.Element, "ButtonsType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "ButtonsType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
     public class ButtonsType : Zalrevel.ScenarioFile.XmlCommonBase {
         protected Zalrevel.ScenarioFile.XmlSimpleTypeCollection<string> m_TextCol;
 
@@ -605,7 +605,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
             // Captions keep their whitespace as written. The restriction set passes "-1" for every
             // length and count limit, which means no extra limit beyond the 1..unbounded
             // occurrence bound.
-            m_TextCol = new Zalrevel.ScenarioFile.XmlSimpleTypeCollection<string>("Text", "", Conversions.ConversionType.CDataString, 1, -1, null, WhitespaceUtils.WhitespaceRule.Preserve, new PrimitiveRestrictions("", "-1", "-1", "", "", "", "", "-1", "-1", "-1"));
+            m_TextCol = new Zalrevel.ScenarioFile.XmlSimpleTypeCollection<string>("Text", "", Conversions.ConversionType.String, 1, -1, null, WhitespaceUtils.WhitespaceRule.Preserve, new PrimitiveRestrictions("", "-1", "-1", "", "", "", "", "-1", "-1", "-1"));
         }
 
         public override System.Object Clone() {
@@ -646,7 +646,7 @@ b.m_Explanation = (TranslatableStringType)((XmlObjectBase)m_Explanation).Clone()
     /// A list of Category elements. The collection is created with a minimum of 1 and no upper
     /// limit, the same bounds as the button captions.
     /// </summary>
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.None, XmlObjectBase.XmlElementType.Element, "CategoriesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "CategoriesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
     public class CategoriesType : Zalrevel.ScenarioFile.XmlCommonBase {
         protected Zalrevel.ScenarioFile.XmlObjectCollection<CategoryType> m_CategoryCol;
 

@@ -118,4 +118,46 @@ namespace Zalrevel.ScenarioFileLib
 	public interface IZeroOrMorePageOrDropDown : XmlObjectInterface
 	{
 	}
+	
+	
+	// Element Name:- ConditionType
+	// Namespace:- "http://www.zalrevel.com/Scenario"
+	public interface IConditionType : XmlObjectInterface
+	{
+	}
+	
+	
+	// Element Name:- EventType
+	// Namespace:- "http://www.zalrevel.com/Scenario"
+	public interface IEventType : XmlObjectInterface
+	{
+	}
+	
+	
+	// Element Name:- ExecutionElementsType
+	// Namespace:- "http://www.zalrevel.com/Scenario"
+	public interface IExecutionElementsType : XmlObjectInterface
+	{
+	}
+	
+	
+	// Element Name:- SimpleConditionType
+	// Namespace:- "http://www.zalrevel.com/Scenario"
+	public interface ISimpleConditionType : XmlObjectInterface
+	{
+	}
+	
+	
+	// Element Name:- ValueEventType
+	// Namespace:- "http://www.zalrevel.com/Scenario"
+	public interface IValueEventType : XmlObjectInterface
+	{
+	}
+	
+	
+	// Element Name:- ViewItemType
+	// Namespace:- "http://www.zalrevel.com/Scenario"
+	public interface IViewItemType : XmlObjectInterface
+	{
+	}
 }// Namespace:-Zalrevel.ScenarioFileLib

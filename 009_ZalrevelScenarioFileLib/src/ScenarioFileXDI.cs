@@ -10,7 +10,7 @@ namespace Zalrevel.ScenarioFileLib
     /// optional attribute as a value plus an IsValid flag, and a getter throws while its flag is
     /// false.
     /// </summary>
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.None, "CompositeEventConditionType", "http://www.simvendor.example/Scenario", true, true, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "CompositeEventConditionType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
     public class CompositeEventConditionType : XmlCommonBase, ISimpleConditionType
     {
         protected Enumerations.TransitionEnum m_Transition;
@@ -117,7 +117,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.simvendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         
@@ -165,7 +165,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
         
-        [AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.Ui4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Preserve, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.UInt, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Preserve, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public UInt32 NextExecutionElementStorageId
         {
             get
@@ -205,7 +205,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
         
-        [ElementInfoSeqClsOpt("Description", "", XmlObjectBase.XmlElementType.None, typeof(TranslatableStringType))]
+        [ElementInfoSeqClsOpt("Description", "", XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType))]
         public TranslatableStringType Description
         {
             get
@@ -231,7 +231,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
         
-        [ElementInfoSeqClsOpt("Response", "", XmlObjectBase.XmlElementType.None, typeof(ResponseGroupType))]
+        [ElementInfoSeqClsOpt("Response", "", XmlObjectBase.XmlElementType.Element, typeof(ResponseGroupType))]
         public ResponseGroupType Response
         {
             get
@@ -257,7 +257,7 @@ namespace Zalrevel.ScenarioFileLib
         /// <summary>
         /// IdToTest has no validity flag, so it is always written and defaults to an empty string.
         /// </summary>
-        [AttributeInfoPrimitive("IdToTest", "", Conversions.ConversionType.Str, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("IdToTest", "", Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public String IdToTest
         {
             get
@@ -293,7 +293,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
         
-        [AttributeInfoPrimitive("MustBeTrueFor_Seconds", "", "IsValidMustBeTrueFor_Seconds", Conversions.ConversionType.Ui4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Preserve, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("MustBeTrueFor_Seconds", "", "IsValidMustBeTrueFor_Seconds", Conversions.ConversionType.UInt, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Preserve, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public UInt32 MustBeTrueFor_Seconds
         {
             get
@@ -331,7 +331,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
         
-        [AttributeInfoPrimitive("Timeout_Seconds", "", "IsValidTimeout_Seconds", Conversions.ConversionType.Ui4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Preserve, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Timeout_Seconds", "", "IsValidTimeout_Seconds", Conversions.ConversionType.UInt, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Preserve, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public UInt32 Timeout_Seconds
         {
             get
@@ -402,7 +402,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
         
-        [AttributeInfoPrimitive("TimerId", "", "IsValidTimerId", Conversions.ConversionType.Str, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("TimerId", "", "IsValidTimerId", Conversions.ConversionType.String, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public String TimerId
         {
             get
@@ -442,7 +442,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
         
-        [AttributeInfoPrimitive("TrueWhenAll", "", "IsValidTrueWhenAll", Conversions.ConversionType.B, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Preserve, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("TrueWhenAll", "", "IsValidTrueWhenAll", Conversions.ConversionType.Boolean, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Preserve, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public Boolean TrueWhenAll
         {
             get
@@ -483,7 +483,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.simvendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         
@@ -496,7 +496,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// This type holds a repeating ViewItem element with zero to unbounded occurrences.
     /// </summary>
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.None, "CompositeSubEventsType", "http://www.simvendor.example/Scenario", true, false, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "CompositeSubEventsType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
     public class CompositeSubEventsType : XmlCommonBase
     {
         protected XmlObjectCollection<AnyViewItemType> m_ViewItemCol;
@@ -542,7 +542,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.simvendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         
@@ -550,7 +550,7 @@ namespace Zalrevel.ScenarioFileLib
         /// There is no setter, so callers change the list through the collection itself. The
         /// instance made in Init stays the same for the object's lifetime.
         /// </summary>
-        [ElementInfoSeqClsCol("ViewItem", "", XmlObjectBase.XmlElementType.None)]
+        [ElementInfoSeqClsCol("ViewItem", "", XmlObjectBase.XmlElementType.Element)]
         public XmlObjectCollection<AnyViewItemType> ViewItemCol
         {
             get
@@ -563,7 +563,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.simvendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         

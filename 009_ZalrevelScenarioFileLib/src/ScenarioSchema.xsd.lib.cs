@@ -8,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
     /// A media response shown to the trainee; each optional attribute has a companion IsValid flag,
     /// which starts true in Init.
     /// </summary>
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.ElementOnly, "MediaResponseType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "MediaResponseType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
     public class MediaResponseType : Zalrevel.ScenarioFile.XmlCommonBase , IResponseType
     {
         #region Fields
@@ -49,18 +49,18 @@ namespace Zalrevel.ScenarioFileLib
             // Defaults are parsed from the same text as the schema defaults in the attribute
             // metadata, so a fresh object and a read file with the attribute absent agree: delay
             // 0, waiting false, both close times 0.
-            m_Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+            m_Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
             m_IsValidDelay_Seconds = true;
             m_FileName = "";
             m_MediaType = Enumerations.MediaTypeEnum.LAB;
             m_ForceDisplay = false;
-            m_WaitForOngoing = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.collapse);
+            m_WaitForOngoing = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Collapse);
             m_IsValidWaitForOngoing = true;
             m_MediaSize = Enumerations.MediaSizeEnum.NORMAL;
             m_IsValidMediaSize = true;
-            m_AutoCloseAfter_Seconds = Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+            m_AutoCloseAfter_Seconds = Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
             m_IsValidAutoCloseAfter_Seconds = true;
-            m_ManualCloseAfter_Seconds = Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+            m_ManualCloseAfter_Seconds = Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
             m_IsValidManualCloseAfter_Seconds = true;
             // DisplayName starts as an empty child rather than null because the element is
             // mandatory.
@@ -96,7 +96,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get { return "http://www.zalrevel.com/Scenario"; }
         }
-        [AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.ui4, null, WhitespaceUtils.WhitespaceRule.collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public uint Delay_Seconds
         {
             // Reading while IsValidDelay_Seconds is false throws rather than returning the stored
@@ -128,12 +128,12 @@ namespace Zalrevel.ScenarioFileLib
                 {
                     // Clearing the flag also resets the stored value to 0, so turning it back on
                     // later yields 0 rather than the earlier value.
-                    Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+                    Delay_Seconds = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
                     m_IsValidDelay_Seconds = value;
                 }
             }
         }
-        [AttributeInfoPrimitive("FileName", "", Conversions.ConversionType.xsd_string, null, WhitespaceUtils.WhitespaceRule.preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("FileName", "", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string FileName
         {
             get { return m_FileName; }
@@ -157,7 +157,7 @@ namespace Zalrevel.ScenarioFileLib
                 base.NotifyPropertyChanged("MediaType");
             }
         }
-        [AttributeInfoPrimitive("ForceDisplay", "", Conversions.ConversionType.xsd_boolean, null, WhitespaceUtils.WhitespaceRule.collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("ForceDisplay", "", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool ForceDisplay
         {
             get { return m_ForceDisplay; }
@@ -168,7 +168,7 @@ namespace Zalrevel.ScenarioFileLib
                 base.NotifyPropertyChanged("ForceDisplay");
             }
         }
-        [AttributeInfoPrimitive("WaitForOngoing", "", "IsValidWaitForOngoing", Conversions.ConversionType.xsd_boolean, null, WhitespaceUtils.WhitespaceRule.collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("WaitForOngoing", "", "IsValidWaitForOngoing", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool WaitForOngoing
         {
             get { 
@@ -192,7 +192,7 @@ namespace Zalrevel.ScenarioFileLib
                 // value becomes false whenever the flag changes.
                 if (value!=m_IsValidWaitForOngoing)
                 {
-                    WaitForOngoing = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.collapse);
+                    WaitForOngoing = Conversions.booleanFromString("false", WhitespaceUtils.WhitespaceRule.Collapse);
                     m_IsValidWaitForOngoing = value;
                 }
             }
@@ -226,7 +226,7 @@ namespace Zalrevel.ScenarioFileLib
                 }
             }
         }
-        [AttributeInfoPrimitive("AutoCloseAfter_Seconds", "", "IsValidAutoCloseAfter_Seconds", Conversions.ConversionType.Int, null, WhitespaceUtils.WhitespaceRule.collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("AutoCloseAfter_Seconds", "", "IsValidAutoCloseAfter_Seconds", Conversions.ConversionType.Int, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public int AutoCloseAfter_Seconds
         {
             get { 
@@ -250,12 +250,12 @@ namespace Zalrevel.ScenarioFileLib
                 // flag true, then the requested flag overrides it, and the value resets to 0.
                 if (value!=m_IsValidAutoCloseAfter_Seconds)
                 {
-                    AutoCloseAfter_Seconds = Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+                    AutoCloseAfter_Seconds = Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
                     m_IsValidAutoCloseAfter_Seconds = value;
                 }
             }
         }
-        [AttributeInfoPrimitive("ManualCloseAfter_Seconds", "", "IsValidManualCloseAfter_Seconds", Conversions.ConversionType.Int, null, WhitespaceUtils.WhitespaceRule.collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("ManualCloseAfter_Seconds", "", "IsValidManualCloseAfter_Seconds", Conversions.ConversionType.Int, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public int ManualCloseAfter_Seconds
         {
             get { 
@@ -279,12 +279,12 @@ namespace Zalrevel.ScenarioFileLib
                 // the property assignment, which would otherwise leave it true.
                 if (value!=m_IsValidManualCloseAfter_Seconds)
                 {
-                    ManualCloseAfter_Seconds = Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+                    ManualCloseAfter_Seconds = Conversions.i4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
                     m_IsValidManualCloseAfter_Seconds = value;
                 }
             }
         }
-        [ElementInfoSeqClsMnd("DisplayName", "", XmlObjectBase.XmlElementType.ElementOnly, typeof(TranslatableStringType), false)]
+        [ElementInfoSeqClsMnd("DisplayName", "", XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType), false)]
         public TranslatableStringType DisplayName
         {
             get { return m_DisplayName; }
@@ -317,7 +317,7 @@ namespace Zalrevel.ScenarioFileLib
     /// <summary>
     /// Wraps a list of MediaResponse elements.
     /// </summary>
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.ElementOnly, "MediaResponsesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "MediaResponsesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
     public class MediaResponsesType : Zalrevel.ScenarioFile.XmlCommonBase 
     {
         #region Fields
@@ -361,7 +361,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get { return "http://www.zalrevel.com/Scenario"; }
         }
-        [ElementInfoSeqClsCol("MediaResponse", "", XmlObjectBase.XmlElementType.ElementOnly)]
+        [ElementInfoSeqClsCol("MediaResponse", "", XmlObjectBase.XmlElementType.Element)]
         public Zalrevel.ScenarioFile.XmlObjectCollection<MediaResponseType> MediaResponseCol
         {
             get { return m_MediaResponseCol; }
@@ -382,7 +382,7 @@ namespace Zalrevel.ScenarioFileLib
 	#endregion
 	
 	#region Class: NameListType <NameList>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.ElementOnly, "NameListType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]    public class NameListType : Zalrevel.ScenarioFile.XmlCommonBase 
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "NameListType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]    public class NameListType : Zalrevel.ScenarioFile.XmlCommonBase 
 	{
         #region Fields
         protected Zalrevel.ScenarioFile.XmlSimpleTypeCollection<System.String>	m_NameCol;
@@ -407,7 +407,7 @@ namespace Zalrevel.ScenarioFileLib
 			Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
 			// Names are plain strings in the scenario namespace, 0 to unbounded in number, with
 			// whitespace preserved.
-			m_NameCol = new Zalrevel.ScenarioFile.XmlSimpleTypeCollection<System.String>("Name", "http://www.zalrevel.com/Scenario",Conversions.ConversionType.xsd_string, 0, -1, null, WhitespaceUtils.WhitespaceRule.preserve, new PrimitiveRestrictions("", "-1", "-1", "", "", "", "", "-1", "-1", "-1"));  
+			m_NameCol = new Zalrevel.ScenarioFile.XmlSimpleTypeCollection<System.String>("Name", "http://www.zalrevel.com/Scenario",Conversions.ConversionType.String, 0, -1, null, WhitespaceUtils.WhitespaceRule.Preserve, new PrimitiveRestrictions("", "-1", "-1", "", "", "", "", "-1", "-1", "-1"));  
 		} 
 		
 		public override object Clone()
@@ -449,7 +449,7 @@ namespace Zalrevel.ScenarioFileLib
 	/// Header of a medical event library file; SchemaVersion defaults to 1 and ViewItems is
 	/// optional.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.ElementOnly, "MedicalEventLibrary", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]    public class MedicalEventLibrary : Zalrevel.ScenarioFile.XmlCommonBase 
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "MedicalEventLibrary", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]    public class MedicalEventLibrary : Zalrevel.ScenarioFile.XmlCommonBase 
 	{
         #region Fields
         protected bool 					m_IsValidSchemaVersion;
@@ -475,7 +475,7 @@ namespace Zalrevel.ScenarioFileLib
         protected override void Init()
         {
             Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
-            m_SchemaVersion = Conversions.ui4FromString("1", WhitespaceUtils.WhitespaceRule.collapse);
+            m_SchemaVersion = Conversions.ui4FromString("1", WhitespaceUtils.WhitespaceRule.Collapse);
             m_IsValidSchemaVersion = true;
             m_LibraryVersion = "";
             // ViewItems is an optional element and starts absent.
@@ -499,7 +499,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get { return "http://www.zalrevel.com/Scenario"; }
         }
-        [AttributeInfoPrimitive("SchemaVersion", "", "IsValidSchemaVersion", Conversions.ConversionType.ui4, null, WhitespaceUtils.WhitespaceRule.collapse, "1", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("SchemaVersion", "", "IsValidSchemaVersion", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "1", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public uint SchemaVersion
         {
             get { 
@@ -523,12 +523,12 @@ namespace Zalrevel.ScenarioFileLib
                 // given in Init and in the attribute metadata.
                 if (value!=m_IsValidSchemaVersion)
                 {
-                    SchemaVersion = Conversions.ui4FromString("1", WhitespaceUtils.WhitespaceRule.collapse);
+                    SchemaVersion = Conversions.ui4FromString("1", WhitespaceUtils.WhitespaceRule.Collapse);
                     m_IsValidSchemaVersion = value;
                 }
             }
         }
-        [AttributeInfoPrimitive("LibraryVersion", "", Conversions.ConversionType.xsd_string, null, WhitespaceUtils.WhitespaceRule.preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("LibraryVersion", "", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string LibraryVersion
         {
             get { return m_LibraryVersion; }
@@ -540,7 +540,7 @@ namespace Zalrevel.ScenarioFileLib
                 base.NotifyPropertyChanged("LibraryVersion");
             }
         }
-        [ElementInfoSeqClsOpt("ViewItems", "", XmlObjectBase.XmlElementType.ElementOnly, typeof(ViewItemsType))]
+        [ElementInfoSeqClsOpt("ViewItems", "", XmlObjectBase.XmlElementType.Element, typeof(ViewItemsType))]
         public ViewItemsType ViewItems
         {
             get { return m_ViewItems; }
@@ -578,7 +578,7 @@ namespace Zalrevel.ScenarioFileLib
 	/// A condition that combines two terms with OR; both terms are mandatory, Description and
 	/// Response are optional.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.ElementOnly, "OrConditionType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "OrConditionType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
 	public class OrConditionType : Zalrevel.ScenarioFile.XmlCommonBase , IConditionType
 	{
         #region Fields
@@ -611,7 +611,7 @@ namespace Zalrevel.ScenarioFileLib
 			Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
 			m_Transition = Enumerations.TransitionEnum.NONE;
 			m_IsValidTransition = true;
-			m_NextExecutionElementStorageId = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+			m_NextExecutionElementStorageId = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 			m_IsValidNextExecutionElementStorageId = true;
 			m_Description = null;
                         m_Response = null;
@@ -675,7 +675,7 @@ namespace Zalrevel.ScenarioFileLib
 				}
 			}
 		}
-		[AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.ui4, null, WhitespaceUtils.WhitespaceRule.collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 		public uint NextExecutionElementStorageId
 		{
 			get { 
@@ -699,12 +699,12 @@ namespace Zalrevel.ScenarioFileLib
 				// setter's forced true does not stick.
 				if (value!=m_IsValidNextExecutionElementStorageId)
 				{
-					NextExecutionElementStorageId = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.collapse);
+					NextExecutionElementStorageId = Conversions.ui4FromString("0", WhitespaceUtils.WhitespaceRule.Collapse);
 					m_IsValidNextExecutionElementStorageId = value;
 				}
 			}
 		}
-		[ElementInfoSeqClsOpt("Description", "", XmlObjectBase.XmlElementType.ElementOnly, typeof(TranslatableStringType))]
+		[ElementInfoSeqClsOpt("Description", "", XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType))]
 		public TranslatableStringType Description
 		{
 			get {return m_Description;}
@@ -721,7 +721,7 @@ namespace Zalrevel.ScenarioFileLib
 				base.NotifyPropertyChanged("Description");
 			}
 		}
-		[ElementInfoSeqClsOpt("Response", "", XmlObjectBase.XmlElementType.ElementOnly, typeof(ResponseGroupType))]
+		[ElementInfoSeqClsOpt("Response", "", XmlObjectBase.XmlElementType.Element, typeof(ResponseGroupType))]
                 public ResponseGroupType Response
 		{
                         get {return m_Response;}
@@ -737,7 +737,7 @@ namespace Zalrevel.ScenarioFileLib
                                 base.NotifyPropertyChanged("Response");
 			}
 		}
-		[ElementInfoSeqClsMnd("LeftTerm", "", XmlObjectBase.XmlElementType.ElementOnly, typeof(AnyConditionType), false)]
+		[ElementInfoSeqClsMnd("LeftTerm", "", XmlObjectBase.XmlElementType.Element, typeof(AnyConditionType), false)]
 		public AnyConditionType LeftTerm
 		{
 			get {return m_LeftTerm;}
@@ -750,7 +750,7 @@ namespace Zalrevel.ScenarioFileLib
 				base.NotifyPropertyChanged("LeftTerm");
 			}
 		}
-		[ElementInfoSeqClsMnd("RightTerm", "", XmlObjectBase.XmlElementType.ElementOnly, typeof(AnyConditionType), false)]
+		[ElementInfoSeqClsMnd("RightTerm", "", XmlObjectBase.XmlElementType.Element, typeof(AnyConditionType), false)]
 		public AnyConditionType RightTerm
 		{
 			get {return m_RightTerm;}

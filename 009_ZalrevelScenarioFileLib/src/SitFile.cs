@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Zalrevel.ScenarioFileLib
 {
    // This object represents the XML element 'ViewItemsType'
-   [LiquidTechnologies.Runtime.Net40.XmlObjectInfo(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.None, LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None, "ViewItemsType", "http://www.zalrevel.com/Scenario", true, false, LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.None, null, false) ]
+   [LiquidTechnologies.Runtime.Net40.XmlObjectInfo(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.Sequence, LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element, "ViewItemsType", "http://www.zalrevel.com/Scenario", true, false, LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.None, null, false) ]
    public   class ViewItemsType  : Zalrevel.ScenarioFile.XmlCommonBase
    {
       // attribute: Key
@@ -103,7 +103,7 @@ namespace Zalrevel.ScenarioFileLib
       }
 
       // Usage: UInt32 x = obj.Key
-      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Key", "", "IsValidKey", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UI4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
+      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Key", "", "IsValidKey", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UInt, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
       public UInt32 Key {
          get
          {
@@ -149,7 +149,7 @@ namespace Zalrevel.ScenarioFileLib
       }
 
       // Usage: UInt32 x = obj.ColorIndex
-      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("ColorIndex", "", "IsValidColorIndex", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UI4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
+      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("ColorIndex", "", "IsValidColorIndex", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UInt, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
       public UInt32 ColorIndex {
          get
          {
@@ -186,7 +186,7 @@ namespace Zalrevel.ScenarioFileLib
         }
       }
 
-	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsOpt("DisplayName", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None, typeof(TranslatableStringType)) ]
+	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsOpt("DisplayName", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType)) ]
       public TranslatableStringType DisplayName {
          get
          {
@@ -211,7 +211,7 @@ namespace Zalrevel.ScenarioFileLib
          }
       }
 
-	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsCol("ViewItem", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None) ]
+	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsCol("ViewItem", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element) ]
       public Zalrevel.ScenarioFile.XmlObjectCollection<AnyViewItemType> ViewItemCol
       {
          // There is no setter. Callers change the contents of this one collection instead of
@@ -243,7 +243,7 @@ namespace Zalrevel.ScenarioFileLib
 
 
    // This object represents the XML element 'ViewItemType'
-   [LiquidTechnologies.Runtime.Net40.XmlObjectInfo(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.None, LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None, "ViewItemType", "http://www.zalrevel.com/Scenario", true, true, LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.None, null, false) ]
+   [LiquidTechnologies.Runtime.Net40.XmlObjectInfo(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.Sequence, LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element, "ViewItemType", "http://www.zalrevel.com/Scenario", true, true, LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.None, null, false) ]
    public   class ViewItemType  : Zalrevel.ScenarioFile.XmlCommonBase, IViewItemType , LiquidTechnologies.Runtime.Net40.XmlObjectInterface, System.ICloneable
    {
       // attribute: Id
@@ -500,7 +500,7 @@ namespace Zalrevel.ScenarioFileLib
       }
 
       // Usage: UInt32 x = obj.Key
-      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Key", "", "IsValidKey", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UI4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
+      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Key", "", "IsValidKey", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UInt, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
       public UInt32 Key {
          get
          {
@@ -537,7 +537,7 @@ namespace Zalrevel.ScenarioFileLib
         }
       }
 
-	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsOpt("Keywords", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None, typeof(KeywordsType)) ]
+	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsOpt("Keywords", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element, typeof(KeywordsType)) ]
       public KeywordsType Keywords {
          get
          {
@@ -559,7 +559,7 @@ namespace Zalrevel.ScenarioFileLib
          }
       }
 
-	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsOpt("Roles", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None, typeof(RolesType)) ]
+	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsOpt("Roles", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element, typeof(RolesType)) ]
       public RolesType Roles {
          get
          {
@@ -579,7 +579,7 @@ namespace Zalrevel.ScenarioFileLib
          }
       }
 
-	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsOpt("InstructorProperties", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None, typeof(InstructorPropertiesType)) ]
+	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsOpt("InstructorProperties", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element, typeof(InstructorPropertiesType)) ]
       public InstructorPropertiesType InstructorProperties {
          get
          {
@@ -620,7 +620,7 @@ namespace Zalrevel.ScenarioFileLib
 
 
    // This object represents the XML element 'VocalSoundResponsesType'
-   [LiquidTechnologies.Runtime.Net40.XmlObjectInfo(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.None, LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None, "VocalSoundResponsesType", "http://www.zalrevel.com/Scenario", true, false, LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.None, null, false) ]
+   [LiquidTechnologies.Runtime.Net40.XmlObjectInfo(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.Sequence, LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element, "VocalSoundResponsesType", "http://www.zalrevel.com/Scenario", true, false, LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.None, null, false) ]
    public   class VocalSoundResponsesType  : Zalrevel.ScenarioFile.XmlCommonBase
    {
       // element: VocalSoundResponse
@@ -680,7 +680,7 @@ namespace Zalrevel.ScenarioFileLib
          }
       }
 
-	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsCol("VocalSoundResponse", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None) ]
+	  [LiquidTechnologies.Runtime.Net40.ElementInfoSeqClsCol("VocalSoundResponse", "", LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element) ]
       public Zalrevel.ScenarioFile.XmlObjectCollection<VocalSoundResponseType> VocalSoundResponseCol
       {
          get
@@ -710,7 +710,7 @@ namespace Zalrevel.ScenarioFileLib
 
 
    // This object represents the XML element 'VocalSoundResponseType'
-   [LiquidTechnologies.Runtime.Net40.XmlObjectInfo(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.None, LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.None, "VocalSoundResponseType", "http://www.zalrevel.com/Scenario", true, true, LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.None, null, false) ]
+   [LiquidTechnologies.Runtime.Net40.XmlObjectInfo(LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType.Sequence, LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType.Element, "VocalSoundResponseType", "http://www.zalrevel.com/Scenario", true, true, LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.None, null, false) ]
    public   class VocalSoundResponseType  : Zalrevel.ScenarioFile.XmlCommonBase, IResponseType , LiquidTechnologies.Runtime.Net40.XmlObjectInterface, System.ICloneable
    {
       // attribute: Delay_Seconds
@@ -828,7 +828,7 @@ namespace Zalrevel.ScenarioFileLib
       }
 
       // Usage: UInt32 x = obj.Delay_Seconds
-      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UI4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
+      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Delay_Seconds", "", "IsValidDelay_Seconds", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UInt, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
       public UInt32 Delay_Seconds {
          get
          {
@@ -907,7 +907,7 @@ namespace Zalrevel.ScenarioFileLib
       }
 
       // Usage: int x = obj.Repeat
-      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Repeat", "", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.I4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
+      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Repeat", "", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.Int, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
       public int Repeat {
          get
          {
@@ -924,7 +924,7 @@ namespace Zalrevel.ScenarioFileLib
       }
 
       // Usage: UInt32 x = obj.Interval_Seconds
-      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Interval_Seconds", "", "IsValidInterval_Seconds", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UI4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
+      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Interval_Seconds", "", "IsValidInterval_Seconds", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UInt, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
       public UInt32 Interval_Seconds {
          get
          {
@@ -961,7 +961,7 @@ namespace Zalrevel.ScenarioFileLib
       }
 
       // Usage: UInt32 x = obj.Volume_Percent
-      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Volume_Percent", "", "IsValidVolume_Percent", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UI4, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "100", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
+      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Volume_Percent", "", "IsValidVolume_Percent", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.UInt, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "100", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
       public UInt32 Volume_Percent {
          get
          {
@@ -999,7 +999,7 @@ namespace Zalrevel.ScenarioFileLib
       }
 
       // Usage: bool x = obj.Queue
-      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Queue", "", "IsValidQueue", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.Bool, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
+      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("Queue", "", "IsValidQueue", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.Boolean, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
       public bool Queue {
          get
          {
@@ -1037,7 +1037,7 @@ namespace Zalrevel.ScenarioFileLib
       }
 
       // Usage: bool x = obj.ClearQueue
-      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("ClearQueue", "", "IsValidClearQueue", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.Bool, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
+      [LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitive("ClearQueue", "", "IsValidClearQueue", LiquidTechnologies.Runtime.Net40.Conversions.ConversionType.Boolean, null, LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1") ]
       public bool ClearQueue {
          get
          {

@@ -12,7 +12,7 @@ namespace Zalrevel.ScenarioFileLib
 	/// and getters throw while it is false. Optional child elements are held as references that are
 	/// null when absent.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.NotGroup, XmlObjectBase.XmlElementType.NotConcrete, "StringEventType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.Primitive, null, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "StringEventType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
 	public class StringEventType : XmlCommonBase, IValueEventType
 	{
 		protected string m_Id;
@@ -151,7 +151,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.SchemaToken, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Id", "http://www.zalrevel.com/Scenario", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public string Id
 		{
@@ -175,7 +175,7 @@ namespace Zalrevel.ScenarioFileLib
 		/// Optional attribute. IsValidAlias decides whether it exists, and the getter throws
 		/// LtInvalidStateException while the flag is false.
 		/// </summary>
-		[AttributeInfoPrimitive("Alias", "", "IsValidAlias", Conversions.ConversionType.SchemaToken, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Alias", "", "IsValidAlias", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public string Alias
 		{
@@ -220,7 +220,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("Lang", "", "IsValidLang", Conversions.ConversionType.SchemaToken, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Lang", "", "IsValidLang", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public string Lang
 		{
@@ -256,7 +256,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("Description", "", "IsValidDescription", Conversions.ConversionType.SchemaToken, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Description", "", "IsValidDescription", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public string Description
 		{
@@ -292,7 +292,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("Key", "", "IsValidKey", Conversions.ConversionType.UI32, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Key", "", "IsValidKey", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public uint Key
 		{
@@ -331,7 +331,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsOpt("Keywords", "", XmlObjectBase.XmlElementType.NotConcrete, typeof(KeywordsType))]
+		[ElementInfoSeqClsOpt("Keywords", "", XmlObjectBase.XmlElementType.Element, typeof(KeywordsType))]
 
 		public KeywordsType Keywords
 		{
@@ -357,7 +357,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsOpt("Roles", "", XmlObjectBase.XmlElementType.NotConcrete, typeof(RolesType))]
+		[ElementInfoSeqClsOpt("Roles", "", XmlObjectBase.XmlElementType.Element, typeof(RolesType))]
 
 		public RolesType Roles
 		{
@@ -378,7 +378,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsOpt("InstructorProperties", "", XmlObjectBase.XmlElementType.NotConcrete, typeof(InstructorPropertiesType))]
+		[ElementInfoSeqClsOpt("InstructorProperties", "", XmlObjectBase.XmlElementType.Element, typeof(InstructorPropertiesType))]
 
 		public InstructorPropertiesType InstructorProperties
 		{
@@ -399,7 +399,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsOpt("LogMessage", "", XmlObjectBase.XmlElementType.NotConcrete, typeof(TranslatableStringType))]
+		[ElementInfoSeqClsOpt("LogMessage", "", XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType))]
 
 		public TranslatableStringType LogMessage
 		{
@@ -420,7 +420,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.SchemaToken, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public string FilterTag
 		{
@@ -533,7 +533,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("Unit", "", "IsValidUnit", Conversions.ConversionType.SchemaToken, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Unit", "", "IsValidUnit", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public string Unit
 		{
@@ -572,7 +572,7 @@ namespace Zalrevel.ScenarioFileLib
 		/// <summary>
 		/// Optional child element, null when absent. It is renamed to "UnsetEvent" when assigned.
 		/// </summary>
-		[ElementInfoSeqClsOpt("UnsetEvent", "", XmlObjectBase.XmlElementType.NotConcrete, typeof(UnsetEventType))]
+		[ElementInfoSeqClsOpt("UnsetEvent", "", XmlObjectBase.XmlElementType.Element, typeof(UnsetEventType))]
 
 		public UnsetEventType UnsetEvent
 		{
@@ -593,7 +593,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("PreselectedValue", "", "IsValidPreselectedValue", Conversions.ConversionType.SchemaToken, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("PreselectedValue", "", "IsValidPreselectedValue", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public string PreselectedValue
 		{
@@ -633,7 +633,7 @@ namespace Zalrevel.ScenarioFileLib
 		/// Optional translatable text. Both Explanation and LogMessage use TranslatableStringType,
 		/// and each is told apart only by the element name set on assignment.
 		/// </summary>
-		[ElementInfoSeqClsOpt("Explanation", "", XmlObjectBase.XmlElementType.NotConcrete, typeof(TranslatableStringType))]
+		[ElementInfoSeqClsOpt("Explanation", "", XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType))]
 
 		public TranslatableStringType Explanation
 		{

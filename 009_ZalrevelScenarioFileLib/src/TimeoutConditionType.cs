@@ -10,7 +10,7 @@ namespace Zalrevel.ScenarioFileLib
 	/// Transition, NextExecutionElementStorageId, TimerId and TestOperator are optional and guarded
 	/// by flags.
 	/// </summary>
-	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.NotGroup, XmlObjectBase.XmlElementType.NotConcrete, "TimeoutConditionType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.Primitive, null, false)]
+	[XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "TimeoutConditionType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
 	public class TimeoutConditionType : XmlCommonBase, IConditionType
 	{
 		protected Enumerations.TransitionEnum m_Transition;
@@ -134,7 +134,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.UI32, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public uint NextExecutionElementStorageId
 		{
@@ -173,7 +173,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsOpt("Description", "", XmlObjectBase.XmlElementType.NotConcrete, typeof(TranslatableStringType))]
+		[ElementInfoSeqClsOpt("Description", "", XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType))]
 
 		public TranslatableStringType Description
 		{
@@ -194,7 +194,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[ElementInfoSeqClsOpt("Response", "", XmlObjectBase.XmlElementType.NotConcrete, typeof(ResponseGroupType))]
+		[ElementInfoSeqClsOpt("Response", "", XmlObjectBase.XmlElementType.Element, typeof(ResponseGroupType))]
 
 		public ResponseGroupType Response
 		{
@@ -234,7 +234,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 
-		[AttributeInfoPrimitive("TimerId", "", "IsValidTimerId", Conversions.ConversionType.SchemaToken, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("TimerId", "", "IsValidTimerId", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public string TimerId
 		{
@@ -273,7 +273,7 @@ namespace Zalrevel.ScenarioFileLib
 		/// <summary>
 		/// Required. A new instance holds 0 seconds until one is set.
 		/// </summary>
-		[AttributeInfoPrimitive("Seconds", "", Conversions.ConversionType.UI32, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+		[AttributeInfoPrimitive("Seconds", "", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
 
 		public uint Seconds
 		{

@@ -4,7 +4,7 @@ namespace Zalrevel.ScenarioFileLib
     using System.Xml.Serialization;
     using LiquidTechnologies.Runtime.Net40;
 
-    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.None, XmlObjectBase.XmlElementType.None, "ValueEventType", @"http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "ValueEventType", @"http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
     public class ValueEventType : Zalrevel.ScenarioFile.XmlCommonBase, IValueEventType, XmlObjectInterface, ICloneable, IEventType, IViewItemType
     {
         protected string m_Id;
@@ -178,7 +178,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [AttributeInfoPrimitive("Id", @"http://www.zalrevel.com/Scenario", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Id", @"http://www.zalrevel.com/Scenario", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Id
         {
             get
@@ -195,7 +195,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [AttributeInfoPrimitive("Alias", "", "IsValidAlias", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Alias", "", "IsValidAlias", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Alias
         {
             get
@@ -237,7 +237,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [AttributeInfoPrimitive("Lang", "", "IsValidLang", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Lang", "", "IsValidLang", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Lang
         {
             get
@@ -276,7 +276,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [AttributeInfoPrimitive("Description", "", "IsValidDescription", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Description", "", "IsValidDescription", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Description
         {
             get
@@ -314,7 +314,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [AttributeInfoPrimitive("Key", "", "IsValidKey", Conversions.ConversionType.type_unsignedInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Key", "", "IsValidKey", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public uint Key
         {
             get
@@ -353,7 +353,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [ElementInfoSeqClsOpt("Keywords", "", XmlObjectBase.XmlElementType.None, typeof(KeywordsType))]
+        [ElementInfoSeqClsOpt("Keywords", "", XmlObjectBase.XmlElementType.Element, typeof(KeywordsType))]
         public KeywordsType Keywords
         {
             get
@@ -376,7 +376,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [ElementInfoSeqClsOpt("Roles", "", XmlObjectBase.XmlElementType.None, typeof(RolesType))]
+        [ElementInfoSeqClsOpt("Roles", "", XmlObjectBase.XmlElementType.Element, typeof(RolesType))]
         public RolesType Roles
         {
             get
@@ -398,7 +398,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [ElementInfoSeqClsOpt("InstructorProperties", "", XmlObjectBase.XmlElementType.None, typeof(InstructorPropertiesType))]
+        [ElementInfoSeqClsOpt("InstructorProperties", "", XmlObjectBase.XmlElementType.Element, typeof(InstructorPropertiesType))]
         public InstructorPropertiesType InstructorProperties
         {
             get
@@ -419,7 +419,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [ElementInfoSeqClsOpt("LogMessage", "", XmlObjectBase.XmlElementType.None, typeof(TranslatableStringType))]
+        [ElementInfoSeqClsOpt("LogMessage", "", XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType))]
         public TranslatableStringType LogMessage
         {
             get
@@ -441,7 +441,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("FilterTag", "", "IsValidFilterTag", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string FilterTag
         {
             get
@@ -478,7 +478,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [AttributeInfoPrimitive("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", Conversions.ConversionType.type_boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("AllowReportWithoutValue", "", "IsValidAllowReportWithoutValue", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool AllowReportWithoutValue
         {
             get
@@ -517,7 +517,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [AttributeInfoPrimitive("ShowAsSimple", "", "IsValidShowAsSimple", Conversions.ConversionType.type_boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("ShowAsSimple", "", "IsValidShowAsSimple", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "false", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public bool ShowAsSimple
         {
             get
@@ -554,7 +554,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [AttributeInfoPrimitive("Unit", "", "IsValidUnit", Conversions.ConversionType.type_string, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
+        [AttributeInfoPrimitive("Unit", "", "IsValidUnit", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")]
         public string Unit
         {
             get
@@ -592,7 +592,7 @@ namespace Zalrevel.ScenarioFileLib
             }
         }
 
-        [ElementInfoSeqClsOpt("UnsetEvent", "", XmlObjectBase.XmlElementType.None, typeof(UnsetEventType))]
+        [ElementInfoSeqClsOpt("UnsetEvent", "", XmlObjectBase.XmlElementType.Element, typeof(UnsetEventType))]
         public UnsetEventType UnsetEvent
         {
             get

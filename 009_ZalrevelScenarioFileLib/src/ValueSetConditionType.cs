@@ -4,7 +4,7 @@ using Zalrevel.ScenarioFile;
 namespace Zalrevel.ScenarioFileLib
 {
 	[
-	XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Normal, "ValueSetConditionType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.eUndefined, null, false)
+	XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "ValueSetConditionType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)
 	]
 	public class ValueSetConditionType : XmlCommonBase, ISimpleConditionType
 	{
@@ -171,7 +171,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 		[
-		AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.eUnsignedInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+		AttributeInfoPrimitive("NextExecutionElementStorageId", "", "IsValidNextExecutionElementStorageId", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
 		]
 		public uint NextExecutionElementStorageId
 		{
@@ -205,7 +205,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 		[
-		ElementInfoSeqClsOpt("Description", "", XmlObjectBase.XmlElementType.Normal, typeof(TranslatableStringType))
+		ElementInfoSeqClsOpt("Description", "", XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType))
 		]
 		public TranslatableStringType Description
 		{
@@ -227,7 +227,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 		[
-		ElementInfoSeqClsOpt("Response", "", XmlObjectBase.XmlElementType.Normal, typeof(ResponseGroupType))
+		ElementInfoSeqClsOpt("Response", "", XmlObjectBase.XmlElementType.Element, typeof(ResponseGroupType))
 		]
 		public ResponseGroupType Response
 		{
@@ -248,7 +248,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 		[
-		AttributeInfoPrimitive("IdToTest", "", Conversions.ConversionType.eXmlName, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+		AttributeInfoPrimitive("IdToTest", "", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
 		]
 		public string IdToTest
 		{
@@ -277,7 +277,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 		[
-		AttributeInfoPrimitive("MustBeTrueFor_Seconds", "", "IsValidMustBeTrueFor_Seconds", Conversions.ConversionType.eUnsignedInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+		AttributeInfoPrimitive("MustBeTrueFor_Seconds", "", "IsValidMustBeTrueFor_Seconds", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
 		]
 		public uint MustBeTrueFor_Seconds
 		{
@@ -311,7 +311,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 		[
-		AttributeInfoPrimitive("Timeout_Seconds", "", "IsValidTimeout_Seconds", Conversions.ConversionType.eUnsignedInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+		AttributeInfoPrimitive("Timeout_Seconds", "", "IsValidTimeout_Seconds", Conversions.ConversionType.UInt, null, WhitespaceUtils.WhitespaceRule.Collapse, "0", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
 		]
 		public uint Timeout_Seconds
 		{
@@ -372,7 +372,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 		[
-		AttributeInfoPrimitive("TimerId", "", "IsValidTimerId", Conversions.ConversionType.eXmlName, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+		AttributeInfoPrimitive("TimerId", "", "IsValidTimerId", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
 		]
 		public string TimerId
 		{
@@ -409,7 +409,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 		[
-		AttributeInfoPrimitive("StringValue", "", Conversions.ConversionType.eXmlName, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+		AttributeInfoPrimitive("StringValue", "", Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, null, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
 		]
 		public string StringValue
 		{
@@ -424,7 +424,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 		[
-		AttributeInfoPrimitive("TestIfContains", "", "IsValidTestIfContains", Conversions.ConversionType.eBoolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "true", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+		AttributeInfoPrimitive("TestIfContains", "", "IsValidTestIfContains", Conversions.ConversionType.Boolean, null, WhitespaceUtils.WhitespaceRule.Collapse, "true", "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
 		]
 		public bool TestIfContains
 		{

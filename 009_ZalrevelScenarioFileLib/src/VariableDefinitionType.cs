@@ -5,7 +5,7 @@ using Zalrevel.ScenarioFile;
 namespace Zalrevel.ScenarioFileLib
 {
 	[
-	XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Normal, "VariableDefinitionType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.eUndefined, null, false)
+	XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "VariableDefinitionType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)
 	]
 	public class VariableDefinitionType : XmlCommonBase
 	{
@@ -79,7 +79,7 @@ namespace Zalrevel.ScenarioFileLib
 		#endregion // XmlCommonBase overrides
 
 		[
-		ElementInfoSeqClsMnd("Name", "", XmlObjectBase.XmlElementType.Normal, typeof(TranslatableStringType), false)
+		ElementInfoSeqClsMnd("Name", "", XmlObjectBase.XmlElementType.Element, typeof(TranslatableStringType), false)
 		]
 		public TranslatableStringType Name
 		{
@@ -109,7 +109,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 		[
-		ElementInfoSeqPrimOpt("InitialValue", "", "IsValidInitialValue", null, Conversions.ConversionType.eXmlName, null, WhitespaceUtils.WhitespaceRule.Preserve, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+		ElementInfoSeqPrimOpt("InitialValue", "", "IsValidInitialValue", null, Conversions.ConversionType.String, null, WhitespaceUtils.WhitespaceRule.Preserve, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
 		]
 		public string InitialValue
 		{
@@ -144,7 +144,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 		}
 		[
-		ElementInfoSeqClsOpt("AllowedValues", "", XmlObjectBase.XmlElementType.Normal, typeof(AllowedValuesType))
+		ElementInfoSeqClsOpt("AllowedValues", "", XmlObjectBase.XmlElementType.Element, typeof(AllowedValuesType))
 		]
 		public AllowedValuesType AllowedValues
 		{
@@ -165,7 +165,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
 		[
-		ElementInfoSeqPrimOpt("SignificantChangeForLogging", "", "IsValidSignificantChangeForLogging", null, Conversions.ConversionType.eDoubleFloat, null, WhitespaceUtils.WhitespaceRule.Collapse, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
+		ElementInfoSeqPrimOpt("SignificantChangeForLogging", "", "IsValidSignificantChangeForLogging", null, Conversions.ConversionType.Double, null, WhitespaceUtils.WhitespaceRule.Collapse, "", "-1", "-1", "", "", "", "", "-1", "-1", "-1")
 		]
 		public double SignificantChangeForLogging
 		{

@@ -4,7 +4,7 @@ using Zalrevel.ScenarioFile;
 namespace Zalrevel.ScenarioFileLib
 {
 	[
-	XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Normal, "VariableDefinitionsType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.eUndefined, null, false)
+	XmlObjectInfo(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Element, "VariableDefinitionsType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)
 	]
 	public class VariableDefinitionsType : XmlCommonBase
 	{
@@ -53,7 +53,7 @@ namespace Zalrevel.ScenarioFileLib
 		#endregion // XmlCommonBase overrides
 
 		[
-		ElementInfoSeqClsCol("VariableDefinition", "", XmlObjectBase.XmlElementType.Normal)
+		ElementInfoSeqClsCol("VariableDefinition", "", XmlObjectBase.XmlElementType.Element)
 		]
 		public Zalrevel.ScenarioFile.XmlObjectCollection<VariableDefinitionType> VariableDefinitionCol
 		{
