@@ -87,7 +87,7 @@ namespace LiquidTechnologies.Runtime.Net40
 		{
 			XElement root = Write(XName.Get(_elementName, Namespace));
 			if (Namespace != "")
-				root.SetAttributeValue("xmlns", Namespace);
+				root.SetAttributeValue(XNamespace.Xmlns + "s", Namespace);
 			if (root.DescendantsAndSelf().Any(x => x.Attribute(Xsi + "type") != null))
 				root.SetAttributeValue(XNamespace.Xmlns + "xsi", Xsi.NamespaceName);
 			return root.ToString();
