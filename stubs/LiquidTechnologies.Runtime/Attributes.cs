@@ -31,7 +31,7 @@ namespace LiquidTechnologies.Runtime.Net40
 
 		public string Name { get; }
 		public string Namespace { get; }
-		/// <summary>Name of the IsValidX property of an optional value; null when the value is always present.</summary>
+		/// <summary>Name of the IsValidX property of an optional value; null when the value is mandatory.</summary>
 		public string IsValidProperty { get; protected set; }
 		public WR Whitespace { get; protected set; }
 		public Type EnumHelpers { get; protected set; }

@@ -112,6 +112,8 @@ namespace LiquidTechnologies.Runtime.Net40
 				XAttribute attribute = element.Attribute(name);
 				if (attribute != null)
 					SetValue(m.Property, ParseValue(m, attribute.Value));
+				else if (m.Info.IsValidProperty == null)
+					throw new LtInvalidValueException("The mandatory attribute " + name + " is missing from element " + element.Name);
 			}
 			if (!context.IgnoreUnknownAttributes)
 			{

@@ -21,7 +21,7 @@ namespace ScenarioFileLib.Tests
 		private static string ScenarioInfoXml(string reporterRoles)
 		{
 			return "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
-				"<s:ScenarioInfo xmlns:s=\"" + Ns + "\" s:Version=\"4\" s:EditorName=\"Editor\" s:ManualParameterSettingsAllowed=\" NO \">" +
+				"<s:ScenarioInfo xmlns:s=\"" + Ns + "\" s:Version=\"4\" s:EditorName=\"Editor\" s:EditorVersion=\"5.2\" s:MinimumExecuterVersion=\"3\" s:ManualParameterSettingsAllowed=\" NO \">" +
 				"<s:ScenarioType>Training</s:ScenarioType>" +
 				"<s:ShortDescription>Chest pain</s:ShortDescription>" +
 				"<s:DefaultLanguage>en</s:DefaultLanguage>" +
@@ -52,6 +52,7 @@ namespace ScenarioFileLib.Tests
 
 			Assert.Equal(4u, info.Version);
 			Assert.Equal("Editor", info.EditorName);
+			Assert.Equal("5.2", info.EditorVersion);
 			Assert.Equal(Enumerations.YesNoMaybeEnum.NO, info.ManualParameterSettingsAllowed);
 			Assert.False(info.IsValidAuthor);
 			Assert.Equal("Chest pain", info.ShortDescription.PrimitiveValue);
@@ -129,11 +130,13 @@ namespace ScenarioFileLib.Tests
 		}
 
 		[Fact]
-		public void MissingMandatoryElementsAndTooFewItemsAreReported()
+		public void MissingMandatoryItemsAndTooFewCollectionItemsAreReported()
 		{
 			// A reporter role without its mandatory Name.
 			Assert.Throws<LtInvalidValueException>(() => ClassFactory.FromXml(ScenarioInfoXml(
 				"<s:ReporterRoles><ReporterRole Id=\"1\" IsInstructorRole=\"true\"/></s:ReporterRoles>"), Lenient()));
+			// A reporter role without its mandatory Id attribute.
+			Assert.Throws<LtInvalidValueException>(() => ClassFactory.FromXml(ScenarioInfoXml(TwoRoles.Replace(" Id=\"7\"", "")), Lenient()));
 			// A document without the mandatory TargetedManikin, and a value that is no number.
 			Assert.Throws<LtInvalidValueException>(() => ClassFactory.FromXml(
 				ScenarioInfoXml(TwoRoles).Replace("<s:TargetedManikin>SimMan3G</s:TargetedManikin>", ""), Lenient()));
