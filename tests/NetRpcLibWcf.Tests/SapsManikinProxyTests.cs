@@ -20,8 +20,15 @@ namespace NetRpcLibWcf.Tests
     /// transfer), so the services listen there.
     /// </summary>
     [Collection("fixed ports")]
-    public class SapsManikinProxyTests
+    public class SapsManikinProxyTests : IDisposable
     {
+        private readonly TestShared.SimulatorPortsLock mPortsLock = new TestShared.SimulatorPortsLock();
+
+        public void Dispose()
+        {
+            mPortsLock.Dispose();
+        }
+
         private const string ServerAddress = "net.tcp://127.0.0.1:15021/SapsManikinService";
 
         private static ServiceHost HostManikinService(TestManikinService service)
