@@ -1,0 +1,52 @@
+// Stands in for NetParamLibCS.ParameterType (outside library): the kind a mirrored parameter is asked for. The callers
+// spell it in several generations of names; each member they use is here once. It is passed to the
+// server as a number; the class of the parameter object is chosen by the caller's cast (ParameterRequest).
+namespace NetParamLibCS
+{
+    public enum ParameterType
+    {
+        MIRRORED_WRITE_ONLY = 0,
+        NON_SESSION = 1,
+        Shared = 2,
+        INT = 3,
+        BOOL = 4,
+        integer = 5,
+        SERVER_TO_CLIENT_BASELINE = 6,
+        Alarms = 7,
+        RealtimeDoc = 8,
+        Event = 9,
+        CLIENT_TO_SERVER_BASELINE = 10,
+        NPTstring = 11,
+        PARAM_STRING_TYPE = 12,
+        regular = 13,
+        PNT_DOUBLE = 14,
+        EDIT_SUPERVISOR = 15,
+        important = 16,
+        String = 17,
+        DOUBLE = 18,
+        DOC = 19,
+        DIRECTED = 20,
+        PATIENT = 21,
+        PARAMETER_SERVER = 22,
+        MT_INT = 23,
+        INTEGER = 24,
+        DocEventBool = 25,
+        mBoolType = 26,
+        STRING = 27,
+        PT_STRING = 28,
+        MT_DOUBLE = 29,
+        DocEvent = 30,
+        string_parameter = 31,
+        Variable = 32,
+        VarInt = 33,
+        RealtimeVariable = 34,
+        REPORT = 35,
+        PARAM_DOC = 36,
+        OnEvent = 37,
+        OffEvent = 38,
+        OEM_TYPE_INTEGER = 39,
+        OEM_TYPE_BOOL = 40,
+        MIRRORED_READ_ONLY = 41,
+        DOUBLE_TYPE = 42,
+    }
+}

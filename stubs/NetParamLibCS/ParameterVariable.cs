@@ -1,0 +1,53 @@
+// Stands in for NetParamLibCS.ParameterVariable (outside library): a plain model variable of the
+// server with a value of type T and, where the server has sent them, its range and enum names.
+// The wire value is the value itself.
+using System.Collections.Generic;
+
+namespace NetParamLibCS
+{
+    public abstract class ParameterVariable<T> : Parameter
+    {
+        private T value;
+        private string[] enumNames = new string[0];
+
+        public T paramValue
+        {
+            get { return value; }
+            set
+            {
+                if (EqualityComparer<T>.Default.Equals(this.value, value))
+                    return;
+                this.value = value;
+                RaiseValueChanged();
+                Send();
+            }
+        }
+
+        public double MinRange { get; set; }
+        public double MaxRange { get; set; }
+
+        public string[] GetEnumNames()
+        {
+            return enumNames;
+        }
+
+        public void SetEnumNames(string[] names)
+        {
+            enumNames = names ?? new string[0];
+        }
+
+        public override string WireValue
+        {
+            get { return ParameterText.ToText(value); }
+        }
+
+        public override void SetFromServer(string wireValue)
+        {
+            T newValue = ParameterText.FromText<T>(wireValue);
+            if (EqualityComparer<T>.Default.Equals(value, newValue))
+                return;
+            value = newValue;
+            RaiseValueChanged();
+        }
+    }
+}
