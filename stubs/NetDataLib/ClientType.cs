@@ -7,5 +7,12 @@ namespace NetDataLib
         APM,
         VCA,
         DebriefingSystem,
+        INSTRUCTOR,
+        MONITOR,
+        Executer,
+        INSTRUCTOR_APPLICATION,
+        MANIKIN_CONTROL_SOFTWARE,
+        PATIENT_MONITOR,
+        SAPS_AUTHOR,
     }
 }

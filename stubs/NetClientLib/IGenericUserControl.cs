@@ -1,0 +1,13 @@
+// Stands in for NetClientLib.IGenericUserControl (outside library): a pane that registers with the
+// net client (INetClient.AddComponent) and can be moved into a window of its own.
+using System.Windows.Forms;
+
+namespace NetClientLib
+{
+    public interface IGenericUserControl
+    {
+        string DisplayName { get; }
+        Control OriginalControl { get; }
+        DockStyle Dock { get; set; }
+    }
+}
