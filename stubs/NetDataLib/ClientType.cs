@@ -7,8 +7,12 @@ namespace NetDataLib
         APM,
         VCA,
         DebriefingSystem,
-        Executer,
         INSTRUCTOR,
         MONITOR,
+        Executer,
+        INSTRUCTOR_APPLICATION,
+        MANIKIN_CONTROL_SOFTWARE,
+        PATIENT_MONITOR,
+        SAPS_AUTHOR,
     }
 }
