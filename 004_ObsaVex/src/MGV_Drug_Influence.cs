@@ -1,13 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
-using CryptoAdapter;
 using NetCommonLib;
 using NetRpcLib;
 using NetClientLib;
 using NetDataLib;
 using NetParamLibCS;
-using ManikinCapabilities;
 using SapsCommonResources;
 using NetLicenses;
 
@@ -180,7 +178,7 @@ namespace ObsaVex
 
         public String getTranslatedDisplayName()
         {
-            return Translator.drugNameTranslate(dInfo.drugDisplayName);
+            return SapsCommonResources.Translator.drugNameTranslate(dInfo.drugDisplayName);
         }
 
         public UnitValue getUnitValue(){
@@ -324,7 +322,7 @@ namespace ObsaVex
             if (concentrationValue.value == 0) {
                 return "Unspecified";
             }
-            return DrugSupportMethods.DefaultDoseToString(concentrationValue);
+            return DrugSupportMethods.DefaultDoseToString(concentrationValue.value) + " " + concentrationValue.unit;
         }
 
 
@@ -537,7 +535,7 @@ namespace ObsaVex
         public String getAmountUnitName(){
             init();
             if( hasFixedDose){
-                return Translator.drugStringTranslate( "Doses");
+                return SapsCommonResources.Translator.drugStringTranslate( "Doses");
             }
             return defaultAmount.unit.ToString();
         }
@@ -706,7 +704,7 @@ namespace ObsaVex
         // register a new administration
         public void registerDrugAdm(int drugIndexKey, double amount, bool slow, bool usingPump, int temperature, double capTotal,  bool activatedByRFID)
         {
-            NetClientLib.NetClientManager ncm = NetClientLib.NetClientManager.sGet();
+            NetClientLib.INetClient ncm = NetClientLib.NetClientManager.sGet();
             NetRpcLib.DrugAdministration da = new NetRpcLib.DrugAdministration();
             da.indexKey = drugIndexKey;
             da.adminDose = amount;
@@ -725,14 +723,14 @@ namespace ObsaVex
         //modify an existent administration i.e. changing from pump to byhand administration
         public void changeDrugAdm(int drugIndexKey, double newRate, double newCapTotal, bool putOnHold)
         {
-            NetClientLib.NetClientManager ncm = NetClientLib.NetClientManager.sGet();
+            NetClientLib.INetClient ncm = NetClientLib.NetClientManager.sGet();
             ncm.changeDrugAdministration(drugIndexKey, newRate, newCapTotal, putOnHold);
         }
 
         // ends an administration. This is done by re-setting the rate to 0 and also calling endDrugAdministration
         public void endDrugAdm(int drugIndexKey)
         {
-            NetClientLib.NetClientManager ncm = NetClientLib.NetClientManager.sGet();
+            NetClientLib.INetClient ncm = NetClientLib.NetClientManager.sGet();
             // The rate and cap total are set to 0 before the administration is ended; the order is
             // kept as it stands.
             ncm.changeDrugAdministration(drugIndexKey, 0, 0, false);

@@ -1,16 +1,5 @@
 namespace ObsaVex
 {
-    public enum OtherDevice
-    {
-        DeviceTubeHolder,
-        DeviceMagillForceps,
-        DeviceSuction,
-        DeviceNasogastricTube,
-        DeviceOrogastricTube,
-        DeviceForeignBody,
-        DeviceIncentiveSpirometer,
-    }
-
     public class OtherDeviceManager
     {
         private static readonly OtherDeviceManager instance = new OtherDeviceManager();

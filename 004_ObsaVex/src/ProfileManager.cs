@@ -241,7 +241,7 @@ namespace ObsaVex
 			try
 			{
 				string processFileName = FolderManager.get().getProfileEditorDirectory() + Path.DirectorySeparatorChar + PROFILE_EDITOR_FILENAME;
-				string language = Translator.SpecificLocale;
+				string language = SapsCommonResources.Translator.SpecificLocale;
 				string parameters = "lang:" + language;
 				string quote = "\"";
 				// The file path is quoted so that paths with spaces reach the editor as one

@@ -19,7 +19,7 @@ namespace ObsaVex
 			{
 				string comment;
 				Result commentRet = SimboxManager.LoadCommentDirect(scenarioFilePath, out comment);
-				if (commentRet == Result.ok)
+				if (commentRet == Result.OK)
 				{
 					return convertComment(comment);
 				}

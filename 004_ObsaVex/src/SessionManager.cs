@@ -841,7 +841,7 @@ namespace ObsaVex
 							System.IO.File.Copy(CurrentSessionFilePath, tempFilePath);
 							zipManager.get().replaceFileInZip(tempFilePath, tempScenarioPath);
 							SaveFileDialog fileDialog = new SaveFileDialog();
-							fileDialog.InitialDirectory = FolderManager.get().getLocalThemesDirectory(ManikinCapabilitiesLib.Enumerations.ManikinNameEnumToString( manikinType), true);
+							fileDialog.InitialDirectory = FolderManager.get().getLocalThemesDirectory(manikinType.ToString(), true);
 							fileDialog.Title = Properties.Resources.Title_SaveThemeAs;
 							fileDialog.Filter = Properties.Resources.Filter_SaveThemeAs;
 							fileDialog.FileName = themeFileName;

@@ -11,5 +11,10 @@ namespace NetDataLib
         {
             Trace.TraceError(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + message);
         }
+    
+        public static void Error(Exception exception, string message)
+        {
+            Error(message + ": " + exception);
+        }
     }
 }

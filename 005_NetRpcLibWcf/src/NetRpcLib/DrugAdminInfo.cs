@@ -1,4 +1,5 @@
 using System;
+using NetCommonLib;
 
 namespace NetRpcLib
 {
@@ -14,5 +15,10 @@ namespace NetRpcLib
         public int displayDecimals;
         public string RFID = "";
         public double conversionFactorToISO;
+        public AdminType adminType;
+        public FocusPictureType picture;
+        public UnitValue defaultValue;
+        public UnitValue maxValue;
+        public UnitValue concentrationValue;
     }
 }

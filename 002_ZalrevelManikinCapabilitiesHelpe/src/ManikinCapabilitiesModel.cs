@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System.Linq;
+using Zalrevel.ManikinCapabilitiesLib;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
+
+namespace Zalrevel.ManikinCapabilitiesHelper
+{
+    /// <summary>
+    /// What the manikin types can do, from the capabilities library's data: loaded once, on the
+    /// first get().
+    /// </summary>
+    public class ManikinCapabilitiesModel
+    {
+        private static ManikinCapabilitiesModel instance;
+
+        public ManikinCapabilitiesData Capabilities { get; }
+        public EventCapabilitiesData EventCapabilities { get; }
+
+        private ManikinCapabilitiesModel(ManikinCapabilitiesData capabilities, EventCapabilitiesData eventCapabilities)
+        {
+            Capabilities = capabilities;
+            EventCapabilities = eventCapabilities;
+        }
+
+        public static ManikinCapabilitiesModel get()
+        {
+            if (instance == null)
+            {
+                instance = new ManikinCapabilitiesModel(ManikinCapabilitiesData.Load(), EventCapabilitiesData.Load());
+            }
+            return instance;
+        }
+
+        /// <summary>True when the manikin type supports the response.</summary>
+        public bool HasFeature(AllResponsesEnum response, ManikinNameEnum manikinType)
+        {
+            HashSet<string> responses;
+            return Capabilities.Responses.TryGetValue(manikinType, out responses) && responses.Contains(response.ToString());
+        }
+
+        /// <summary>The manikin types of a group, e.g. "Infant" or "Child".</summary>
+        public IEnumerable<ManikinNameEnum> GetGroup(string group)
+        {
+            return Capabilities.Groups.Where(g => g.Value.Contains(group)).Select(g => g.Key).ToList();
+        }
+
+        public Dictionary<string, string> GetResponseValueUnits()
+        {
+            return Capabilities.ResponseValueUnits;
+        }
+    }
+}

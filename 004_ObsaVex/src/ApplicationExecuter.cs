@@ -1,0 +1,41 @@
+using System.Diagnostics;
+using System.IO;
+
+namespace ObsaVex
+{
+    /// <summary>
+    /// Starts the program's sibling tools and service scripts.
+    /// </summary>
+    public class ApplicationExecuter
+    {
+        private static ApplicationExecuter mInstance;
+
+        public static ApplicationExecuter get()
+        {
+            if (mInstance == null)
+            {
+                mInstance = new ApplicationExecuter();
+            }
+            return mInstance;
+        }
+
+        /// <summary>
+        /// Runs a script of the auxiliary tools' Misc folder through cmd; false when the script is
+        /// not there.
+        /// </summary>
+        public bool startServiceScript(string script, string arguments, bool waitForExit)
+        {
+            string path = Path.Combine(FolderManager.get().getAuxMiscPath(), script);
+            if (!File.Exists(path))
+            {
+                return false;
+            }
+            Process process = Process.Start(new ProcessStartInfo("cmd.exe", "/C \"" + path + "\"" + arguments) { WorkingDirectory = Path.GetDirectoryName(path), UseShellExecute = false });
+            if (waitForExit)
+            {
+                process.WaitForExit();
+            }
+            return true;
+        }
+    }
+}

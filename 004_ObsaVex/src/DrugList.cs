@@ -1,0 +1,9 @@
+namespace ObsaVex
+{
+    /// <summary>
+    /// The simulator's drug list, cached by DrugManager.AllDrugs.
+    /// </summary>
+    public class DrugList
+    {
+    }
+}

@@ -1,0 +1,14 @@
+// Stands in for NetCommonLib.UnitTypeEnum (outside library): base units of drug doses.
+namespace NetCommonLib
+{
+    public enum UnitTypeEnum
+    {
+        UNIT_GRAM,
+        UNIT_LITER,
+        UNIT_UNIT,
+        UNIT_MOL,
+        UNIT_SECOND,
+        UNIT_MINUTE,
+        UNIT_HOUR,
+    }
+}

@@ -1,0 +1,43 @@
+// Stands in for SapsCommonResources.Translator (outside library): the program's text catalogue.
+// This stand-in ships no catalogue, so, as gettext does for a text it has no translation of,
+// it gives back the text it was asked for.
+using System.Globalization;
+
+namespace SapsCommonResources
+{
+    public static class Translator
+    {
+        /// <summary>Two-letter language of the user interface, e.g. "en".</summary>
+        public static string Locale
+        {
+            get { return CultureInfo.CurrentUICulture.TwoLetterISOLanguageName; }
+        }
+
+        /// <summary>Specific culture name of the user interface, e.g. "en-US".</summary>
+        public static string SpecificLocale
+        {
+            get
+            {
+                CultureInfo culture = CultureInfo.CurrentUICulture;
+                if (culture.IsNeutralCulture || culture.Name == "")
+                    culture = CultureInfo.CreateSpecificCulture(culture.Name == "" ? "en" : culture.Name);
+                return culture.Name;
+            }
+        }
+
+        public static string gettextTranslate(string text, bool useSessionLanguage)
+        {
+            return text;
+        }
+
+        public static string drugNameTranslate(string drugName)
+        {
+            return drugName;
+        }
+
+        public static string drugStringTranslate(string text)
+        {
+            return text;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stands in for Simbox.Client.ScenarioInfo (outside library): a scenario bought in the store.
+namespace Simbox.Client
+{
+    public class ScenarioInfo
+    {
+        public string group = "";
+        public string name = "";
+        public string scenarioFilenameOnDisk = "";
+    }
+}

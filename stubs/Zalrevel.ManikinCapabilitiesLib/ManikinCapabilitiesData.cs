@@ -1,0 +1,50 @@
+// Stand-in for the capabilities data of the manikin maker's capabilities library
+// (Zalrevel.ManikinCapabilitiesLib): which responses each manikin type supports, the groups it
+// belongs to (e.g. "Infant", "Child") and the units of response values. The real library carries
+// this data inside it; this stand-in reads it from ManikinCapabilities.xml beside the assembly
+// (none ships: then no manikin supports any response):
+//   <ManikinCapabilities DataVersion="1">
+//     <Manikin Name="SimBaby" Groups="Infant"><Response Name="SWEAT"/></Manikin>
+//     <ResponseUnit Name="HR" Unit="bpm"/>
+//   </ManikinCapabilities>
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+
+namespace Zalrevel.ManikinCapabilitiesLib
+{
+	public class ManikinCapabilitiesData
+	{
+		public string DataVersion { get; private set; } = "";
+		public Dictionary<ManikinNameEnum, HashSet<string>> Responses { get; } = new Dictionary<ManikinNameEnum, HashSet<string>>();
+		public Dictionary<ManikinNameEnum, HashSet<string>> Groups { get; } = new Dictionary<ManikinNameEnum, HashSet<string>>();
+		public Dictionary<string, string> ResponseValueUnits { get; } = new Dictionary<string, string>();
+
+		public static ManikinCapabilitiesData Load()
+		{
+			return Load(Path.Combine(Path.GetDirectoryName(typeof(ManikinCapabilitiesData).Assembly.Location), "ManikinCapabilities.xml"));
+		}
+
+		public static ManikinCapabilitiesData Load(string path)
+		{
+			ManikinCapabilitiesData data = new ManikinCapabilitiesData();
+			if (!File.Exists(path))
+				return data;
+			XElement root = XElement.Load(path);
+			data.DataVersion = (string)root.Attribute("DataVersion") ?? "";
+			foreach (XElement manikin in root.Elements("Manikin"))
+			{
+				ManikinNameEnum name = (ManikinNameEnum)Enum.Parse(typeof(ManikinNameEnum), (string)manikin.Attribute("Name"));
+				data.Groups[name] = new HashSet<string>(((string)manikin.Attribute("Groups") ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries));
+				data.Responses[name] = new HashSet<string>();
+				foreach (XElement response in manikin.Elements("Response"))
+					data.Responses[name].Add((string)response.Attribute("Name"));
+			}
+			foreach (XElement unit in root.Elements("ResponseUnit"))
+				data.ResponseValueUnits[(string)unit.Attribute("Name")] = (string)unit.Attribute("Unit");
+			return data;
+		}
+	}
+}
