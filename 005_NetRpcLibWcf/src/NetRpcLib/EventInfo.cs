@@ -8,5 +8,10 @@ namespace NetRpcLib
     [Serializable]
     public class EventInfo
     {
+        public string eventId = "";
+        public int count;
+        public bool foundInScenario;
+        public bool hasSensorOnManikin;
+        public string[] values;
     }
 }

@@ -1,0 +1,11 @@
+using System;
+
+namespace LordaLor
+{
+    public class ManikinException : Exception
+    {
+        public ManikinException(string message) : base(message)
+        {
+        }
+    }
+}
