@@ -148,6 +148,31 @@ namespace SimulatorConnection.Tests
         }
 
         [Fact]
+        public void DuplexClientGetsParameterChangesAndWindowCommandsByCallback()
+        {
+            NetClient duplex = new NetClient();
+            Assert.True(duplex.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, false, false, 1, ""));
+            NetClient other = Connect(ClientType.MONITOR);
+            try
+            {
+                string layout = null;
+                duplex.SetModifyWindowLayoutCallback(file => layout = file);
+                var doc = (ParameterDocValue<string>)new ParameterMaker(duplex).createServerMirrorParameter("CL", "SAPS_AVS2ServerName");
+                var set = (ParameterDocValue<string>)new ParameterMaker(other).createServerMirrorParameter("CL", "SAPS_AVS2ServerName");
+
+                set.paramValue = "debrief-pc";
+                host.Service.ModifyWindowLayout(duplex.getRegisteredClientInfos().Single(c => c.ClientType == ClientType.INSTRUCTOR).ClientId, "layout.xml");
+
+                Assert.True(ProcessUntil(duplex, () => doc.paramValue == "debrief-pc" && layout == "layout.xml"));
+            }
+            finally
+            {
+                duplex.terminateClient();
+                other.terminateClient();
+            }
+        }
+
+        [Fact]
         public void EventsAndCommentsReachTheSessionLog()
         {
             NetClient client = Connect();
