@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
@@ -93,9 +94,14 @@ namespace SimulatorServer
             return true;
         }
 
+        /// <summary>This server's revision, name and address; it drives no manikin hardware, so its manikin is virtual.</summary>
         public AliveData GetServerAliveData()
         {
-            return new AliveData { mRev = typeof(ManikinService).Assembly.GetName().Version.ToString() };
+            string ip = "";
+            OperationContext context = OperationContext.Current;
+            if (context != null)
+                ip = context.EndpointDispatcher.EndpointAddress.Uri.Host;
+            return new AliveData { mRev = typeof(ManikinService).Assembly.GetName().Version.ToString(), mSender = Dns.GetHostName(), mIP = ip, IsVirtualManikin = true };
         }
 
         public void registerClientInfo(ClientInfo clientInfo)

@@ -63,7 +63,9 @@ namespace SimulatorConnection.Tests
                 Assert.True(client.isServerConnectionOk());
                 Assert.Equal("127.0.0.1", client.getServerAddress());
                 Assert.Contains(client.getRegisteredClientInfos(), c => c.ClientType == ClientType.MONITOR);
-                Assert.False(string.IsNullOrEmpty(client.GetServerAliveData().mRev));
+                AliveData alive = client.GetServerAliveData();
+                Assert.False(string.IsNullOrEmpty(alive.mRev));
+                Assert.Equal("127.0.0.1", alive.mIP);
             }
             finally
             {
