@@ -247,6 +247,31 @@ namespace SimulatorConnection.Tests
         }
 
         [Fact]
+        public void ParametersMadeBeforeAReconnectFollowTheNewServer()
+        {
+            NetClient client = Connect();
+            var mode = (ParameterDocValue<int>)new ParameterMaker(client).createServerMirrorParameter("CL", "executerRunningMode", ParameterType.Shared, SendBehavior.PeriodicAndOutOfBandOnChange);
+            host.Stop();
+            using (SimulatorHost restarted = new SimulatorHost("127.0.0.1"))
+            {
+                restarted.Start();
+                Assert.True(client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, true, 1, ""));
+                NetClient other = Connect();
+                try
+                {
+                    ((ParameterDocValue<int>)new ParameterMaker(other).createServerMirrorParameter("CL", "executerRunningMode")).paramValue = 3;
+
+                    Assert.True(ProcessUntil(client, () => mode.paramValue == 3));
+                }
+                finally
+                {
+                    other.terminateClient();
+                    client.terminateClient();
+                }
+            }
+        }
+
+        [Fact]
         public void StoppedServerIsReportedAndTheReconnectCallbackCalled()
         {
             NetClient client = Connect();
