@@ -10,5 +10,9 @@ namespace NetDataLib
         Executer,
         INSTRUCTOR,
         MONITOR,
+        INSTRUCTOR_APPLICATION,
+        MANIKIN_CONTROL_SOFTWARE,
+        PATIENT_MONITOR,
+        SAPS_AUTHOR,
     }
 }
