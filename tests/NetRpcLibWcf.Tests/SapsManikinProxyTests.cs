@@ -20,8 +20,15 @@ namespace NetRpcLibWcf.Tests
     /// transfer), so the services listen there.
     /// </summary>
     [Collection("fixed ports")]
-    public class SapsManikinProxyTests
+    public class SapsManikinProxyTests : IDisposable
     {
+        private readonly TestSupport.FixedPorts ports = new TestSupport.FixedPorts();
+
+        public void Dispose()
+        {
+            ports.Dispose();
+        }
+
         private const string ServerAddress = "net.tcp://127.0.0.1:15021/SapsManikinService";
 
         private static ServiceHost HostManikinService(TestManikinService service)

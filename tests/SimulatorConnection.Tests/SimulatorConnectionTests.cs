@@ -20,6 +20,7 @@ namespace SimulatorConnection.Tests
     public class SimulatorConnectionTests : IDisposable
     {
         private const string Target = "net.tcp://127.0.0.1:15021/SapsServices/ManikinService/Binary";
+        private readonly TestSupport.FixedPorts ports = new TestSupport.FixedPorts();
         private readonly SimulatorHost host = new SimulatorHost("127.0.0.1");
 
         public SimulatorConnectionTests()
@@ -30,6 +31,7 @@ namespace SimulatorConnection.Tests
         public void Dispose()
         {
             host.Dispose();
+            ports.Dispose();
         }
 
         private static NetClient Connect(ClientType type = ClientType.INSTRUCTOR)
