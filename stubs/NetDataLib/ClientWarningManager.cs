@@ -46,6 +46,10 @@ namespace NetDataLib
         public event ClearPopupWarningHandler ClearPopupWarningEvent;
 
         private static readonly ClientWarningManager sInstance = new ClientWarningManager();
+
+        /// <summary>What is done with each kind of warning; the kinds are the warning_enum members and the kinds of report.</summary>
+        public readonly WarningBehaviours warningBehaviours = new WarningBehaviours(
+            Enum.GetNames(typeof(warning_enum)).Concat(new[] { "Error", "Exception", "Assert", "Server" }));
         private Action<Exception> mOnException;
         private Action<ExceptionData> mOnMessage;
 
@@ -93,9 +97,8 @@ namespace NetDataLib
 
         public void reportException(Exception aException, string aText)
         {
-            Write("EXCEPTION", aText + ": " + aException);
             mOnException?.Invoke(aException);
-            Raise(ExceptionData.prio_enum.Error, aException.GetType().Name, aText, aException.Source ?? "", aException.StackTrace ?? "");
+            Raise(ExceptionData.prio_enum.Error, "Exception", aText + ": " + aException, aException.Source ?? "", aException.StackTrace ?? "");
         }
 
         public void reportError(string aText)
@@ -130,16 +133,27 @@ namespace NetDataLib
             Write("EVENT", aName + " (" + aWatch.ElapsedMilliseconds + " ms) " + string.Join(", ", aProperties.Select(p => p.Key + "=" + p.Value)));
         }
 
+        /// <summary>Shows an exception the server reported (handler for ExceptionHandlingClient).</summary>
+        public void exceptionReceived(ExceptionData data)
+        {
+            Raise(data.Prio, "Server", data.Title.Length > 0 ? data.Title + ": " + data.Text : data.Text, data.Source, "");
+        }
+
         public void ClearWarnings()
         {
             ClearWarningsEvent?.Invoke(this);
         }
 
+        /// <summary>Logs, sends on (to the handler given to initialize) and shows a report as its kind's behaviour says.</summary>
         private void Raise(ExceptionData.prio_enum prio, string title, string text, string source, string stack, string target = "")
         {
-            Write(prio.ToString(), title + ": " + text);
-            mOnMessage?.Invoke(new ExceptionData { Title = title, Text = text, Source = source, Prio = prio });
-            WarningEvent?.Invoke(this, new WarningEventArgs(DateTime.Now.ToString(), text, title, prio) { Source = source, Stack = stack, Target = target });
+            WarningBehaviourData behaviour = warningBehaviours.Get(title) ?? new WarningBehaviourData();
+            if (behaviour.Log)
+                Write(prio.ToString(), title + ": " + text);
+            if (behaviour.Send)
+                mOnMessage?.Invoke(new ExceptionData { Title = title, Text = text, Source = source, Prio = prio });
+            if (behaviour.Show)
+                WarningEvent?.Invoke(this, new WarningEventArgs(DateTime.Now.ToString(), text, title, prio) { Source = source, Stack = stack, Target = target });
         }
 
         private static void Write(string kind, string text)

@@ -29,7 +29,21 @@ namespace SimulatorServer
             FileTransferServiceAddress = "http://" + host + ":" + FileTransferPort + "/SapsServices/FileTransferService/Binary";
         }
 
+        /// <summary>Opens both services; when one cannot be opened (e.g. its port is taken) neither stays open.</summary>
         public void Start()
+        {
+            try
+            {
+                Open();
+            }
+            catch (Exception)
+            {
+                Stop();
+                throw;
+            }
+        }
+
+        private void Open()
         {
             mManikinHost = new ServiceHost(Service);
             BasicHttpBinding http = new BasicHttpBinding(BasicHttpSecurityMode.None);

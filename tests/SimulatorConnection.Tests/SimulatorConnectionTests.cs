@@ -25,7 +25,16 @@ namespace SimulatorConnection.Tests
 
         public SimulatorConnectionTests()
         {
-            host.Start();
+            try
+            {
+                host.Start();
+            }
+            catch (Exception)
+            {
+                // xunit disposes no instance whose constructor failed: let the next test have the ports
+                ports.Dispose();
+                throw;
+            }
         }
 
         public void Dispose()
