@@ -22,11 +22,11 @@ namespace NetRpcLibWcf.Tests
     [Collection("fixed ports")]
     public class SapsManikinProxyTests : IDisposable
     {
-        private readonly TestShared.SimulatorPortsLock mPortsLock = new TestShared.SimulatorPortsLock();
+        private readonly TestSupport.FixedPorts ports = new TestSupport.FixedPorts();
 
         public void Dispose()
         {
-            mPortsLock.Dispose();
+            ports.Dispose();
         }
 
         private const string ServerAddress = "net.tcp://127.0.0.1:15021/SapsManikinService";
