@@ -1,0 +1,12 @@
+// Stands in for UnifiedTools_CS (outside library): a scenario of an EcoHub simulation course, as
+// the course data names it: where to download it, its checksum and where it was saved.
+namespace UnifiedTools_CS
+{
+    public class SimulationCourseScenario
+    {
+        public string title;
+        public string url;
+        public string md5;
+        public string localFilePath;
+    }
+}
