@@ -19,6 +19,15 @@ namespace LLEAP.ScenarioCloud
 
         public bool IsLoggedIn => false;
 
+        /// <summary>The signed-in account; null while nobody is signed in.</summary>
+        public LoginData _LoginData => null;
+
+        /// <summary>Signs in to the cloud; there is no cloud here.</summary>
+        public bool Login()
+        {
+            return false;
+        }
+
         public DateTime LastSynched => DateTime.MinValue;
 
         public bool IsUsingForbiddenDebugData => false;
