@@ -19,9 +19,7 @@ namespace SimulatorService
         private const string GapKey = "AuscultationGap";
         private const string KorotkoffKey = "KorotkoffVolume";
         private const string MuteTimeKey = "AuscultationMuteTime";
-        private const string VocalFileKey = "VocalFile";
-        private const string VocalStatusKey = "VocalStatus";
-        private const string VocalRepeatKey = "VocalRepeat";
+        private const string VocalKey = "VocalSound";
         private const string ContractionKey = "PregnancyContractionSound";
 
         /// <summary>How long one press of the mute button silences the stethoscope sounds.</summary>
@@ -55,9 +53,17 @@ namespace SimulatorService
 
         public int AuscultationMuteTime => SimulatorState.Get(MuteTimeKey, 0);
         public string PregnancyContractionSound => SimulatorState.Get(ContractionKey, string.Empty);
-        public int VocalRepeat => SimulatorState.Get(VocalRepeatKey, 0);
-        public bool IsVocalSoundPlaying => SimulatorState.Get(VocalStatusKey, PlayerStatus.STOPPED) == PlayerStatus.PLAYING;
-        public bool IsVocalSoundPaused => SimulatorState.Get(VocalStatusKey, PlayerStatus.STOPPED) == PlayerStatus.PAUSED;
+        public int VocalRepeat => Vocal.Repeat;
+        public bool IsVocalSoundPlaying => Vocal.Status == PlayerStatus.PLAYING;
+        public bool IsVocalSoundPaused => Vocal.Status == PlayerStatus.PAUSED;
+
+        /// <summary>The vocal sound player's state, changed as a whole.</summary>
+        private static VocalSoundInfo Vocal => SimulatorState.Get(VocalKey, new VocalSoundInfo { Status = PlayerStatus.STOPPED, VocalFile = string.Empty });
+
+        private static void SetVocal(string file, PlayerStatus status, int repeat)
+        {
+            SimulatorState.Set(VocalKey, new VocalSoundInfo { VocalFile = file, Status = status, Repeat = repeat });
+        }
 
         public static AllResponsesEnum GetResponseForLocation(AuscultationLocation location)
         {
@@ -277,37 +283,32 @@ namespace SimulatorService
         {
             if (IsSameAsCurrentVocal(vocalFile) && allowPause && (IsVocalSoundPlaying || IsVocalSoundPaused))
             {
-                SimulatorState.Set(VocalStatusKey, IsVocalSoundPlaying ? PlayerStatus.PAUSED : PlayerStatus.PLAYING);
+                SetVocal(vocalFile, IsVocalSoundPlaying ? PlayerStatus.PAUSED : PlayerStatus.PLAYING, VocalRepeat);
                 return;
             }
-            SimulatorState.Set(VocalFileKey, vocalFile);
-            SimulatorState.Set(VocalStatusKey, PlayerStatus.PLAYING);
+            SetVocal(vocalFile, PlayerStatus.PLAYING, VocalRepeat);
         }
 
         public void StopVocalSound()
         {
-            SimulatorState.Set(VocalStatusKey, PlayerStatus.STOPPED);
+            SetVocal(Vocal.VocalFile, PlayerStatus.STOPPED, VocalRepeat);
         }
 
         public bool IsSameAsCurrentVocal(string vocalFile)
         {
-            return string.Equals(SimulatorState.Get(VocalFileKey, (string)null), vocalFile, StringComparison.OrdinalIgnoreCase);
+            return string.Equals(Vocal.VocalFile, vocalFile, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>Switches between playing once and repeating until stopped (-1).</summary>
         public void ToggleVocalRepeat()
         {
-            SimulatorState.Set(VocalRepeatKey, VocalRepeat == -1 ? 0 : -1);
+            SetVocal(Vocal.VocalFile, Vocal.Status, VocalRepeat == -1 ? 0 : -1);
         }
 
         public void RefreshVocalSoundStatus()
         {
-            VocalSoundChanged?.Invoke(new VocalSoundInfo
-            {
-                Status = SimulatorState.Get(VocalStatusKey, PlayerStatus.STOPPED),
-                VocalFile = SimulatorState.Get(VocalFileKey, string.Empty),
-                Repeat = VocalRepeat
-            });
+            VocalSoundInfo vocal = Vocal;
+            VocalSoundChanged?.Invoke(new VocalSoundInfo { Status = vocal.Status, VocalFile = vocal.VocalFile, Repeat = vocal.Repeat });
         }
 
         /// <summary>The sound files the running scenario brought to the simulator; none here.</summary>
@@ -339,7 +340,7 @@ namespace SimulatorService
 
         private void OnChanged(string key)
         {
-            if (key == VocalFileKey || key == VocalStatusKey || key == VocalRepeatKey)
+            if (key == VocalKey)
             {
                 RefreshVocalSoundStatus();
             }
