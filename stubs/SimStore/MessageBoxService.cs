@@ -1,14 +1,13 @@
-// Stands in for the SimStore user interface's message box service: a Windows Forms message box.
+// Stands in for SimStore's message box service (outside library): shows a WPF message box.
 using System.Windows;
 
 namespace SimStore
 {
-    public class MessageBoxService : IMessageBoxService
+    internal class MessageBoxService : IMessageBoxService
     {
-        public MessageBoxResult Show(string text, string caption, MessageBoxButton button, MessageBoxImage image)
+        public MessageBoxResult Show(string text, string caption, MessageBoxButton buttons, MessageBoxImage image)
         {
-            var result = System.Windows.Forms.MessageBox.Show(text, caption, (System.Windows.Forms.MessageBoxButtons)(int)button);
-            return (MessageBoxResult)(int)result;
+            return MessageBox.Show(text, caption, buttons, image);
         }
     }
 }
