@@ -1,5 +1,6 @@
 // Stands in for NetClientLib.IGenericUserControl (outside library): a pane that registers with the
 // net client (INetClient.AddComponent) and can be moved into a window of its own.
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace NetClientLib
@@ -9,5 +10,7 @@ namespace NetClientLib
         string DisplayName { get; }
         Control OriginalControl { get; }
         DockStyle Dock { get; set; }
+        Size Size { get; set; }
+        string Name { get; }
     }
 }

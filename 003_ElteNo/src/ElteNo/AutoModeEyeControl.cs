@@ -1,6 +1,5 @@
 using System;
 using SapsCommonResources;
-using ElteNoPublic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

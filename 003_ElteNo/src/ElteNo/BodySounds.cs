@@ -4,7 +4,7 @@ using ElteNoWPF;
 using ObsaVex;
 using Zalrevel.ManikinCapabilitiesHelper;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using SapsCommonResources;
 using SimulatorApi;
 using SimulatorService;

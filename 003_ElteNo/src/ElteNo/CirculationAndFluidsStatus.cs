@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using ElteNoWPF;
 using NetClientLib;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using In = Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using LUtil = ObsaVex;
 using MCH = Zalrevel.ManikinCapabilitiesHelper;

@@ -7,7 +7,7 @@ namespace ElteNo
     using System.Windows.Forms;
     using Lleap.Ui.Base.Bases.Forms;
     using ElteNoWPF;
-    using NetCommonLib.ExceptionData;
+    using static NetCommonLib.ExceptionData;
     using NetDataLib;
 
     /// <summary>

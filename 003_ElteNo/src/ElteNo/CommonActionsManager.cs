@@ -22,7 +22,7 @@ namespace ElteNo
         private ParameterDocEvent updateProbEvent;
         private ParameterDocEvent newPatientProbEvent;
         private static CommonActionsManager instance = null;
-        private NetClientManager ncm;
+        private INetClient ncm;
 
         /// <summary>
         /// The first call must pass the event hub service or it throws; later calls may omit it,

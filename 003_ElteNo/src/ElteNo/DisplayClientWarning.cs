@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Lleap.EventHub.Handler.Services;
+using LleapEventHubHandler = Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Lleap.Ui.Base.Bases.Forms;
 
 namespace ElteNo

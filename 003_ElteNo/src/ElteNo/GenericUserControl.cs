@@ -8,7 +8,7 @@ using System.ComponentModel;
 using NetRpcLib;
 
 using NetClientLib;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using Zalrevel.ManikinCapabilitiesHelper;
 using ObsaVex;
 using Lleap.Ui.Base.Bases.UserControls;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using NetDataLib;
 using NetParamLibCS;
 using Zalrevel.MfcPatientMonitor;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using ObsaVex;
 using System.Configuration;
 using System.Threading;

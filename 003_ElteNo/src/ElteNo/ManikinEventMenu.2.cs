@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ElteNo.Common;
 using Lleap.Ui.Base.Bases.UserControls;
-using Lleap.Ui.Models.Controls.Main;
 using ObsaVex;
 
 namespace ElteNo

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using ElteNoPublic;
 using Lleap.Ui.Base.Bases.UserControls;
 
 namespace ElteNo

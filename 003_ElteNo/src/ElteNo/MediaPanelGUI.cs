@@ -1,15 +1,9 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using Zalrevel.ManikinCapabilitiesLibCs;
 using Zalrevel.ScenarioFileLib;
-using Zalrevel.ScenarioFileLib.Constants;
-using Zalrevel.ScenarioFileLib.Enumerations;
-using Lleap.EventHub.Handler.Interfaces;
-using Lleap.Ui.Base.Bases.Controls;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using Lleap.Ui.Base.Bases.UserControls;
-using Lleap.Ui.Base.Interfaces.Controls;
-using Lleap.Ui.Base.Models;
 using NetDataLib;
 
 namespace ElteNo

@@ -123,8 +123,8 @@ namespace ElteNo
             this.lbPreviewUntransferredHeader = new System.Windows.Forms.Label();
             this.previewVideoUntransferred = new AxWMPLib.AxWindowsMediaPlayer();
             this.previewVideoTransferred = new AxWMPLib.AxWindowsMediaPlayer();
-            this.previewHtmlUntransferred = new MediaDisplayPanel();
-            this.previewHtmlTransferred = new MediaDisplayPanel();
+            this.previewHtmlUntransferred = new Lleap.Ui.MediaDisplayPanel();
+            this.previewHtmlTransferred = new Lleap.Ui.MediaDisplayPanel();
             this.previewTextUntransferred = new System.Windows.Forms.TextBox();
             this.previewTextTransferred = new System.Windows.Forms.TextBox();
             this.previewPictureUntransferred = new System.Windows.Forms.PictureBox();
@@ -1030,8 +1030,8 @@ namespace ElteNo
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.DataGridView dgvLabresultsUnsent;
-        private MediaDisplayPanel previewHtmlTransferred;
-        private MediaDisplayPanel previewHtmlUntransferred;
+        private Lleap.Ui.MediaDisplayPanel previewHtmlTransferred;
+        private Lleap.Ui.MediaDisplayPanel previewHtmlUntransferred;
         private System.Windows.Forms.TextBox previewTextTransferred;
         private System.Windows.Forms.TextBox previewTextUntransferred;
         private System.Windows.Forms.DataGridView dgvLabresultsSent;

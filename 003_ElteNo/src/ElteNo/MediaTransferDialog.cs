@@ -9,7 +9,7 @@ using Lleap.Ui;
 using NetDataLib;
 using NetClientLib;
 using Lleap.Ui.Base.Bases.Forms;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 
 namespace ElteNo
 {

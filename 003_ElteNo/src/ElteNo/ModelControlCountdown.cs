@@ -9,7 +9,6 @@ using System.Reflection;
 using UnifiedTools_CS;
 
 using System.Collections.Generic;
-using L = UnifiedTranslation.L;
 
 
 namespace ElteNo

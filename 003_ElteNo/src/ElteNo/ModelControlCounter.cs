@@ -5,7 +5,6 @@ using System.IO.Compression;
 
 using UnifiedTools_CS;
 
-using L = UnifiedTranslation.L;
 
 namespace ElteNo
 {

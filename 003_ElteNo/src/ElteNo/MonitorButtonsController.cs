@@ -1,5 +1,5 @@
 using Zalrevel.ManikinCapabilitiesHelper;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using ObsaVex;
 using NetParamLibCS;
 using SapsCommonResources;

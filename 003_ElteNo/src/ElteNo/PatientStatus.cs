@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using NetParamLibCS;
 using NetClientLib;
 using System.Collections.Generic;
-using ElteNoPublic.Controls.ViewsControls;
 
 using SapsCommonResources;
 using ObsaVex;
-using ObsaVex.Common;
-using ObsaVex.PhysiologyControl;
 
 namespace ElteNo {
     public partial class PatientStatus : Lleap.Ui.Base.Bases.UserControls.LleapBaseWinFormsUserControl

@@ -23,7 +23,7 @@ namespace ElteNo
         private ParameterDocEvent docEventTrendStatusChanged = null;
         private ParameterDocEvent docEventParameterPredictionChanged = null;
 
-        NetClientManager ncm = null;
+        INetClient ncm = null;
 
         ArrayList trendList = null;
 

@@ -11,7 +11,6 @@ using NetClientLib;
 using NetRpcLib;
 using NetDataLib;
 using NetParamLibCS;
-using Lleap.Common.Api.Cs.Events.Models;
 using Lleap.Ui.Base.Bases.Forms;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 

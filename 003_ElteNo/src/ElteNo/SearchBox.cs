@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ElteNoPublic.Base.UserControls;
+using Lleap.Ui.Base.Bases.UserControls;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 
 namespace ElteNo

@@ -12,8 +12,6 @@ using static Zalrevel.ScenarioFileLib.Enumerations;
 using static Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum;
 using Lleap.EventHub.Handler.Services;
 using Lleap.Ui.Base;
-using LleapUiBaseInterfaceService;
-using LleapUiBaseService;
 using ManikinCapabilitiesHelperCsNet;
 using NetDataLib;
 using NetParamLibCS;
@@ -22,7 +20,6 @@ using SapsCommonResources;
 using SimulatorApi;
 using SimulatorService;
 using SimulatorService.Sound;
-using unifiedtools;
 using Double = System.Double;
 using SessionManager = ObsaVex.SessionManager;
 

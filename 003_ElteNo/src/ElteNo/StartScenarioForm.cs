@@ -1,5 +1,5 @@
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
-using ElteNoPublic.Base.Forms;
+using Lleap.Ui.Base.Bases.Forms;
 using ElteNoPublic.Tools;
 using ElteNoWPF.LoginManagers;
 using ObsaVex;

@@ -11,8 +11,6 @@ using NetDataLib;
 using System.IO;
 using System.Xml.Serialization;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
-using Lleap.EventHub.Handler.Models.EventHubHandlerArgs;
-using Lleap.EventHub.Handler.Interfaces;
 
 namespace ElteNo
 {

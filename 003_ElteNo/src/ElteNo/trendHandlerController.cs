@@ -27,7 +27,7 @@ namespace ElteNo
 
 		private TrendHandlerControllerGUI caller;
 		
-		private NetClientManager ncm;
+		private INetClient ncm;
 		private ParameterDocEvent docEventTrendStatusChanged;
 		private ParameterDocValue<string> docEventHandlerStarted;
 		private ParameterDocValue<string> docEventHandlerStopped;

@@ -17,12 +17,12 @@ namespace ElteNo.PluginSecurity.Services
 		/// <summary>
 		/// Each tuple pairs a plugin name with its new action. Name is the key for the update.
 		/// </summary>
-		void UpdatePluginsAction(List<(string PluginName, PluginActionTypeEnum NewPluginType)> updatedPluginsAction);
+		void UpdatePluginsAction(List<(string PluginId, PluginActionTypeEnum PluginAction)> updatedPluginsAction);
 		void WritePluginsInfo(List<PluginDetailedInfo> plugins);
 		bool IsAnyPlugins();
 		/// <summary>
 		/// Marks each named plugin as installed or not installed.
 		/// </summary>
-		void UpdatePluginsInstalledState(List<(string PluginName, bool IsPluginInstalled)> plugins);
+		void UpdatePluginsInstalledState(List<(string PluginId, bool IsInstalled)> plugins);
 	}
 }
