@@ -347,7 +347,7 @@ namespace SimulatorServer
         {
             lock (mLock)
             {
-                return mUserDefinedVariables.Select(v => v.Key + ";0;0;" + v.Value).ToArray();
+                return mUserDefinedVariables.Select(v => v.Key + ";0;" + v.Value + ";VariableTypeEnum_STRING;0").ToArray();
             }
         }
 
