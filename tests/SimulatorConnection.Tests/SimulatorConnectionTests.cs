@@ -20,16 +20,27 @@ namespace SimulatorConnection.Tests
     public class SimulatorConnectionTests : IDisposable
     {
         private const string Target = "net.tcp://127.0.0.1:15021/SapsServices/ManikinService/Binary";
+        private readonly TestSupport.FixedPorts ports = new TestSupport.FixedPorts();
         private readonly SimulatorHost host = new SimulatorHost("127.0.0.1");
 
         public SimulatorConnectionTests()
         {
-            host.Start();
+            try
+            {
+                host.Start();
+            }
+            catch (Exception)
+            {
+                // xunit disposes no instance whose constructor failed: let the next test have the ports
+                ports.Dispose();
+                throw;
+            }
         }
 
         public void Dispose()
         {
             host.Dispose();
+            ports.Dispose();
         }
 
         private static NetClient Connect(ClientType type = ClientType.INSTRUCTOR)
