@@ -39,6 +39,16 @@ namespace Zalrevel.ManikinCapabilitiesHelper
             return Capabilities.Responses.TryGetValue(manikinType, out responses) && responses.Contains(response.ToString());
         }
 
+        /// <summary>The values the response can take on the manikin type; empty when it has none.</summary>
+        public List<string> GetChoices(AllResponsesEnum response, ManikinNameEnum manikinType, object filter = null)
+        {
+            Dictionary<string, List<string>> choices;
+            List<string> values;
+            if (Capabilities.Choices.TryGetValue(manikinType, out choices) && choices.TryGetValue(response.ToString(), out values))
+                return new List<string>(values);
+            return new List<string>();
+        }
+
         /// <summary>The manikin types of a group, e.g. "Infant" or "Child".</summary>
         public IEnumerable<ManikinNameEnum> GetGroup(string group)
         {

@@ -17,6 +17,13 @@ namespace ObsaVex
         Nasogastric = 6,
         Orogastric = 7,
         SurgicalCrico = 8,
-        NeedleCrico = 9
+        NeedleCrico = 9,
+        // Airway items of the newer device list; they take only a stop action in the popups.
+        Alma = 10,
+        BagMask = 11,
+        Extraglottic = 12,
+        SurgicalAirway = 13,
+        Checklist = 14,
+        Etco2 = 15
     }
 }

@@ -148,6 +148,10 @@ namespace Zalrevel.ScenarioFileLib
                 case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseQCPRVentilationCyclesCount: return "Zalrevel.Response.QCPR.VentilationCyclesCount"; case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseQCPRVentilationTotalCount: return "Zalrevel.Response.QCPR.VentilationTotalCount"; case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseQCPRNoFlowTotalAverageTime_Seconds: return "Zalrevel.Response.QCPR.NoFlowTotalAverageTime_Seconds"; case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseQCPRNoFlowTotalFraction_Percent: return "Zalrevel.Response.QCPR.NoFlowTotalFraction_Percent";
                 // Every known member has already returned above. Only a value with no matching
                 // case gets here.
+                case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.F_HEARTBEAT_SENSOR: return "F_HEARTBEAT_SENSOR";
+                case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.F_QCPR_FEEDBACK: return "F_QCPR_FEEDBACK";
+                case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.FACE_INJURY: return "FACE_INJURY";
+                case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.FACE_BLOODING: return "FACE_BLOODING";
                 default: break;}
             // An unknown value produces LtInvalidValueException from the Liquid runtime, not an
             // ArgumentException, so callers need to catch that type. For a value that matches no

@@ -371,6 +371,10 @@ namespace Zalrevel.ScenarioFileLib
                 // stray whitespace from the file appears inside the brackets. A member added to
                 // AllResponsesEnum without a matching case above can never be produced by this
                 // method, and its name throws on read.
+                case "F_HEARTBEAT_SENSOR": return Enumerations.AllResponsesEnum.F_HEARTBEAT_SENSOR;
+                case "F_QCPR_FEEDBACK": return Enumerations.AllResponsesEnum.F_QCPR_FEEDBACK;
+                case "FACE_INJURY": return Enumerations.AllResponsesEnum.FACE_INJURY;
+                case "FACE_BLOODING": return Enumerations.AllResponsesEnum.FACE_BLOODING;
                 default                                                          : throw new LiquidTechnologies.Runtime.Net40.LtInvalidValueException("Unknown enumeration value for Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum [" + enumValue + "]");
             }
         }

@@ -326,7 +326,11 @@ namespace Zalrevel.ScenarioFileLib
 			ZalrevelResponseQCPRVentilationCyclesCount,
 			ZalrevelResponseQCPRVentilationTotalCount,
 			ZalrevelResponseQCPRNoFlowTotalAverageTime_Seconds,
-			ZalrevelResponseQCPRNoFlowTotalFraction_Percent
+			ZalrevelResponseQCPRNoFlowTotalFraction_Percent,
+			F_HEARTBEAT_SENSOR,
+			F_QCPR_FEEDBACK,
+			FACE_INJURY,
+			FACE_BLOODING
 		}
 
 		/// <summary>
@@ -558,7 +562,13 @@ namespace Zalrevel.ScenarioFileLib
 			FREQUENTLY,
 			ONE_LEFT,
 			ONE_RIGHT,
-			ONE_BOTH
+			ONE_BOTH,
+			OneScreenBlinkPerMinute,
+			OneScreenBlinkPerFiveSeconds,
+			OneScreenBlinkPerSecond,
+			FiveScreenBlinksEveryFiveSeconds,
+			FiveScreenBlinksEvery10Seconds,
+			ThreeScreenBlinksEveryOneSeconds
 		}
 
 		public enum EyeLightSensitivityEnum
@@ -593,7 +603,15 @@ namespace Zalrevel.ScenarioFileLib
 			HALF_OPEN,
 			WIDE_OPEN,
 			RIGHT_OPEN_LEFT_CLOSED,
-			RIGHT_CLOSED_LEFT_OPEN
+			RIGHT_CLOSED_LEFT_OPEN,
+			LeftHalfOpened,
+			RightHalfOpened,
+			DistalClosed,
+			ProximalClosed,
+			OpenProximalBlink,
+			OpenProximalNoBlink,
+			OpenDistalBlink,
+			OpenDistalNoBlink
 		}
 
 		public enum FeedbackEnum

@@ -277,6 +277,30 @@ namespace Zalrevel.ScenarioFileLib
 	case Enumerations.EyelidStatusEnum.RIGHT_CLOSED_LEFT_OPEN:
 		return "RIGHT_CLOSED_LEFT_OPEN";
 	break;
+	case Enumerations.EyelidStatusEnum.LeftHalfOpened:
+		return "LeftHalfOpened";
+	break;
+	case Enumerations.EyelidStatusEnum.RightHalfOpened:
+		return "RightHalfOpened";
+	break;
+	case Enumerations.EyelidStatusEnum.DistalClosed:
+		return "DistalClosed";
+	break;
+	case Enumerations.EyelidStatusEnum.ProximalClosed:
+		return "ProximalClosed";
+	break;
+	case Enumerations.EyelidStatusEnum.OpenProximalBlink:
+		return "OpenProximalBlink";
+	break;
+	case Enumerations.EyelidStatusEnum.OpenProximalNoBlink:
+		return "OpenProximalNoBlink";
+	break;
+	case Enumerations.EyelidStatusEnum.OpenDistalBlink:
+		return "OpenDistalBlink";
+	break;
+	case Enumerations.EyelidStatusEnum.OpenDistalNoBlink:
+		return "OpenDistalNoBlink";
+	break;
 	default:
      		throw new LtInvalidValueException("Unknown enumeration value for Zalrevel.ScenarioFileLib.Enumerations.EyelidStatusEnum [" + enumValue.ToString() + "]");
       }                      
@@ -306,6 +330,30 @@ namespace Zalrevel.ScenarioFileLib
 	case  "RIGHT_CLOSED_LEFT_OPEN":
 		return EyelidStatusEnum.RIGHT_CLOSED_LEFT_OPEN;
 	break;	
+	case  "LeftHalfOpened":
+		return EyelidStatusEnum.LeftHalfOpened;
+	break;
+	case  "RightHalfOpened":
+		return EyelidStatusEnum.RightHalfOpened;
+	break;
+	case  "DistalClosed":
+		return EyelidStatusEnum.DistalClosed;
+	break;
+	case  "ProximalClosed":
+		return EyelidStatusEnum.ProximalClosed;
+	break;
+	case  "OpenProximalBlink":
+		return EyelidStatusEnum.OpenProximalBlink;
+	break;
+	case  "OpenProximalNoBlink":
+		return EyelidStatusEnum.OpenProximalNoBlink;
+	break;
+	case  "OpenDistalBlink":
+		return EyelidStatusEnum.OpenDistalBlink;
+	break;
+	case  "OpenDistalNoBlink":
+		return EyelidStatusEnum.OpenDistalNoBlink;
+	break;
       }
       
       throw new LtInvalidValueException("Unknown enumeration value for Zalrevel.ScenarioFileLib.Enumerations.EyelidStatusEnum [" + enumValue + "]");
@@ -414,6 +462,24 @@ namespace Zalrevel.ScenarioFileLib
 	case Enumerations.EyeBlinkRateEnum.ONE_BOTH:
 		return "ONE_BOTH";
 	break;
+	case Enumerations.EyeBlinkRateEnum.OneScreenBlinkPerMinute:
+		return "OneScreenBlinkPerMinute";
+	break;
+	case Enumerations.EyeBlinkRateEnum.OneScreenBlinkPerFiveSeconds:
+		return "OneScreenBlinkPerFiveSeconds";
+	break;
+	case Enumerations.EyeBlinkRateEnum.OneScreenBlinkPerSecond:
+		return "OneScreenBlinkPerSecond";
+	break;
+	case Enumerations.EyeBlinkRateEnum.FiveScreenBlinksEveryFiveSeconds:
+		return "FiveScreenBlinksEveryFiveSeconds";
+	break;
+	case Enumerations.EyeBlinkRateEnum.FiveScreenBlinksEvery10Seconds:
+		return "FiveScreenBlinksEvery10Seconds";
+	break;
+	case Enumerations.EyeBlinkRateEnum.ThreeScreenBlinksEveryOneSeconds:
+		return "ThreeScreenBlinksEveryOneSeconds";
+	break;
 	default:
      		throw new LtInvalidValueException("Unknown enumeration value for Zalrevel.ScenarioFileLib.Enumerations.EyeBlinkRateEnum [" + enumValue.ToString() + "]");
       }                      
@@ -448,6 +514,24 @@ namespace Zalrevel.ScenarioFileLib
 	case  "ONE_BOTH":
 		return EyeBlinkRateEnum.ONE_BOTH;
 	break;	
+	case  "OneScreenBlinkPerMinute":
+		return EyeBlinkRateEnum.OneScreenBlinkPerMinute;
+	break;
+	case  "OneScreenBlinkPerFiveSeconds":
+		return EyeBlinkRateEnum.OneScreenBlinkPerFiveSeconds;
+	break;
+	case  "OneScreenBlinkPerSecond":
+		return EyeBlinkRateEnum.OneScreenBlinkPerSecond;
+	break;
+	case  "FiveScreenBlinksEveryFiveSeconds":
+		return EyeBlinkRateEnum.FiveScreenBlinksEveryFiveSeconds;
+	break;
+	case  "FiveScreenBlinksEvery10Seconds":
+		return EyeBlinkRateEnum.FiveScreenBlinksEvery10Seconds;
+	break;
+	case  "ThreeScreenBlinksEveryOneSeconds":
+		return EyeBlinkRateEnum.ThreeScreenBlinksEveryOneSeconds;
+	break;
       }
       
       throw new LtInvalidValueException("Unknown enumeration value for Zalrevel.ScenarioFileLib.Enumerations.EyeBlinkRateEnum [" + enumValue + "]");

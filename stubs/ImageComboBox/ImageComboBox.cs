@@ -16,6 +16,11 @@ namespace ImageComboBox
 
         public int Indent { get; set; }
 
+        public void ComboBoxAddItem(ImageComboBoxItem item)
+        {
+            Items.Add(item);
+        }
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             e.DrawBackground();

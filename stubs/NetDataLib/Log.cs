@@ -16,5 +16,15 @@ namespace NetDataLib
         {
             Error(message + ": " + exception);
         }
+
+        public static void Error(Exception exception)
+        {
+            Error(exception.ToString());
+        }
+
+        public static void Info(string message)
+        {
+            Trace.TraceInformation(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + message);
+        }
     }
 }

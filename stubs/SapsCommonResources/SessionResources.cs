@@ -15,6 +15,9 @@ namespace SapsCommonResources
         private Dictionary<string, string> responseValueUnits = new Dictionary<string, string>();
         private Dictionary<string, string> eventValueUnits = new Dictionary<string, string>();
 
+        /// <summary>The session's grades for comments (label to value); empty when the session has none.</summary>
+        public Dictionary<string, string> CommentScales { get; } = new Dictionary<string, string>();
+
         public static SessionResources Get()
         {
             return sInstance;

@@ -30,6 +30,25 @@ namespace SapsCommonResources
             return text;
         }
 
+        public static string gettextTranslate(string text)
+        {
+            return gettextTranslate(text, false);
+        }
+
+        /// <summary>Text of a response's value (e.g. a rhythm name); without a catalogue, the value itself.</summary>
+        public static string responseValueTranslate(string response, string value)
+        {
+            return value;
+        }
+
+        /// <summary>
+        /// Forgets the user's saved answer to the question about changing the system locale. This
+        /// stand-in never asks that question, so there is no answer to forget.
+        /// </summary>
+        public static void ClearQueryAboutChangingSystemLocaleMessageSaved()
+        {
+        }
+
         public static string drugNameTranslate(string drugName)
         {
             return drugName;

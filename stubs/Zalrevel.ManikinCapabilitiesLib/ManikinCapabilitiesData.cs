@@ -4,12 +4,13 @@
 // this data inside it; this stand-in reads it from ManikinCapabilities.xml beside the assembly
 // (none ships: then no manikin supports any response):
 //   <ManikinCapabilities DataVersion="1">
-//     <Manikin Name="SimBaby" Groups="Infant"><Response Name="SWEAT"/></Manikin>
+//     <Manikin Name="SimBaby" Groups="Infant"><Response Name="SWEAT"/><Response Name="EyesBlinkRate"><Choice Value="NORMAL"/></Response></Manikin>
 //     <ResponseUnit Name="HR" Unit="bpm"/>
 //   </ManikinCapabilities>
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 
@@ -21,6 +22,8 @@ namespace Zalrevel.ManikinCapabilitiesLib
 		public Dictionary<ManikinNameEnum, HashSet<string>> Responses { get; } = new Dictionary<ManikinNameEnum, HashSet<string>>();
 		public Dictionary<ManikinNameEnum, HashSet<string>> Groups { get; } = new Dictionary<ManikinNameEnum, HashSet<string>>();
 		public Dictionary<string, string> ResponseValueUnits { get; } = new Dictionary<string, string>();
+		/// <summary>Per manikin type, the values a response can take on it (in the data's order).</summary>
+		public Dictionary<ManikinNameEnum, Dictionary<string, List<string>>> Choices { get; } = new Dictionary<ManikinNameEnum, Dictionary<string, List<string>>>();
 
 		public static ManikinCapabilitiesData Load()
 		{
@@ -39,8 +42,12 @@ namespace Zalrevel.ManikinCapabilitiesLib
 				ManikinNameEnum name = (ManikinNameEnum)Enum.Parse(typeof(ManikinNameEnum), (string)manikin.Attribute("Name"));
 				data.Groups[name] = new HashSet<string>(((string)manikin.Attribute("Groups") ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries));
 				data.Responses[name] = new HashSet<string>();
+				data.Choices[name] = new Dictionary<string, List<string>>();
 				foreach (XElement response in manikin.Elements("Response"))
+				{
 					data.Responses[name].Add((string)response.Attribute("Name"));
+					data.Choices[name][(string)response.Attribute("Name")] = new List<string>(response.Elements("Choice").Select(c => (string)c.Attribute("Value")));
+				}
 			}
 			foreach (XElement unit in root.Elements("ResponseUnit"))
 				data.ResponseValueUnits[(string)unit.Attribute("Name")] = (string)unit.Attribute("Unit");

@@ -8,6 +8,7 @@ using NetClientLib;
 using NetParamLibCS;
 using ObsaVex;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 using Lleap.Ui.Base.Bases.Forms;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 
@@ -46,7 +47,7 @@ namespace ElteNo {
         /// <summary>
         /// Calibration parameter list
         /// </summary>
-        static readonly string ParameterListName = ObsaVex.SessionManager.GetApplicationParameterListName( "CL" );
+        static readonly string ParameterListName = "CL";
 
         /// <summary>
         /// Calibration Signal Doc

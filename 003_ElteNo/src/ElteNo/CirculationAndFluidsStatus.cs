@@ -397,11 +397,11 @@ namespace ElteNo
             // face, ear, mouth, nose or sweat features.
             fluids.Visibility = (MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.FACE_INJURY, manikinName) ||
                 MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.FACE_BLOODING, manikinName) ||
-                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.FACE_FROTH_BLOOD, manikinName) ||
-                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.EARS_BLEEDING, manikinName) ||
-                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.MOUTH_BLEEDING, manikinName) ||
-                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.NOSE_BLEEDING, manikinName) ||
-                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.SWEAT, manikinName)) ?
+                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.ZalrevelResponseSecretionsFroth, manikinName) ||
+                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.ZalrevelResponseSecretionsEars, manikinName) ||
+                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.ZalrevelResponseSecretionsMouth, manikinName) ||
+                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.ZalrevelResponseSecretionsNose, manikinName) ||
+                MCH.ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.ZalrevelResponseSecretionsSweat, manikinName)) ?
                 System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
 
             // Needs the window handle, so the native style can only be changed once the control is

@@ -9,6 +9,7 @@ using NetCommonLib;
 using NetParamLibCS;
 using NetRpcLib;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 
 namespace ElteNo
 {
@@ -555,6 +556,6 @@ namespace ElteNo
         /// <summary>
         /// Static initialiser, so the list name is fixed when the class is first used.
         /// </summary>
-        private static String ParameterListName = SessionManager.GetApplicationParameterListName("CL");
+        private static String ParameterListName = "CL";
     }
 }

@@ -302,7 +302,7 @@ namespace ElteNo
 		{
 			// anamation will be used to simulate gradually openning the eyes
 			// Red reflactions change color and pupils will increase in size to user defined level.
-			if (eyeService.LidStatus == EyelidStatusEnum.Closed)
+			if (eyeService.LidStatus == EyelidStatusEnum.CLOSED)
 			{
 				OpenEyesTimer.Stop();
 				return;
@@ -335,8 +335,8 @@ namespace ElteNo
 			int leftSequenceIndex = ImageIndex;
 			// A fully or left-only closed lid forces frame 0 whatever ImageIndex is. A half-opened
 			// lid caps the frame at EYESOPEN50, so the wide-open frame (3) is never shown.
-			if (latestEyelidStatus == EyelidStatusEnumToString(EyelidStatusEnum.Closed) ||
-			    latestEyelidStatus == EyelidStatusEnumToString(EyelidStatusEnum.LeftClosed))
+			if (latestEyelidStatus == EyelidStatusEnumToString(EyelidStatusEnum.CLOSED) ||
+			    latestEyelidStatus == EyelidStatusEnumToString(EyelidStatusEnum.RIGHT_OPEN_LEFT_CLOSED))
 			{
 				leftSequenceIndex = EYESCLOSEDINDEX;
 				LeftEye[leftSequenceIndex].BringToFront();
@@ -349,8 +349,8 @@ namespace ElteNo
 				}
 			}
 			int rightSequenceIndex = ImageIndex;
-			if (latestEyelidStatus == EyelidStatusEnumToString(EyelidStatusEnum.Closed) ||
-			    latestEyelidStatus == EyelidStatusEnumToString(EyelidStatusEnum.RightClosed))
+			if (latestEyelidStatus == EyelidStatusEnumToString(EyelidStatusEnum.CLOSED) ||
+			    latestEyelidStatus == EyelidStatusEnumToString(EyelidStatusEnum.RIGHT_CLOSED_LEFT_OPEN))
 			{
 				rightSequenceIndex = EYESCLOSEDINDEX;
 				RightEye[rightSequenceIndex].BringToFront();

@@ -3,6 +3,7 @@ using NetClientLib;
 using NetDataLib;
 using NetParamLibCS;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 using System;
 using System.Drawing;
 using System.Text;

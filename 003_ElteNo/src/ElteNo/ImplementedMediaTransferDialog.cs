@@ -76,7 +76,7 @@ namespace ElteNo
 				int seconds = introduceTime.Seconds;
 				var timeStr = $"{hours.ToString("0#")}:{minutes.ToString("0#")}:{seconds.ToString("0#")}";
 				var data = new T();
-				data.Pathname = Path.Combine(FolderManager.Get().GetCurrentSessionFolder(), action.fileName);
+				data.Pathname = Path.Combine(FolderManager.get().GetCurrentSessionFolder(), action.fileName);
 				// An action with an autoreport id is shown with an empty file name.
 				if (action.autoreportId.Length > 0)
 				{
@@ -137,7 +137,7 @@ namespace ElteNo
 				mediaAction.autoreportId = "";
 				string sourcePath;
 				// Files already in the session folder are uploaded as they are, without a copy.
-				if (currReport.Pathname.StartsWith(FolderManager.Get().GetCurrentSessionFolder()))
+				if (currReport.Pathname.StartsWith(FolderManager.get().GetCurrentSessionFolder()))
 				{
 					mediaAction.fileName = Path.GetFileName(currReport.Pathname);
 					sourcePath = currReport.Pathname;
@@ -152,7 +152,7 @@ namespace ElteNo
 					var fileName =  hash + Path.GetExtension(currReport.Pathname);
 					mediaAction.fileName = fileName;
 
-					sourcePath = Path.Combine(FolderManager.Get().GetCurrentSessionFolder(), fileName);
+					sourcePath = Path.Combine(FolderManager.get().GetCurrentSessionFolder(), fileName);
 					try
 					{
 						File.Copy(currReport.Pathname, sourcePath, true);
@@ -181,7 +181,7 @@ namespace ElteNo
 				{
 					continue;
 				}
-				if (FolderManager.Get().SendFileToServer(sourcePath) == "")
+				if (FolderManager.get().SendFileToServer(sourcePath) == "")
 				{
 					NetDataLib.ClientWarningManager.get().reportException(new Exception(),
 						"MediaTransferManager.SendMediaWorker: File transfer failed");

@@ -92,23 +92,23 @@ namespace ElteNo
 
             switch (tube)
             {
-            case Intubation.COMBITUBE:
+            case Intubation.Combitube:
                 return (System.Drawing.Image)checkImageNotChanged(resources.GetObject("TubeCombitube.Image"));
-            case Intubation.ENDOTRACHEAL:
+            case Intubation.Endotracheal:
                 return (System.Drawing.Image)checkImageNotChanged(resources.GetObject("TubeEndotracheal.Image"));
             case Intubation.LMA:
                 return (System.Drawing.Image)checkImageNotChanged(resources.GetObject("TubeLMA.Image"));
-            case Intubation.LMA_FASTRACH:
+            case Intubation.LMAFastrach:
                 return (System.Drawing.Image)checkImageNotChanged(resources.GetObject("TubeLMAFastrach.Image"));
-            case Intubation.NASOPHARYNGEAL:
+            case Intubation.Nasopharyngeal:
                 return (System.Drawing.Image)checkImageNotChanged(resources.GetObject("TubeNasopharyngeal.Image"));
-            case Intubation.OROPHARYNGEAL:
+            case Intubation.Oropharyngeal:
                 return (System.Drawing.Image)checkImageNotChanged(resources.GetObject("TubeOropharyngeal.Image"));
-            case Intubation.CRICO_SURGICAL:
-            case Intubation.CRICO_NEEDLE:
+            case Intubation.SurgicalCrico:
+            case Intubation.NeedleCrico:
                 return (System.Drawing.Image)checkImageNotChanged(resources.GetObject("TubeCrico.Image"));
-            case Intubation.NASOGASTRIC:
-            case Intubation.OROGASTRIC:
+            case Intubation.Nasogastric:
+            case Intubation.Orogastric:
                 return (System.Drawing.Image)checkImageNotChanged(resources.GetObject("TubeNasogastric.Image"));
             default:
                 return null;
@@ -124,25 +124,25 @@ namespace ElteNo
 
             switch (tube)
             {
-                case Intubation.COMBITUBE:
+                case Intubation.Combitube:
                     return resources.GetString("TubeCombitubeLabel.Text");
-                case Intubation.ENDOTRACHEAL:
+                case Intubation.Endotracheal:
                     return resources.GetString("TubeEndotrachealLabel.Text");
                 case Intubation.LMA:
                     return resources.GetString("TubeLMALabel.Text");
-                case Intubation.LMA_FASTRACH:
+                case Intubation.LMAFastrach:
                     return resources.GetString("TubeLMAFastrachLabel.Text");
-                case Intubation.NASOPHARYNGEAL:
+                case Intubation.Nasopharyngeal:
                     return resources.GetString("TubeNasopharyngealLabel.Text");
-                case Intubation.OROPHARYNGEAL:
+                case Intubation.Oropharyngeal:
                     return resources.GetString("TubeOropharyngealLabel.Text");
-                case Intubation.CRICO_SURGICAL:
+                case Intubation.SurgicalCrico:
                     return resources.GetString("TubeSurgicalCricoLabel.Text");
-                case Intubation.CRICO_NEEDLE:
+                case Intubation.NeedleCrico:
                     return resources.GetString("TubeNeedleCricoLabel.Text");
-                case Intubation.OROGASTRIC:
+                case Intubation.Orogastric:
                     return resources.GetString("TubeOrogastricLabel.Text");
-                case Intubation.NASOGASTRIC:
+                case Intubation.Nasogastric:
                     return resources.GetString("TubeNasogastricLabel.Text");
                 default:
                     return "Unknown intubation";
@@ -160,15 +160,15 @@ namespace ElteNo
             // shows TubeNoTube as selected.
             switch (intubation)
             {
-                case Intubation.ENDOTRACHEAL: this.TubeEndotracheal.Checked = true; break;
-                case Intubation.COMBITUBE: this.TubeCombitube.Checked = true; break;
+                case Intubation.Endotracheal: this.TubeEndotracheal.Checked = true; break;
+                case Intubation.Combitube: this.TubeCombitube.Checked = true; break;
                 case Intubation.LMA: this.TubeLMA.Checked = true; break;
-                case Intubation.LMA_FASTRACH: this.TubeLMAFastrach.Checked = true; break;
+                case Intubation.LMAFastrach: this.TubeLMAFastrach.Checked = true; break;
                 default: this.TubeNoTube.Checked = true; break;
             }
             // Values that fall to the default case still show Remove, because this test checks the
             // value passed in, not the button that was checked.
-            if (intubation != Intubation.NONE)
+            if (intubation != Intubation.Extubated)
             {
                 // everything but NONE enables removal
                 this.RemoveButton.Visible = true;
@@ -232,11 +232,11 @@ namespace ElteNo
         {
             // Only four buttons map to a device. Any other checked button, or none at all, yields
             // NONE.
-            if (this.TubeEndotracheal.Checked) this.intubation = Intubation.ENDOTRACHEAL;
-            else if (this.TubeCombitube.Checked) this.intubation = Intubation.COMBITUBE;
+            if (this.TubeEndotracheal.Checked) this.intubation = Intubation.Endotracheal;
+            else if (this.TubeCombitube.Checked) this.intubation = Intubation.Combitube;
             else if (this.TubeLMA.Checked) this.intubation = Intubation.LMA;
-            else if (this.TubeLMAFastrach.Checked) this.intubation = Intubation.LMA_FASTRACH;
-            else this.intubation = Intubation.NONE;
+            else if (this.TubeLMAFastrach.Checked) this.intubation = Intubation.LMAFastrach;
+            else this.intubation = Intubation.Extubated;
         }
 
         protected override bool ProcessDialogKey(Keys keyData)
@@ -475,7 +475,7 @@ namespace ElteNo
         #endregion
 
         #region Members
-        Intubation intubation = Intubation.NONE;
+        Intubation intubation = Intubation.Extubated;
         private IContainer components;
         private RadioButton TubeCombitube;
         private Label TubeCombitubeLabel;

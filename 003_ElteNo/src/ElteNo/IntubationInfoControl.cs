@@ -54,12 +54,12 @@ namespace ElteNo
             // These airway types get only a stop action; the others also get edit and a visible
             // menu button. IntubationPopUp uses the same list to decide which airways count for
             // its edit entry.
-            if (intubationType != Intubation.alma &&
-                intubationType != Intubation.bagMask &&
-                intubationType != Intubation.extraglottic   &&
-                intubationType != Intubation.surgicalAirway &&
-                intubationType != Intubation.checklist &&
-                intubationType != Intubation.etco2)
+            if (intubationType != Intubation.Alma &&
+                intubationType != Intubation.BagMask &&
+                intubationType != Intubation.Extraglottic   &&
+                intubationType != Intubation.SurgicalAirway &&
+                intubationType != Intubation.Checklist &&
+                intubationType != Intubation.Etco2)
             {
                 item = new ToolStripMenuItem(Resources.EditString);
                 item.Tag = "OpenIntubationDialog";

@@ -82,12 +82,12 @@ namespace ElteNo
             foreach (IntubationInfoControl i in subControls)
             {
                 i.Visible = true;
-                if (i.intubationType != Intubation.alma &&
-                    i.intubationType != Intubation.bagMask &&
-                    i.intubationType != Intubation.extraglottic &&
-                    i.intubationType != Intubation.surgicalAirway &&
-                    i.intubationType != Intubation.checklist &&
-                    i.intubationType != Intubation.etco2) 
+                if (i.intubationType != Intubation.Alma &&
+                    i.intubationType != Intubation.BagMask &&
+                    i.intubationType != Intubation.Extraglottic &&
+                    i.intubationType != Intubation.SurgicalAirway &&
+                    i.intubationType != Intubation.Checklist &&
+                    i.intubationType != Intubation.Etco2) 
                 {
                     // Editable airways are hidden from the list because the header and its menu
                     // already represent them.

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using NetParamLibCS;
 using ElteNo.Util;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 
 namespace ElteNo
 {

@@ -773,7 +773,7 @@ namespace ElteNo
             get
             {
                 // The list name is resolved on every access and is not cached.
-                return ObsaVex.SessionManager.GetApplicationParameterListName("CL");
+                return "CL";
             }
         }
 
@@ -1040,7 +1040,7 @@ namespace ElteNo
                         case 'S': // Stop Intubation (removes all tubes).
                             if (menutext == "StopIntubation")
                             {
-                                IntubationManager.get().registerTube(Intubation.NONE);
+                                IntubationManager.get().registerTube(Intubation.Extubated);
                             }
                             break;
                     }
@@ -1086,7 +1086,7 @@ namespace ElteNo
                         case 'I': // Stop Intubation.
                             if (menutext == "StopIntubationCombitube")
                             {
-                                IntubationManager.get().registerTube(Intubation.NONE);
+                                IntubationManager.get().registerTube(Intubation.Extubated);
                             }
                             break;
                     }
@@ -1150,7 +1150,7 @@ namespace ElteNo
                                 // non-rebreathing mask at flow 12 rather than with the active
                                 // therapy.
                                 ventilationControlFlag.paramValue = -2;
-                                VentilationAndOxygenTherapyDialog ventilationDialog = new VentilationAndOxygenTherapyDialog(OxygenTherapy.MASK_NONEREBREATHING, 12, _lleapEventHubHandlerService);
+                                VentilationAndOxygenTherapyDialog ventilationDialog = new VentilationAndOxygenTherapyDialog(OxygenTherapy.Mask_w_reservoir, 12, _lleapEventHubHandlerService);
 
                                 if (ventilationDialog.ShowDialog() == DialogResult.OK)
                                 {
@@ -1226,7 +1226,7 @@ namespace ElteNo
                         case 'I':
                             if (menutext == "StopIntubationLMA")
                             {
-                                IntubationManager.get().registerTube(Intubation.NONE);
+                                IntubationManager.get().registerTube(Intubation.Extubated);
                             }
                             break;
                         case 'C':
@@ -1253,7 +1253,7 @@ namespace ElteNo
                                 // The active composite is changed in place and then registered
                                 // again. This clears the mask and sets the flow to 0 without
                                 // building a new object.
-                                otc.MaskType = OxygenTherapy.NO_MASK;
+                                otc.MaskType = OxygenTherapy.MaskNoMask;
                                 otc.Flow = 0;
 
                                 VentilationAndOxygenTherapyManager.get().registerOxygenTherapyComposite(otc);
@@ -1283,7 +1283,7 @@ namespace ElteNo
                         case 'M':
                             if (menutext == "StopIntubationLMAFastrach")
                             {
-                                IntubationManager.get().registerTube(Intubation.NONE);
+                                IntubationManager.get().registerTube(Intubation.Extubated);
                             }
                             break;
                         case 'a':
@@ -1507,7 +1507,7 @@ namespace ElteNo
                 case 26:
                     if (menutext == "StopIntubationEndotracheal")
                     {
-                        IntubationManager.get().registerTube(Intubation.NONE);
+                        IntubationManager.get().registerTube(Intubation.Extubated);
                     }
                     break;
                 case 28:
@@ -1547,7 +1547,7 @@ namespace ElteNo
             {
                 bool oxygenInUse = false; // Show popup only if NO other therapy is used.
                 OxygenTherapy o = VentilationAndOxygenTherapyManager.get().getActiveOxygenTherapyComposite().MaskType;
-                if ((o == OxygenTherapy.MASK_NONEREBREATHING) || (o == OxygenTherapy.MASK_VENTURI) || (o == OxygenTherapy.NC_HIGHFLOW))
+                if ((o == OxygenTherapy.Mask_w_reservoir) || (o >= OxygenTherapy.MaskVenturi24 && o <= OxygenTherapy.MaskVenturi60) || (o == OxygenTherapy.MaskNasal))
                 { oxygenInUse = true; }
 
                 // An RFID airway device still waiting (mode 4 with a positive control flag) also
@@ -1698,13 +1698,13 @@ namespace ElteNo
 
             // At most one of these tubes can be active, so all others are removed on every change.
             // These handlers add and remove only their own tube types.
-            if (intub == Intubation.ENDOTRACHEAL)
+            if (intub == Intubation.Endotracheal)
             {
-                intubationPopUp1.addTube(Intubation.ENDOTRACHEAL, popupMenuClick);
+                intubationPopUp1.addTube(Intubation.Endotracheal, popupMenuClick);
             }
             else
             {
-                intubationPopUp1.removeTube(Intubation.ENDOTRACHEAL);
+                intubationPopUp1.removeTube(Intubation.Endotracheal);
             }
 
             if (intub == Intubation.LMAFASTRACH)
@@ -1725,13 +1725,13 @@ namespace ElteNo
                 intubationPopUp1.removeTube(Intubation.LMA);
             }
 
-            if (intub == Intubation.COMBITUBE)
+            if (intub == Intubation.Combitube)
             {
-                intubationPopUp1.addTube(Intubation.COMBITUBE, popupMenuClick);
+                intubationPopUp1.addTube(Intubation.Combitube, popupMenuClick);
             }
             else
             {
-                intubationPopUp1.removeTube(Intubation.COMBITUBE);
+                intubationPopUp1.removeTube(Intubation.Combitube);
             }
 
             // This relayouts the popup after its tube list has changed size.
@@ -1742,38 +1742,38 @@ namespace ElteNo
         {
             if (oropharyngealAirwayDoc.paramValue)
             {
-                intubationPopUp1.addTube(Intubation.OROPHARYNGEAL, popupMenuClick);
+                intubationPopUp1.addTube(Intubation.Oropharyngeal, popupMenuClick);
             }
             else
             {
-                intubationPopUp1.removeTube(Intubation.OROPHARYNGEAL);
+                intubationPopUp1.removeTube(Intubation.Oropharyngeal);
             }
 
             if (nasopharyngealAirwayDoc.paramValue)
             {
-                intubationPopUp1.addTube(Intubation.NASOPHARYNGEAL, popupMenuClick);
+                intubationPopUp1.addTube(Intubation.Nasopharyngeal, popupMenuClick);
             }
             else
             {
-                intubationPopUp1.removeTube(Intubation.NASOPHARYNGEAL);
+                intubationPopUp1.removeTube(Intubation.Nasopharyngeal);
             }
 
             if (orogastricTubeDoc.paramValue)
             {
-                intubationPopUp1.addTube(Intubation.OROGASTRIC, popupMenuClick);
+                intubationPopUp1.addTube(Intubation.Orogastric, popupMenuClick);
             }
             else
             {
-                intubationPopUp1.removeTube(Intubation.OROGASTRIC);
+                intubationPopUp1.removeTube(Intubation.Orogastric);
             }
 
             if (nasogastricTubeDoc.paramValue)
             {
-                intubationPopUp1.addTube(Intubation.NASOGASTRIC, popupMenuClick);
+                intubationPopUp1.addTube(Intubation.Nasogastric, popupMenuClick);
             }
             else
             {
-                intubationPopUp1.removeTube(Intubation.NASOGASTRIC);
+                intubationPopUp1.removeTube(Intubation.Nasogastric);
             }
 
             if (surgicalCricoDoc.paramValue)

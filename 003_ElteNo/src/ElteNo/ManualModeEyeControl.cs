@@ -48,21 +48,21 @@ namespace ElteNo
 			InitializeComponent();
 			blinkingFrequency.Items.AddRange(new object[8]
 			{
-				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_blinking_frequency),
+				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
 					EyeBlinkRateEnumToString(EyeBlinkRateEnum.OneScreenBlinkPerFiveSeconds)),
-				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_blinking_frequency),
+				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
 					EyeBlinkRateEnumToString(EyeBlinkRateEnum.OneScreenBlinkPerMinute)),
-				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_blinking_frequency),
+				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
 					EyeBlinkRateEnumToString(EyeBlinkRateEnum.OneScreenBlinkPerSecond)),
-				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_blinking_frequency),
+				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
 					EyeBlinkRateEnumToString(EyeBlinkRateEnum.ThreeScreenBlinksEveryOneSeconds)),
-				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_blinking_frequency),
+				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
 					EyeBlinkRateEnumToString(EyeBlinkRateEnum.FiveScreenBlinksEvery10Seconds)),
-				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_blinking_frequency),
-					EyeBlinkRateEnumToString(EyeBlinkRateEnum.SlowEyeBlinking)),
-				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_blinking_frequency),
-					EyeBlinkRateEnumToString(EyeBlinkRateEnum.FastEyeBlinking)),
-				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_blinking_frequency),
+				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
+					EyeBlinkRateEnumToString(EyeBlinkRateEnum.INFREQUENTLY)),
+				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
+					EyeBlinkRateEnumToString(EyeBlinkRateEnum.FREQUENTLY)),
+				Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
 					EyeBlinkRateEnumToString(EyeBlinkRateEnum.FiveScreenBlinksEveryFiveSeconds))
 			});
 
@@ -191,7 +191,7 @@ namespace ElteNo
 		private void UpdateBlinkFrequencyCombo()
 		{
 			Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnum manikinType = SessionManager.get().ManikinType;
-			List<string> choices = Zalrevel.ManikinCapabilitiesHelper.ManikinCapabilitiesModel.get().GetChoices(AllResponsesEnum.eyes_blinking_frequency, manikinType, null);
+			List<string> choices = Zalrevel.ManikinCapabilitiesHelper.ManikinCapabilitiesModel.get().GetChoices(AllResponsesEnum.ZalrevelResponseEyesBlinkRate, manikinType, null);
 
 			// Rebuilt on every lid status change: the first four frequencies are always offered,
 			// and the rest are added only when the manikin's choices or the current eyelid status
@@ -212,13 +212,13 @@ namespace ElteNo
 			}
 
 			// Fast blinking is left out when the lids are closed or distal-closed.
-			if (blinkingMode != EyelidStatusEnumToString(EyelidStatusEnum.Closed) && blinkingMode != EyelidStatusEnumToString(EyelidStatusEnum.DistalClosed))
+			if (blinkingMode != EyelidStatusEnumToString(EyelidStatusEnum.CLOSED) && blinkingMode != EyelidStatusEnumToString(EyelidStatusEnum.DistalClosed))
 			{
 				blinkIndexMap.Add(EyeService.BlinkingFrequency.FastEyeBlinking);
 			}
 
 			// Slow blinking is left out when the lids are closed or proximal-closed.
-			if (blinkingMode != EyelidStatusEnumToString(EyelidStatusEnum.Closed) && blinkingMode != EyelidStatusEnumToString(EyelidStatusEnum.ProximalClosed))
+			if (blinkingMode != EyelidStatusEnumToString(EyelidStatusEnum.CLOSED) && blinkingMode != EyelidStatusEnumToString(EyelidStatusEnum.ProximalClosed))
 			{
 				blinkIndexMap.Add(EyeService.BlinkingFrequency.SlowEyeBlinking);
 			}
@@ -357,7 +357,7 @@ namespace ElteNo
 			// Closed and OpenProximalBlink that happens only when ImageIndex changed; for every
 			// other mode it always happens.
 			bool flag;
-			if (blinkingMode == EyelidStatusEnum.Closed)
+			if (blinkingMode == EyelidStatusEnum.CLOSED)
 			{
 				flag = (ImageIndex != 0);
 				ImageIndex = 0;
@@ -471,14 +471,14 @@ namespace ElteNo
 		public override void UpdateGUIFromCapabilities()
 		{
 			Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnum manikinType = SessionManager.get().ManikinType;
-			leftPupilSizeComboBox.Visible = IsParameterSupported(AllResponsesEnum.left_pupil_size);
-			rightPupilSizeComboBox.Visible = IsParameterSupported(AllResponsesEnum.right_pupil_size);
-			LinkPictureBox.Visible = IsParameterSupported(AllResponsesEnum.left_pupil_size) && IsParameterSupported(AllResponsesEnum.right_pupil_size);
-			responseComboBox.Visible = IsParameterSupported(AllResponsesEnum.eyes_light_response);
-			ResponsePictureBox.Visible = IsParameterSupported(AllResponsesEnum.eyes_light_response);
-			blinkingFrequency.Visible = IsParameterSupported(AllResponsesEnum.eyes_blinking_frequency);
-			BlinkingPictureBox.Visible = IsParameterSupported(AllResponsesEnum.eyes_blinking_frequency);
-			EyesComboBox.Visible = IsParameterSupported(AllResponsesEnum.eyes_open_closed);
+			leftPupilSizeComboBox.Visible = IsParameterSupported(AllResponsesEnum.ZalrevelResponseEyesPupilSizeLeft);
+			rightPupilSizeComboBox.Visible = IsParameterSupported(AllResponsesEnum.ZalrevelResponseEyesPupilSizeRight);
+			LinkPictureBox.Visible = IsParameterSupported(AllResponsesEnum.ZalrevelResponseEyesPupilSizeLeft) && IsParameterSupported(AllResponsesEnum.ZalrevelResponseEyesPupilSizeRight);
+			responseComboBox.Visible = IsParameterSupported(AllResponsesEnum.ZalrevelResponseEyesLightSensitivity);
+			ResponsePictureBox.Visible = IsParameterSupported(AllResponsesEnum.ZalrevelResponseEyesLightSensitivity);
+			blinkingFrequency.Visible = IsParameterSupported(AllResponsesEnum.ZalrevelResponseEyesBlinkRate);
+			BlinkingPictureBox.Visible = IsParameterSupported(AllResponsesEnum.ZalrevelResponseEyesBlinkRate);
+			EyesComboBox.Visible = IsParameterSupported(AllResponsesEnum.ZalrevelResponseEyesEyelidStatus);
 			// The whole size and frequency container is hidden only when no eye parameter at all
 			// is supported.
 			if (!EyesComboBox.Visible && !blinkingFrequency.Visible && !responseComboBox.Visible && !rightPupilSizeComboBox.Visible && !leftPupilSizeComboBox.Visible)
@@ -493,7 +493,7 @@ namespace ElteNo
 			if (responseComboBox.Visible)
 			{
 				responseComboBox.DisplayMember = "Content";
-				List<string> choices = Zalrevel.ManikinCapabilitiesHelper.ManikinCapabilitiesModel.get().GetChoices(AllResponsesEnum.eyes_light_response, manikinType, null);
+				List<string> choices = Zalrevel.ManikinCapabilitiesHelper.ManikinCapabilitiesModel.get().GetChoices(AllResponsesEnum.ZalrevelResponseEyesLightSensitivity, manikinType, null);
 				if (choices != null)
 				{
 					// The light response list is rebuilt only when the capabilities model returns
@@ -503,7 +503,7 @@ namespace ElteNo
 					foreach (string value in choices)
 					{
 						ComboBoxItem newItem = new ComboBoxItem();
-						newItem.Content = Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_light_response), value);
+						newItem.Content = Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesLightSensitivity), value);
 						newItem.Tag = value;
 						responseComboBox.Items.Add(newItem);
 					}
@@ -515,14 +515,14 @@ namespace ElteNo
 			if (EyesComboBox.Visible)
 			{
 				EyesComboBox.DisplayMember = "Content";
-				List<string> choices2 = Zalrevel.ManikinCapabilitiesHelper.ManikinCapabilitiesModel.get().GetChoices(AllResponsesEnum.eyes_open_closed, manikinType, null);
+				List<string> choices2 = Zalrevel.ManikinCapabilitiesHelper.ManikinCapabilitiesModel.get().GetChoices(AllResponsesEnum.ZalrevelResponseEyesEyelidStatus, manikinType, null);
 				if (choices2 != null)
 				{
 					EyesComboBox.Items.Clear();
 					foreach (string value2 in choices2)
 					{
 						ComboBoxItem newItem2 = new ComboBoxItem();
-						newItem2.Content = Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.eyes_open_closed), value2);
+						newItem2.Content = Translator.responseValueTranslate(AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEyesEyelidStatus), value2);
 						newItem2.Tag = value2;
 						EyesComboBox.Items.Add(newItem2);
 					}

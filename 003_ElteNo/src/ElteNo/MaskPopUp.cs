@@ -8,6 +8,7 @@ using NetRpcLib;
 using ObsaVex;
 using Microsoft.Samples;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 
 namespace ElteNo
 {

@@ -322,7 +322,7 @@ namespace ElteNo
         {
             List<String> newRadiologies = new List<string>();
             bool newRad;
-            String sessionFolder = ObsaVex.FolderManager.Get().GetCurrentSessionFolder();
+            String sessionFolder = ObsaVex.FolderManager.get().GetCurrentSessionFolder();
 
             // Each sent item removes at most one matching entry, so two identical unsent entries
             // leave one behind per sent item.
@@ -707,7 +707,7 @@ namespace ElteNo
                     if (!isUrl && !isInUnsent && !isMediaFile)
                     {
                         String fileNameOnly = Path.GetFileName(fileName);
-                        String serverFilename = ObsaVex.FolderManager.Get().MakeRelativeServerPath(fileNameOnly);
+                        String serverFilename = ObsaVex.FolderManager.get().makeRelativeServerPath(fileNameOnly);
                         // The download target is fileName itself, so the file lands where the
                         // preview then loads it from.
                         NetClientManager.sGet().downloadFileAndWait(serverFilename, fileName);
@@ -858,8 +858,8 @@ namespace ElteNo
                     {
                         filename = Path.GetFileName(radiologySentBindingList[dgvRadiologySent.Rows.IndexOf(dgvRadiologySent.SelectedRows[0])].Pathname);
                     }
-                    String path = ObsaVex.FolderManager.Get().MakeRelativeServerPath(filename);
-                    String dest = Path.Combine(ObsaVex.FolderManager.Get().GetCurrentSessionFolder(), filename);
+                    String path = ObsaVex.FolderManager.get().makeRelativeServerPath(filename);
+                    String dest = Path.Combine(ObsaVex.FolderManager.get().GetCurrentSessionFolder(), filename);
                     NetClientProxy.get().getNetClient().downloadFile(path, dest, downloadForPreviewTransferCompleted, null);
                 }
             }
@@ -872,8 +872,8 @@ namespace ElteNo
                     {
                         filename = Path.GetFileName(multimediaSentBindingList[dgvMultimediaSent.Rows.IndexOf(dgvMultimediaSent.SelectedRows[0])].Pathname);
                     }
-                    String path = ObsaVex.FolderManager.Get().MakeRelativeServerPath(filename);
-                    String dest = Path.Combine(ObsaVex.FolderManager.Get().GetCurrentSessionFolder(), filename);
+                    String path = ObsaVex.FolderManager.get().makeRelativeServerPath(filename);
+                    String dest = Path.Combine(ObsaVex.FolderManager.get().GetCurrentSessionFolder(), filename);
                     NetClientProxy.get().getNetClient().downloadFile(path, dest, downloadForPreviewTransferCompleted, null);
                 }
             }
@@ -886,8 +886,8 @@ namespace ElteNo
                     {
                         filename = Path.GetFileName(labresultsSentBindingList[dgvLabresultsSent.Rows.IndexOf(dgvLabresultsSent.SelectedRows[0])].Pathname);
                     }
-                    String path = ObsaVex.FolderManager.Get().MakeRelativeServerPath(filename);
-                    String dest = Path.Combine(ObsaVex.FolderManager.Get().GetCurrentSessionFolder(), filename);
+                    String path = ObsaVex.FolderManager.get().makeRelativeServerPath(filename);
+                    String dest = Path.Combine(ObsaVex.FolderManager.get().GetCurrentSessionFolder(), filename);
                     NetClientProxy.get().getNetClient().downloadFile(path, dest, downloadForPreviewTransferCompleted, null);
                 }
             }
@@ -942,7 +942,7 @@ namespace ElteNo
             // An empty saved folder means none was saved yet, so the user X-ray folder is used.
             if (dir == String.Empty)
             {
-                dir = ObsaVex.FolderManager.Get().GetUserXRayDirectory();
+                dir = ObsaVex.FolderManager.get().getUserXRayDirectory();
             }
             diag.InitialDirectory = dir;
 
@@ -959,7 +959,7 @@ namespace ElteNo
 
             // The favourites window is shown beside the file dialog and hidden once the dialog
             // returns, whether or not files were chosen.
-            ObsaVex.FavoriteLinks fl = new ObsaVex.FavoriteLinks(Properties.Resources.User_Radiology_Files, ObsaVex.FolderManager.Get().GetUserXRayDirectory(), Properties.Resources.radiology_files);
+            ObsaVex.FavoriteLinks fl = new ObsaVex.FavoriteLinks(Properties.Resources.User_Radiology_Files, ObsaVex.FolderManager.get().getUserXRayDirectory(), Properties.Resources.radiology_files);
             fl.Show();
 
             if (diag.ShowDialog() == DialogResult.OK)
@@ -1166,7 +1166,7 @@ namespace ElteNo
             String dir = Properties.ElteNoSettings.Default.MediaLastDir;
             if (dir == String.Empty)
             {
-                dir = ObsaVex.FolderManager.Get().GetUserMediaDirectory();
+                dir = ObsaVex.FolderManager.get().getUserMediaDirectory();
             }
             diag.InitialDirectory = dir;
             try
@@ -1178,7 +1178,7 @@ namespace ElteNo
             }
             catch (Exception) { }
 
-            ObsaVex.FavoriteLinks fl = new ObsaVex.FavoriteLinks(Properties.Resources.User_Media_Files, ObsaVex.FolderManager.Get().GetUserMediaDirectory(), Properties.Resources.multimedia_files);
+            ObsaVex.FavoriteLinks fl = new ObsaVex.FavoriteLinks(Properties.Resources.User_Media_Files, ObsaVex.FolderManager.get().getUserMediaDirectory(), Properties.Resources.multimedia_files);
             fl.Show();
 
             if (diag.ShowDialog() == DialogResult.OK)
@@ -1369,7 +1369,7 @@ namespace ElteNo
             String dir = Properties.ElteNoSettings.Default.LabsLastDir;
             if (dir == String.Empty)
             {
-                dir = ObsaVex.FolderManager.Get().GetUserLabsDirectory();
+                dir = ObsaVex.FolderManager.get().getUserLabsDirectory();
             }
             diag.InitialDirectory = dir;
             try
@@ -1551,7 +1551,7 @@ namespace ElteNo
             {
                 String title = mess.titleTextBox.Text;
                 String fileName = "Msg_" + now.ToString("HH-mm-ss") + ".txt";
-                fileName = Path.Combine(ObsaVex.FolderManager.Get().GetCurrentSessionFolder(), fileName);
+                fileName = Path.Combine(ObsaVex.FolderManager.get().GetCurrentSessionFolder(), fileName);
                 try
                 {
                     // Written as UTF-16 with append off, so an existing file of the same name is

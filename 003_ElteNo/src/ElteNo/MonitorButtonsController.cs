@@ -3,6 +3,7 @@ using static Zalrevel.ScenarioFileLib.Enumerations;
 using ObsaVex;
 using NetParamLibCS;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,7 +16,7 @@ namespace ElteNo
         private const int INITIALTIMERDELAY = 1550;
         private const int TIMERDELAY = 1000;
 
-        private static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
+        private static string ParameterListName = "CL";
 
         /// <summary>
         /// The delegate given here is called on every layout index change, to set the pane title.

@@ -24,7 +24,7 @@ namespace ElteNo
 		public static MonitorParameter[] getMonitorParameters()
 		{
 			MonitorParameter[] toReturn = new MonitorParameter[0];
-			string fileName = Path.Combine( FolderManager.Get().GetCurrentSessionFolder(), "MonitorParameters.xml" );
+			string fileName = Path.Combine( FolderManager.get().GetCurrentSessionFolder(), "MonitorParameters.xml" );
 			// The listing is checked before downloading, so a session without the file does not
 			// attempt a download.
 			if ( NetClientManager.sGet().getFilesInDirectory( "{Session}", false, "MonitorParameters.xml" ).Length > 0 &&

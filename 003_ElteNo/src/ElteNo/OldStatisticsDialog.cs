@@ -9,6 +9,7 @@ using NetClientLib;
 using NetDataLib;
 using Zalrevel.Events.Models;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 using ElteNoWPF.Manikin_PC_Status;
 using System.ComponentModel;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;

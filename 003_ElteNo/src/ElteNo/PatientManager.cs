@@ -40,7 +40,7 @@ namespace ElteNo
         {
             get { return this._sex; }
             // Passes the sex on as its enum name string, so folder lookups depend on those names.
-            set { this._sex = value; ObsaVex.FolderManager.Get().GenderChanged(value.ToString()); }
+            set { this._sex = value; ObsaVex.FolderManager.get().GenderChanged(value.ToString()); }
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace ElteNo
             set 
             { 
                 this._age = value;
-                ObsaVex.FolderManager.Get().AgeChanged(value);
+                ObsaVex.FolderManager.get().AgeChanged(value);
             }
         }
 

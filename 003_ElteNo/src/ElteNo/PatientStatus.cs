@@ -6,12 +6,14 @@ using NetClientLib;
 using System.Collections.Generic;
 
 using SapsCommonResources;
+
+using Translator = SapsCommonResources.Translator;
 using ObsaVex;
 
 namespace ElteNo {
     public partial class PatientStatus : Lleap.Ui.Base.Bases.UserControls.LleapBaseWinFormsUserControl
     {
-        public static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
+        public static string ParameterListName = "CL";
 
         private ParameterVariableDouble gcs;
         private ParameterVariableInteger gcsEyeResponse;

@@ -52,7 +52,7 @@ namespace ElteNo
             }
         }
 
-        static string ParameterListName = SessionManager.GetApplicationParameterListName( "CL" );
+        static string ParameterListName = "CL";
 
         ParameterDocValue<int> mEyeBlinkDoc;
         ParameterDocValue<string> mRfidTagDoc;

@@ -10,6 +10,7 @@ using System.IO;
 using System.Windows.Forms;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 
 namespace ElteNo
 {
@@ -192,7 +193,7 @@ namespace ElteNo
 				mediaAction.manualCloseSeconds = current.ManualCloseSeconds;
 				mediaAction.autoreportId = current.AutoreportId;
 				mediaAction.mediaSize = current.MediaSize;
-				if (FolderManager.Get().SendFileToServer(current.Pathname) == "")
+				if (FolderManager.get().SendFileToServer(current.Pathname) == "")
 				{
 					ClientWarningManager.get().reportException(new Exception(), "ReportManager.SendMediaAndRemoveFiles: File transfer failed");
 				}
@@ -223,7 +224,7 @@ namespace ElteNo
 			{
 				// Each selected report is written to a text file named after its autoreport id in
 				// the session folder. Reports that fail to write are reported and skipped.
-				string text = Path.Combine(FolderManager.Get().GetCurrentSessionFolder(), reports[current].AutoreportId + ".txt");
+				string text = Path.Combine(FolderManager.get().GetCurrentSessionFolder(), reports[current].AutoreportId + ".txt");
 				try
 				{
 					using (StreamWriter streamWriter = new StreamWriter(text, false, DataSerialization.DefaultEncoding))

@@ -101,8 +101,8 @@ public void UpdatePendingRfids(string selectionString)
         ChangeHeaderAndImage ( string.Empty, null );        
         selectionControl.UpdateData(items);
         actionControl.ViewAsSingleButton(SapsCommonResources.Translator.gettextTranslate("Select"), "RfidSelected" );
-        mainCurvedPanel.LowerLeftCornerType = CornerTypes.MANIKIN;
-        mainCurvedPanel.UpperRightCornerType = CornerTypes.NONE;
+        mainCurvedPanel.LowerLeftCornerType = CornerTypes.Arrow;
+        mainCurvedPanel.UpperRightCornerType = CornerTypes.Round;
         Manikin_Resize(this, null);
     }
     #endregion
@@ -117,7 +117,7 @@ public void UpdateAirwayDeviceData(ObsaVex.OxygenTherapy mask)
             headerLabel.Text = SapsCommonResources.Translator.gettextTranslate("RFID_OxygenRemoved", false);            
         }
 
-        if (mask == ObsaVex.OxygenTherapy.None)
+        if (mask == ObsaVex.OxygenTherapy.MaskNoMask)
         {
             actionControl.Visible = true;
             drugInfoControl.Visible = false;            
@@ -144,8 +144,8 @@ public void UpdateAirwayDeviceData(ObsaVex.OxygenTherapy mask)
 
         drugInfoControl.UpdateSimpleString(VentilationAndOxygenTherapyDialog.getOxygenMaskNameByType(mask));        
         actionControl.ViewAsTripleButton(SapsCommonResources.Translator.gettextTranslate("RFID_OK", false), "AcceptRFID", SapsCommonResources.Translator.gettextTranslate("RFID_IgnoreShort", false), "RejectRFID", SapsCommonResources.Translator.gettextTranslate("RFID_IgnoreSessionShort", false), "IgnoreSessionRFID");
-        mainCurvedPanel.LowerLeftCornerType = CornerTypes.NONE;
-        mainCurvedPanel.UpperRightCornerType = CornerTypes.NORMAL_ANGLE1;
+        mainCurvedPanel.LowerLeftCornerType = CornerTypes.Round;
+        mainCurvedPanel.UpperRightCornerType = CornerTypes.Softened;
         mainCurvedPanel.SideArrowOffset = -50;
         mainCurvedPanel.SideArrowSize = 20;
         Manikin_Resize(this, null);   
@@ -163,7 +163,7 @@ public void UpdateIntubationData(ObsaVex.Intubation tube)
             headerLabel.Text = SapsCommonResources.Translator.gettextTranslate("RFID_AdvancedAirwayRemoved", false);                           
         }
 
-        if (tube == ObsaVex.Intubation.None)
+        if (tube == ObsaVex.Intubation.Extubated)
         {
             actionControl.Visible = true;
             drugInfoControl.Visible = false;
@@ -191,8 +191,8 @@ public void UpdateIntubationData(ObsaVex.Intubation tube)
         selectionControl.Visible = false;
         actionControl.ViewAsTripleButton(SapsCommonResources.Translator.gettextTranslate("OK", false), "AcceptRFID", SapsCommonResources.Translator.gettextTranslate("RFID_IgnoreShort", false), "RejectRFID", SapsCommonResources.Translator.gettextTranslate("Ignore Session", false), "IgnoreSessionRFID");
         countDownControl.Visible = true;
-        mainCurvedPanel.LowerLeftCornerType = CornerTypes.NONE;
-        mainCurvedPanel.UpperRightCornerType = CornerTypes.NORMAL_ANGLE1;
+        mainCurvedPanel.LowerLeftCornerType = CornerTypes.Round;
+        mainCurvedPanel.UpperRightCornerType = CornerTypes.Softened;
         mainCurvedPanel.SideArrowOffset = -50;
         mainCurvedPanel.SideArrowSize = 20;
         Manikin_Resize(this, null);   
@@ -209,7 +209,7 @@ public void UpdateOtherDeviceData(ObsaVex.OtherDevice device)
             headerLabel.Text = SapsCommonResources.Translator.gettextTranslate("RFID_OutOfRange", false);            
         }
 
-        if (device == ObsaVex.OtherDevice.None)
+        if (device == ObsaVex.OtherDevice.DeviceNoDevice)
         {
             actionControl.Visible = true;
             drugInfoControl.Visible = false;
@@ -236,8 +236,8 @@ public void UpdateOtherDeviceData(ObsaVex.OtherDevice device)
         selectionControl.Visible = false;
         actionControl.ViewAsTripleButton(SapsCommonResources.Translator.gettextTranslate("RFID_OK", false), "AcceptRFID", SapsCommonResources.Translator.gettextTranslate("RFID_IgnoreShort", false), "RejectRFID", SapsCommonResources.Translator.gettextTranslate("RFID_IgnoreSessionShort", false), "IgnoreSessionRFID");
         countDownControl.Visible = true;
-        mainCurvedPanel.LowerLeftCornerType = CornerTypes.NONE;
-        mainCurvedPanel.UpperRightCornerType = CornerTypes.NORMAL_ANGLE1;
+        mainCurvedPanel.LowerLeftCornerType = CornerTypes.Round;
+        mainCurvedPanel.UpperRightCornerType = CornerTypes.Softened;
         mainCurvedPanel.SideArrowOffset = -50;
         mainCurvedPanel.SideArrowSize = 20;
         Manikin_Resize(this, null);   
@@ -297,8 +297,8 @@ public void UpdateDrugData(int indexKey, double volume)
             }
         }
 
-        mainCurvedPanel.LowerLeftCornerType = CornerTypes.MANIKIN;
-        mainCurvedPanel.UpperRightCornerType = CornerTypes.NONE;
+        mainCurvedPanel.LowerLeftCornerType = CornerTypes.Arrow;
+        mainCurvedPanel.UpperRightCornerType = CornerTypes.Round;
         Manikin_Resize(this, null);   
     }
 
@@ -344,8 +344,8 @@ public void UpdateDrugData(int indexKey)
 
         drugInfoControl.UpdateData(indexKey); 
         actionControl.ViewAsSingleButton(SapsCommonResources.Translator.gettextTranslate("Hide"), "HideRfidDrug" );
-        mainCurvedPanel.LowerLeftCornerType = CornerTypes.MANIKIN;
-        mainCurvedPanel.UpperRightCornerType = CornerTypes.NONE;
+        mainCurvedPanel.LowerLeftCornerType = CornerTypes.Arrow;
+        mainCurvedPanel.UpperRightCornerType = CornerTypes.Round;
         Manikin_Resize(this, null);   
     }
 
@@ -384,7 +384,7 @@ private void InitializeComponent()
         // 
         // mainCurvedPanel
         // 
-        this.mainCurvedPanel.LowerLeftCornerType = Microsoft.Samples.CornerTypes.NORMAL_ANGLE1;
+        this.mainCurvedPanel.LowerLeftCornerType = Microsoft.Samples.CornerTypes.Softened;
         this.mainCurvedPanel.SideArrowOffset = -110;
         this.mainCurvedPanel.Size = new System.Drawing.Size(328, 84);
         // 

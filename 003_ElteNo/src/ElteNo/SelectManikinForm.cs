@@ -21,6 +21,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using mDNSServices;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 using Application = System.Windows.Forms.Application;
 
 

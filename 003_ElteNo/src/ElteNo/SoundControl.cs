@@ -17,6 +17,7 @@ using NetDataLib;
 using NetParamLibCS;
 using Newtonsoft.Json;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 using SimulatorApi;
 using SimulatorService;
 using SimulatorService.Sound;
@@ -297,12 +298,12 @@ namespace ElteNo
                 return;
             }
             
-            voicePaths[0] = ObsaVex.FolderManager.Get().GetUserVocalSoundDirectory("male", 30);
-            voicePaths[1] = ObsaVex.FolderManager.Get().GetUserVocalSoundDirectory("female", 30);
-            voicePaths[2] = ObsaVex.FolderManager.Get().GetUserVocalSoundDirectory("male", 300);
-            voicePaths[3] = ObsaVex.FolderManager.Get().GetUserVocalSoundDirectory("female", 300);
-            voicePaths[4] = ObsaVex.FolderManager.Get().GetUserVocalSoundDirectory("", 10);
-            voicePaths[5] = ObsaVex.FolderManager.Get().GetUserVocalSoundDirectory("", 1);
+            voicePaths[0] = ObsaVex.FolderManager.get().getUserVocalSoundDirectory("male", 30);
+            voicePaths[1] = ObsaVex.FolderManager.get().getUserVocalSoundDirectory("female", 30);
+            voicePaths[2] = ObsaVex.FolderManager.get().getUserVocalSoundDirectory("male", 300);
+            voicePaths[3] = ObsaVex.FolderManager.get().getUserVocalSoundDirectory("female", 300);
+            voicePaths[4] = ObsaVex.FolderManager.get().getUserVocalSoundDirectory("", 10);
+            voicePaths[5] = ObsaVex.FolderManager.get().getUserVocalSoundDirectory("", 1);
 
             VocalOverrideCombo.SelectedIndexChanged += VocalOverrideCombo_SelectedIndexChanged;
             resetVocieChoice();
@@ -312,7 +313,7 @@ namespace ElteNo
         {
             if (VocalOverrideCombo.Items.Count>0)
             {
-                string usrFolder = ObsaVex.FolderManager.Get().GetUserVocalSoundDirectory();
+                string usrFolder = ObsaVex.FolderManager.get().getUserVocalSoundDirectory();
 
                 for (int i = 0; i < voicePaths.Length; ++i)
                 {
@@ -346,7 +347,7 @@ namespace ElteNo
             if (VocalOverrideCombo.Items.Count > 0 && VocalOverrideCombo.SelectedIndex >= 0 && VocalOverrideCombo.SelectedIndex < voicePaths.Length)
                 userVocalSoundDirectory = voicePaths[VocalOverrideCombo.SelectedIndex];
             else
-                userVocalSoundDirectory = ObsaVex.FolderManager.Get().GetUserVocalSoundDirectory();
+                userVocalSoundDirectory = ObsaVex.FolderManager.get().getUserVocalSoundDirectory();
             List<string> scenarioSoundFiles = soundService.ListScenarioSoundFiles();
             // The rebuild is skipped only when the folder is unchanged and there are no scenario
             // files now or before. With any scenario files present, it always rebuilds, since
@@ -782,7 +783,7 @@ namespace ElteNo
         /// </summary>
         private string getUniqueFileName(string fileName)
         {
-            string tmpFolder = ObsaVex.FolderManager.Get().GetUserVocalSoundBaseDirectory();
+            string tmpFolder = ObsaVex.FolderManager.get().getUserVocalSoundBaseDirectory();
 
             string tmptext = fileName.Substring(tmpFolder.Length);
             char c = Path.DirectorySeparatorChar;

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using NetParamLibCS;
 using NetRpcLib;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 using Simbox.Client;
 using ObsaVex;
 using ElteNo.Properties;

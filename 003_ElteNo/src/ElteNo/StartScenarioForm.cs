@@ -8,6 +8,7 @@ using NetDataLib;
 using NetParamLibCS;
 using NetRpcLib;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 using Simbox.Client;
 using SimStore.SimStore2020;
 using System;
@@ -93,7 +94,7 @@ namespace ElteNo
                 showOnlyCompatibleCheckBox.Checked = false;
             }
             paper.Visible = false;
-            FolderManager = FolderManager.Get();
+            FolderManager = FolderManager.get();
             UserManager = UserManager.get();
             NetClientManager = NetClientManager.sGet();
             // The default result is Cancel, so closing the window any way other than OK reports a

@@ -13,7 +13,7 @@ namespace ElteNo
 {
 	public class StopBleedingDialog : LleapBaseForm
 	{
-		private  static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
+		private  static string ParameterListName = "CL";
 
 		/// <summary>
 		/// Starts as UPPER, the enum's zero value, until setLocation is called.

@@ -106,9 +106,9 @@ namespace ElteNo
 
             //Open file setup
             openFileDialog1.Filter = "Handlers|*" + handlerExt + "|All files|*.*";
-            openFileDialog1.InitialDirectory = ObsaVex.FolderManager.Get().GetLocalUserHandlerDirectory();
+            openFileDialog1.InitialDirectory = ObsaVex.FolderManager.get().getLocalUserHandlerDirectory();
             openFileDialog2.Filter = "Trends|*" + trendExt + "|All files|*.*";
-            openFileDialog2.InitialDirectory = ObsaVex.FolderManager.Get().getLocalUserTrendDirectory();
+            openFileDialog2.InitialDirectory = ObsaVex.FolderManager.get().getLocalUserTrendDirectory();
 
             tableLayoutPanelTrends.Location = new Point(0, 0);
             // The trend panel is still empty at this point, so handlers start at the top.

@@ -104,32 +104,32 @@ namespace ElteNo {
          switch (oxygenTherapy) {
             // With no device, the given flow does not count as a manual choice, so picking a
             // device later applies that device's default flow.
-            case OxygenTherapy.None: flowManuallyChanged = false; break;
-            case OxygenTherapy.MouthToMouth: MaskMouthToMouth.Checked = true; break;
-            case OxygenTherapy.PocketMask: MaskPocketmask.Checked = true; break;
-            case OxygenTherapy.BVM: MaskBVM.Checked = true; break;
-            case OxygenTherapy.Bag: MaskBag.Checked = true; break;
-            case OxygenTherapy.SimpleMask: MaskNormal.Checked = true; break;
+            case OxygenTherapy.MaskNoMask: flowManuallyChanged = false; break;
+            case OxygenTherapy.MaskMouth_to_mouth: MaskMouthToMouth.Checked = true; break;
+            case OxygenTherapy.MaskPocketmask: MaskPocketmask.Checked = true; break;
+            case OxygenTherapy.MaskBVM: MaskBVM.Checked = true; break;
+            case OxygenTherapy.MaskBag: MaskBag.Checked = true; break;
+            case OxygenTherapy.MaskSimple: MaskNormal.Checked = true; break;
             // showVenturies(true) may check Venturi36 first; the next assignment then replaces it
             // with the real concentration.
-            case OxygenTherapy.VenturiMask24: showVenturies(true); MaskVenturi.Checked = true; Venturi24.Checked = true; break;
-            case OxygenTherapy.VenturiMask28: showVenturies(true); MaskVenturi.Checked = true; Venturi28.Checked = true; break;
-            case OxygenTherapy.VenturiMask36: showVenturies(true); MaskVenturi.Checked = true; Venturi36.Checked = true; break;
-            case OxygenTherapy.VenturiMask40: showVenturies(true); MaskVenturi.Checked = true; Venturi40.Checked = true; break;
-            case OxygenTherapy.VenturiMask60: showVenturies(true); MaskVenturi.Checked = true; Venturi60.Checked = true; break;
-            case OxygenTherapy.PartialRebreathingMask: MaskPartialRebreathing.Checked = true; break;
-            case OxygenTherapy.ReservoirMask: MaskReservoir.Checked = true; break;
-            case OxygenTherapy.NebulizerMask: MaskNebulizer.Checked = true; break;
-            case OxygenTherapy.CPAPMask: MaskCPAP.Checked = true; break;
-            case OxygenTherapy.BiPAPMask: MaskBiPAP.Checked = true; break;
-            case OxygenTherapy.NasalCannula: MaskNasal.Checked = true; break;
-            case OxygenTherapy.Ventilator: MaskVentilator.Checked = true; break;
+            case OxygenTherapy.MaskVenturi24: showVenturies(true); MaskVenturi.Checked = true; Venturi24.Checked = true; break;
+            case OxygenTherapy.MaskVenturi28: showVenturies(true); MaskVenturi.Checked = true; Venturi28.Checked = true; break;
+            case OxygenTherapy.MaskVenturi36: showVenturies(true); MaskVenturi.Checked = true; Venturi36.Checked = true; break;
+            case OxygenTherapy.MaskVenturi40: showVenturies(true); MaskVenturi.Checked = true; Venturi40.Checked = true; break;
+            case OxygenTherapy.MaskVenturi60: showVenturies(true); MaskVenturi.Checked = true; Venturi60.Checked = true; break;
+            case OxygenTherapy.MaskPartialRebreathing: MaskPartialRebreathing.Checked = true; break;
+            case OxygenTherapy.Mask_w_reservoir: MaskReservoir.Checked = true; break;
+            case OxygenTherapy.Mask_w_nebulizer: MaskNebulizer.Checked = true; break;
+            case OxygenTherapy.MaskCPAP: MaskCPAP.Checked = true; break;
+            case OxygenTherapy.MaskBiPAP: MaskBiPAP.Checked = true; break;
+            case OxygenTherapy.MaskNasal: MaskNasal.Checked = true; break;
+            case OxygenTherapy.MaskVentilator: MaskVentilator.Checked = true; break;
          }
 
          // Applied once here because O2FlowCheckBox_CheckedChanged does not fire if Checked did
          // not change.
          enableOxygenControls(O2FlowCheckBox.Checked);
-         if (oxygenTherapy != OxygenTherapy.None) {
+         if (oxygenTherapy != OxygenTherapy.MaskNoMask) {
             RemoveButton.Visible = true;
          }
          initializing = false;
@@ -291,7 +291,7 @@ namespace ElteNo {
 
       private void RemoveButton_Click(object sender, EventArgs e) {
          // Checking MaskNoMask makes updateStatus, which runs on FormClosing, report
-         // OxygenTherapy.None.
+         // OxygenTherapy.MaskNoMask.
          MaskNoMask.Checked = true;
          DialogResult = DialogResult.OK;
          Close();
@@ -327,49 +327,49 @@ namespace ElteNo {
 
       public void updateStatus() {
          if (MaskMouthToMouth.Checked) {
-            oxygenTherapy = OxygenTherapy.MouthToMouth;
+            oxygenTherapy = OxygenTherapy.MaskMouth_to_mouth;
          } else if (MaskPocketmask.Checked) {
-            oxygenTherapy = OxygenTherapy.PocketMask;
+            oxygenTherapy = OxygenTherapy.MaskPocketmask;
          } else if (MaskBVM.Checked) {
-            oxygenTherapy = OxygenTherapy.BVM;
+            oxygenTherapy = OxygenTherapy.MaskBVM;
          } else if (MaskBag.Checked) {
-            oxygenTherapy = OxygenTherapy.Bag;
+            oxygenTherapy = OxygenTherapy.MaskBag;
          } else if (MaskNormal.Checked) {
-            oxygenTherapy = OxygenTherapy.SimpleMask;
+            oxygenTherapy = OxygenTherapy.MaskSimple;
          } else if (MaskVenturi.Checked) {
             // When the Venturi device is checked, exactly one concentration is normally checked,
             // because showVenturies replaces the not-selected choice with 36%.
             if (Venturi24.Checked) {
-               oxygenTherapy = OxygenTherapy.VenturiMask24;
+               oxygenTherapy = OxygenTherapy.MaskVenturi24;
             }
             if (Venturi28.Checked) {
-               oxygenTherapy = OxygenTherapy.VenturiMask28;
+               oxygenTherapy = OxygenTherapy.MaskVenturi28;
             }
             if (Venturi36.Checked) {
-               oxygenTherapy = OxygenTherapy.VenturiMask36;
+               oxygenTherapy = OxygenTherapy.MaskVenturi36;
             }
             if (Venturi40.Checked) {
-               oxygenTherapy = OxygenTherapy.VenturiMask40;
+               oxygenTherapy = OxygenTherapy.MaskVenturi40;
             }
             if (Venturi60.Checked) {
-               oxygenTherapy = OxygenTherapy.VenturiMask60;
+               oxygenTherapy = OxygenTherapy.MaskVenturi60;
             }
          } else if (MaskPartialRebreathing.Checked) {
-            oxygenTherapy = OxygenTherapy.PartialRebreathingMask;
+            oxygenTherapy = OxygenTherapy.MaskPartialRebreathing;
          } else if (MaskReservoir.Checked) {
-            oxygenTherapy = OxygenTherapy.ReservoirMask;
+            oxygenTherapy = OxygenTherapy.Mask_w_reservoir;
          } else if (MaskNebulizer.Checked) {
-            oxygenTherapy = OxygenTherapy.NebulizerMask;
+            oxygenTherapy = OxygenTherapy.Mask_w_nebulizer;
          } else if (MaskCPAP.Checked) {
-            oxygenTherapy = OxygenTherapy.CPAPMask;
+            oxygenTherapy = OxygenTherapy.MaskCPAP;
          } else if (MaskBiPAP.Checked) {
-            oxygenTherapy = OxygenTherapy.BiPAPMask;
+            oxygenTherapy = OxygenTherapy.MaskBiPAP;
          } else if (MaskNasal.Checked) {
-            oxygenTherapy = OxygenTherapy.NasalCannula;
+            oxygenTherapy = OxygenTherapy.MaskNasal;
          } else if (MaskVentilator.Checked) {
-            oxygenTherapy = OxygenTherapy.Ventilator;
+            oxygenTherapy = OxygenTherapy.MaskVentilator;
          } else {
-            oxygenTherapy = OxygenTherapy.None;
+            oxygenTherapy = OxygenTherapy.MaskNoMask;
          }
 
          // popupString holds the translated name. The log text is built from that name, but its "
@@ -381,7 +381,7 @@ namespace ElteNo {
          
          // Example: "Oxygen therapy: Simple mask, Flow: 6 L/min". With oxygen off, or with no
          // device, only the device name is logged.
-         if ((O2FlowCheckBox.Checked == true) && (oxygenTherapy != OxygenTherapy.None)) {
+         if ((O2FlowCheckBox.Checked == true) && (oxygenTherapy != OxygenTherapy.MaskNoMask)) {
             logString = "Oxygen therapy: " + logString + ", Flow: " + s;
          }
       }
@@ -390,24 +390,24 @@ namespace ElteNo {
          string name = "";
 
          switch (maskType) {
-            case OxygenTherapy.SimpleMask: { name = "Simple mask"; } break;
-            case OxygenTherapy.VenturiMask24: { name = "Venturi mask 24%"; } break;
-            case OxygenTherapy.VenturiMask28: { name = "Venturi mask 28%"; } break;
-            case OxygenTherapy.VenturiMask36: { name = "Venturi mask 36%"; } break;
-            case OxygenTherapy.VenturiMask40: { name = "Venturi mask 40%"; } break;
-            case OxygenTherapy.VenturiMask60: { name = "Venturi mask 60%"; } break;
-            case OxygenTherapy.PartialRebreathingMask: { name = "Partial rebreathing mask"; } break;
-            case OxygenTherapy.ReservoirMask: { name = "Mask w/ reservoir"; } break;
-            case OxygenTherapy.NebulizerMask: { name = "Mask w/ nebulizer"; } break;
-            case OxygenTherapy.CPAPMask: { name = "CPAP mask"; } break;
-            case OxygenTherapy.BiPAPMask: { name = "BiPAP mask"; } break;
-            case OxygenTherapy.NasalCannula: { name = "Nasal cannula"; } break;
-            case OxygenTherapy.MouthToMouth: { name = "Mouth to mouth"; } break;
-            case OxygenTherapy.PocketMask: { name = "Pocketmask"; } break;
-            case OxygenTherapy.BVM: { name = "BVM"; } break;
-            case OxygenTherapy.Bag: { name = "Bag"; } break;
-            case OxygenTherapy.Ventilator: { name = "Ventilator"; } break;
-            // Covers OxygenTherapy.None and any value not listed here.
+            case OxygenTherapy.MaskSimple: { name = "Simple mask"; } break;
+            case OxygenTherapy.MaskVenturi24: { name = "Venturi mask 24%"; } break;
+            case OxygenTherapy.MaskVenturi28: { name = "Venturi mask 28%"; } break;
+            case OxygenTherapy.MaskVenturi36: { name = "Venturi mask 36%"; } break;
+            case OxygenTherapy.MaskVenturi40: { name = "Venturi mask 40%"; } break;
+            case OxygenTherapy.MaskVenturi60: { name = "Venturi mask 60%"; } break;
+            case OxygenTherapy.MaskPartialRebreathing: { name = "Partial rebreathing mask"; } break;
+            case OxygenTherapy.Mask_w_reservoir: { name = "Mask w/ reservoir"; } break;
+            case OxygenTherapy.Mask_w_nebulizer: { name = "Mask w/ nebulizer"; } break;
+            case OxygenTherapy.MaskCPAP: { name = "CPAP mask"; } break;
+            case OxygenTherapy.MaskBiPAP: { name = "BiPAP mask"; } break;
+            case OxygenTherapy.MaskNasal: { name = "Nasal cannula"; } break;
+            case OxygenTherapy.MaskMouth_to_mouth: { name = "Mouth to mouth"; } break;
+            case OxygenTherapy.MaskPocketmask: { name = "Pocketmask"; } break;
+            case OxygenTherapy.MaskBVM: { name = "BVM"; } break;
+            case OxygenTherapy.MaskBag: { name = "Bag"; } break;
+            case OxygenTherapy.MaskVentilator: { name = "Ventilator"; } break;
+            // Covers OxygenTherapy.MaskNoMask and any value not listed here.
             default: { name = "No mask"; } break;
          }
          return Translator.gettextTranslate(name, false);
@@ -416,24 +416,24 @@ namespace ElteNo {
       public static System.Drawing.Image getOxygenMaskImage(OxygenTherapy maskType) {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VentilationAndOxygenTherapyDialog));
          switch (maskType) {
-            case OxygenTherapy.SimpleMask: { return (System.Drawing.Image)(resources.GetObject("MaskNormal.Image")); }
-            case OxygenTherapy.VenturiMask24:
-            case OxygenTherapy.VenturiMask28:
-            case OxygenTherapy.VenturiMask36:
-            case OxygenTherapy.VenturiMask40:
-            case OxygenTherapy.VenturiMask60: { return (System.Drawing.Image)(resources.GetObject("MaskVenturi.Image")); }
-            case OxygenTherapy.PartialRebreathingMask: { return (System.Drawing.Image)(resources.GetObject("MaskPartialRebreathing.Image")); }
-            case OxygenTherapy.ReservoirMask: { return (System.Drawing.Image)(resources.GetObject("MaskReservoir.Image")); }
-            case OxygenTherapy.NebulizerMask: { return (System.Drawing.Image)(resources.GetObject("MaskNebulizer.Image")); }
-            case OxygenTherapy.CPAPMask: { return (System.Drawing.Image)(resources.GetObject("MaskCPAP.Image")); }
-            case OxygenTherapy.BiPAPMask: { return (System.Drawing.Image)(resources.GetObject("MaskBiPAP.Image")); }
-            case OxygenTherapy.NasalCannula: { return (System.Drawing.Image)(resources.GetObject("MaskNasal.Image")); }
-            case OxygenTherapy.MouthToMouth: { return (System.Drawing.Image)(resources.GetObject("MaskMouthToMouth.Image")); }
-            case OxygenTherapy.PocketMask: { return (System.Drawing.Image)(resources.GetObject("MaskPocketmask.Image")); }
+            case OxygenTherapy.MaskSimple: { return (System.Drawing.Image)(resources.GetObject("MaskNormal.Image")); }
+            case OxygenTherapy.MaskVenturi24:
+            case OxygenTherapy.MaskVenturi28:
+            case OxygenTherapy.MaskVenturi36:
+            case OxygenTherapy.MaskVenturi40:
+            case OxygenTherapy.MaskVenturi60: { return (System.Drawing.Image)(resources.GetObject("MaskVenturi.Image")); }
+            case OxygenTherapy.MaskPartialRebreathing: { return (System.Drawing.Image)(resources.GetObject("MaskPartialRebreathing.Image")); }
+            case OxygenTherapy.Mask_w_reservoir: { return (System.Drawing.Image)(resources.GetObject("MaskReservoir.Image")); }
+            case OxygenTherapy.Mask_w_nebulizer: { return (System.Drawing.Image)(resources.GetObject("MaskNebulizer.Image")); }
+            case OxygenTherapy.MaskCPAP: { return (System.Drawing.Image)(resources.GetObject("MaskCPAP.Image")); }
+            case OxygenTherapy.MaskBiPAP: { return (System.Drawing.Image)(resources.GetObject("MaskBiPAP.Image")); }
+            case OxygenTherapy.MaskNasal: { return (System.Drawing.Image)(resources.GetObject("MaskNasal.Image")); }
+            case OxygenTherapy.MaskMouth_to_mouth: { return (System.Drawing.Image)(resources.GetObject("MaskMouthToMouth.Image")); }
+            case OxygenTherapy.MaskPocketmask: { return (System.Drawing.Image)(resources.GetObject("MaskPocketmask.Image")); }
             // BVM and Bag share the same image.
-            case OxygenTherapy.BVM:
-            case OxygenTherapy.Bag: { return (System.Drawing.Image)(resources.GetObject("MaskBag.Image")); }
-            case OxygenTherapy.Ventilator: { return (System.Drawing.Image)(resources.GetObject("MaskVentilator.Image")); }
+            case OxygenTherapy.MaskBVM:
+            case OxygenTherapy.MaskBag: { return (System.Drawing.Image)(resources.GetObject("MaskBag.Image")); }
+            case OxygenTherapy.MaskVentilator: { return (System.Drawing.Image)(resources.GetObject("MaskVentilator.Image")); }
             // No image for None, so callers must handle null.
             default: return null;
          }
@@ -1005,7 +1005,7 @@ namespace ElteNo {
       /// <summary>
       /// Returned by getDefaultVentilationMask when the device is not reselected.
       /// </summary>
-      private static OxygenTherapy defaultVentilationMask = OxygenTherapy.Bag;
+      private static OxygenTherapy defaultVentilationMask = OxygenTherapy.MaskBag;
 
       /// <summary>
       /// Must start as true so that the constructor's showVenturies(false) hides the panel and

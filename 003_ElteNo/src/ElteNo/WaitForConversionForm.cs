@@ -178,7 +178,7 @@ namespace ElteNo
                 // show save dialog
                 SaveFileDialog sfd = new SaveFileDialog();
                 sfd.Filter = (isThemeConversion ? NetParamLibCS.CultureConverter.translate("Theme files") + " |*.thx" : NetParamLibCS.CultureConverter.translate("Scenario files") + " |*.scx");
-                sfd.InitialDirectory = (isThemeConversion ? FolderManager.Get().GetLocalThemesDirectory(simulatorType, true) : FolderManager.Get().GetLocalScenarioDirectory(simulatorType));
+                sfd.InitialDirectory = (isThemeConversion ? FolderManager.get().getLocalThemesDirectory(simulatorType, true) : FolderManager.get().getLocalScenarioDirectory(simulatorType));
                 sfd.FileName = Path.GetFileName(this.ConvertedScenario);
 
                 if (this.ForcedPath != null && Directory.Exists(this.ForcedPath))

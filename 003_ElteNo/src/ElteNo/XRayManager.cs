@@ -31,7 +31,7 @@ namespace ElteNo
     /// Built from the user patients directory when the instance is created, before the constructor
     /// body runs.
     /// </summary>
-    private string DEFAULT_FILE = FolderManager.Get().GetUserPatientsDirectory() + "\\xrays.xml";
+    private string DEFAULT_FILE = FolderManager.get().getUserPatientsDirectory() + "\\xrays.xml";
     private ParameterMaker pm;
     private LinkedList<XRayManager.Condition> xrayList;
 
@@ -264,7 +264,7 @@ namespace ElteNo
               List<string> interventionList = new List<string>();
               foreach (XmlNode xmlNode in selectNode.SelectNodes("interventions/intervention/@intenum"))
                 interventionList.Add(xmlNode.Value);
-              string userXRayDirectory = FolderManager.Get().GetUserXRayDirectory();
+              string userXRayDirectory = FolderManager.get().getUserXRayDirectory();
               string str2 = userXRayDirectory;
               // The age folder is chosen by age only: under 1 is Infant, under 10 is Child,
               // otherwise Adult. File.Exists on a directory path is false, so each test falls

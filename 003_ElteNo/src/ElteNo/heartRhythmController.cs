@@ -93,9 +93,9 @@ namespace ElteNo
                         parsedText += ", ";
                     }
                     if ( individualText[0] == "Rhythm" ) { 
-                        parsedText += SapsCommonResources.Translator.responseValueTranslate(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnumToString(AllResponsesEnum.CurrentRhythmMonitored_117),individualText[1]); // example: Rhythm=SharpDepressions -> Rhythm=Sharp depressions
+                        parsedText += SapsCommonResources.Translator.responseValueTranslate(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEcgBasicRhythm),individualText[1]); // example: Rhythm=SharpDepressions -> Rhythm=Sharp depressions
                     } else if ( individualText[0] == "ES type") {
-                        parsedText += SapsCommonResources.Translator.gettextTranslate(individualText[0],false) + "=" + SapsCommonResources.Translator.responseValueTranslate(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnumToString(AllResponsesEnum.ExtraSystoleType_118),individualText[1]);
+                        parsedText += SapsCommonResources.Translator.gettextTranslate(individualText[0],false) + "=" + SapsCommonResources.Translator.responseValueTranslate(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseEcgExtrasystole),individualText[1]);
 
                     } else if ( individualText[0] == "EMD/PEA" ) {
                         parsedText += SapsCommonResources.Translator.gettextTranslate(individualText[0],false);
@@ -192,11 +192,11 @@ namespace ElteNo
         public void UpdateGUIFromCapabilities()
         {
             ManikinNameEnum ManikinType = SessionManager.get().ManikinType;
-            pacingThresholdLabel.Visible = pictureBox1.Visible = pacingTresholdPanel.Visible = ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.PacingEnergyThreshold_158, ManikinType);
+            pacingThresholdLabel.Visible = pictureBox1.Visible = pacingTresholdPanel.Visible = ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.ZalrevelResponsePacingThreshold_mA, ManikinType);
             // The shocks-to-conversion control is shown for every manikin.
             shocksToConvLabel.Visible = shocksToConvImage.Visible = panel1.Visible = true;
 
-            hasEnergyThreshold = ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.EnergyThreshold_219, ManikinType);
+            hasEnergyThreshold = ManikinCapabilitiesModel.get().HasFeature(AllResponsesEnum.ZalrevelResponseShockThreshold_Joule, ManikinType);
             // The energy slider sits inside shocksToConvPanel, so hiding that panel hides the
             // energy control.
             thresholdLabel.Visible = shocksToConvPanel.Visible = hasEnergyThreshold;
@@ -207,7 +207,7 @@ namespace ElteNo
                 {
                     // Replaces the default energy table with the manikin's own choices, parsed as
                     // whole joules.
-                    List<string> energyThresholdValues = ManikinCapabilitiesModel.get().GetChoices(AllResponsesEnum.EnergyThreshold_219, ManikinType);
+                    List<string> energyThresholdValues = ManikinCapabilitiesModel.get().GetChoices(AllResponsesEnum.ZalrevelResponseShockThreshold_Joule, ManikinType);
                     if (energyThresholdValues != null)
                     {
                         this.energyThresholdValues = new int[energyThresholdValues.Count];

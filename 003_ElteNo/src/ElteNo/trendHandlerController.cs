@@ -19,7 +19,7 @@ namespace ElteNo
 		/// <summary>
 		/// All server-mirrored parameters below are created in this parameter list.
 		/// </summary>
-		private static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
+		private static string ParameterListName = "CL";
         
         private readonly LleapEventHubHandlerService _lleapEventHubHandlerService;
         private bool scenarioIsRunning = false;
@@ -138,7 +138,7 @@ namespace ElteNo
 			if (ImplementedMediaTransferDialog.WillUserAllowTransferIfFileIsBig(localFileName))
 				if(copyFileToServer(localFileName))
 				{
-					string relativeServerPath = FolderManager.Get().MakeRelativeServerPath(localFileName);
+					string relativeServerPath = FolderManager.get().makeRelativeServerPath(localFileName);
 					int index = addTrendToserver(relativeServerPath);
 
 					if(index != -1)
@@ -413,7 +413,7 @@ namespace ElteNo
         {
             try
             {
-                string relativePath = FolderManager.Get().MakeRelativeServerPath(file);
+                string relativePath = FolderManager.get().makeRelativeServerPath(file);
                 NetClientManager.sGet().uploadFileAndWait(file, relativePath);
                 return true;
             }

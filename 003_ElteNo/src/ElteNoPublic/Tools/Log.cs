@@ -42,6 +42,11 @@ namespace ElteNoPublic.Tools
             Error(message + ": " + exception);
         }
 
+        public static void Error(Exception exception)
+        {
+            Error(exception.ToString());
+        }
+
         public static void Error(string message, Exception exception)
         {
             Error(exception, message);

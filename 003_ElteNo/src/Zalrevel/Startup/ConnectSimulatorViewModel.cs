@@ -449,7 +449,7 @@ namespace Zalrevel.Startup
 
                 var serverCulture = ObsaVex.SessionManager.@get().GetSessionLanguageOnServer();
                 SapsCommonResources.SessionResources.Get().SetSessionLanguage(new System.Globalization.CultureInfo(serverCulture));
-                ObsaVex.FolderManager.Get().SetSessionLanguage(serverCulture);
+                ObsaVex.FolderManager.get().SetSessionLanguage(serverCulture);
 
                 this.ongoing = true;
                 

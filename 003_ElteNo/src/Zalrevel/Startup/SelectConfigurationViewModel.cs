@@ -7,6 +7,7 @@ using ElteNoPublic.Wizard;
 using ObsaVex;
 using NetParamLibCS;
 using SapsCommonResources;
+using Translator = SapsCommonResources.Translator;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -40,7 +41,7 @@ namespace Zalrevel.Startup
         /// Responses listed here are never asked and never taken from the scenario file.
         /// </summary>
         private readonly Dictionary<string, bool> configIdsToSkip = new Dictionary<string, bool>{{E.AllResponsesEnumToString(AllResponsesEnum.CURRENCY), true}};
-        static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
+        static string ParameterListName = "CL";
         private bool isNeedingConfigurationSettings;
 
         public SelectConfigurationViewModel(LleapEventHubHandlerService lleapEventHubHandlerService) : base(lleapEventHubHandlerService)

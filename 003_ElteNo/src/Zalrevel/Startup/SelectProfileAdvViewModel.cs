@@ -134,7 +134,7 @@ namespace Zalrevel.Startup
 
             if (string.IsNullOrEmpty (ElteNoSettings.Default.LastProfileDir))
             {
-                ofd.InitialDirectory = FolderManager.Get().GetLocalProfileDirectory();
+                ofd.InitialDirectory = FolderManager.get().getLocalProfileDirectory();
 
             } else
             {

@@ -41,7 +41,7 @@ namespace Zalrevel.Startup
 
             // Only files with the profile extension are listed; a missing directory makes GetFiles
             // throw here in the constructor.
-            string[] files = Directory.GetFiles(FolderManager.Get().GetLocalProfileDirectory(), string.Format("*{0}", FolderManager.profilesExt));
+            string[] files = Directory.GetFiles(FolderManager.get().getLocalProfileDirectory(), string.Format("*{0}", FolderManager.profilesExt));
 
             Dictionary<string, int> recents = Tools.GetRecent(Tools.RecentType.Profile);
             foreach (string fileName in files)
@@ -86,7 +86,7 @@ namespace Zalrevel.Startup
         private List<string> InitHiddenProfiles()
         {
             List<string> profilesToHide = new List<string>();
-            string fileName = Path.Combine(FolderManager.Get().GetLocalProfileDirectory(), FolderManager.hiddenProfilesFileName);
+            string fileName = Path.Combine(FolderManager.get().getLocalProfileDirectory(), FolderManager.hiddenProfilesFileName);
             if (File.Exists(fileName))
             {
                 string[] lines = File.ReadAllLines(fileName);

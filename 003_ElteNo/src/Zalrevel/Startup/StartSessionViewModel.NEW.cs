@@ -434,7 +434,7 @@ namespace Zalrevel.Startup
             // otherwise the user is sent back to selection.
             if (Path.GetExtension(loadPath).ToLowerInvariant() != ".scx" && Path.GetExtension(loadPath).ToLowerInvariant() != ".thx")
             {
-                if (!FolderManager.Get().IsSimDesignerInstalled())
+                if (!FolderManager.get().IsSimDesignerInstalled())
                 {
                     return SelectScenario(isScenarioMode, isEcohubMode, ref simulating, ref isAutoModePatientSelected, ref userActionFile);
                 }
@@ -548,7 +548,7 @@ namespace Zalrevel.Startup
             }
             else if (result == SessionManager.ScenarioStartResult.NotLicensed)
             {
-                if (FolderManager.Get().IsSimDesignerInstalled())
+                if (FolderManager.get().IsSimDesignerInstalled())
                 {
                     Log.Info("Scenario not accepted, request upgrade");
                     if (ShowMessageBox(Resources.ERROR_MANIKIN_DOES_NOT_ACCEPT_SCENARIO_WANT_TO_UPGRADE, Resources.ERROR_MANIKIN_DOES_NOT_ACCEPT_SCENARIO_TITLE,
