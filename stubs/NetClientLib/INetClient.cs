@@ -71,6 +71,7 @@ namespace NetClientLib
         ProbableEvent[] getProbableEvents();
 
         // drugs
+        DrugAdminInfo[] getDrugAdminInfo();
         bool administerDrug(DrugAdministration drugAdmin);
         bool changeDrugAdministration(int indexKey, double newRate, double newCapTotal, bool putOnHold);
         bool endDrugAdministration(int indexKey);

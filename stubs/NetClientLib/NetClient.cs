@@ -377,6 +377,11 @@ namespace NetClientLib
 
         #region drugs
 
+        public DrugAdminInfo[] getDrugAdminInfo()
+        {
+            return mProxy.getDrugAdminInfo();
+        }
+
         public bool administerDrug(DrugAdministration drugAdmin)
         {
             return mProxy.administerDrug(drugAdmin);

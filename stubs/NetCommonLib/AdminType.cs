@@ -13,5 +13,10 @@ namespace NetCommonLib
         PATCH,
         GAS,
         SWALLOWED,
+        INJECT,
+        INJECTION_IM,
+        INJECTION_SC,
+        INFUSION,
+        DEPOT,
     }
 }

@@ -152,7 +152,7 @@ namespace ElteNo
         {
             // A composite whose mask type is NoOxygen is treated the same as null and clears the
             // active oxygen.
-            if (otc != null && otc.MaskType != OxygenMask.MaskType.NoOxygen)
+            if (otc != null && otc.MaskType != OxygenTherapy.MaskNoMask)
             {
                 activeOxygen = otc;
                 oxygenFlowInfoControl.updateOxygenFlowInfo(otc.Flow);

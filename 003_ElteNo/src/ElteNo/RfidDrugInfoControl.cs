@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ObsaVex;
+using NetParamLibCS;
 
 namespace ElteNo
 {

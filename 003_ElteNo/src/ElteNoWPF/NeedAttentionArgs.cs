@@ -1,0 +1,13 @@
+using System;
+
+namespace ElteNoWPF
+{
+    /// <summary>
+    /// A request for attention; SetPropertyEvenIfSelected false leaves a pane alone while the user
+    /// has it selected.
+    /// </summary>
+    public class NeedAttentionArgs : EventArgs
+    {
+        public bool SetPropertyEvenIfSelected { get; set; } = true;
+    }
+}
