@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using NetCommonLib;
@@ -45,9 +46,9 @@ namespace ObsaVex
             concentrations.Add(concentration);
         }
 
-        public List<Concentration> getConcentrations()
+        public ArrayList getConcentrations()
         {
-            return new List<Concentration>(concentrations);
+            return new ArrayList(concentrations);
         }
 
         public Concentration getDefaultConcentration()

@@ -102,6 +102,7 @@ namespace NetClientLib
         MediaAction[] getMedia(MediaAction.MediaType type);
         MediaAction[] getMediaDelayed(MediaAction.MediaType type);
         string[] getLabReport(string reportType);
+        void orderVenousBloodTest(int panels, int[] individualLabs);
         bool removeUnprocessedLabReport(string reportId);
         ModelControlVariable[] getModelControlVariables();
         int easyGetInt(string aId, string aLocation);

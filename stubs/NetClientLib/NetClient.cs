@@ -515,6 +515,11 @@ namespace NetClientLib
             return mProxy.getMediaDelayed(type);
         }
 
+        public void orderVenousBloodTest(int panels, int[] individualLabs)
+        {
+            mProxy.orderVenousBloodTest(panels, individualLabs);
+        }
+
         public string[] getLabReport(string reportType)
         {
             return mProxy.getLabReport(reportType);

@@ -59,6 +59,12 @@ namespace NetCommonLib
             return new UnitValue(value * unit.Scale / target.Scale, target);
         }
 
+        /// <summary>The value with the given number of decimals, then the unit.</summary>
+        public string ToString(int decimals)
+        {
+            return value.ToString("F" + System.Math.Max(0, decimals)) + " " + unit;
+        }
+
         public override string ToString()
         {
             return value + " " + unit;

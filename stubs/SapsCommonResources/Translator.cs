@@ -49,6 +49,15 @@ namespace SapsCommonResources
         {
         }
 
+        /// <summary>
+        /// The picture of a drug or route button by its key. This stand-in ships no pictures: each key
+        /// gives a blank 32x32 placeholder.
+        /// </summary>
+        public static System.Drawing.Image drugImageTranslate(string key)
+        {
+            return new System.Drawing.Bitmap(32, 32);
+        }
+
         public static string drugNameTranslate(string drugName)
         {
             return drugName;

@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ElteNo.Util;
 using ObsaVex;
 using System.Collections.Generic;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler.Methods.Events;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
-using Util;
 using NetClientLib;
 using NetDataLib;
 using SimpleEventsHubMessage = Lleap.EventHub.Handler.Services.LleapEventHubHandler.Methods.Events.SimpleEventsHubMessage;

@@ -81,7 +81,7 @@ namespace ElteNo
         public void AddItemDirect(ClientWarningManager.WarningEventArgs arg)
         {
             // first check if warning is to be ignored - if so - do nothing
-            if (WarningManager.Instance.IsNetDataWarningIgnored(arg.Title, arg.Text))
+            if (ElteNoWPF.WarningManager.Instance.IsNetDataWarningIgnored(arg.Title, arg.Text))
             {
                 ClientWarningManager.get().reportTrace("Ignoring warning: " + arg.Title + " : " + arg.Text);
                 return;
@@ -129,7 +129,7 @@ namespace ElteNo
         private void AddWarning(ClientWarningManager.WarningEventArgs aWarning)
         {
             // first check if warning is to be ignored - if so - do nothing
-            if (WarningManager.Instance.IsNetDataWarningIgnored(aWarning.Title, aWarning.Text))
+            if (ElteNoWPF.WarningManager.Instance.IsNetDataWarningIgnored(aWarning.Title, aWarning.Text))
             {
                 ClientWarningManager.get().reportTrace("Ignoring warning: " + aWarning.Title + " : " + aWarning.Text);
                 return;
@@ -245,7 +245,7 @@ namespace ElteNo
                 foreach (ClientWarningManager.WarningEventArgs warning in this.warningList)
                 {
                     // first check if warning is to be ignored - if so - do nothing
-                    if (WarningManager.Instance.IsNetDataWarningIgnored(warning.Title, warning.Text))
+                    if (ElteNoWPF.WarningManager.Instance.IsNetDataWarningIgnored(warning.Title, warning.Text))
                     {
                         ClientWarningManager.get().reportTrace("Ignoring warning: " + warning.Title + " : " + warning.Text);
                     }

@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Media.Imaging;
 using ElteNo.Properties;
 using ElteNoPublic.Tools;
+using Tools = Zalrevel.Startup.Tools;
 using Lleap.Ui.Base.Bases;
 using Lleap.Ui.Base.Tools;
 

@@ -130,7 +130,7 @@ namespace ElteNo
 				mediaAction.mediaName = currReport.Displayname;
 				// Delay is entered in minutes and sent in seconds, so 5 becomes 300.
 				mediaAction.delay = currReport.DelayAsInt * 60;
-				mediaAction.mediaSize = currReport.MediaSize;
+				mediaAction.mediaSize = (int)currReport.MediaSize;
 				mediaAction.waitForOngoing = (currReport.PlayWhen == MediaData.PlayWhenEnum.PlayWhenFree);
 				mediaAction.autoCloseSeconds = currReport.AutoCloseSeconds;
 				mediaAction.manualCloseSeconds = currReport.ManualCloseSeconds;

@@ -10,6 +10,7 @@ using Zalrevel.ManikinCapabilitiesHelper;
 using Zalrevel.ScenarioFileLib;
 using static Zalrevel.ScenarioFileLib.Enumerations;
 using ElteNoPublic.Tools;
+using Tools = Zalrevel.Startup.Tools;
 using ObsaVex;
 using SapsCommonResources;
 using SimulatorService;

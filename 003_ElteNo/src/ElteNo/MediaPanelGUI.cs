@@ -108,7 +108,7 @@ namespace ElteNo
             AutoClose = true;
             AutoCloseSeconds = 0;
             ManualCloseSeconds = 0;
-            MediaSize = MediaSizeEnum.NormalSize;
+            MediaSize = MediaSizeEnum.NORMAL;
         }
         /// <summary>
         /// Setting Pathname also fills Filename, so the two always start out matching.
@@ -120,7 +120,7 @@ namespace ElteNo
             AutoClose = true;
             AutoCloseSeconds = 0;
             ManualCloseSeconds = 0;
-            MediaSize = MediaSizeEnum.NormalSize;
+            MediaSize = MediaSizeEnum.NORMAL;
         }
 
         public string Pathname

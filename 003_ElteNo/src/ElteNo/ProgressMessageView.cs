@@ -4,6 +4,8 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 
 using ElteNoPublic.Tools;
+
+using Tools = Zalrevel.Startup.Tools;
 using Lleap.Ui.Base.Bases;
 
 namespace ElteNo

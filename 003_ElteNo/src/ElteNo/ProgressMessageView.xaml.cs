@@ -2,6 +2,8 @@ using System.Windows;
 
 using ElteNoPublic.Tools;
 
+using Tools = Zalrevel.Startup.Tools;
+
 namespace ElteNo
 {
 	public partial class ProgressMessageView : Window

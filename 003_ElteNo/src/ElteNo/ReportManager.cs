@@ -192,7 +192,7 @@ namespace ElteNo
 				mediaAction.autoCloseSeconds = current.AutoCloseSeconds;
 				mediaAction.manualCloseSeconds = current.ManualCloseSeconds;
 				mediaAction.autoreportId = current.AutoreportId;
-				mediaAction.mediaSize = current.MediaSize;
+				mediaAction.mediaSize = (int)current.MediaSize;
 				if (FolderManager.get().SendFileToServer(current.Pathname) == "")
 				{
 					ClientWarningManager.get().reportException(new Exception(), "ReportManager.SendMediaAndRemoveFiles: File transfer failed");

@@ -6,6 +6,7 @@ using UnifiedTools_CS;
 using NetCommonLib;
 using NetClientLib;
 using NetParamLibCS;
+using Slp.Saps.SapsMenuItems.CS;
 
 namespace ElteNo
 {
@@ -23,6 +24,14 @@ namespace ElteNo
 		/// Raised with null args after OnClick has updated the doc.
 		/// </summary>
 		public event EventHandler Clicked;
+
+		// Menu grouping and binding of the item, set by the menu designers.
+		public ItemCategory Category { get; set; }
+		public ActionType ActionActivationType { get; set; }
+		public ABCCategory ABC_Category { get; set; }
+		public One23Category One23_Category { get; set; }
+		public ComponentType DocComponentType { get; set; }
+		public ConnectionType DocConnectionType { get; set; }
 		
 		public SAPSToolStripMenuItem() : base()
 		{
@@ -50,7 +59,7 @@ namespace ElteNo
 		/// item unbound. The final call copies Enabled, Visible and Checked from the doc once, or
 		/// reports a warning if binding failed.
 		/// </summary>
-		public void initialize ()
+		public override void initialize ()
 		{
 			//if there is a paramName do forth
 			if (this.ParameterName.Length > 0)

@@ -9,6 +9,8 @@ namespace NetRpcLib
     public class InfusionInfo
     {
         public int indexKey;
+        public NetCommonLib.UnitValue rate;
+        public NetCommonLib.UnitValue accDose;
         public double capTotal;
         public bool putOnHold;
     }

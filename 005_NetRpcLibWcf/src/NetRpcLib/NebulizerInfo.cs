@@ -9,5 +9,6 @@ namespace NetRpcLib
     public class NebulizerInfo
     {
         public int indexKey;
+        public NetCommonLib.UnitValue dose;
     }
 }

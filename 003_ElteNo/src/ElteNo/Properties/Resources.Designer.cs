@@ -2011,5 +2011,75 @@ namespace ElteNo.Properties
         {
             get { return ResourceManager.GetString("XMLDidNotValidateFormat", resourceCulture); }
         }
+        public static string CompressorLeakageWarning_Title
+        {
+            get { return ResourceManager.GetString("CompressorLeakageWarning_Title", resourceCulture); }
+        }
+
+        public static string HostedNetworkListItemSubTitle
+        {
+            get { return ResourceManager.GetString("HostedNetworkListItemSubTitle", resourceCulture); }
+        }
+
+        public static string HostedNetworkListItemTip
+        {
+            get { return ResourceManager.GetString("HostedNetworkListItemTip", resourceCulture); }
+        }
+
+        public static string HostedNetworkListItemTypeDescription
+        {
+            get { return ResourceManager.GetString("HostedNetworkListItemTypeDescription", resourceCulture); }
+        }
+
+        public static string LeakageBodyText
+        {
+            get { return ResourceManager.GetString("LeakageBodyText", resourceCulture); }
+        }
+
+        public static string LinkBoxSimBabyListItem
+        {
+            get { return ResourceManager.GetString("LinkBoxSimBabyListItem", resourceCulture); }
+        }
+
+        public static string LinkBoxSimBabyListItemToolTip
+        {
+            get { return ResourceManager.GetString("LinkBoxSimBabyListItemToolTip", resourceCulture); }
+        }
+
+        public static string LinkBoxSimManListItem
+        {
+            get { return ResourceManager.GetString("LinkBoxSimManListItem", resourceCulture); }
+        }
+
+        public static string LinkBoxSimManListItemToolTip
+        {
+            get { return ResourceManager.GetString("LinkBoxSimManListItemToolTip", resourceCulture); }
+        }
+
+        public static string ManikinTempHighCaption
+        {
+            get { return ResourceManager.GetString("ManikinTempHighCaption", resourceCulture); }
+        }
+
+        public static string ManikinTempHighMessage
+        {
+            get { return ResourceManager.GetString("ManikinTempHighMessage", resourceCulture); }
+        }
+
+        public static string NeedZalrevelPatientMonitorLicense
+        {
+            get { return ResourceManager.GetString("NeedZalrevelPatientMonitorLicense", resourceCulture); }
+        }
+
+        public static string NoSupportMaterial
+        {
+            get { return ResourceManager.GetString("NoSupportMaterial", resourceCulture); }
+        }
+
+        public static string NotLicensedForManikinType
+        {
+            get { return ResourceManager.GetString("NotLicensedForManikinType", resourceCulture); }
+        }
+
     }
 }

@@ -21,6 +21,11 @@ namespace ElteNoPublic.Tools
             Write("INFO", args != null && args.Length > 0 ? string.Format(message, args) : message);
         }
 
+        public static void Info(Exception exception, string message)
+        {
+            Info(message + ": " + exception);
+        }
+
         public static void Warning(string message)
         {
             Write("WARN", message);

@@ -507,7 +507,7 @@ namespace Zalrevel.Startup
                 return true;
             }
 
-            if (System.Windows.MessageBox.Show(ElteNo.Startup.Resources.SimulatorConnectedRestartNow, StartupLib.ProgramName, MessageBoxButton.OKCancel) == MessageBoxResult.OK)
+            if (System.Windows.MessageBox.Show(ElteNo.Startup.Resources.SimulatorConnectedRestartNow, Tools.ProgramName, MessageBoxButton.OKCancel) == MessageBoxResult.OK)
             {
                 var state = StartupState.Load();
                 state.Simulator = null;

@@ -332,7 +332,7 @@ namespace Zalrevel.Startup
                 {
                     if (SimulatorVersionIsNewer)
                     {
-                        return string.Format(Resources.SubTitle_VersionDiffersAppRequiresUpgrade_Format, StartupLib.ProgramName);
+                        return string.Format(Resources.SubTitle_VersionDiffersAppRequiresUpgrade_Format, Tools.ProgramName);
                     }
                     else
                     {

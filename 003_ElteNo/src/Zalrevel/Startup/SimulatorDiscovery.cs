@@ -459,7 +459,7 @@ namespace Zalrevel.Startup
 
                     VersionDifference versiondiffers = CheckServerVersion(clientVersion, serverVersion, out serverOldest);
 
-                    string serverName = serverOldest == true ? Resources.PatientSimulator : StartupLib.ProgramName;
+                    string serverName = serverOldest == true ? Resources.PatientSimulator : Tools.ProgramName;
 
                     try
                     {
@@ -772,7 +772,7 @@ namespace Zalrevel.Startup
 
                 // serverOldest == true means the LinkBox is the side that is behind, so the note
                 // names the LinkBox as the device to upgrade; otherwise it names this program.
-                string serverName = serverOldest == true ? Resources.SimPadLinkBox : StartupLib.ProgramName;
+                string serverName = serverOldest == true ? Resources.SimPadLinkBox : Tools.ProgramName;
 
                 if (versiondiffers == VersionDifference.Major)
                 {
@@ -977,7 +977,7 @@ namespace Zalrevel.Startup
 
                 VersionDifference versiondiffers = CheckServerVersion(clientVersion, serverVersion, out serverOldest);
 
-                string serverName = serverOldest == true ? Resources.PatientSimulator : StartupLib.ProgramName;
+                string serverName = serverOldest == true ? Resources.PatientSimulator : Tools.ProgramName;
 
                 try
                 {

@@ -13,10 +13,14 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
+using Log = ElteNoPublic.Tools.Log;
 namespace Zalrevel.Startup
 {
     public static class Tools
     {
+        /// <summary>Name of the program, as titles and messages show it; set by StartupLib.Initialize.</summary>
+        public static string ProgramName { get; set; } = "";
+
         public class LambdaComparer<T> : IEqualityComparer<T>
         {
             private readonly Func<T, T, bool> lambdaComparer;
@@ -322,12 +326,12 @@ namespace Zalrevel.Startup
 
         public static void MessageBox(string message)
         {
-            System.Windows.MessageBox.Show(message, StartupLib.ProgramName);
+            System.Windows.MessageBox.Show(message, ProgramName);
         }
 
         public static bool MessageBoxOkCancel(string message)
         {
-            return System.Windows.MessageBox.Show(message, StartupLib.ProgramName, MessageBoxButton.OKCancel) == MessageBoxResult.OK;
+            return System.Windows.MessageBox.Show(message, ProgramName, MessageBoxButton.OKCancel) == MessageBoxResult.OK;
         }
 
         public enum RecentType
