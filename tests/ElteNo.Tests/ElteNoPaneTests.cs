@@ -6,7 +6,6 @@ using NetParamLibCS;
 using ObsaVex;
 using SimulatorServer;
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,32 +14,27 @@ using Xunit;
 namespace ElteNo.Tests
 {
     /// <summary>
-    /// 003's panes, dialogs and managers as 001 creates them (new X(parentForm), ConnectionObtained,
-    /// SetupParameters), talking through the program's net client (NetClient.Default, as
-    /// NetClientManager and ParameterMaker give it) to the simulator server stand-in on 127.0.0.1.
+    /// The simulator server stand-in on 127.0.0.1 and the program's net client (NetClient.Default, as
+    /// NetClientManager and ParameterMaker give it) connected to it, once for all tests of the class:
+    /// the managers are singletons that stay bound to that client.
     /// </summary>
-    public class ElteNoPaneTests : IDisposable
+    public sealed class SimulatorFixture : IDisposable
     {
-        private const string Target = "net.tcp://127.0.0.1:15021/SapsServices/ManikinService/Binary";
+        public const string Target = "net.tcp://127.0.0.1:15021/SapsServices/ManikinService/Binary";
         private readonly TestSupport.FixedPorts ports = new TestSupport.FixedPorts();
-        private readonly SimulatorHost host = new SimulatorHost("127.0.0.1");
-        private readonly NetClient client = NetClient.Default;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "ElteNoTests_" + Guid.NewGuid().ToString("N"));
-        private readonly Form parent = new Form();
+        public readonly SimulatorHost Host = new SimulatorHost("127.0.0.1");
+        public readonly NetClient Client = NetClient.Default;
 
-        public ElteNoPaneTests()
+        public SimulatorFixture()
         {
             try
             {
-                host.Start();
-                Directory.CreateDirectory(folder);
-                FolderManager.Comments.PATH = Path.Combine(folder, "logged_comments.xml");
-                Assert.True(client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
+                Host.Start();
+                Assert.True(Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
             }
             catch (Exception)
             {
-                // xunit disposes no instance whose constructor failed: let the next test have the ports
-                host.Dispose();
+                Host.Dispose();
                 ports.Dispose();
                 throw;
             }
@@ -48,11 +42,30 @@ namespace ElteNo.Tests
 
         public void Dispose()
         {
-            parent.Dispose();
-            client.terminateClient();
-            host.Dispose();
+            Client.terminateClient();
+            Host.Dispose();
             ports.Dispose();
-            Directory.Delete(folder, true);
+        }
+    }
+
+    /// <summary>
+    /// 003's panes, dialogs and managers as 001 creates them (new X(parentForm), ConnectionObtained,
+    /// SetupParameters), talking through the program's net client to the simulator server stand-in.
+    /// </summary>
+    public class ElteNoPaneTests : IClassFixture<SimulatorFixture>, IDisposable
+    {
+        private const string Target = SimulatorFixture.Target;
+        private readonly NetClient client;
+        private readonly Form parent = new Form();
+
+        public ElteNoPaneTests(SimulatorFixture simulator)
+        {
+            client = simulator.Client;
+        }
+
+        public void Dispose()
+        {
+            parent.Dispose();
         }
 
         private static T Find<T>(Control root, string name) where T : Control
@@ -98,6 +111,37 @@ namespace ElteNo.Tests
                 Assert.Equal((int)OxygenTherapy.MaskVenturi40, mask.paramValue);
                 Assert.Equal(8, flow.paramValue);
                 Assert.Equal(OxygenTherapy.MaskVenturi40, manager.getActiveOxygenTherapyComposite().MaskType);
+            }
+            finally
+            {
+                other.terminateClient();
+            }
+        }
+
+        [Fact]
+        public void AirwayDeviceChosenInTheDialogIsInsertedOnTheServer()
+        {
+            IntubationManager.get().SetupParameters();
+            NetClient other = new NetClient();
+            Assert.True(other.startClient(Target, "", ClientType.MONITOR, FormatterType.BINARY, true, false, 1, ""));
+            try
+            {
+                var requested = (ParameterDocValue<int>)new ParameterMaker(other).createServerMirrorParameter("CL", "SAPS_OverrideIntubationId", ParameterType.Event, SendBehavior.SendImmediately);
+                IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube(), LleapEventHubHandlerService.Instance());
+                dialog.Show();
+                Find<RadioButton>(dialog, "TubeCombitube").PerformClick();
+                dialog.Close();
+                Assert.Equal(Intubation.Combitube, dialog.getIntubation());
+
+                Assert.True(IntubationManager.get().registerTube(dialog.getIntubation()));
+
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (DateTime.Now < end && requested.paramValue != (int)Intubation.Combitube)
+                {
+                    other.processBufferedData();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal((int)Intubation.Combitube, requested.paramValue);
             }
             finally
             {
