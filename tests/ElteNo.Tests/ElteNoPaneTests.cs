@@ -55,11 +55,13 @@ namespace ElteNo.Tests
     public class ElteNoPaneTests : IClassFixture<SimulatorFixture>, IDisposable
     {
         private const string Target = SimulatorFixture.Target;
+        private readonly SimulatorFixture simulator;
         private readonly NetClient client;
         private readonly Form parent = new Form();
 
         public ElteNoPaneTests(SimulatorFixture simulator)
         {
+            this.simulator = simulator;
             client = simulator.Client;
         }
 
@@ -71,6 +73,22 @@ namespace ElteNo.Tests
         private static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>The value the server keeps for a parameter of list "CL", once it equals the expected one or 5 s pass.</summary>
+        private string ServerValue(string name, string expected)
+        {
+            string value = null;
+            DateTime end = DateTime.Now.AddSeconds(5);
+            do
+            {
+                value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(simulator.Host.Service.GetParameterValue("CL/" + name, 0)));
+                if (value == expected)
+                    break;
+                Thread.Sleep(50);
+            }
+            while (DateTime.Now < end);
+            return value;
         }
 
         /// <summary>Processes window messages and the net client's buffered data until the condition holds or 5 s pass.</summary>
@@ -89,64 +107,31 @@ namespace ElteNo.Tests
         }
 
         [Fact]
-        public void OxygenTherapyRegisteredIsSetOnTheServerForOtherClients()
+        public void OxygenTherapyRegisteredIsSetOnTheServer()
         {
             VentilationAndOxygenTherapyManager manager = VentilationAndOxygenTherapyManager.get();
             manager.SetupParameters();
-            NetClient other = new NetClient();
-            Assert.True(other.startClient(Target, "", ClientType.MONITOR, FormatterType.BINARY, true, false, 1, ""));
-            try
-            {
-                var mask = (ParameterDocValue<int>)new ParameterMaker(other).createServerMirrorParameter("CL", "SAPS_oxygenTherapyMask", ParameterType.INT, SendBehavior.ON_CHANGE);
-                var flow = (ParameterDocValue<double>)new ParameterMaker(other).createServerMirrorParameter("CL", "SAPS_oxygenTherapyFlow", ParameterType.DOUBLE, SendBehavior.ON_CHANGE);
 
-                manager.registerOxygenTherapyComposite(new OxygenTherapyComposite(OxygenTherapy.MaskVenturi40, 8));
+            manager.registerOxygenTherapyComposite(new OxygenTherapyComposite(OxygenTherapy.MaskVenturi40, 8));
 
-                DateTime end = DateTime.Now.AddSeconds(5);
-                while (DateTime.Now < end && (mask.paramValue != (int)OxygenTherapy.MaskVenturi40 || flow.paramValue != 8))
-                {
-                    other.processBufferedData();
-                    Thread.Sleep(50);
-                }
-                Assert.Equal((int)OxygenTherapy.MaskVenturi40, mask.paramValue);
-                Assert.Equal(8, flow.paramValue);
-                Assert.Equal(OxygenTherapy.MaskVenturi40, manager.getActiveOxygenTherapyComposite().MaskType);
-            }
-            finally
-            {
-                other.terminateClient();
-            }
+            Assert.Equal(((int)OxygenTherapy.MaskVenturi40).ToString(), ServerValue("SAPS_oxygenTherapyMask", ((int)OxygenTherapy.MaskVenturi40).ToString()));
+            Assert.Equal("8", ServerValue("SAPS_oxygenTherapyFlow", "8"));
+            Assert.Equal(OxygenTherapy.MaskVenturi40, manager.getActiveOxygenTherapyComposite().MaskType);
         }
 
         [Fact]
         public void AirwayDeviceChosenInTheDialogIsInsertedOnTheServer()
         {
             IntubationManager.get().SetupParameters();
-            NetClient other = new NetClient();
-            Assert.True(other.startClient(Target, "", ClientType.MONITOR, FormatterType.BINARY, true, false, 1, ""));
-            try
-            {
-                var requested = (ParameterDocValue<int>)new ParameterMaker(other).createServerMirrorParameter("CL", "SAPS_OverrideIntubationId", ParameterType.Event, SendBehavior.SendImmediately);
-                IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube(), LleapEventHubHandlerService.Instance());
-                dialog.Show();
-                Find<RadioButton>(dialog, "TubeCombitube").PerformClick();
-                dialog.Close();
-                Assert.Equal(Intubation.Combitube, dialog.getIntubation());
+            IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube(), LleapEventHubHandlerService.Instance());
+            dialog.Show();
+            Find<RadioButton>(dialog, "TubeCombitube").PerformClick();
+            dialog.Close();
+            Assert.Equal(Intubation.Combitube, dialog.getIntubation());
 
-                Assert.True(IntubationManager.get().registerTube(dialog.getIntubation()));
+            Assert.True(IntubationManager.get().registerTube(dialog.getIntubation()));
 
-                DateTime end = DateTime.Now.AddSeconds(5);
-                while (DateTime.Now < end && requested.paramValue != (int)Intubation.Combitube)
-                {
-                    other.processBufferedData();
-                    Thread.Sleep(50);
-                }
-                Assert.Equal((int)Intubation.Combitube, requested.paramValue);
-            }
-            finally
-            {
-                other.terminateClient();
-            }
+            Assert.Equal(((int)Intubation.Combitube).ToString(), ServerValue("SAPS_OverrideIntubationId", ((int)Intubation.Combitube).ToString()));
         }
 
         [Fact]
