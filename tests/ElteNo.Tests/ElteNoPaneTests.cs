@@ -134,6 +134,33 @@ namespace ElteNo.Tests
             Assert.Equal(((int)Intubation.Combitube).ToString(), ServerValue("SAPS_OverrideIntubationId", ((int)Intubation.Combitube).ToString()));
         }
 
+        /// <summary>Sets a parameter of list "CL" on the server, as the simulator does, and lets the client take it in.</summary>
+        private void SetOnServer(string name, string value)
+        {
+            simulator.Host.Service.SetParameterValue("CL/" + name, 0, Convert.ToBase64String(DataSerialization.DefaultEncoding.GetBytes(value)));
+        }
+
+        [Fact]
+        public void FlowCalibrationWizardStepsThroughItsPagesAsTheSimulatorReports()
+        {
+            FlowMeterCalibrationWizard wizard = new FlowMeterCalibrationWizard(LleapEventHubHandlerService.Instance());
+            Button next = Find<Button>(wizard, "nextButton");
+
+            SetOnServer("SAPS_UserFlowCalState", "1");  // preparation
+            Assert.True(ProcessUntil(() => wizard.Visible && (string)next.Tag == "StartCalibration"));
+
+            next.PerformClick();
+            Assert.Equal("2", ServerValue("SAPS_UserFlowCalSignal", "2"));  // start
+
+            SetOnServer("SAPS_UserFlowCalState", "2");  // in progress
+            Assert.True(ProcessUntil(() => (string)next.Tag == "StopCalibration"));
+
+            SetOnServer("SAPS_UserFlowCalState", "4");  // succeeded
+            Assert.True(ProcessUntil(() => (string)Find<Button>(wizard, "cancelOkButton").Tag == "FinishCalibration"));
+            Assert.False(next.Enabled);
+            wizard.Dispose();
+        }
+
         [Fact]
         public void ClientWarningReportedIsListedInTheWarningList()
         {
