@@ -1,16 +1,5 @@
 namespace ElteNo
 {
-    public delegate void ChildMinSizeChangedEventHandler();
-
-    public delegate void CollapseToggleEventHandler(object sender, CollapseToggleEventArgs e);
-
-    public enum DockingPolicies
-    {
-        INVALID = -1,
-        ALWAYSDOCKED = 0,
-        ALWAYSUNDOCKED = 1
-    }
-
     public enum LayoutMode
     {
         AUTOLAYOUT = 0,
