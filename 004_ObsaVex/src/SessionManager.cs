@@ -242,6 +242,15 @@ namespace ObsaVex
 		}
 
 		public const string ParameterListName = "UT";
+
+		/// <summary>
+		/// The name under which this application keeps a server parameter list; the lists keep
+		/// their names in this program ("CL", "UT").
+		/// </summary>
+		public static string GetApplicationParameterListName(string listName)
+		{
+			return listName;
+		}
 		public BoolEventHandler ClientConfigReadyUpdated;
 		private void ClientConfigReadyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
@@ -637,12 +646,20 @@ namespace ObsaVex
 
 		void onDebriefingStatusParameterChanged(object sender, EventArgs args)
 		{
+			updateDebriefStatusFromString(this.debriefingStatusParameter.paramValue);
+		}
+
+		/// <summary>
+		/// Takes a debrief status as the server states it (XML of AVS2.SimViewStatus; "" for none).
+		/// </summary>
+		public void updateDebriefStatusFromString(string status)
+		{
 			try
 			{
 				AVS2.SimViewStatus newStatus = null;
-				if (this.debriefingStatusParameter.paramValue != "")
+				if (status != "")
 				{
-					newStatus = (AVS2.SimViewStatus)_debriefingStatusSerializer.Deserialize(new StringReader(debriefingStatusParameter.paramValue));
+					newStatus = (AVS2.SimViewStatus)_debriefingStatusSerializer.Deserialize(new StringReader(status));
 				}
 
 				_lastStatus = newStatus;
@@ -886,6 +903,7 @@ namespace ObsaVex
 
 		string selectedDebriefType = "";
 		string selectedDebriefName = "";
+		public string DebriefSystemName { get { return selectedDebriefName; } }
 		string selectedDebriefIP = "";
 		string selectedDebriefVersion = "";
 		bool selectedDebriefConnected = false;

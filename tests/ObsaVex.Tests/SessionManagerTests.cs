@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using NetClientLib;
 using NetDataLib;
+using NetParamLibCS;
 using SimulatorServer;
 using Xunit;
 
@@ -65,6 +67,49 @@ namespace ObsaVex.Tests
 
             Assert.Equal(SessionManager.ScenarioStartResult.FailedToStart, SessionManager.get().startScenario("Chest pain.sce", false));
             Assert.DoesNotContain(host.Service.SessionLog, e => e.Text.StartsWith("Scenario started"));
+        }
+
+        /// <summary>Calls processBufferedData, as the program's timer does, until the condition holds or 5 s pass.</summary>
+        private static bool ProcessUntil(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (DateTime.Now < end)
+            {
+                NetClient.Default.processBufferedData();
+                if (condition())
+                    return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        [Fact]
+        public void DebriefStatusFollowsTheServersDebriefSystemStatus()
+        {
+            NetClient recorder = new NetClient();
+            try
+            {
+                Assert.True(recorder.startClient(host.ManikinServiceAddress, "", ClientType.DebriefingSystem, FormatterType.BINARY, true, false, 1, ""));
+                var status = (ParameterDocValue<string>)new ParameterMaker(recorder).createServerMirrorParameter("UT", "SAPS_debriefSystem_Status", ParameterType.RealtimeDoc, SendBehavior.Reliable);
+                Guid simulation = Guid.NewGuid();
+                AVS2.SimViewStatus received = null;
+                SessionManager.get().DebriefingStatusUpdated += s => received = s;
+
+                StringWriter xml = new StringWriter();
+                new System.Xml.Serialization.XmlSerializer(typeof(AVS2.SimViewStatus)).Serialize(xml, new AVS2.SimViewStatus { SimulationId = simulation });
+                status.paramValue = xml.ToString();
+
+                Assert.True(ProcessUntil(() => received != null));
+                Assert.Equal(simulation, received.SimulationId);
+                Assert.Equal(simulation, SessionManager.get().LastDebriefingStatus.SimulationId);
+
+                status.paramValue = "";
+                Assert.True(ProcessUntil(() => SessionManager.get().LastDebriefingStatus == null));
+            }
+            finally
+            {
+                recorder.terminateClient();
+            }
         }
     }
 }
