@@ -1,11 +1,11 @@
-// Stands in for SimStore.IView (outside library, the SimStore user interface).
+// Stands in for SimStore's view interface (outside library): a window showing a view model.
 namespace SimStore
 {
     public interface IView
     {
         object DataContext { get; set; }
-        void Close();
-        void BringIntoView();
         void ShowModal();
+        void BringIntoView();
+        void Close();
     }
 }

@@ -1,5 +1,6 @@
-// Stands in for SimStore.OptionsViewModel (outside library, the SimStore user interface): the
-// store's options. The store (cloud) is not reachable here: each command says so.
+// Stands in for SimStore's options (outside library; SimStore is a cloud store). There is no
+// store here: registering, synchronizing, importing and browsing each tell the user that the
+// SimStore service is not available, and nothing was ever synchronized.
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -9,26 +10,45 @@ namespace SimStore
 {
     public class OptionsViewModel : INotifyPropertyChanged
     {
+        public OptionsViewModel()
+        {
+            RegisterCommand = new Command(NotAvailable);
+            SynchronizeCommand = new Command(NotAvailable);
+            ImportCommand = new Command(NotAvailable);
+            BrowseCommand = new Command(NotAvailable);
+            CloseCommand = new Command(() => RequestClose?.Invoke(this, EventArgs.Empty));
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
         public event EventHandler RequestClose;
 
-        public string LastSynchronization { get { return Simbox.Client.SimboxManager.GetLastSynced(); } }
+        public string LastSynchronization => "Never";
 
-        public ICommand BrowseCommand { get { return new StoreCommand("Browse"); } }
-        public ICommand RegisterCommand { get { return new StoreCommand("Register"); } }
-        public ICommand SynchronizeCommand { get { return new StoreCommand("Synchronize"); } }
-        public ICommand ImportCommand { get { return new StoreCommand("Import"); } }
+        public ICommand RegisterCommand { get; }
+        public ICommand SynchronizeCommand { get; }
+        public ICommand ImportCommand { get; }
+        public ICommand BrowseCommand { get; }
+        public ICommand CloseCommand { get; }
 
-        private class StoreCommand : ICommand
+        private static void NotAvailable()
         {
-            private readonly string name;
-            public StoreCommand(string name) { this.name = name; }
-            public event EventHandler CanExecuteChanged { add { } remove { } }
-            public bool CanExecute(object parameter) { return true; }
-            public void Execute(object parameter)
+            ServiceLocator.Instance.GetService<IMessageBoxService>().Show("The SimStore service is not available.", "SimStore", MessageBoxButton.OK, MessageBoxImage.Information);
+        }
+
+        private class Command : ICommand
+        {
+            private readonly Action action;
+
+            public Command(Action action)
             {
-                ServiceLocator.Instance.GetService<IMessageBoxService>()?.Show(name + ": the store cannot be reached.", "SimStore", MessageBoxButton.OK, MessageBoxImage.Information);
+                this.action = action;
             }
+
+            public event EventHandler CanExecuteChanged { add { } remove { } }
+
+            public bool CanExecute(object parameter) => true;
+
+            public void Execute(object parameter) => action();
         }
     }
 }

@@ -1,5 +1,5 @@
-// Stands in for SimStore.SupportMaterialWindow (outside library, the SimStore user interface):
-// shows a scenario's support material file.
+// Stands in for SimStore's support material window (outside library): shows a scenario's support
+// material file in an embedded browser.
 using System.Windows.Forms;
 
 namespace SimStore
@@ -10,12 +10,14 @@ namespace SimStore
 
         public SupportMaterialWindow()
         {
+            Text = "Support material";
+            Width = 800;
+            Height = 600;
             Controls.Add(browser);
         }
 
         public void Show(string fileName)
         {
-            Text = System.IO.Path.GetFileName(fileName);
             browser.Navigate(fileName);
             Show();
         }
