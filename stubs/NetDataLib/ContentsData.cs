@@ -1,0 +1,20 @@
+// Stand-in for NetDataLib (the maker's networking library): the contents of a packet.
+using VoiceConfTypes;
+
+namespace NetDataLib
+{
+    public class ContentsData
+    {
+        public ContentsType mType;
+        public LayoutKind mLayoutKind;
+        public SoundFormatterType mFormatterType;
+        public string mFormatterVersion;
+        public string[] mReceivers;
+        public int mSequenceNumber;
+        public int mSequenceEndNumber;
+        byte[] mBinary;
+
+        public void SetBinary(byte[] data) { mBinary = data; }
+        public byte[] GetBinary() { return mBinary; }
+    }
+}

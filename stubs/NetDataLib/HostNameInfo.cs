@@ -1,0 +1,15 @@
+// Stand-in for NetDataLib (the maker's networking library): the name this computer goes by.
+using System;
+
+namespace NetDataLib
+{
+    public static class HostNameInfo
+    {
+        /// <summary>The name given to this station: NETDATALIB_LOCALNAME if set, else the machine name.</summary>
+        public static string GetLocalNameGiven()
+        {
+            string given = Environment.GetEnvironmentVariable("NETDATALIB_LOCALNAME");
+            return string.IsNullOrEmpty(given) ? Environment.MachineName : given;
+        }
+    }
+}
