@@ -1172,7 +1172,7 @@ namespace VoiceConf
       if (addr != null)
         if (remoteName != NetDataLib.HostNameInfo.GetLocalNameGiven())
         {
-          string tcpURI = "tcp://" + addr + ":9898";
+          string tcpURI = "tcp://" + addr + ":" + ConfigManager.peerTcpPort;
           Uri uri = new Uri(tcpURI);
           mTcpManager.Connect(uri);
         }
@@ -1181,7 +1181,7 @@ namespace VoiceConf
     public void StartConnectionListener()
     {
 
-      string localAddress = "tcp://" + IPAddress.Any.ToString() + ":9898";
+      string localAddress = "tcp://" + IPAddress.Any.ToString() + ":" + ConfigManager.tcpPort;
       mTcpManager = new TcpManager(new ByteArrayFromDelegate(processTcpPackets));
       mTcpManager.StartSetupSocket(new Uri(localAddress));
       mTcpManager.ConnectionAdded += new TcpManager.ConnectionChangedHandler(OnConnectionAdded);
@@ -1386,7 +1386,7 @@ namespace VoiceConf
         configMngr.instructorStateChanged(newStatus);
         if (newStatus == ConnectionStatus.DISCONNECTED)
         {
-          string newJobUri = "udp://" + ip + audioUdpPort;
+          string newJobUri = "udp://" + ip + configMngr.getPeerAudioUdpPort();
           mServerFacade.DeleteFromSendJob(jobNameChat, newJobUri);
         }
       }
@@ -1395,10 +1395,11 @@ namespace VoiceConf
 
     public void addUdpSendReceiveAddr(string ipAddress, bool isLinkBox)
     {
-      string dstUri = "udp://" + ipAddress + (isLinkBox ? linkBoxAudioUdpPort : audioUdpPort);
+      string dstUri = "udp://" + ipAddress + (isLinkBox ? linkBoxAudioUdpPort : configMngr.getPeerAudioUdpPort());
+      string srcUri = "udp://" + ipAddress + (isLinkBox ? linkBoxAudioUdpPort : audioUdpPort);
       Trace(true, "Adding send and receive jobs to: " + dstUri + " isLinkBox: " + isLinkBox);
       addSendJob(dstUri, isLinkBox);
-      AddReceiverJob(dstUri, isLinkBox);
+      AddReceiverJob(srcUri, isLinkBox);
     }
 
     #region Connect To Clients
