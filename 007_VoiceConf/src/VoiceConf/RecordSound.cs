@@ -396,7 +396,11 @@ namespace VoiceConf
                     recorderThread.Join(3000);
                 }
 
-                timeKillEvent(fetchAudioFrameTimer);
+                if (fetchAudioFrameTimer != 0)
+                {
+                    timeKillEvent(fetchAudioFrameTimer);
+                    fetchAudioFrameTimer = 0;
+                }
 
                 TimeSpan timeSpan = DateTime.Now - startRecordingTime;
                 double meanFramesPerSec = timeSpan.TotalSeconds > 0 ? fetchedAudioFramesLastRecording / timeSpan.TotalSeconds : 0;
