@@ -148,7 +148,12 @@ namespace VoiceConf
         public event Action<ConnectionStatus> ManikinStateChanged;
         public event Action<ConnectionStatus> InstructorStateChanged;
 
-        private ConfigManager() { }
+        bool isManikin;
+
+        private ConfigManager()
+        {
+            isManikin = readRegistryBool("IsManikin", false);
+        }
 
         public static ConfigManager sGet()
         {
@@ -159,8 +164,12 @@ namespace VoiceConf
 
         public bool IsManikin
         {
-            get { return readRegistryBool("IsManikin", false); }
-            set { writeRegistry("IsManikin", value ? "TRUE" : "FALSE"); }
+            get { return isManikin; }
+            set
+            {
+                isManikin = value;
+                writeRegistry("IsManikin", value ? "TRUE" : "FALSE");
+            }
         }
 
         public bool TwoWayCommunicationEnabled { get { return twoWayCommunicationEnabled; } }
