@@ -7,9 +7,10 @@ using NetDataLib;
 namespace VoiceConf
 {
     /// <summary>
-    /// Settings of the voice engine, read once from the registry (HKEY_CURRENT_USER\Software\
-    /// Zalrevel\VoiceConferenceApplication; under Mono a file store in the user's home) with
-    /// their defaults, and the settings exchange between instructor and manikin stations.
+    /// Settings of the voice engine, read once from the registry (HKEY_LOCAL_MACHINE\Software\
+    /// Zalrevel\VoiceConferenceApplication; under Mono a file store in /etc/mono/registry or in
+    /// MONO_REGISTRY_PATH) with their defaults, and the settings exchange between instructor and
+    /// manikin stations.
     /// </summary>
     public class ConfigManager
     {
@@ -348,7 +349,7 @@ namespace VoiceConf
         {
             try
             {
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyPath))
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(KeyPath))
                     key.SetValue(name, value);
             }
             catch (Exception e)
@@ -361,7 +362,7 @@ namespace VoiceConf
         {
             try
             {
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(KeyPath))
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(KeyPath))
                 {
                     object value = key == null ? null : key.GetValue(name);
                     return value == null ? null : value.ToString();
