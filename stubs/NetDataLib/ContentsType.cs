@@ -2,5 +2,5 @@
 // over these values (bit n passes value n).
 namespace NetDataLib
 {
-    public enum ContentsType { CONTENT_TYPE_CHAT = 0, CONTENT_TYPE_AUXDATA = 1, CONTENT_TYPE_TEXT = 2 }
+    public enum ContentsType { CONTENT_TYPE_CHAT = 0, CONTENT_TYPE_AUXDATA = 1 }
 }

@@ -1,5 +1,5 @@
 // Stand-in for NetDataLib (the maker's networking library): addressing of contents.
 namespace NetDataLib
 {
-    public enum LayoutKind { LAYOUT_KIND_SINGLE_RECIPIENT = 0, LAYOUT_KIND_MULTI_RECIPIENT = 1 }
+    public enum LayoutKind { LAYOUT_KIND_MULTI_RECIPIENT = 1 }
 }

@@ -14,9 +14,9 @@ namespace SlimDX.DirectSound
 {
     [Flags]
     public enum BufferFlags { None = 0, ControlPan = 0x40, ControlPositionNotify = 0x100, GlobalFocus = 0x8000 }
-    public enum CooperativeLevel { Normal = 1, Priority = 2, Exclusive = 3, WritePrimary = 4 }
+    public enum CooperativeLevel { Normal = 1, Priority = 2 }
     [Flags]
-    public enum LockFlags { None = 0, FromWriteCursor = 1, EntireBuffer = 2 }
+    public enum LockFlags { None = 0 }
     [Flags]
     public enum PlayFlags { None = 0, Looping = 1 }
 
@@ -30,7 +30,6 @@ namespace SlimDX.DirectSound
     {
         public string Description { get; set; }
         public Guid DriverGuid { get; set; }
-        public string ModuleName { get; set; }
     }
 
     public class DeviceCollection : List<DeviceInformation> { }
@@ -56,7 +55,7 @@ namespace SlimDX.DirectSound
 
         public static DeviceCollection GetDevices()
         {
-            return new DeviceCollection { new DeviceInformation { Description = "WAV file output", DriverGuid = OutputGuid, ModuleName = "VCA_PLAYBACK_WAV" } };
+            return new DeviceCollection { new DeviceInformation { Description = "WAV file output", DriverGuid = OutputGuid } };
         }
 
         public void SetCooperativeLevel(IntPtr windowHandle, CooperativeLevel level) { }
@@ -71,7 +70,7 @@ namespace SlimDX.DirectSound
 
         public static DeviceCollection GetDevices()
         {
-            return new DeviceCollection { new DeviceInformation { Description = "WAV file input", DriverGuid = InputGuid, ModuleName = "VCA_CAPTURE_WAV" } };
+            return new DeviceCollection { new DeviceInformation { Description = "WAV file input", DriverGuid = InputGuid } };
         }
 
         public void Dispose() { }

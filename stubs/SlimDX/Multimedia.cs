@@ -4,8 +4,7 @@ namespace SlimDX.Multimedia
 {
     public enum WaveFormatTag : short
     {
-        Pcm = 1,
-        IeeeFloat = 3
+        Pcm = 1
     }
 
     public class WaveFormat

@@ -6,10 +6,7 @@ namespace WaveLib
 {
     public enum WaveFormats
     {
-        Pcm = 1,
-        Adpcm = 2,
-        Float = 3,
-        Gsm610 = 0x31
+        Pcm = 1
     }
 
     /// <summary>WAVEFORMATEX, laid out as in mmreg.h.</summary>
