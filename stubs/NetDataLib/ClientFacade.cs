@@ -57,9 +57,16 @@ namespace NetDataLib
                 job.GetJobData().mJobsTotalCounter = job.mReceiveFrom.Count;
                 if (!mSockets.ContainsKey(uri.Port))
                 {
-                    UdpClient udp = new UdpClient(new IPEndPoint(mLocalAddress, uri.Port));
-                    mSockets[uri.Port] = udp;
-                    new Thread(() => ReceiveLoop(udp, uri.Port)) { IsBackground = true, Name = "UDP " + uri.Port }.Start();
+                    try
+                    {
+                        UdpClient udp = new UdpClient(new IPEndPoint(mLocalAddress, uri.Port));
+                        mSockets[uri.Port] = udp;
+                        new Thread(() => ReceiveLoop(udp, uri.Port)) { IsBackground = true, Name = "UDP " + uri.Port }.Start();
+                    }
+                    catch (SocketException e)
+                    {
+                        ClientWarningManager.get().reportException(e, "Receive job " + aName + ": port " + uri.Port + " cannot be bound");
+                    }
                 }
             }
             return job;

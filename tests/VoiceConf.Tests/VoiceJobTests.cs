@@ -70,6 +70,21 @@ namespace VoiceConf.Tests
         }
 
         [Fact]
+        public void TalkInAChannelThatIsNotOnLineHereIsNotPlayed()
+        {
+            st.A.setChannelData(VoiceStations.NameA, 0);
+            try
+            {
+                short[] heard = VoiceStations.Heard(st.OutA, () => st.TalkFromB(1.5));
+                Assert.Equal(0, VoiceStations.SoundSeconds(heard, 300));
+            }
+            finally
+            {
+                st.A.setChannelData(VoiceStations.NameA, 1);
+            }
+        }
+
+        [Fact]
         public void WavFileIsPlayedOnTheLinkBoxChannel()
         {
             string linkBox = st.A.getLinkBox2ndGenChannelName();
