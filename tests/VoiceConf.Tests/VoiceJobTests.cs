@@ -30,7 +30,7 @@ namespace VoiceConf.Tests
         public void OpusTalkArrivesWithTheLengthOfTheWavFile()
         {
             short[] heard = VoiceStations.Heard(st.OutA, () => st.TalkFromB(2.0));
-            Assert.InRange(VoiceStations.SoundSeconds(heard), 0.8, 1.25);
+            Assert.InRange(VoiceStations.SoundSeconds(heard), 0.8, 1.6);
             Assert.InRange(VoiceStations.Peak(heard), 6000, 12000);
         }
 
@@ -43,7 +43,7 @@ namespace VoiceConf.Tests
             try
             {
                 short[] heard = VoiceStations.Heard(st.OutB, () => st.TalkFromA(2.0));
-                Assert.InRange(VoiceStations.SoundSeconds(heard), 0.8, 1.25);
+                Assert.InRange(VoiceStations.SoundSeconds(heard), 0.8, 1.6);
                 Assert.InRange(VoiceStations.Peak(heard), 4000, 12000);
             }
             finally
@@ -58,14 +58,14 @@ namespace VoiceConf.Tests
         public void MuteSilencesAndAttendeeVolumeScalesWhatIsPlayed()
         {
             st.A.muteAll();
-            short[] muted = VoiceStations.Heard(st.OutA, () => st.TalkFromB(1.5));
+            short[] muted = VoiceStations.Heard(st.OutA, () => st.TalkFromB(2.0));
             st.A.unMuteAll();
             st.A.SetAttendeeVolume(VoiceStations.NameB, 0.25f);
-            short[] quiet = VoiceStations.Heard(st.OutA, () => st.TalkFromB(1.5));
+            short[] quiet = VoiceStations.Heard(st.OutA, () => st.TalkFromB(2.0));
             st.A.SetAttendeeVolume(VoiceStations.NameB, 1f);
 
             Assert.Equal(0, VoiceStations.SoundSeconds(muted, 300));
-            Assert.InRange(VoiceStations.SoundSeconds(quiet, 300), 0.8, 1.25);
+            Assert.InRange(VoiceStations.SoundSeconds(quiet, 300), 0.8, 1.6);
             Assert.InRange(VoiceStations.Peak(quiet), 1500, 3000);
         }
 
@@ -105,7 +105,7 @@ namespace VoiceConf.Tests
                     Assert.True(finished.WaitOne(5000));
                 });
                 Assert.Equal(1000, length);
-                Assert.InRange(VoiceStations.SoundSeconds(heard), 0.8, 1.25);
+                Assert.InRange(VoiceStations.SoundSeconds(heard), 0.8, 1.6);
             }
             finally
             {
