@@ -71,6 +71,7 @@ namespace NetClientLib
         ProbableEvent[] getProbableEvents();
 
         // drugs
+        DrugAdminInfo[] getDrugAdminInfo();
         bool administerDrug(DrugAdministration drugAdmin);
         bool changeDrugAdministration(int indexKey, double newRate, double newCapTotal, bool putOnHold);
         bool endDrugAdministration(int indexKey);
@@ -101,6 +102,7 @@ namespace NetClientLib
         MediaAction[] getMedia(MediaAction.MediaType type);
         MediaAction[] getMediaDelayed(MediaAction.MediaType type);
         string[] getLabReport(string reportType);
+        void orderVenousBloodTest(int panels, int[] individualLabs);
         bool removeUnprocessedLabReport(string reportId);
         ModelControlVariable[] getModelControlVariables();
         int easyGetInt(string aId, string aLocation);

@@ -377,6 +377,11 @@ namespace NetClientLib
 
         #region drugs
 
+        public DrugAdminInfo[] getDrugAdminInfo()
+        {
+            return mProxy.getDrugAdminInfo();
+        }
+
         public bool administerDrug(DrugAdministration drugAdmin)
         {
             return mProxy.administerDrug(drugAdmin);
@@ -508,6 +513,11 @@ namespace NetClientLib
         public MediaAction[] getMediaDelayed(MediaAction.MediaType type)
         {
             return mProxy.getMediaDelayed(type);
+        }
+
+        public void orderVenousBloodTest(int panels, int[] individualLabs)
+        {
+            mProxy.orderVenousBloodTest(panels, individualLabs);
         }
 
         public string[] getLabReport(string reportType)

@@ -30,6 +30,34 @@ namespace SapsCommonResources
             return text;
         }
 
+        public static string gettextTranslate(string text)
+        {
+            return gettextTranslate(text, false);
+        }
+
+        /// <summary>Text of a response's value (e.g. a rhythm name); without a catalogue, the value itself.</summary>
+        public static string responseValueTranslate(string response, string value)
+        {
+            return value;
+        }
+
+        /// <summary>
+        /// Forgets the user's saved answer to the question about changing the system locale. This
+        /// stand-in never asks that question, so there is no answer to forget.
+        /// </summary>
+        public static void ClearQueryAboutChangingSystemLocaleMessageSaved()
+        {
+        }
+
+        /// <summary>
+        /// The picture of a drug or route button by its key. This stand-in ships no pictures: each key
+        /// gives a blank 32x32 placeholder.
+        /// </summary>
+        public static System.Drawing.Image drugImageTranslate(string key)
+        {
+            return new System.Drawing.Bitmap(32, 32);
+        }
+
         public static string drugNameTranslate(string drugName)
         {
             return drugName;

@@ -15,7 +15,7 @@ namespace ElteNo
     /// </summary>
     public class PredictionTrendChangeAnalyzer : INeedAttentionInterface
     {
-        private static string ParameterListName = ObsaVex.SessionManager.GetApplicationParameterListName("CL");
+        private static string ParameterListName = "CL";
         private readonly LleapEventHubHandlerService _lleapEventHubHandlerService;
 
         private static PredictionTrendChangeAnalyzer mInstance = null;
@@ -23,7 +23,7 @@ namespace ElteNo
         private ParameterDocEvent docEventTrendStatusChanged = null;
         private ParameterDocEvent docEventParameterPredictionChanged = null;
 
-        NetClientManager ncm = null;
+        INetClient ncm = null;
 
         ArrayList trendList = null;
 
