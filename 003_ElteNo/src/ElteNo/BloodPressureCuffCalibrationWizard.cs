@@ -47,7 +47,7 @@ namespace ElteNo {
         /// <summary>
         /// Calibration parameter list
         /// </summary>
-        static readonly string ParameterListName = "CL";
+        static readonly string ParameterListName = ObsaVex.SessionManager.GetApplicationParameterListName( "CL" );
 
         /// <summary>
         /// Calibration Signal Doc

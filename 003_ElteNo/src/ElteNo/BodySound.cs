@@ -15,7 +15,7 @@ namespace ElteNo
         /// One parameter list name is shared by every BodySound, so all listening spots put their
         /// settings in the same list.
         /// </summary>
-        public static string ParameterListName = "CL";
+        public static string ParameterListName = ObsaVex.SessionManager.GetApplicationParameterListName("CL");
 
         private ParameterDocValue<int> soundVolume;
         private ParameterDocValue<string> soundScheme;

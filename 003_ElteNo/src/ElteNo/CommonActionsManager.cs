@@ -556,6 +556,6 @@ namespace ElteNo
         /// <summary>
         /// Static initialiser, so the list name is fixed when the class is first used.
         /// </summary>
-        private static String ParameterListName = "CL";
+        private static String ParameterListName = SessionManager.GetApplicationParameterListName("CL");
     }
 }

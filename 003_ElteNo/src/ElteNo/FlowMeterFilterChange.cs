@@ -21,7 +21,7 @@ namespace ElteNo
 		/// <summary>
 		/// Resolved once, when the type is first used; every instance reads the same list name.
 		/// </summary>
-		public static string ParameterListName = "CL";
+		public static string ParameterListName = ObsaVex.SessionManager.GetApplicationParameterListName ("CL");
 		private	ParameterDocValue<int> filterChangeDoc;
 		private	ParameterDocValue<int> filterChangeResetDoc;
 		private System.ComponentModel.IContainer components;

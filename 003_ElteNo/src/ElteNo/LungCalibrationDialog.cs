@@ -16,7 +16,7 @@ namespace ElteNo
       // to "hook up" behavior of sending parameters,
       // we define the name (which is unique within our parameter list),
       // the type of params and the behavior they should hand-in back to the Manikin Control Module.
-      private static string ParameterListName = "CL";
+      private static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
 
       /// <summary>
       /// Mirrors server parameters; the left and right values drive the progress bars through value

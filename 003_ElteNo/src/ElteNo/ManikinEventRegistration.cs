@@ -773,7 +773,7 @@ namespace ElteNo
             get
             {
                 // The list name is resolved on every access and is not cached.
-                return "CL";
+                return ObsaVex.SessionManager.GetApplicationParameterListName("CL");
             }
         }
 

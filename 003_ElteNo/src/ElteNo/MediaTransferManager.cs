@@ -16,7 +16,7 @@ namespace ElteNo
     public sealed class MediaTransferManager
     {
         private static MediaTransferManager instance;
-        private static String ParameterListName = "CL";
+        private static String ParameterListName = SessionManager.GetApplicationParameterListName("CL");
         private XRayManager XRayManager = XRayManager.get();
         private ParameterMaker pm = ParameterMaker.sGet();
         private ParameterDocEvent orderXray;

@@ -35,7 +35,7 @@ namespace ElteNo
 
 		static ToolTipImproved dynamicToolTip = null;
 
-		static string ParameterListName = "CL";
+		static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
 
 		/// <summary>
 		/// Container control constructor, uses a list of GUI control types, sets up the GUI by 

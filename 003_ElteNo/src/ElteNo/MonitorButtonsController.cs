@@ -16,7 +16,7 @@ namespace ElteNo
         private const int INITIALTIMERDELAY = 1550;
         private const int TIMERDELAY = 1000;
 
-        private static string ParameterListName = "CL";
+        private static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
 
         /// <summary>
         /// The delegate given here is called on every layout index change, to set the pane title.

@@ -13,7 +13,7 @@ using ObsaVex;
 namespace ElteNo {
     public partial class PatientStatus : Lleap.Ui.Base.Bases.UserControls.LleapBaseWinFormsUserControl
     {
-        public static string ParameterListName = "CL";
+        public static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
 
         private ParameterVariableDouble gcs;
         private ParameterVariableInteger gcsEyeResponse;

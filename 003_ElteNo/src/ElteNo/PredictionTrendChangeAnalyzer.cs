@@ -15,7 +15,7 @@ namespace ElteNo
     /// </summary>
     public class PredictionTrendChangeAnalyzer : INeedAttentionInterface
     {
-        private static string ParameterListName = "CL";
+        private static string ParameterListName = ObsaVex.SessionManager.GetApplicationParameterListName("CL");
         private readonly LleapEventHubHandlerService _lleapEventHubHandlerService;
 
         private static PredictionTrendChangeAnalyzer mInstance = null;

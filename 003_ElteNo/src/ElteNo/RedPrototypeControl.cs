@@ -52,7 +52,7 @@ namespace ElteNo
             }
         }
 
-        static string ParameterListName = "CL";
+        static string ParameterListName = SessionManager.GetApplicationParameterListName( "CL" );
 
         ParameterDocValue<int> mEyeBlinkDoc;
         ParameterDocValue<string> mRfidTagDoc;

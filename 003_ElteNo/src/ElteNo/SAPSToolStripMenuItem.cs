@@ -18,7 +18,7 @@ namespace ElteNo
 		/// <summary>
 		/// Resolved once per type; all items bind to parameters in this one list.
 		/// </summary>
-		public static String ParameterListName = "CL";
+		public static String ParameterListName = ObsaVex.SessionManager.GetApplicationParameterListName ("CL");
 		private System.ComponentModel.IContainer components;
 		/// <summary>
 		/// Raised with null args after OnClick has updated the doc.

@@ -13,7 +13,7 @@ namespace ElteNo
 {
 	public class StopBleedingDialog : LleapBaseForm
 	{
-		private  static string ParameterListName = "CL";
+		private  static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
 
 		/// <summary>
 		/// Starts as UPPER, the enum's zero value, until setLocation is called.

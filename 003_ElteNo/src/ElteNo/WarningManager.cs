@@ -19,7 +19,7 @@ namespace ElteNo
     {
 
         #region Private Variables
-        static string ParameterListName = "CL";
+        static string ParameterListName = SessionManager.GetApplicationParameterListName( "CL" );
         private readonly LleapEventHubHandlerService _lleapEventHubHandlerService;
         bool isConnectedToPowerOutlet;
 

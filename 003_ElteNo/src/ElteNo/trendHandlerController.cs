@@ -19,7 +19,7 @@ namespace ElteNo
 		/// <summary>
 		/// All server-mirrored parameters below are created in this parameter list.
 		/// </summary>
-		private static string ParameterListName = "CL";
+		private static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
         
         private readonly LleapEventHubHandlerService _lleapEventHubHandlerService;
         private bool scenarioIsRunning = false;

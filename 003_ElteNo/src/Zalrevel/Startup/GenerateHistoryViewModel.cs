@@ -18,7 +18,7 @@ namespace Zalrevel.Startup
     /// </summary>
     internal class GenerateHistoryViewModel : WizardStep
     {
-        private static string ParameterListName = "CL";
+        private static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
         private List<ConfigurationResponseViewModel> configResponses = new List<ConfigurationResponseViewModel>();
         private CtgLibraryViewModel library = new CtgLibraryViewModel();
         

@@ -41,7 +41,7 @@ namespace Zalrevel.Startup
         /// Responses listed here are never asked and never taken from the scenario file.
         /// </summary>
         private readonly Dictionary<string, bool> configIdsToSkip = new Dictionary<string, bool>{{E.AllResponsesEnumToString(AllResponsesEnum.CURRENCY), true}};
-        static string ParameterListName = "CL";
+        static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
         private bool isNeedingConfigurationSettings;
 
         public SelectConfigurationViewModel(LleapEventHubHandlerService lleapEventHubHandlerService) : base(lleapEventHubHandlerService)

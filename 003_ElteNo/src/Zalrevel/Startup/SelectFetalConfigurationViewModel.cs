@@ -33,7 +33,7 @@ namespace Zalrevel.Startup
     internal class SelectFetalConfigurationViewModel : InterruptibleTaskViewModel
     {
         private const string LSH_PROCESS_NAME = "LaunchPortal";
-        private static string ParameterListName = "CL";
+        private static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
         ParameterDocValue<string> fetalPresentationDoc;
         ParameterDocValue<string> fetalPositionDoc;
         private string FetalPresentationId = AllResponsesEnumToString(AllResponsesEnum.FetalPresentation);

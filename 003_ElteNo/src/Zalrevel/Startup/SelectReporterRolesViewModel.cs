@@ -94,7 +94,7 @@ namespace Zalrevel.Startup
             return instance;
         }
 
-        private static string ParameterListName = "CL";
+        private static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
 
         private ScenarioInfo ScenarioInfo;
 
