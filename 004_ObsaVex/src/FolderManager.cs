@@ -142,6 +142,11 @@ namespace ObsaVex
 			unifiedLocations.ManikinGenderChanged(genderTypeName);
 		}
 
+		public void AgeChanged(double age)
+		{
+			unifiedLocations.ManikinAgeChanged(age);
+		}
+
         public void SetSessionLanguage(string locale)
         {
 			unifiedLocations.ForcedLocale = new System.Globalization.CultureInfo(locale);

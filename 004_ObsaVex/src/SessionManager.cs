@@ -547,6 +547,12 @@ namespace ObsaVex
 			return NetClientLib.NetClientManager.sGet().uploadFileAndWait(handler, fname);
 		}
 
+		/// <summary>The pregnancy manikins (the ones the CTG pane is shown for).</summary>
+		public bool ManikinIsPregnant
+		{
+			get { return manikinType == ManikinCapabilitiesLib.Enumerations.ManikinNameEnum.HFPregnancy || manikinType == ManikinCapabilitiesLib.Enumerations.ManikinNameEnum.HVPregnancy; }
+		}
+
 		public ManikinCapabilitiesLib.Enumerations.ManikinNameEnum ManikinType { 
 			get { return this.manikinType;}
 			set { 

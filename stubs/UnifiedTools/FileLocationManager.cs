@@ -25,6 +25,7 @@ namespace UnifiedTools
         private readonly string locale;
         private string manikinType;
         private string manikinGender;
+        private double manikinAge;
 
         public CultureInfo ForcedLocale { get; set; }
 
@@ -103,6 +104,11 @@ namespace UnifiedTools
         public void ManikinGenderChanged(string genderTypeName)
         {
             manikinGender = genderTypeName;
+        }
+
+        public void ManikinAgeChanged(double age)
+        {
+            manikinAge = age;
         }
 
         private static bool IsPerManikin(FileLocationEnum location)

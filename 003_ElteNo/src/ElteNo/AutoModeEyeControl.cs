@@ -5,7 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using SimulatorService;
-using SimulatorService.EyeService;
+using static SimulatorService.EyeService;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 
 namespace ElteNo
 {
@@ -139,9 +140,8 @@ namespace ElteNo
 			// update.
 			eyeService.BlinkingFrequencyChanged += OnBlinkingFrequencyChanged;
 			eyeService.PupilSizeChanged += OnPupilSizeChanged;
-			eyeService.EyeOpened += OnEyeOpened;
-			eyeService.HalfWayOpened += OnHalfWayOpen;
-			eyeService.PapillaeSpeedChanged += OnPupilContractionSpeedChanged;
+			eyeService.LidStatusChanged += lid => { OnHalfWayOpen(IsHalfWayOpen(lid)); OnEyeOpened(Eye.LeftEye, lid != EyelidStatusEnum.CLOSED); };
+			eyeService.LightSensivityChanged += OnPupilContractionSpeedChanged;
 
 			// The same handler is also hooked to Load, so it can run twice. The null check below
 			// keeps it to one PatientStatus.
@@ -174,13 +174,13 @@ namespace ElteNo
 		// PUPIL
 		private void OnPupilSizeChanged(Eye eye, PupilSize size) {
 			// Any eye value other than Left updates the right label.
-			var label = eye == Eye.Left ? leftPupilSizeStatusLabel : rightPupilSizeStatusLabel;
+			var label = eye == Eye.LeftEye ? leftPupilSizeStatusLabel : rightPupilSizeStatusLabel;
 			// Sizes outside these three leave the text as it was, but the animation below is still
 			// updated.
 			switch (size) {
 				case PupilSize.Small: 	label.Text = Translator.gettextTranslate("Small", false);	break;
 				case PupilSize.Medium: 	label.Text = Translator.gettextTranslate("Medium", false);	break;
-				case PupilSize.Large: 	label.Text = Translator.gettextTranslate("Large", false);	break;
+				case PupilSize.Big: 	label.Text = Translator.gettextTranslate("Large", false);	break;
 			}
 
 			SelectPupilAnimation(eye, size);
@@ -189,12 +189,7 @@ namespace ElteNo
 
 		// BLINKING
 		private void OnBlinkingFrequencyChanged(BlinkingFrequency frequency) {
-			switch (frequency) {
-				case BlinkingFrequency.Off: 	    blinkingStatusLabel.Text = Translator.gettextTranslate("Off", false); break;
-				case BlinkingFrequency.Slow: 	    blinkingStatusLabel.Text = Translator.gettextTranslate("Slow", false); break;
-				case BlinkingFrequency.Normal:     blinkingStatusLabel.Text = Translator.gettextTranslate("Normal", false); break;
-				case BlinkingFrequency.Fast: 	    blinkingStatusLabel.Text = Translator.gettextTranslate("Fast", false); break;
-			}
+			blinkingStatusLabel.Text = Translator.gettextTranslate(frequency.ToString(), false);
 		}
 
 		// EYE
@@ -212,9 +207,10 @@ namespace ElteNo
 		}
 
 		private void UpdateEyeStatusLabel() {
-			var left 		= eyeService.LeftEyeOpen;
-			var right 		= eyeService.RightEyeOpen;
-			var halfWayOpen = eyeService.HalfWayOpen;
+			var lid 		= eyeService.LidStatus;
+			var left 		= lid != EyelidStatusEnum.CLOSED && lid != EyelidStatusEnum.RIGHT_OPEN_LEFT_CLOSED;
+			var right 		= lid != EyelidStatusEnum.CLOSED && lid != EyelidStatusEnum.RIGHT_CLOSED_LEFT_OPEN;
+			var halfWayOpen = IsHalfWayOpen(lid);
 
 			// Both eyes closed wins over the half-way flag. Half-way wording applies only when at
 			// least one eye is open.
@@ -245,12 +241,16 @@ namespace ElteNo
 			// The label is refreshed before the image limit changes.
 			UpdateEyeStatusLabel();
 
-			ImageIndexMax = halfWayOpen ? (int)EyeType.Half : (int)EyeType.Wide;
+			ImageIndexMax = halfWayOpen ? EYESOPEN50 : EYESWIDEOPEN;
 		}
 
-		private void OnPupilContractionSpeedChanged(PapillaeSpeed speed) {
-            // The enum member name is the translation key, so renaming a PapillaeSpeed member
-            // changes the text shown.
+		private static bool IsHalfWayOpen(EyelidStatusEnum lid) {
+			return lid == EyelidStatusEnum.HALF_OPEN || lid == EyelidStatusEnum.LeftHalfOpened || lid == EyelidStatusEnum.RightHalfOpened;
+		}
+
+		private void OnPupilContractionSpeedChanged(EyeLightSensitivityEnum speed) {
+            // The enum member name is the translation key, so renaming an EyeLightSensitivityEnum
+            // member changes the text shown.
             string speedString = speed.ToString();
             responseStatusLabel.Text = Translator.gettextTranslate(speedString, false);
 		}

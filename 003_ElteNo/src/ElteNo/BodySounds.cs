@@ -8,6 +8,7 @@ using static Zalrevel.ScenarioFileLib.Enumerations;
 using SapsCommonResources;
 using SimulatorApi;
 using SimulatorService;
+using Sound = SimulatorService.Sound;
 
 namespace ElteNo
 {
