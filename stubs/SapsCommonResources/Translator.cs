@@ -25,6 +25,12 @@ namespace SapsCommonResources
             }
         }
 
+        /// <summary>Culture chosen for the user interface; worker threads take it on.</summary>
+        public static CultureInfo SelectedCulture
+        {
+            get { return CultureInfo.CurrentUICulture; }
+        }
+
         public static string gettextTranslate(string text, bool useSessionLanguage)
         {
             return text;

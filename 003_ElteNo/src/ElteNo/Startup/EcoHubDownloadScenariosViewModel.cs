@@ -15,7 +15,7 @@ namespace ElteNo.Startup
     /// Wizard step that downloads every configured scenario whose local file is missing, and
     /// advances only when all of them succeeded or the user cancels.
     /// </summary>
-    public class EcoHubDownloadScenariosViewModel : ElteNoPublic.Wizard.WizardStep
+    public class EcoHubDownloadScenariosViewModel : Zalrevel.Startup.WizardStep
     {
         
         private static EcoHubDownloadScenariosViewModel _instance;
@@ -82,7 +82,7 @@ namespace ElteNo.Startup
         }
 
 
-        public override void Stop(ElteNoPublic.Wizard.StopMethod method)
+        public override void Stop(Zalrevel.Startup.StopMethod method)
         {
             this.isRunning = false;
             StopDownloads();

@@ -17,7 +17,7 @@ namespace ElteNo.Startup
     /// Wizard step for picking the learners from the course hub, with a name filter and optional
     /// inclusion of the instructor.
     /// </summary>
-    public class EcoHubSelectUsersViewModel : ElteNoPublic.Wizard.WizardStep
+    public class EcoHubSelectUsersViewModel : Zalrevel.Startup.WizardStep
     {
         private static EcoHubSelectUsersViewModel _instance;
         
@@ -260,7 +260,7 @@ namespace ElteNo.Startup
 
         }
 
-        public override void Stop(ElteNoPublic.Wizard.StopMethod method)
+        public override void Stop(Zalrevel.Startup.StopMethod method)
         {
             this.isRunning = false;
 

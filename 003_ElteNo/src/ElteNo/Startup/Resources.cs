@@ -702,5 +702,305 @@ namespace ElteNo.Startup {
                 return ResourceManager.GetString("YouHaveAnUnActivatedLicense1", resourceCulture);
             }
         }
+
+        internal static string Apply {
+            get {
+                return ResourceManager.GetString("Apply", resourceCulture);
+            }
+        }
+
+        internal static string BonjourException {
+            get {
+                return ResourceManager.GetString("BonjourException", resourceCulture);
+            }
+        }
+
+        internal static string BonjourFailedToStart {
+            get {
+                return ResourceManager.GetString("BonjourFailedToStart", resourceCulture);
+            }
+        }
+
+        internal static string BonjourIsStopped {
+            get {
+                return ResourceManager.GetString("BonjourIsStopped", resourceCulture);
+            }
+        }
+
+        internal static string BonjourNotInstalled {
+            get {
+                return ResourceManager.GetString("BonjourNotInstalled", resourceCulture);
+            }
+        }
+
+        internal static string BonjourService {
+            get {
+                return ResourceManager.GetString("BonjourService", resourceCulture);
+            }
+        }
+
+        internal static string Close {
+            get {
+                return ResourceManager.GetString("Close", resourceCulture);
+            }
+        }
+
+        internal static string Exception {
+            get {
+                return ResourceManager.GetString("Exception", resourceCulture);
+            }
+        }
+
+        internal static string ExceptionOccurred {
+            get {
+                return ResourceManager.GetString("ExceptionOccurred", resourceCulture);
+            }
+        }
+
+        internal static string FormatConsiderUpgradeDevice {
+            get {
+                return ResourceManager.GetString("FormatConsiderUpgradeDevice", resourceCulture);
+            }
+        }
+
+        internal static string FormatUpgradeDeviceToConnect {
+            get {
+                return ResourceManager.GetString("FormatUpgradeDeviceToConnect", resourceCulture);
+            }
+        }
+
+        internal static string HostedNetwork_Connected {
+            get {
+                return ResourceManager.GetString("HostedNetwork_Connected", resourceCulture);
+            }
+        }
+
+        internal static string HostedNetwork_NotAvailable {
+            get {
+                return ResourceManager.GetString("HostedNetwork_NotAvailable", resourceCulture);
+            }
+        }
+
+        internal static string HostedNetwork_NotConnected {
+            get {
+                return ResourceManager.GetString("HostedNetwork_NotConnected", resourceCulture);
+            }
+        }
+
+        internal static string LegacyContentConverter_LaunchConverter {
+            get {
+                return ResourceManager.GetString("LegacyContentConverter_LaunchConverter", resourceCulture);
+            }
+        }
+
+        internal static string LegacyContentConverter_NotNow {
+            get {
+                return ResourceManager.GetString("LegacyContentConverter_NotNow", resourceCulture);
+            }
+        }
+
+        internal static string LegacyContentConverter_RemindMe {
+            get {
+                return ResourceManager.GetString("LegacyContentConverter_RemindMe", resourceCulture);
+            }
+        }
+
+        internal static string LegacyContentConverter_SimDesignerNotInstalledInfo {
+            get {
+                return ResourceManager.GetString("LegacyContentConverter_SimDesignerNotInstalledInfo", resourceCulture);
+            }
+        }
+
+        internal static string License_CannotConnectForOtherReason {
+            get {
+                return ResourceManager.GetString("License_CannotConnectForOtherReason", resourceCulture);
+            }
+        }
+
+        internal static string License_ConnectingToAPatientSimulator {
+            get {
+                return ResourceManager.GetString("License_ConnectingToAPatientSimulator", resourceCulture);
+            }
+        }
+
+        internal static string License_ConnectingToARemoteSimulationEngine {
+            get {
+                return ResourceManager.GetString("License_ConnectingToARemoteSimulationEngine", resourceCulture);
+            }
+        }
+
+        internal static string License_ConnectingToASimPadLinkBox {
+            get {
+                return ResourceManager.GetString("License_ConnectingToASimPadLinkBox", resourceCulture);
+            }
+        }
+
+        internal static string License_ConnectingToThisTypeOfSimulator {
+            get {
+                return ResourceManager.GetString("License_ConnectingToThisTypeOfSimulator", resourceCulture);
+            }
+        }
+
+        internal static string Next {
+            get {
+                return ResourceManager.GetString("Next", resourceCulture);
+            }
+        }
+
+        internal static string NoManikinConnected {
+            get {
+                return ResourceManager.GetString("NoManikinConnected", resourceCulture);
+            }
+        }
+
+        internal static string PatientSimulator {
+            get {
+                return ResourceManager.GetString("PatientSimulator", resourceCulture);
+            }
+        }
+
+        internal static string PulseChecked {
+            get {
+                return ResourceManager.GetString("PulseChecked", resourceCulture);
+            }
+        }
+
+        internal static string RunningInStartState {
+            get {
+                return ResourceManager.GetString("RunningInStartState", resourceCulture);
+            }
+        }
+
+        internal static string RunningWasCanceled {
+            get {
+                return ResourceManager.GetString("RunningWasCanceled", resourceCulture);
+            }
+        }
+
+        internal static string SimPadLinkBox {
+            get {
+                return ResourceManager.GetString("SimPadLinkBox", resourceCulture);
+            }
+        }
+
+        internal static string SimulationRunningStartedBy {
+            get {
+                return ResourceManager.GetString("SimulationRunningStartedBy", resourceCulture);
+            }
+        }
+
+        internal static string SimulatorConnectedRestartNow {
+            get {
+                return ResourceManager.GetString("SimulatorConnectedRestartNow", resourceCulture);
+            }
+        }
+
+        internal static string SubTitle_NoSimulatorConnectedToLinkbox {
+            get {
+                return ResourceManager.GetString("SubTitle_NoSimulatorConnectedToLinkbox", resourceCulture);
+            }
+        }
+
+        internal static string SubTitle_PatientMonitorAlreadyConnected {
+            get {
+                return ResourceManager.GetString("SubTitle_PatientMonitorAlreadyConnected", resourceCulture);
+            }
+        }
+
+        internal static string SubTitle_ReadyToStart {
+            get {
+                return ResourceManager.GetString("SubTitle_ReadyToStart", resourceCulture);
+            }
+        }
+
+        internal static string SubTitle_VersionDiffersAppRequiresUpgrade_Format {
+            get {
+                return ResourceManager.GetString("SubTitle_VersionDiffersAppRequiresUpgrade_Format", resourceCulture);
+            }
+        }
+
+        internal static string SubTitle_VersionDiffersSimRequiresUpgrade {
+            get {
+                return ResourceManager.GetString("SubTitle_VersionDiffersSimRequiresUpgrade", resourceCulture);
+            }
+        }
+
+        internal static string Title_LocalComputer {
+            get {
+                return ResourceManager.GetString("Title_LocalComputer", resourceCulture);
+            }
+        }
+
+        internal static string Title_SimulatorVersion {
+            get {
+                return ResourceManager.GetString("Title_SimulatorVersion", resourceCulture);
+            }
+        }
+
+        internal static string VirtualManikinWillBeStartedOnLocalComputer {
+            get {
+                return ResourceManager.GetString("VirtualManikinWillBeStartedOnLocalComputer", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_Connected {
+            get {
+                return ResourceManager.GetString("Wlan_Connected", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_ConnectionIsTakingLongerThanUsual {
+            get {
+                return ResourceManager.GetString("Wlan_ConnectionIsTakingLongerThanUsual", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_NoAdapterFound {
+            get {
+                return ResourceManager.GetString("Wlan_NoAdapterFound", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_NoName {
+            get {
+                return ResourceManager.GetString("Wlan_NoName", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_NoNetworksFound {
+            get {
+                return ResourceManager.GetString("Wlan_NoNetworksFound", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_NoZalrevelNetworksFound {
+            get {
+                return ResourceManager.GetString("Wlan_NoZalrevelNetworksFound", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_TryAgain {
+            get {
+                return ResourceManager.GetString("Wlan_TryAgain", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_VerifyingAndConnectingTo1 {
+            get {
+                return ResourceManager.GetString("Wlan_VerifyingAndConnectingTo1", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_WlanAvailability_GeneralError {
+            get {
+                return ResourceManager.GetString("Wlan_WlanAvailability_GeneralError", resourceCulture);
+            }
+        }
+
+        internal static string Wlan_WlanAvailability_PoweredDown {
+            get {
+                return ResourceManager.GetString("Wlan_WlanAvailability_PoweredDown", resourceCulture);
+            }
+        }
     }
 }

@@ -15,7 +15,7 @@ using System.Text;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using System.Collections.Specialized;
 using System.Timers;
 using ElteNo.PluginSecurity;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Windows;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

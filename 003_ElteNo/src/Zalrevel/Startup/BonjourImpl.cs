@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using MDNSServices;
 using System.Windows;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

@@ -27,7 +27,7 @@ namespace Zalrevel.Startup
     /// advances only when one of them answers a ping; otherwise it stays on the page in the Failed
     /// state.
     /// </summary>
-    public class ConfigureSimulatorViewModel : ElteNoPublic.Wizard.WizardStep
+    public class ConfigureSimulatorViewModel : Zalrevel.Startup.WizardStep
     {
 
         private enum VisualStateEnum

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows;
 using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using Lleap.Ui.Base.Tools;
 using NetClientLib;
 using NetRpcLib;

@@ -4,7 +4,7 @@ using ElteNoPublic.Startup.StartupWizard;
 using ElteNoPublic;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 
 namespace Zalrevel.Startup
 {

@@ -19,7 +19,7 @@ namespace Zalrevel.Startup
     using ElteNoPublic;
     using ElteNoPublic.SimulatorDiscovery;
     using ElteNoPublic.Tools;
-    using ElteNoPublic.Wizard;
+    using Zalrevel.Startup;
     using LicenseLib;
     using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
     using Lleap.Ui.Base.Helpers;

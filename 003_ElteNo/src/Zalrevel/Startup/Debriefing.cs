@@ -7,6 +7,7 @@ using System.Windows.Media.Imaging;
 using System.Xml.Serialization;
 using AVS2;
 using ObsaVex;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

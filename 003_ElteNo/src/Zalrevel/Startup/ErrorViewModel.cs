@@ -1,5 +1,6 @@
 using System.Threading;
 using System;
+using Log = ElteNoPublic.Tools.Log;
 namespace Zalrevel.Startup
 {
     class ErrorViewModel : WizardStep

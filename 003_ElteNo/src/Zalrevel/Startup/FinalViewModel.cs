@@ -1,6 +1,5 @@
 using Zalrevel.Startup;
 using Lleap.Ui.Base.Tools;
-using ElteNoPublic.Wizard;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;

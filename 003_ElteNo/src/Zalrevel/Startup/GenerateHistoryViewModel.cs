@@ -4,7 +4,7 @@ using System.Threading;
 using System.Windows.Input;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ObsaVex;
 using ElteNoWPF;
 using NetClientLib;

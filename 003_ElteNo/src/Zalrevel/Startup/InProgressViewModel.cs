@@ -1,4 +1,4 @@
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using Lleap.Ui.Base.Tools;
 using System;
 using System.Threading;

@@ -1,5 +1,5 @@
 using ElteNo;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ObsaVex;
 using Lleap.Ui.Base.Tools;
 using System.Collections.Generic;

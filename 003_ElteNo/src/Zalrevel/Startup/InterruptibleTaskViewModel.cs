@@ -1,4 +1,4 @@
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using LleapEventHubHandlerService = Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService;
 
 namespace Zalrevel.Startup

@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Input;
 
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ObsaVex;
 using ElteNo.Startup;
 using System.Threading;

@@ -3,7 +3,7 @@ using System.Configuration;
 using ElteNo.Properties;
 using ElteNoPublic.Tools;
 using UnifiedTools_CS;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ObsaVex;
 using System.Windows;
 using NetClientLib;

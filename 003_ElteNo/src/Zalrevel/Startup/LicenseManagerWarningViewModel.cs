@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using ElteNo.Startup;
 

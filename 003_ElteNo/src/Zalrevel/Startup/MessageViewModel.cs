@@ -1,5 +1,5 @@
 using System.Threading;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ElteNoPublic.Tools;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 

@@ -1,11 +1,12 @@
 using ElteNoPublic.Startup;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using Lleap.Ui.Base.Tools;
 using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Input;
 using LleapEventHubHandlerService = Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

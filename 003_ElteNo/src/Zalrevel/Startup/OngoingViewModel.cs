@@ -2,7 +2,7 @@ using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Lleap.Ui.Base.Tools;
 using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using System;
 using System.Globalization;
 using System.IO;

@@ -1,8 +1,9 @@
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using Lleap.Ui.Base.Tools;
 using System.Threading;
 using System.Windows.Input;
 using LleapEventHubHandlerService = Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

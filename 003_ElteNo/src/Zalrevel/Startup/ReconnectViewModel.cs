@@ -1,6 +1,6 @@
 using System.Linq.Expressions;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using System.Threading;
 using NetClientLib;
 using System.Windows;

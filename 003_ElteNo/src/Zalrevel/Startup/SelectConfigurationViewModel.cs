@@ -3,7 +3,7 @@ using Zalrevel.ScenarioFile;
 using Zalrevel.ScenarioFileLib;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Lleap.Ui.Base.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ObsaVex;
 using NetParamLibCS;
 using SapsCommonResources;

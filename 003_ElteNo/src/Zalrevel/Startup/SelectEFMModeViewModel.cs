@@ -1,7 +1,7 @@
 using System.Windows.Input;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Lleap.Ui.Base.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using Events;
 using System.Threading;
 using ObsaVex;

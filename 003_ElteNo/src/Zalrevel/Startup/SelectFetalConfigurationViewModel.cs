@@ -4,7 +4,7 @@ using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Lleap.Ui.Base.Tools;
 using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using Events;
 using System.ComponentModel;
 using System.IO;

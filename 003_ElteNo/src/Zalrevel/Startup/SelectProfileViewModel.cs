@@ -5,7 +5,7 @@ using System.Windows.Input;
 using UnifiedTranslation;
 using Lleap.Ui.Base.Tools;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ObsaVex;
 using System.Collections.Generic;
 using System.Windows;

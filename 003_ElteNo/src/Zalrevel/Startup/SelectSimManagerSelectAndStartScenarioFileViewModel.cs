@@ -3,7 +3,7 @@ using System.Threading;
 using System.Windows.Input;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ObsaVex;
 
 namespace Zalrevel.Startup

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using ElteNoPublic.Base.UserControls;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ObsaVex;
 
 namespace Zalrevel.Startup

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Windows.Input;
 using System.Windows.Threading;
 using simmanager_lib;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using ObsaVex;
 using NetDataLib;
 using ElteNoPublic;

@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 using HSTM.OS.API;
 using ElteNoPublic;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using NetDataLib;
 using simmanager_lib;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;

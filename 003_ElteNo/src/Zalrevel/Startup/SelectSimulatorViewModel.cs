@@ -15,6 +15,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 using UnifiedTools;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

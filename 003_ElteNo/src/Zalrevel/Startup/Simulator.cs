@@ -18,6 +18,7 @@ using Extensions = NetCommonLib.Extensions;
 using System.Linq;
 using MDNSServices;
 using ElteNo.Startup;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

@@ -34,6 +34,7 @@ using SapsCommonResources;
 using LicenseLib;
 
 using ObsaVex;
+using Log = ElteNoPublic.Tools.Log;
 
 
 namespace Zalrevel.Startup

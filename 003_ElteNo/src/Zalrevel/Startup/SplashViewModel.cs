@@ -1,4 +1,4 @@
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 
 namespace Zalrevel.Startup

@@ -1,7 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using System.Threading;
 using System.Windows;
 using Lleap.EventHub.Handler.Services;

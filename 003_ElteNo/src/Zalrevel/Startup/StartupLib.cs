@@ -773,7 +773,7 @@ namespace Zalrevel.Startup
 
         public static bool Startup(bool isAfterDebriefing = false, bool ignoredDebrief = false) => startupManager.Startup(isAfterDebriefing, ignoredDebrief);
 
-        public static bool Startup(ElteNoPublic.Wizard.WizardStep step, bool isAfterDebriefing = false, bool ignoredDebrief = false) => startupManager.Startup(step, isAfterDebriefing, ignoredDebrief);
+        public static bool Startup(Zalrevel.Startup.WizardStep step, bool isAfterDebriefing = false, bool ignoredDebrief = false) => startupManager.Startup(step, isAfterDebriefing, ignoredDebrief);
 
         public static bool ReselectExecutionMode() => startupManager.ReselectExecutionMode();
         public static bool SelectConfiguration() => startupManager.SelectConfiguration();

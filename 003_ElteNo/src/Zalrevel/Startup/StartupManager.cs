@@ -8,7 +8,7 @@ using ElteNoPublic;
 using ElteNoPublic.SimulatorDiscovery;
 using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using LLEAP.ScenarioCloud;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Newtonsoft.Json;
@@ -30,7 +30,7 @@ namespace Zalrevel.Startup
         private Dispatcher uiDispatcher;
         private StartApplicationDelegate afterLogin;
         private StartupWindow startupWindow;
-        private ElteNoPublic.Wizard.WizardManager inProgress;
+        private Zalrevel.Startup.WizardManager inProgress;
         private WizardStep inProgressStep;
         private Func<ConnectionRestoredResult> connectionRestored;
         private bool isReconnecting;

@@ -1,4 +1,4 @@
-using ElteNoPublic.Wizard;
+using Zalrevel.Startup;
 using Lleap.Ui.Base.Bases.Windows;
 using Lleap.Ui.Base.Tools;
 using System.ComponentModel;

@@ -7,6 +7,12 @@ namespace Zalrevel.Startup
     {
         Back,
         Next,
-        Close
+        Close,
+        Aborted,
+        Forced,
+        Interrupted,
+        ExitWizard,
+        Closing,
+        BackButton
     }
 }

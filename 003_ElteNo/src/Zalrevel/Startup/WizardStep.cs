@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using ElteNo;
+using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 
 namespace Zalrevel.Startup
 {
@@ -26,6 +27,16 @@ namespace Zalrevel.Startup
         private bool forceNext;
         private object forceNextObject;        
         private bool continueImmediately;
+        protected readonly LleapEventHubHandlerService _lleapEventHubHandlerService;
+
+        protected WizardStep()
+        {
+        }
+
+        protected WizardStep(LleapEventHubHandlerService lleapEventHubHandlerService)
+        {
+            _lleapEventHubHandlerService = lleapEventHubHandlerService;
+        }
 
         public abstract void Start(CancellationToken cancellationToken);
 

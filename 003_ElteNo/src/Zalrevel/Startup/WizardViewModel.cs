@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using SapsCommonResources;
 using Resources = ElteNo.Startup.Resources;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

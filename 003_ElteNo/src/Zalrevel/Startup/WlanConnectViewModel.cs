@@ -2,6 +2,7 @@ using System;
 using System.Linq.Expressions;
 using System.Windows.Input;
 using Zalrevel.Wlan;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Zalrevel.Wlan;
 using ElteNo.Properties;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

@@ -7,6 +7,7 @@ using ElteNo;
 using ElteNo.Startup;
 using NetDataLib;
 using System.Windows.Threading;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
 using Zalrevel.Startup;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Wlan.Internal
 {

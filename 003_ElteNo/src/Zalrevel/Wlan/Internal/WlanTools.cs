@@ -8,6 +8,7 @@ using System.Net.NetworkInformation;
 using NeoSmart.Wlan;
 using System.Xml;
 using System.IO;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Wlan.Internal
 {
