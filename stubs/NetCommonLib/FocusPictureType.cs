@@ -1,4 +1,5 @@
-// Stands in for NetCommonLib.FocusPictureType (outside library): picture of a drug's container.
+// Stands in for NetCommonLib.FocusPictureType (outside library): picture of a drug's container or of
+// its route.
 namespace NetCommonLib
 {
     public enum FocusPictureType
@@ -17,5 +18,27 @@ namespace NetCommonLib
         PICTURE_SYRINGE_RED,
         PICTURE_TABLET,
         PICTURE_POSTPILL,
+        // Route pictures (the route buttons of the drug dialog)
+        IV_Bolus,
+        IM_Bolus,
+        SOC,
+        Auto_Injector,
+        Auto_Injector_100ml,
+        Auto_Injector_200ml,
+        Auto_Injector_300ml,
+        Auto_Injector_400ml,
+        IV_Dur,
+        Nebulized,
+        Oral,
+        Drink,
+        Oral_Gelcap,
+        Rectal,
+        Pharyngeal_Spray,
+        Subcutaneous,
+        RO_Bolus,
+        O2_Mask,
+        Gastric_Tube,
+        Dermal_Paste,
+        Dermal_Patch,
     }
 }

@@ -18,6 +18,20 @@ namespace NetCommonLib
             this.elements = elements.Select(e => new UnitElement(e.unitType, e.prefix, e.exponent)).ToArray();
         }
 
+        public Unit(Unit other) : this(other.elements)
+        {
+        }
+
+        /// <summary>Drops the elements of the dimension (time: seconds, minutes and hours).</summary>
+        public void removeElement(UnitTypeEnum dimension)
+        {
+            UnitTypeEnum d = new UnitElement(dimension, UnitPrefix.UNIT_NONE, 1).Dimension;
+            elements = elements.Where(e => e.Dimension != d).ToArray();
+        }
+
+        /// <summary>True when the unit is per patient body weight (e.g. mg/kg/min).</summary>
+        public bool unitIsPrPt() { return elements.Any(e => e.unitType == UnitTypeEnum.UNIT_WEIGHT && e.exponent < 0); }
+
         public void addElement(UnitElement element)
         {
             elements = elements.Concat(new[] { new UnitElement(element.unitType, element.prefix, element.exponent) }).ToArray();

@@ -45,7 +45,8 @@ namespace NetCommonLib
             string p = prefix == UnitPrefix.UNIT_NANO ? "n" : prefix == UnitPrefix.UNIT_MICRO ? "µ" : prefix == UnitPrefix.UNIT_MILLI ? "m" : prefix == UnitPrefix.UNIT_KILO ? "k" : "";
             switch (unitType)
             {
-                case UnitTypeEnum.UNIT_GRAM: return p + "g";
+                case UnitTypeEnum.UNIT_GRAM:
+                case UnitTypeEnum.UNIT_WEIGHT: return p + "g";
                 case UnitTypeEnum.UNIT_LITER: return p + "l";
                 case UnitTypeEnum.UNIT_UNIT: return p + "U";
                 case UnitTypeEnum.UNIT_MOL: return p + "mol";

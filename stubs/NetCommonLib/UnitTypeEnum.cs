@@ -10,5 +10,7 @@ namespace NetCommonLib
         UNIT_SECOND,
         UNIT_MINUTE,
         UNIT_HOUR,
+        /// <summary>The patient's body weight (the kg of mg/kg/min).</summary>
+        UNIT_WEIGHT,
     }
 }

@@ -156,12 +156,11 @@ namespace ElteNo
                     control.indexKey = infusion.indexKey;
 
                     // Removing these reference elements strips time from the rate's unit, leaving
-                    // its amount unit. The accumulated dose divided by the concentration is then
+                    // its amount unit (and the per-body-weight element). The accumulated dose divided by the concentration is then
                     // converted into that unit for display.
                     Unit unit = new Unit(infusion.rate.unit);
-                    unit.removeElement(UnitTypeEnum.UNITIME_REF);
-                    unit.removeElement(UnitTypeEnum.POWTIME_REF);
-                    unit.removeElement(UnitTypeEnum.POWMASS_REF);
+                    unit.removeElement(UnitTypeEnum.UNIT_SECOND);
+                    unit.removeElement(UnitTypeEnum.UNIT_WEIGHT);
 
                     UnitValue doseRate = infusion.accDose.div(concentration.getUnitValue());
                     doseRate = doseRate.convertTo(unit);

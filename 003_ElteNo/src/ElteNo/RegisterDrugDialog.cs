@@ -135,15 +135,15 @@ namespace ElteNo
             buttonOrder.Add(FocusPictureType.Dermal_Patch);
             buttonOrder.Add(FocusPictureType.Dermal_Paste);
 
-            UnitElement perKg = new UnitElement(UnitTypeEnum.WEIGHT, UnitPrefix.KILO, -1);
-            UnitElement perHour = new UnitElement(UnitTypeEnum.HOUR, UnitPrefix.NONE, -1);
-            UnitElement perMinute = new UnitElement(UnitTypeEnum.MINUTE, UnitPrefix.NONE, -1);
-            UnitElement perSecond = new UnitElement(UnitTypeEnum.SECOND, UnitPrefix.NONE, -1);
-            UnitElement microLiter = new UnitElement(UnitTypeEnum.VOLUME, UnitPrefix.MICRO, 1);
-            UnitElement milliLiter = new UnitElement(UnitTypeEnum.VOLUME, UnitPrefix.MILLI, 1);
-            UnitElement liter = new UnitElement(UnitTypeEnum.VOLUME, UnitPrefix.NONE, 1);
-            UnitElement microGram = new UnitElement(UnitTypeEnum.MASS, UnitPrefix.MICRO, 1);
-            UnitElement milliGram = new UnitElement(UnitTypeEnum.MASS, UnitPrefix.MILLI, 1);
+            UnitElement perKg = new UnitElement(UnitTypeEnum.UNIT_WEIGHT, UnitPrefix.UNIT_KILO, -1);
+            UnitElement perHour = new UnitElement(UnitTypeEnum.UNIT_HOUR, UnitPrefix.UNIT_NONE, -1);
+            UnitElement perMinute = new UnitElement(UnitTypeEnum.UNIT_MINUTE, UnitPrefix.UNIT_NONE, -1);
+            UnitElement perSecond = new UnitElement(UnitTypeEnum.UNIT_SECOND, UnitPrefix.UNIT_NONE, -1);
+            UnitElement microLiter = new UnitElement(UnitTypeEnum.UNIT_LITER, UnitPrefix.UNIT_MICRO, 1);
+            UnitElement milliLiter = new UnitElement(UnitTypeEnum.UNIT_LITER, UnitPrefix.UNIT_MILLI, 1);
+            UnitElement liter = new UnitElement(UnitTypeEnum.UNIT_LITER, UnitPrefix.UNIT_NONE, 1);
+            UnitElement microGram = new UnitElement(UnitTypeEnum.UNIT_GRAM, UnitPrefix.UNIT_MICRO, 1);
+            UnitElement milliGram = new UnitElement(UnitTypeEnum.UNIT_GRAM, UnitPrefix.UNIT_MILLI, 1);
 
             Unit u;
             u = new Unit(milliLiter);
@@ -318,7 +318,7 @@ namespace ElteNo
                 "weight", ParameterType.DOUBLE_TYPE);
 			weightValueUnitLabel.Text = String.Format("{0:0.##}", weight) + " kg";
 
-            NetClientManager network = NetClientManager.sGet();
+            INetClient network = NetClientManager.sGet();
 
             activeInfusions = network.getActiveInfusions();
             activeNebulizers = network.getActiveNebulizers();
@@ -740,7 +740,7 @@ namespace ElteNo
 
             doseSummaryHeaderLabel.Enabled = true;
 
-            ArrayList routePictures = selectedDrug.getRoutePictures();
+            List<FocusPictureType> routePictures = selectedDrug.getRoutePictures();
             FocusPictureType initialDrugRouteType;
             switch(startupState)
             {
@@ -1220,11 +1220,11 @@ namespace ElteNo
                 {
                     switch (elm.unitType)
                     {
-                        case UnitTypeEnum.SECOND:
+                        case UnitTypeEnum.UNIT_SECOND:
                             return 60;
-                        case UnitTypeEnum.MINUTE:
+                        case UnitTypeEnum.UNIT_MINUTE:
                             return 1;
-                        case UnitTypeEnum.HOUR:
+                        case UnitTypeEnum.UNIT_HOUR:
                             return (60.0 / 3600);
                     }
                 }
@@ -1388,9 +1388,9 @@ namespace ElteNo
                 {
                     newVal = 0.0;
                 }
-                newVal = ObsaVex.DrugSupportMethods.RoundToSignificantDigits(newVal, DefaultSignificantDigits);
+                newVal = DrugSupportMethods.RoundToSignificantDigits(newVal, DefaultSignificantDigits);
                 _property_dose = newVal;
-                string newText = ObsaVex.DrugSupportMethods.DefaultDoseToString(newVal);
+                string newText = DrugSupportMethods.DefaultDoseToString(newVal);
                 if (amountPanel.Enabled)
                 {
                     if (newText != (string)doseComboBox.Text)
