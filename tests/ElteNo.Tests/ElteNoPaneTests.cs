@@ -1,6 +1,8 @@
 using ElteNo;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using NetClientLib;
+using NetCommonLib;
+using NetRpcLib;
 using NetDataLib;
 using NetParamLibCS;
 using ObsaVex;
@@ -173,6 +175,28 @@ namespace ElteNo.Tests
             Assert.True(ProcessUntil(() => entries.Items.Count > 0));
             Assert.Equal("Compressor is hot", ((ClientWarningManager.WarningEventArgs)entries.Items[0].Tag).Text);
             list.Dispose();
+        }
+        [Fact]
+        public void InfusionGivenInTheDrugDialogRunsOnTheServer()
+        {
+            Unit mlPerHour = new Unit(new UnitElement(UnitTypeEnum.UNIT_LITER, UnitPrefix.UNIT_MILLI, 1), new UnitElement(UnitTypeEnum.UNIT_HOUR, UnitPrefix.UNIT_NONE, -1));
+            Unit mgPerMl = new Unit(new UnitElement(UnitTypeEnum.UNIT_GRAM, UnitPrefix.UNIT_MILLI, 1), new UnitElement(UnitTypeEnum.UNIT_LITER, UnitPrefix.UNIT_MILLI, -1));
+            DrugList drugs = new DrugList(new[] { new DrugAdminInfo
+            {
+                indexKey = 7, drugId = 3, drugDisplayName = "Dopamine", displayDecimals = 1, conversionFactorToISO = 1,
+                adminType = AdminType.INFUSION, picture = FocusPictureType.IV_Dur,
+                defaultValue = new UnitValue(10, mlPerHour), maxValue = new UnitValue(100, mlPerHour), concentrationValue = new UnitValue(1.6, mgPerMl)
+            } });
+            RegisterDrugDialog dialog = new RegisterDrugDialog(drugs, 7, LleapEventHubHandlerService.Instance());
+            dialog.Show();
+            Button register = Find<Button>(dialog, "registerButton");
+            Assert.True(ProcessUntil(() => register.Enabled));
+
+            register.PerformClick();
+
+            InfusionInfo infusion = null;
+            Assert.True(ProcessUntil(() => (infusion = simulator.Host.Service.getActiveInfusions().FirstOrDefault(i => i.indexKey == 7)) != null));
+            dialog.Dispose();
         }
     }
 }
