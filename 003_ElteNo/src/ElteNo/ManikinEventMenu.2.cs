@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ElteNo.Common;
 using Lleap.Ui.Base.Bases.UserControls;
 using ObsaVex;
 

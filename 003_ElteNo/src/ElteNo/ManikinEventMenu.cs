@@ -5,6 +5,7 @@ using Lleap.Ui.Base.Bases.UserControls;
 using System.ComponentModel;
 using NetParamLibCS;
 using ElteNo.Util;
+using SAPSMenuItemsLib;
 using SapsCommonResources;
 using Translator = SapsCommonResources.Translator;
 
