@@ -20,7 +20,7 @@ namespace Zalrevel.Startup
     using ElteNoPublic.SimulatorDiscovery;
     using ElteNoPublic.Tools;
     using Zalrevel.Startup;
-    using LicenseLib;
+    using static Zalrevel.Startup.LicenseLib;
     using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
     using Lleap.Ui.Base.Helpers;
     using LLEAP.ScenarioCloud;
@@ -320,12 +320,12 @@ namespace Zalrevel.Startup
                          {
                              Log.Info("Connection restored");
                              NetClientLib.NetClientManager.sGet().addOldJobs();
-                             return ElteNoPublic.Startup.ConnectionRestoredResult.Success;
+                             return ConnectionRestoredResult.Accept;
                          }
                          catch
                          {
                              Log.Info("Failed to reconnect, try again");
-                             return ElteNoPublic.Startup.ConnectionRestoredResult.Failed;
+                             return ConnectionRestoredResult.Fail;
                          }
                      });
                 }

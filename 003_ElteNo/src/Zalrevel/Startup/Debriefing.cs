@@ -190,7 +190,7 @@ namespace Zalrevel.Startup
 
       Log.Info("Trying to get status from Session Viewer at '{0}'", Address);
       // A null status reply is taken as failure to connect; any non-null string counts as success.
-      string s = Client.GetStatus(false, false, FilterType.none);
+      var s = Client.GetStatus(false, false, FilterType.None);
       if (s == null)
       {
         return false;

@@ -9,13 +9,9 @@ using System.Windows;
 using NetClientLib;
 using Lleap.Ui.Base.Bases;
 using System.Windows.Controls;
-using Lleap.Ui.Base.Supes;
-using Lleap.EventHub.Services;
 using Lleap.EventHub.Handler.Services;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using System.Windows.Forms;
-using ObsaVex.EventHub.Requests;
-using Lleap.EventHub.Handler.Services.LleapEventHubHandler.Events;
 
 namespace Zalrevel.Startup
 {

@@ -32,7 +32,7 @@ namespace Zalrevel.Startup
 
             // With a full licence this warning step is skipped; otherwise it stays shown and Next
             // is enabled.
-            if (ObsaVex.SessionManager.get().GetLocalSessionLicense() == ObsaVex.LicenseType.LICENSE_FULL)
+            if (ObsaVex.SessionManager.get().GetLocalSessionLicense() == ObsaVex.LicenseType.FullIA)
             {
                 ContinueImmediately = true;
             }

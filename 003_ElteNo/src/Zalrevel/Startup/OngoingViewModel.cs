@@ -90,7 +90,7 @@ namespace Zalrevel.Startup
 
             // With auto local connect or express start, the user is not asked and the step
             // continues on its own.
-            if (ElteNoPublic.Tools.Tools.IsAutoLocalConnect || state.DoExpressStart )
+            if (Zalrevel.Startup.Tools.IsAutoLocalConnect || state.DoExpressStart )
                 ContinueImmediately = true;
         }
         public ICommand BackCommand => new RelayCommand(o => Back());

@@ -16,7 +16,7 @@ using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
 using NetDataLib;
 using SapsCommonResources;
-using StartupLib;
+using static Zalrevel.Startup.StartupLib;
 using ObsaVex;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Lleap.Ui.Base.Tools;

@@ -31,7 +31,7 @@ using NetDataLib;
 
 using SapsCommonResources;
 
-using LicenseLib;
+using static Zalrevel.Startup.LicenseLib;
 
 using ObsaVex;
 using Log = ElteNoPublic.Tools.Log;
@@ -107,7 +107,7 @@ namespace Zalrevel.Startup
                 SimulatorsChanged();
         }
 
-        Zalrevel.LinkBox.LinkBoxScanner simManBabyDetection = new Zalrevel.LinkBox.LinkBoxScanner();
+        global::LinkBox.LinkBoxScanner simManBabyDetection = new global::LinkBox.LinkBoxScanner();
         string localVersion = "0.0.0.0";  // Local version => server version
         string vS2LinkBoxProtocolVersion = ""; // This is name of the SP-network version for LinkBox to be upgraded
         string vS2LinkBoxSystemVersion = ""; // This is name of the Syste-version for LinkBox to be upgraded

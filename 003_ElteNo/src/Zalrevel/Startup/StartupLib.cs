@@ -21,7 +21,7 @@ using Zalrevel.ManikinCapabilitiesLib;
 using Lleap.EventHub.Handler.Services;
 using Lleap.Ui.Base.Helpers;
 using NetClientLib;
-using static ElteNoPublic.Tools.Tools;
+using static Zalrevel.Startup.Tools;
 using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
 

@@ -81,11 +81,11 @@ namespace Zalrevel.Startup
             // client counts as available when GetStatus returns a non-null status.
             Debriefing.IsDebriefingClientAvailable = () =>
             {
-                return AVS2.Client.GetStatus(false, false, AVS2.FilterType.All) != null;
+                return AVS2.Client.GetStatus(false, false, AVS2.FilterType.None) != null;
             };
             Debriefing.LaunchDebriefingClient = (d, allowManual) =>
             {
-                return AVS2.Debrief.LaunchSessionViewer(d.Address, false, allowManual);
+                return AVS2.Debrief.LaunchSessionViewer(d.Address, false);
             };
 
         }
@@ -1111,11 +1111,11 @@ namespace Zalrevel.Startup
                     }
 
                     ConnectionRestoredResult result = connectionRestored();
-                    if (result == ConnectionRestoredResult.Handled)
+                    if (result == ConnectionRestoredResult.Accept)
                     {
                         return null;
                     }
-                    if (result == ConnectionRestoredResult.RetryConnect)
+                    if (result == ConnectionRestoredResult.TryAgain)
                     {
                         return null;
                     }

@@ -21,6 +21,48 @@ namespace Zalrevel.Startup
         /// <summary>Name of the program, as titles and messages show it; set by StartupLib.Initialize.</summary>
         public static string ProgramName { get; set; } = "";
 
+        /// <summary>True when this program is the patient monitor rather than the instructor application.</summary>
+        public static bool IsPatientMonitor { get; set; }
+
+        public static bool IsInstructorApplication => !IsPatientMonitor;
+
+        /// <summary>The connection is checked by polling instead of by callbacks from the simulator.</summary>
+        public static bool UsePolling { get; set; }
+
+        /// <summary>Started with "autolaunch:" (and not "NoAutoConnect"): connect to the local engine without asking.</summary>
+        public static bool IsAutoLocalConnect => Environment.CommandLine.Contains("autolaunch:") && !Environment.CommandLine.Contains("NoAutoConnect");
+
+        /// <summary>An error was logged since it was last cleared.</summary>
+        public static bool IsError
+        {
+            get { return Log.IsError; }
+            set { Log.IsError = value; }
+        }
+
+        public static int GetIntSetting(string settingName, int defaultValue)
+        {
+            int value;
+            return int.TryParse(AppSettings[settingName], out value) ? value : defaultValue;
+        }
+
+        /// <summary>Runs the action on the UI thread (at once when there is no WPF application).</summary>
+        public static void RunOnUIThread(Action action)
+        {
+            var app = System.Windows.Application.Current;
+            if (app == null || app.Dispatcher.CheckAccess())
+                action();
+            else
+                app.Dispatcher.Invoke(action);
+        }
+
+        /// <summary>Starts the program again with the same arguments and ends this one.</summary>
+        public static void Restart()
+        {
+            var args = Environment.GetCommandLineArgs().Skip(1).Select(a => "\"" + a + "\"");
+            Process.Start(Assembly.GetEntryAssembly().Location, string.Join(" ", args));
+            Environment.Exit(0);
+        }
+
         public class LambdaComparer<T> : IEqualityComparer<T>
         {
             private readonly Func<T, T, bool> lambdaComparer;
