@@ -23,7 +23,6 @@ using ElteNo.PluginSecurity.Models;
 using System.Linq;
 using Timer = System.Timers.Timer;
 using System.Windows.Documents;
-using Lleap.Common.Abstractions;
 
 namespace ElteNo.Startup
 {

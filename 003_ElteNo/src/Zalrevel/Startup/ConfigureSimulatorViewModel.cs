@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
-using ElteNoPublic.Mobile.NetworkAccessManager;
 using Lleap.Ui.Base.Tools;
 using LLEAPGattClient;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
@@ -12,7 +11,6 @@ using ElteNoPublic.Tools;
 using System.Diagnostics;
 using System.Net;
 using NetDataLib;
-using ElteNoPublic.SimulatorDiscovery;
 using ElteNoPublic;
 using ElteNoPublic.Startup;
 using UnifiedTools;
@@ -62,7 +60,7 @@ namespace Zalrevel.Startup
             }
         }
 
-        public ElteNoPublic.SimulatorDiscovery.Simulator SelectedSimulator;
+        public Simulator SelectedSimulator;
 
 		public ConfigureSimulatorViewModel(Simulator sim, LleapEventHubHandlerService lleapEventHubHandlerService) : base(lleapEventHubHandlerService)
 		{

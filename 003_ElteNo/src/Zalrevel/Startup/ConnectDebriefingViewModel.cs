@@ -39,14 +39,14 @@ namespace Zalrevel.Startup
             }
         }
 
-        private ElteNoPublic.Startup.Debriefing debriefing;
-        public ElteNoPublic.Startup.Debriefing Debriefing
+        private Debriefing debriefing;
+        public Debriefing Debriefing
         {
             get { return debriefing; }
         }
 
-        private ElteNoPublic.SimulatorDiscovery.Simulator simulator;
-        public ElteNoPublic.SimulatorDiscovery.Simulator Simulator
+        private Simulator simulator;
+        public Simulator Simulator
         {
             get { return simulator; }
         }
@@ -59,7 +59,7 @@ namespace Zalrevel.Startup
 
         public ConnectDebriefingViewModel(
             Debriefing debriefing,
-            ElteNoPublic.SimulatorDiscovery.Simulator simulator,
+            Simulator simulator,
             LleapEventHubHandlerService lleapEventHubHandlerService)
             : base(lleapEventHubHandlerService)
         {

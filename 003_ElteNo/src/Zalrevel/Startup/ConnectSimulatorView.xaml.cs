@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ElteNoPublic.Startup.StartupWizard;
 using ElteNoPublic;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using ElteNoPublic.Tools;

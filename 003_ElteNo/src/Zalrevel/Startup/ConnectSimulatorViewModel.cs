@@ -17,7 +17,6 @@ namespace Zalrevel.Startup
     using global::NetDataLib;
     using global::NetDataLib.Client;
     using ElteNoPublic;
-    using ElteNoPublic.SimulatorDiscovery;
     using ElteNoPublic.Tools;
     using Zalrevel.Startup;
     using static Zalrevel.Startup.LicenseLib;
@@ -166,8 +165,7 @@ namespace Zalrevel.Startup
             {
                 if (this.reconnecting)
                 {
-                    SimulatorDiscoveryManager simulatorDiscoveryManager = new SimulatorDiscoveryManager(
-                        true); // Get en (eller flere) Simulato(re)(r) via MDNS
+                    SimulatorDiscovery simulatorDiscoveryManager = new SimulatorDiscovery(); // Get en (eller flere) Simulato(re)(r) via MDNS
 
                     AutoResetEvent bonjourUpdatedEvent = new AutoResetEvent(false);
                     simulatorDiscoveryManager.SimulatorsChanged += () => bonjourUpdatedEvent.Set();
@@ -195,7 +193,7 @@ namespace Zalrevel.Startup
                     return;
                 }
 
-                if (!SimulatorDiscoveryManager.CanConnect(this.simulator, out error))
+                if (!SimulatorDiscovery.CanConnect(this.simulator, out error))
                 {
                     this.Error(error, false);
                     return;
@@ -286,7 +284,7 @@ namespace Zalrevel.Startup
                             this.simulator.ManikinType = (ManikinNameEnum)Enum.Parse(typeof(ManikinNameEnum), ObsaVex.ManikinTypeManager.GetManikinTypeFromInt((int)ad.SimMan3GManikinType).ToString());
                             this.simulator.ProtocolVersion = ad.mRev;
 
-                            if (!SimulatorDiscoveryManager.CanConnect(this.simulator, out error))
+                            if (!SimulatorDiscovery.CanConnect(this.simulator, out error))
                             {
                                 this.Error(error, false);
                                 return;
@@ -334,7 +332,7 @@ namespace Zalrevel.Startup
                 {
                     if (this.reconnecting)
                     {
-                        var altSim = SimulatorDiscoveryManager.CheckIfSwitchLinkboxSeForPM(this.simulator);
+                        var altSim = SimulatorDiscovery.CheckIfSwitchLinkboxSeForPM(this.simulator);
                         if (altSim.IP != this.simulator.IP)
                         {
                             ElteNoPublic.Startup.StartupState s = ElteNoPublic.Startup.StartupState.Load();

@@ -11,7 +11,11 @@ namespace Zalrevel.Startup
         /// How the delivery is performed, either automatically or manually.
         /// </summary>
         AutomaticDelivery,
-        ManualDelivery
+        ManualDelivery,
+        /// <summary>LjSim run as the BLS manikin.</summary>
+        BLSMode,
+        /// <summary>LjSim run as the ACLS manikin.</summary>
+        ACLSMode
     }
 
     /// <summary>

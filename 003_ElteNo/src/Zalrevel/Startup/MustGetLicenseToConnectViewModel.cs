@@ -2,7 +2,7 @@ using System;
 using System.Windows.Input;
 using Zalrevel.Startup;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
-using ElteNoPublic.SimulatorDiscovery;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using ElteNoPublic;
 using ElteNo.Startup;
 

@@ -1,5 +1,4 @@
 using Lleap.Ui.Base.Bases.UserControls;
-using LLEAPClientServerUtil.Events;
 using System.Windows;
 using System.Windows.Controls;
 

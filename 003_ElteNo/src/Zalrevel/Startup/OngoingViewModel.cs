@@ -9,7 +9,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Input;
 using ObsaVex;
-using Events;
 
 namespace Zalrevel.Startup
 {

@@ -17,7 +17,7 @@ using System.Threading;
 using System.Windows.Input;
 using LiquidTechnologies.Runtime;
 using NetClientLib;
-using static Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using static Zalrevel.ScenarioFileLib.Enumerations;
 using E = Zalrevel.ScenarioFileLib.Enumerations;
 

@@ -11,7 +11,6 @@ using System.Net.Sockets;
 using System.Timers;
 using System.Text;
 using ElteNoPublic.Resources;
-using ElteNoPublic.SimulatorDiscovery;
 using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
 using NetDataLib;

@@ -2,7 +2,6 @@ using System.Windows.Input;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Lleap.Ui.Base.Tools;
 using Zalrevel.Startup;
-using Events;
 using System.Threading;
 using ObsaVex;
 

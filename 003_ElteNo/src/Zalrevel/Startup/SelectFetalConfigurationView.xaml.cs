@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using Lleap.Ui.Base.Bases.UserControls;
-using LLEAPClientServerUtil.Events;
 using SapsCommonResources;
 
 namespace Zalrevel.Startup

@@ -14,7 +14,6 @@ using System.IO;
 using System.Linq;
 using Lleap.EventHub.Handler.Services;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
-using ObsaVex.EventHub.Requests;
 
 namespace Zalrevel.Startup
 {

@@ -13,9 +13,7 @@ using System.Windows.Input;
 using NetCommonLib;
 using System.Linq;
 using NetRpcLib;
-using ZalrevelApp;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
-using NetCommon;
 namespace Zalrevel.Startup
 {
     class SelectSimulatorAdvViewModel : WizardStep
@@ -124,7 +122,7 @@ namespace Zalrevel.Startup
         {
             get
             {
-                return StartupLib.IsPatientMonitor;
+                return Tools.IsPatientMonitor;
             }
         }
 

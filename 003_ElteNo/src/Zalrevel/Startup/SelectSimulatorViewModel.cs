@@ -1,4 +1,3 @@
-using Zalrevel.Wlan.Simplified;
 using ElteNo.Properties;
 using ObsaVex;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
@@ -117,13 +116,13 @@ namespace Zalrevel.Startup
             HasHeader = false;
 
             simulatorDiscovery = new SimulatorDiscovery();
-            if (StartupLib.IsPatientMonitor)
+            if (Tools.IsPatientMonitor)
             {
                 simulatorDiscovery.AllowStartingVirtualManikin = false;
             }
 
             Title = Resources.Title_SelectSimulator;
-            if (StartupLib.IsPatientMonitor)
+            if (Tools.IsPatientMonitor)
             {
                 this.Title = String.Format(Resources.Title_SelectSimulator_Long_Format, SapsCommonResources.AssemblyInfo.GetAssemblyInfo(AssemblyInfoEnum.FileDescription).Replace("Zalrevel ", ""));
             }
@@ -468,7 +467,7 @@ namespace Zalrevel.Startup
                     // Check if we discovered our session qualifier simulator again
                     foreach (Simulator s in available)
                     {
-                        if (!string.IsNullOrEmpty(s.IP) && s.CanConnect && !(StartupLib.IsInstructorApplication && s.IsConnectedDirectlyToSimPadLinkBox))
+                        if (!string.IsNullOrEmpty(s.IP) && s.CanConnect && !(Tools.IsInstructorApplication && s.IsConnectedDirectlyToSimPadLinkBox))
                         {
                             // Non-matching candidates are skipped so the remembered simulator can
                             // still be found later in the same list.

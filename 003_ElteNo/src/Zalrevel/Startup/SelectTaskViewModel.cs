@@ -9,7 +9,6 @@ using ElteNo;
 using ElteNoPublic.Startup;
 using static ObsaVex.SessionManager;
 using Lleap.Ui.Base.Tools;
-using ElteNoPublic.SimulatorDiscovery;
 using ElteNoPublic.Tools;
 using ObsaVex;
 using LLEAP.ScenarioCloud;

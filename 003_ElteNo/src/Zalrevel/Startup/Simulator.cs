@@ -341,7 +341,7 @@ namespace Zalrevel.Startup
                 }
                 else if (NoLicense)
                 {
-                    if (StartupLib.IsPatientMonitor && IsConnectedDirectlyToSimPadLinkBox)
+                    if (Tools.IsPatientMonitor && IsConnectedDirectlyToSimPadLinkBox)
                         return Resources.License_ConnectingToASimPadLinkBox;
                     return Resources.SubTitle_AddLicenseToConnect;
                 }
@@ -349,7 +349,7 @@ namespace Zalrevel.Startup
                     return Resources.License_HasBasicLicense;
                 else if (IsVirtual && IP == null)
                     return Resources.SubTitle_ReadyToStart;
-                else if (StartupLib.IsPatientMonitor && IsConnectedDirectlyToSimPadLinkBox && !SimMonitorServiceRunning)
+                else if (Tools.IsPatientMonitor && IsConnectedDirectlyToSimPadLinkBox && !SimMonitorServiceRunning)
                     return Resources.SubTitle_ClickForInfo;
                 else if (PatientMonitorAlreadConnected && IsSimPadLinkBox)
                     return Resources.SubTitle_PatientMonitorAlreadyConnected;
@@ -525,7 +525,7 @@ namespace Zalrevel.Startup
                 // A patient monitor talks to a SimPad link box over HTTP on port 15020. Every
                 // other case uses net.tcp on port 15021.
                 var format =
-                    IsSimPadLinkBox && StartupLib.IsPatientMonitor ?
+                    IsSimPadLinkBox && Tools.IsPatientMonitor ?
                     HttpServiceFormat : NetTcpServiceFormat;
 
                 // Loopback is used directly and is never pinged. It also does not go through

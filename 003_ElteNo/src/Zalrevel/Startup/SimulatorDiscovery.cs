@@ -47,7 +47,31 @@ namespace Zalrevel.Startup
             StartSimManBabyLinkBox,
             StartSimPadLinkBox,
             SelectVirtual,
-            StartVirtual
+            StartVirtual,
+            /// <summary>Start the local engine for the simulator (LinkBox engine, or virtual when it has no address).</summary>
+            StartLocalEngine
+        }
+
+        // Licence facts StartupManager reads once at start, for the newer callers.
+        public static bool HasBasicLicense { get; set; }
+        public static bool HasNoLicense { get; set; }
+        public static bool IsPatientMonitorConnectionToLinkboxAllowed { get; set; }
+        public static bool IsConnectionToManikinAllowed { get; set; }
+        public static bool IsConnectionToRemoteVirtualSimulatorAllowed { get; set; }
+
+        /// <summary>
+        /// Waits until the simulator service on the host no longer answers, or the time is up.
+        /// </summary>
+        public static async System.Threading.Tasks.Task WaitForServerToDisappearAsync(string host, bool isConnectedDirectlyToSimPadLinkBox, int timeoutMs)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            IPAddress[] addresses;
+            try { addresses = Dns.GetHostAddresses(host); }
+            catch (SocketException) { return; }
+            while (DateTime.Now < end && addresses.Any(a => NetworkTools.IsPortOpen(a, 15021, 500)))
+            {
+                await System.Threading.Tasks.Task.Delay(500);
+            }
         }
 
         enum VersionDifference
@@ -167,7 +191,7 @@ namespace Zalrevel.Startup
             // The PatientMonitor does not use FAMS and hence it
             // does not need to find SimBaby's
             //
-            if (!StartupLib.IsPatientMonitor)
+            if (!Tools.IsPatientMonitor)
             {
                 // The scanner asks back whether a local LinkBox engine is already running; Stop
                 // clears this callback again.
@@ -198,7 +222,7 @@ namespace Zalrevel.Startup
             // thread.
             Mouse.OverrideCursor = Cursors.Wait;
 
-            if (!StartupLib.IsPatientMonitor)
+            if (!Tools.IsPatientMonitor)
             {
                 this.simManBabyDetection.IsSimManBabyServerRunning = null;
                 this.simManBabyDetection.StopScanning();
@@ -292,7 +316,7 @@ namespace Zalrevel.Startup
                     if (!this.bonjourDetectionOnly)
                     {
                         AddSimMan3GServers();
-                        if (!StartupLib.IsPatientMonitor)
+                        if (!Tools.IsPatientMonitor)
                         {
                             AddSimManBabyServers();
                         }
@@ -701,7 +725,7 @@ namespace Zalrevel.Startup
             {
                 simulator.SimPadLinkBoxClient = cid;
 
-                if (StartupLib.IsInstructorApplication)
+                if (Tools.IsInstructorApplication)
                 {
                     // No need for connecting to list from SP-CL if in SapsOne - LinkBox can't give any data today
                     //
@@ -710,7 +734,7 @@ namespace Zalrevel.Startup
 
                     simulator.CanConnect = false;
                 }
-                else if(StartupLib.IsPatientMonitor && pmid == ".") // Not yet used by other PM
+                else if(Tools.IsPatientMonitor && pmid == ".") // Not yet used by other PM
                 {
                     // This may change in the future depending on how LinkBox handles multiple connections. 
                     // ATTENTION The PatientMonitor cannot use ExternalTrigger and SetVSReady currently as
@@ -795,7 +819,7 @@ namespace Zalrevel.Startup
 
                 // Check for specific version of LinkBox being upgraded
                 //
-                if (StartupLib.IsPatientMonitor && !simulator.SimMonitorServiceRunning)
+                if (Tools.IsPatientMonitor && !simulator.SimMonitorServiceRunning)
                 {
                     simulator.CanConnect = false; // Not connectable if linkbox is not open for Simmonitor connection!
                     // just ignore message.
@@ -851,7 +875,7 @@ namespace Zalrevel.Startup
                 // Note that the typename used should always be SimPadLinkBox otherwise we need to
                 // change the user interface to not just display the manikinname
                 //
-                if (StartupLib.IsInstructorApplication)
+                if (Tools.IsInstructorApplication)
                 {
                     if (simulator.ManikinType == ManikinNameEnum.PatientMonitor)
                     {
@@ -859,7 +883,7 @@ namespace Zalrevel.Startup
                     }
                 }
 
-                if (StartupLib.IsPatientMonitor)
+                if (Tools.IsPatientMonitor)
                 {
                     if (simulator.ManikinType == ManikinNameEnum.SimManT ||
                         simulator.ManikinType == ManikinNameEnum.SimManBaby ||
@@ -873,7 +897,7 @@ namespace Zalrevel.Startup
 
                 // Only the listed LinkBox manikin types appear in the instructor list; the patient
                 // monitor shows every LinkBox.
-                if (StartupLib.IsPatientMonitor ||
+                if (Tools.IsPatientMonitor ||
                     simulator.ManikinType == ManikinNameEnum.PatientMonitor ||  // Only for PatientMonitor
                     simulator.ManikinType == ManikinNameEnum.SIM_NEW_B_ADV ||
                     simulator.ManikinType == ManikinNameEnum.VS2_SimJunior ||
@@ -1242,7 +1266,7 @@ namespace Zalrevel.Startup
 
             // Check specific situations
             //
-            if (StartupLib.IsPatientMonitor)
+            if (Tools.IsPatientMonitor)
             {
                 // A patient monitor connected to a SimPad LinkBox only needs the PatientMonitor
                 // feature, and the checks below are skipped.
@@ -1263,7 +1287,7 @@ namespace Zalrevel.Startup
 
             // A real device needs the TrainingOnHeart feature. With a licence type other than none
             // or basic, message stays null and a null note is put first.
-            if (!LicenseManager.HasFeature(FeatureEnum.TrainingOnHeart) && !simulator.IsVirtual && !StartupLib.IsPatientMonitor)
+            if (!LicenseManager.HasFeature(FeatureEnum.TrainingOnHeart) && !simulator.IsVirtual && !Tools.IsPatientMonitor)
             {
                 if (LicenseManager.LicenseType == LicenseType.NoLicense)
                 {
@@ -1282,7 +1306,7 @@ namespace Zalrevel.Startup
 
             // A remote engine needs the NetworkTraining feature, and the engine on this computer
             // does not.
-            if (!LicenseManager.HasFeature(FeatureEnum.NetworkTraining) && !simulator.IsLocalSimEngine && !StartupLib.IsPatientMonitor)
+            if (!LicenseManager.HasFeature(FeatureEnum.NetworkTraining) && !simulator.IsLocalSimEngine && !Tools.IsPatientMonitor)
             {
                 if (LicenseManager.LicenseType == LicenseType.NoLicense)
                 {
@@ -1363,7 +1387,7 @@ namespace Zalrevel.Startup
                 case ManikinNameEnum.SIM_NEW_B:
                 case ManikinNameEnum.SIM_NEW_B_ADV:
                 case ManikinNameEnum.VS2_SimJunior:
-                    if (StartupLib.IsInstructorApplication && simulator.IsSimPadLinkBox)
+                    if (Tools.IsInstructorApplication && simulator.IsSimPadLinkBox)
                     {
                         return StartActionEnum.StartSimPadLinkBox;
                     }
@@ -1414,6 +1438,9 @@ namespace Zalrevel.Startup
                     StartVirtualSimulationEngine((ManikinNameEnum)simulator.ManikinType);
                     localSimulator = GetLocalSimulator();
                     break;
+                case StartActionEnum.StartLocalEngine:
+                    StartActionEnum action = GetStartAction(simulator);
+                    return StartManikin(simulator, action == StartActionEnum.SelectVirtual || action == StartActionEnum.AlreadyStarted ? StartActionEnum.StartVirtual : action);
                 case StartActionEnum.AlreadyStarted:
                     // Do nothing, client should connect to given manikin
                     break;
@@ -1628,7 +1655,7 @@ namespace Zalrevel.Startup
         /// </returns>
         internal static Simulator CheckIfSwitchLinkboxSeForPM(Simulator currentSim)
         {
-            if (!StartupLib.IsPatientMonitor) 
+            if (!Tools.IsPatientMonitor) 
                 return currentSim;
 
             // Uses a separate, short-lived Bonjour-only discovery. It waits one second for

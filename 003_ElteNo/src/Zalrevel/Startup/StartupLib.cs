@@ -16,7 +16,6 @@ using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
 using SapsCommonResources;
 using ElteNo.Properties;
-using ElteNoPublic.SimulatorDiscovery;
 using Zalrevel.ManikinCapabilitiesLib;
 using Lleap.EventHub.Handler.Services;
 using Lleap.Ui.Base.Helpers;
@@ -143,7 +142,7 @@ namespace Zalrevel.Startup
                 StopParameterUpdate();
                 // Waits up to 20 s for the server to go away before restarting, so the new
                 // instance does not reconnect to a server that is still shutting down.
-                SimulatorDiscoveryManager.WaitForServerToDisappearAsync(host, IsConnectedDirectlyToSimPadLinkBox, SIMSERVER_SHUTDOWN_WAIT_MS)
+                SimulatorDiscovery.WaitForServerToDisappearAsync(host, IsConnectedDirectlyToSimPadLinkBox, SIMSERVER_SHUTDOWN_WAIT_MS)
                     .ContinueWith(_ =>
                     {
                         // The restart and the cleanup callback run on the UI thread, not on the

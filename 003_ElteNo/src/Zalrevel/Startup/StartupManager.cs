@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using ElteNoPublic;
-using ElteNoPublic.SimulatorDiscovery;
 using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
 using Zalrevel.Startup;
@@ -71,11 +70,11 @@ namespace Zalrevel.Startup
             state = StartupState.Load();
             // These static flags are read by simulator discovery. They must be set before any
             // SelectSimulatorViewModel is created, or discovery filters with default values.
-            ElteNoPublic.SimulatorDiscovery.SimulatorDiscoveryManager.HasBasicLicense = LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.Basic;
-            ElteNoPublic.SimulatorDiscovery.SimulatorDiscoveryManager.HasNoLicense = LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.None;
-            ElteNoPublic.SimulatorDiscovery.SimulatorDiscoveryManager.IsPatientMonitorConnectionToLinkboxAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.PatientMonitoring);
-            ElteNoPublic.SimulatorDiscovery.SimulatorDiscoveryManager.IsConnectionToManikinAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.RemoteManikinControl);
-            ElteNoPublic.SimulatorDiscovery.SimulatorDiscoveryManager.IsConnectionToRemoteVirtualSimulatorAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.RemoteVirtualManikinControl);
+            SimulatorDiscovery.HasBasicLicense = LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.Basic;
+            SimulatorDiscovery.HasNoLicense = LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.None;
+            SimulatorDiscovery.IsPatientMonitorConnectionToLinkboxAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.PatientMonitoring);
+            SimulatorDiscovery.IsConnectionToManikinAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.RemoteManikinControl);
+            SimulatorDiscovery.IsConnectionToRemoteVirtualSimulatorAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.RemoteVirtualManikinControl);
 
             // Hooks the debriefing client into the public Debriefing type through delegates. The
             // client counts as available when GetStatus returns a non-null status.
@@ -486,19 +485,19 @@ namespace Zalrevel.Startup
                     s.SelectedSimulator = state.Simulator;
                     startupStateHeaderViewModel.ManikinType = s.SelectedSimulator.ManikinType;
                     if (s.IsSimulatorRunning(state.Simulator))
-                        s.StartAction = SimulatorDiscoveryManager.StartActionEnum.UseExisting;
+                        s.StartAction = SimulatorDiscovery.StartActionEnum.AlreadyStarted;
                     else if (state.Simulator.IsVirtual)
-                        s.StartAction = SimulatorDiscoveryManager.StartActionEnum.StartNewVirtual;
+                        s.StartAction = SimulatorDiscovery.StartActionEnum.StartVirtual;
                     else if (state.Simulator.IsLocalSimEngine)
-                        s.StartAction = SimulatorDiscoveryManager.StartActionEnum.StartLocalEngine;
+                        s.StartAction = SimulatorDiscovery.StartActionEnum.StartLocalEngine;
                     else if (state.Simulator.IsSimPadLinkBox)
-                        s.StartAction = SimulatorDiscoveryManager.StartActionEnum.StartLocalEngine;
+                        s.StartAction = SimulatorDiscovery.StartActionEnum.StartLocalEngine;
                     else
-                        s.StartAction = SimulatorDiscoveryManager.StartActionEnum.UseExisting;
+                        s.StartAction = SimulatorDiscovery.StartActionEnum.AlreadyStarted;
                 }
 
 
-                if (s.StartAction == SimulatorDiscoveryManager.StartActionEnum.ChooseVirtual)
+                if (s.StartAction == SimulatorDiscovery.StartActionEnum.SelectVirtual)
                 {
                     // Takes the manikin type from the command line text after "manikintype=" up to
                     // the first "&", else the first space, else the first quote. For example, `x
@@ -587,7 +586,7 @@ namespace Zalrevel.Startup
 
                 // LjSim manikins started on the local engine need a BLS or ACLS delivery method
                 // before they start.
-                if (Tools.IsInstructorApplication && s.StartAction == SimulatorDiscoveryManager.StartActionEnum.StartLocalEngine
+                if (Tools.IsInstructorApplication && s.StartAction == SimulatorDiscovery.StartActionEnum.StartLocalEngine
                     && s.SelectedSimulator.ManikinType == ManikinNameEnum.LjSimManikin)
                 {
                     return new SelectDeliveryMethodViewModel(_lleapEventHubHandlerService);
@@ -611,11 +610,11 @@ namespace Zalrevel.Startup
                     return new SelectDeliveryMethodViewModel(_lleapEventHubHandlerService);
                 }
                 if (Tools.IsPatientMonitor)
-                    return new StartSimulatorViewModel(prev.SimulatorDiscovery, SimulatorDiscoveryManager.StartActionEnum.UseExisting, prev.SelectedSimulator, startupWindow,
+                    return new StartSimulatorViewModel(prev.SimulatorDiscovery, SimulatorDiscovery.StartActionEnum.AlreadyStarted, prev.SelectedSimulator, startupWindow,
                         OnSimulatorSelected, null,
                         _lleapEventHubHandlerService);
                 else
-                    return new StartSimulatorViewModel(prev.SimulatorDiscovery, SimulatorDiscoveryManager.StartActionEnum.StartLocalEngine, prev.SelectedSimulator, startupWindow,
+                    return new StartSimulatorViewModel(prev.SimulatorDiscovery, SimulatorDiscovery.StartActionEnum.StartLocalEngine, prev.SelectedSimulator, startupWindow,
                         OnSimulatorSelected, null,
                         _lleapEventHubHandlerService);
             }
@@ -640,7 +639,7 @@ namespace Zalrevel.Startup
                 SelectSimulatorViewModel reg = WizardManager.FindPreviousStep<SelectSimulatorViewModel>(previousSteps);
                 reg.SimulatorSelectedEvent = OnSimulatorSelected;
                 reg.SelectedSimulator = s.Simulator;
-                reg.StartAction = SimulatorDiscoveryManager.StartActionEnum.UseExisting;
+                reg.StartAction = SimulatorDiscovery.StartActionEnum.AlreadyStarted;
                 reg.IsAdvancedOptions = false;
                 return GetNextStartupStep(reg, previousSteps);
             }
@@ -655,7 +654,7 @@ namespace Zalrevel.Startup
                 // ChooseVirtual becomes StartNewVirtual, because the virtual model is already
                 // known at this point.
                 startupStateHeaderViewModel.ManikinType = reg.SelectedSimulator.ManikinType = s.DeliveryMethod == DeliveryMethodEnum.BLSMode ? ManikinNameEnum.BLS_LJSimManikin : ManikinNameEnum.ACLS_LJSimManikin;
-                return new StartSimulatorViewModel(reg.SimulatorDiscovery, reg.StartAction == SimulatorDiscoveryManager.StartActionEnum.ChooseVirtual ? SimulatorDiscoveryManager.StartActionEnum.StartNewVirtual : reg.StartAction, reg.SelectedSimulator, startupWindow,
+                return new StartSimulatorViewModel(reg.SimulatorDiscovery, reg.StartAction == SimulatorDiscovery.StartActionEnum.SelectVirtual ? SimulatorDiscovery.StartActionEnum.StartVirtual : reg.StartAction, reg.SelectedSimulator, startupWindow,
                         OnSimulatorSelected, null,
                         _lleapEventHubHandlerService);
             }
@@ -670,7 +669,7 @@ namespace Zalrevel.Startup
                 {
                     return new SelectDeliveryMethodViewModel(_lleapEventHubHandlerService);
                 }
-                return new StartSimulatorViewModel(reg.SimulatorDiscovery, SimulatorDiscoveryManager.StartActionEnum.StartNewVirtual, reg.SelectedSimulator, startupWindow,
+                return new StartSimulatorViewModel(reg.SimulatorDiscovery, SimulatorDiscovery.StartActionEnum.StartVirtual, reg.SelectedSimulator, startupWindow,
                     OnSimulatorSelected, vsvm.VirtualSimulator,
                     _lleapEventHubHandlerService);
             }
@@ -930,7 +929,7 @@ namespace Zalrevel.Startup
         /// Replaces the debriefing choice from outside the wizard. The state is persisted only when
         /// it is marked connected.
         /// </summary>
-        public void SelectDebriefSystem(ElteNoPublic.Startup.Debriefing overrideDebriefSystem, bool isConnected = false)
+        public void SelectDebriefSystem(Debriefing overrideDebriefSystem, bool isConnected = false)
         {
             state.Debriefing = overrideDebriefSystem;
             state.DebriefingConnected = false;

@@ -1,5 +1,4 @@
 using Zalrevel.Wlan;
-using ElteNo.Startup.Views;
 using System;
 using System.Collections.Generic;
 

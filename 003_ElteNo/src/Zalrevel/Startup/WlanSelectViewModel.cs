@@ -190,7 +190,7 @@ namespace Zalrevel.Startup
             Log.Info("WirelessNotification:  {0}  {1}", code, notifyData.interfaceGuid);
         }
 
-        public bool IsPatientMonitor { get { return StartupLib.IsPatientMonitor; } }
+        public bool IsPatientMonitor { get { return Tools.IsPatientMonitor; } }
 
         public bool IsShowAllNetworks
         {

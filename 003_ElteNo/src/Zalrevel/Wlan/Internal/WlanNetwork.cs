@@ -7,6 +7,8 @@ using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Wlan.Internal
 {
+    using NeoSmart.Wlan;
+    using Wlan = NeoSmart.Wlan.Wlan;
     /// <summary>
     /// One scanned network together with its BSS entries, its simulator device type and its default
     /// password.

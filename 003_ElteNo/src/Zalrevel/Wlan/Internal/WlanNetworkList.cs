@@ -4,6 +4,8 @@ using System.ComponentModel;
 
 namespace Zalrevel.Wlan.Internal
 {
+    using NeoSmart.Wlan;
+    using Wlan = NeoSmart.Wlan.Wlan;
     /// <summary>
     /// Lists available networks across all adapters and forwards driver notifications as
     /// WlanNotificationEnum values.

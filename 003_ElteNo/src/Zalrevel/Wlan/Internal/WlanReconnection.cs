@@ -5,6 +5,8 @@ using System.Timers;
 
 namespace Zalrevel.Wlan.Internal
 {
+    using NeoSmart.Wlan;
+    using Wlan = NeoSmart.Wlan.Wlan;
     /// <summary>
     /// Watches ad-hoc networks that were connected earlier and reconnects each one by profile once
     /// a scan shows its SSID again. The list is shared between the caller's thread, the timer

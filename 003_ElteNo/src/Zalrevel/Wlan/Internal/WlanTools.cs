@@ -12,6 +12,8 @@ using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Wlan.Internal
 {
+    using NeoSmart.Wlan;
+    using Wlan = NeoSmart.Wlan.Wlan;
     /// <summary>
     /// Static helpers over the managed Native Wifi wrapper. Failures are reported as null or a
     /// WlanAvailability value rather than thrown, except when writing a profile.

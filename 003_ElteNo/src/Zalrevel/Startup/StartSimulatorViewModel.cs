@@ -1,0 +1,45 @@
+using System;
+using System.Threading;
+using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
+
+namespace Zalrevel.Startup
+{
+    /// <summary>
+    /// Starts what the chosen simulator needs before it can be connected to (the local or LinkBox
+    /// engine, a virtual simulator) and goes on to the connection step with the simulator to use.
+    /// </summary>
+    internal class StartSimulatorViewModel : WizardStep
+    {
+        private readonly SimulatorDiscovery simulatorDiscovery;
+        private readonly SimulatorDiscovery.StartActionEnum startAction;
+        private readonly StartupWindow startupWindow;
+        private readonly Action<Simulator> simulatorSelected;
+        private readonly Action<Simulator> simulatorStarted;
+
+        /// <summary>The simulator to connect to: the started one, else the chosen one.</summary>
+        public Simulator Simulator { get; private set; }
+
+        public StartSimulatorViewModel(SimulatorDiscovery simulatorDiscovery, SimulatorDiscovery.StartActionEnum startAction,
+            Simulator simulator, StartupWindow startupWindow, Action<Simulator> simulatorSelected, Action<Simulator> simulatorStarted,
+            LleapEventHubHandlerService lleapEventHubHandlerService)
+            : base(lleapEventHubHandlerService)
+        {
+            this.simulatorDiscovery = simulatorDiscovery;
+            this.startAction = startAction;
+            this.startupWindow = startupWindow;
+            this.simulatorSelected = simulatorSelected;
+            this.simulatorStarted = simulatorStarted;
+            Simulator = simulator;
+            Title = simulator.Name;
+            SkipOnBack = true;
+        }
+
+        public override void Start(CancellationToken cancellationToken)
+        {
+            simulatorSelected?.Invoke(Simulator);
+            Simulator = simulatorDiscovery.StartManikin(Simulator, startAction) ?? Simulator;
+            simulatorStarted?.Invoke(Simulator);
+            ForceNext = true;
+        }
+    }
+}
