@@ -8,6 +8,7 @@ using Lleap.Ui.Base.Tools;
 using LLEAPGattClient;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using ElteNoPublic.Tools;
+using Log = ElteNoPublic.Tools.Log;
 using System.Diagnostics;
 using System.Net;
 using NetDataLib;

@@ -18,8 +18,8 @@ namespace Zalrevel.Startup
     using global::NetDataLib.Client;
     using ElteNoPublic;
     using ElteNoPublic.Tools;
+    using Log = ElteNoPublic.Tools.Log;
     using Zalrevel.Startup;
-    using static Zalrevel.Startup.LicenseLib;
     using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
     using Lleap.Ui.Base.Helpers;
     using LLEAP.ScenarioCloud;
@@ -457,12 +457,12 @@ namespace Zalrevel.Startup
 
                     var simLicense = ObsaVex.SessionManager.@get().SessionLicense;
 
-                    if (simLicense == ObsaVex.LicenseType.Unlicensed)
+                    if (simLicense == ObsaVex.LicenseType.None)
                     {
                         Error(ElteNoPublic.Resources.Texts.License_ConnectingToUnlic, true);
                         return;
                     }
-                    else if (simLicense != ObsaVex.LicenseType.Unlicensed && LicenseManager.LicenseType == ObsaVex.LicenseType.Unlicensed)
+                    else if (simLicense != ObsaVex.LicenseType.None && LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.None)
                     {
                         Error(ElteNoPublic.Resources.Texts.License_ConnectingUnlicToLicSession, true);
                         return;

@@ -70,11 +70,11 @@ namespace Zalrevel.Startup
             {
                 // Reads the licence manager's current type rather than the session licence, so the
                 // text reflects the installed licence.
-                if (LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.LICENSE_FULL)
+                if (LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.FullIA)
                 {
                     return String.Format(Resources.License_YouCurrentLicenseIs, Resources.License_Full);
                 }
-                if (LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.LICENSE_BASIC)
+                if (LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.BasicIA)
                 {
                     return String.Format(Resources.License_YouCurrentLicenseIs, Resources.License_Basic);
                 }

@@ -13,6 +13,7 @@ using System.Text;
 using ElteNoPublic.Resources;
 using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
+using Log = ElteNoPublic.Tools.Log;
 using NetDataLib;
 using SapsCommonResources;
 using static Zalrevel.Startup.StartupLib;
@@ -341,13 +342,13 @@ namespace Zalrevel.Startup
                     // Earlier choices get their saved sort order.
                     if (recents.TryGetValue(debriefer.DisplayName, out int sortOrder)) debriefer.SortOrder = sortOrder;
                     if (debriefer.Type == DebriefingType.SimViewServer &&
-                        !LicenseLib.LicenseManager.HasFeature(FeatureEnum.SimView)) {
+                        !LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToSimViewServer)) {
                         debriefer.Comment    = Texts.License_ConnectingToASimViewServer;
                         debriefer.CanConnect = false;
                     }
                     else if (debriefer.Type    == DebriefingType.SessionViewer &&
                              !debriefer.IsLocal &&
-                             !LicenseLib.LicenseManager.HasFeature(FeatureEnum.SessionViewer)) {
+                             !LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToRemoteSessionViewer)) {
                         debriefer.Comment    = Texts.License_ConnectingToARemoteSessionViewer;
                         debriefer.CanConnect = false;
                     }

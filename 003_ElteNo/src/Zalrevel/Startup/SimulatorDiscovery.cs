@@ -31,7 +31,6 @@ using NetDataLib;
 
 using SapsCommonResources;
 
-using static Zalrevel.Startup.LicenseLib;
 
 using ObsaVex;
 using Log = ElteNoPublic.Tools.Log;
@@ -500,9 +499,9 @@ namespace Zalrevel.Startup
                         // A major mismatch is reported as a licence problem when the licence is
                         // missing or basic, and as a version problem only with a full licence. In
                         // every case the device cannot connect.
-                        if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                        if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                             simulator.NoLicense = true;
-                        else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                        else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                             simulator.BasicLicense = true;
                         else
                             simulator.VersionDiffersByMajor = true;
@@ -801,9 +800,9 @@ namespace Zalrevel.Startup
 
                 if (versiondiffers == VersionDifference.Major)
                 {
-                    if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                    if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                         simulator.NoLicense = true;
-                    else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                    else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                         simulator.BasicLicense = true;
                     else
                         simulator.VersionDiffersByMajor = true;
@@ -839,9 +838,9 @@ namespace Zalrevel.Startup
                         // stays connectable.
                         if (protocolVersion != "Debug Version" && new Version(protocolVersion) < new Version(vS2LinkBoxSystemVersion)) // Disregard debug version
                         {
-                            if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                            if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                                 simulator.NoLicense = true;
-                            else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                            else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                                 simulator.BasicLicense = true;
                             else
                                 simulator.VersionDiffersByMajor = true;
@@ -1015,9 +1014,9 @@ namespace Zalrevel.Startup
 
                 if (versiondiffers == VersionDifference.Major)
                 {
-                    if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                    if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                         simulator.NoLicense = true;
-                    else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                    else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                         simulator.BasicLicense = true;
                     else
                         simulator.VersionDiffersByMajor = true;
@@ -1272,7 +1271,7 @@ namespace Zalrevel.Startup
                 // feature, and the checks below are skipped.
                 if (simulator.IsConnectedDirectlyToSimPadLinkBox)
                 {
-                    if (!LicenseManager.HasFeature(FeatureEnum.PatientMonitor))
+                    if (!LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectPatientMonitorToSession))
                     {
                         simulator.NoLicense = true;
                         message = Resources.License_ConnectingToASimPadLinkBox;
@@ -1287,14 +1286,14 @@ namespace Zalrevel.Startup
 
             // A real device needs the TrainingOnHeart feature. With a licence type other than none
             // or basic, message stays null and a null note is put first.
-            if (!LicenseManager.HasFeature(FeatureEnum.TrainingOnHeart) && !simulator.IsVirtual && !Tools.IsPatientMonitor)
+            if (!LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToManikin) && !simulator.IsVirtual && !Tools.IsPatientMonitor)
             {
-                if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                 {
                     message = Resources.License_ConnectingToAPatientSimulator;
                     simulator.NoLicense = true;
                 }
-                else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                 {
                     message = Resources.License_ConnectingBasicLicense;
                     simulator.BasicLicense = true;
@@ -1306,14 +1305,14 @@ namespace Zalrevel.Startup
 
             // A remote engine needs the NetworkTraining feature, and the engine on this computer
             // does not.
-            if (!LicenseManager.HasFeature(FeatureEnum.NetworkTraining) && !simulator.IsLocalSimEngine && !Tools.IsPatientMonitor)
+            if (!LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToRemoteVirtualSimulationEngine) && !simulator.IsLocalSimEngine && !Tools.IsPatientMonitor)
             {
-                if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                 {
                     message = Resources.License_ConnectingToARemoteSimulationEngine;
                     simulator.NoLicense = true;
                 }
-                else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                 {
                     message = Resources.License_ConnectingBasicLicense;
                     simulator.BasicLicense = true;

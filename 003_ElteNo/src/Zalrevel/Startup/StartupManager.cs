@@ -70,11 +70,11 @@ namespace Zalrevel.Startup
             state = StartupState.Load();
             // These static flags are read by simulator discovery. They must be set before any
             // SelectSimulatorViewModel is created, or discovery filters with default values.
-            SimulatorDiscovery.HasBasicLicense = LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.Basic;
+            SimulatorDiscovery.HasBasicLicense = LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.BasicIA;
             SimulatorDiscovery.HasNoLicense = LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.None;
-            SimulatorDiscovery.IsPatientMonitorConnectionToLinkboxAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.PatientMonitoring);
-            SimulatorDiscovery.IsConnectionToManikinAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.RemoteManikinControl);
-            SimulatorDiscovery.IsConnectionToRemoteVirtualSimulatorAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.RemoteVirtualManikinControl);
+            SimulatorDiscovery.IsPatientMonitorConnectionToLinkboxAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.ConnectPatientMonitorToSession);
+            SimulatorDiscovery.IsConnectionToManikinAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.ConnectToManikin);
+            SimulatorDiscovery.IsConnectionToRemoteVirtualSimulatorAllowed = LicenseLib.LicenseManager.HasFeature(ObsaVex.FeatureEnum.ConnectToRemoteVirtualSimulationEngine);
 
             // Hooks the debriefing client into the public Debriefing type through delegates. The
             // client counts as available when GetStatus returns a non-null status.

@@ -32,7 +32,7 @@ namespace Zalrevel.Wlan.Internal
                 {
                     var availability = WlanAvailability.GeneralError;
                     client = WlanTools.CreateWlanClient(out availability);
-                    Startup.Log.Info("Setup reconnection client: {0}", availability);
+                    ElteNoPublic.Tools.Log.Info("Setup reconnection client: {0}", availability);
 
                     if (client == null)
                         return false;
@@ -46,7 +46,7 @@ namespace Zalrevel.Wlan.Internal
             catch (System.ComponentModel.Win32Exception e)
             {
                 var availability = WlanTools.AnalyseException(e);
-                Startup.Log.Info(e, string.Format("WlanReconnection.SetupClient: {0}", availability));
+                ElteNoPublic.Tools.Log.Info(e, string.Format("WlanReconnection.SetupClient: {0}", availability));
                 return false;
             }
         }
@@ -76,7 +76,7 @@ namespace Zalrevel.Wlan.Internal
                 {
                     if (wlanInterface.InterfaceState == Wlan.WlanInterfaceState.Connected)
                     {
-                        Startup.Log.Info("Already connected to wireless network on interface '{0}'", wlanInterface.InterfaceName);
+                        ElteNoPublic.Tools.Log.Info("Already connected to wireless network on interface '{0}'", wlanInterface.InterfaceName);
                         continue;
                     }
 
@@ -110,7 +110,7 @@ namespace Zalrevel.Wlan.Internal
             catch (System.ComponentModel.Win32Exception e)
             {
                 var availability = WlanTools.AnalyseException(e);
-                Startup.Log.Info(e, string.Format("WlanReconnection.StartScanning: {0}", availability));
+                ElteNoPublic.Tools.Log.Info(e, string.Format("WlanReconnection.StartScanning: {0}", availability));
             }
         }
 
@@ -145,7 +145,7 @@ namespace Zalrevel.Wlan.Internal
             catch (System.ComponentModel.Win32Exception ex)
             {
                 var availability = WlanTools.AnalyseException(ex);
-                Startup.Log.Info(ex, string.Format("WlanReconnection.ScanningTimerElapsed: {0}", availability));
+                ElteNoPublic.Tools.Log.Info(ex, string.Format("WlanReconnection.ScanningTimerElapsed: {0}", availability));
             }
         }
 
@@ -160,7 +160,7 @@ namespace Zalrevel.Wlan.Internal
                 if (client == null)
                     return;
 
-                Startup.Log.Info("WlanReconnection.WlanNotification: {0} {1}", notifyData.notificationSource, notifyData.NotificationCode);
+                ElteNoPublic.Tools.Log.Info("WlanReconnection.WlanNotification: {0} {1}", notifyData.notificationSource, notifyData.NotificationCode);
                 var code = WlanNetworkList.GetNotification(notifyData);
                 if (code != WlanNotificationEnum.Acm_NetworkAvailable)
                     return;
@@ -180,7 +180,7 @@ namespace Zalrevel.Wlan.Internal
                         // without connecting.
                         if (wlanInterface.InterfaceState == Wlan.WlanInterfaceState.Connected)
                         {
-                            Startup.Log.Info("Removing network connection because its connected now: {0}", wlanInterface.InterfaceName);
+                            ElteNoPublic.Tools.Log.Info("Removing network connection because its connected now: {0}", wlanInterface.InterfaceName);
                             monitoredReconnectList.Remove(tuple);
                             return;
                         }
@@ -198,12 +198,12 @@ namespace Zalrevel.Wlan.Internal
                             // is tried once and never retried.
                             try
                             {
-                                Startup.Log.Info("Connecting to wireless network profile '{0}' on interface '{1}", wlanReconnect.Profile, wlanReconnect.InterfaceName);
+                                ElteNoPublic.Tools.Log.Info("Connecting to wireless network profile '{0}' on interface '{1}", wlanReconnect.Profile, wlanReconnect.InterfaceName);
                                 wlanInterface.Connect(Wlan.WlanConnectionMode.Profile, Wlan.Dot11BssType.Any, wlanReconnect.Profile);
                             }
                             catch (System.ComponentModel.Win32Exception e)
                             {
-                                Startup.Log.Info(e, string.Format("Failed to connect to wireless network profile '{0}' on interface '{1}'", wlanReconnect.Profile, wlanReconnect.InterfaceName));
+                                ElteNoPublic.Tools.Log.Info(e, string.Format("Failed to connect to wireless network profile '{0}' on interface '{1}'", wlanReconnect.Profile, wlanReconnect.InterfaceName));
                             }
 
                             monitoredReconnectList.Remove(tuple);
@@ -215,7 +215,7 @@ namespace Zalrevel.Wlan.Internal
             catch (System.ComponentModel.Win32Exception ex)
             {
                 var availability = WlanTools.AnalyseException(ex);
-                Startup.Log.Info(ex, string.Format("WlanReconnection.WlanNotification: {0}", availability));
+                ElteNoPublic.Tools.Log.Info(ex, string.Format("WlanReconnection.WlanNotification: {0}", availability));
             }
         }
 
@@ -295,7 +295,7 @@ namespace Zalrevel.Wlan.Internal
             catch (System.ComponentModel.Win32Exception ex)
             {
                 var availability = WlanTools.AnalyseException(ex);
-                Startup.Log.Info(ex, string.Format("WlanReconnection.GetReconnectionList: {0}", availability));
+                ElteNoPublic.Tools.Log.Info(ex, string.Format("WlanReconnection.GetReconnectionList: {0}", availability));
                 result.Clear();
             }
 
