@@ -17,10 +17,9 @@ namespace Zalrevel.Startup
     using global::NetDataLib;
     using global::NetDataLib.Client;
     using ElteNoPublic;
-    using ElteNoPublic.SimulatorDiscovery;
     using ElteNoPublic.Tools;
+    using Log = ElteNoPublic.Tools.Log;
     using Zalrevel.Startup;
-    using LicenseLib;
     using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
     using Lleap.Ui.Base.Helpers;
     using LLEAP.ScenarioCloud;
@@ -166,8 +165,7 @@ namespace Zalrevel.Startup
             {
                 if (this.reconnecting)
                 {
-                    SimulatorDiscoveryManager simulatorDiscoveryManager = new SimulatorDiscoveryManager(
-                        true); // Get en (eller flere) Simulato(re)(r) via MDNS
+                    SimulatorDiscovery simulatorDiscoveryManager = new SimulatorDiscovery(); // Get en (eller flere) Simulato(re)(r) via MDNS
 
                     AutoResetEvent bonjourUpdatedEvent = new AutoResetEvent(false);
                     simulatorDiscoveryManager.SimulatorsChanged += () => bonjourUpdatedEvent.Set();
@@ -195,7 +193,7 @@ namespace Zalrevel.Startup
                     return;
                 }
 
-                if (!SimulatorDiscoveryManager.CanConnect(this.simulator, out error))
+                if (!SimulatorDiscovery.CanConnect(this.simulator, out error))
                 {
                     this.Error(error, false);
                     return;
@@ -286,7 +284,7 @@ namespace Zalrevel.Startup
                             this.simulator.ManikinType = (ManikinNameEnum)Enum.Parse(typeof(ManikinNameEnum), ObsaVex.ManikinTypeManager.GetManikinTypeFromInt((int)ad.SimMan3GManikinType).ToString());
                             this.simulator.ProtocolVersion = ad.mRev;
 
-                            if (!SimulatorDiscoveryManager.CanConnect(this.simulator, out error))
+                            if (!SimulatorDiscovery.CanConnect(this.simulator, out error))
                             {
                                 this.Error(error, false);
                                 return;
@@ -320,12 +318,12 @@ namespace Zalrevel.Startup
                          {
                              Log.Info("Connection restored");
                              NetClientLib.NetClientManager.sGet().addOldJobs();
-                             return ElteNoPublic.Startup.ConnectionRestoredResult.Success;
+                             return ConnectionRestoredResult.Accept;
                          }
                          catch
                          {
                              Log.Info("Failed to reconnect, try again");
-                             return ElteNoPublic.Startup.ConnectionRestoredResult.Failed;
+                             return ConnectionRestoredResult.Fail;
                          }
                      });
                 }
@@ -334,7 +332,7 @@ namespace Zalrevel.Startup
                 {
                     if (this.reconnecting)
                     {
-                        var altSim = SimulatorDiscoveryManager.CheckIfSwitchLinkboxSeForPM(this.simulator);
+                        var altSim = SimulatorDiscovery.CheckIfSwitchLinkboxSeForPM(this.simulator);
                         if (altSim.IP != this.simulator.IP)
                         {
                             ElteNoPublic.Startup.StartupState s = ElteNoPublic.Startup.StartupState.Load();
@@ -459,12 +457,12 @@ namespace Zalrevel.Startup
 
                     var simLicense = ObsaVex.SessionManager.@get().SessionLicense;
 
-                    if (simLicense == ObsaVex.LicenseType.Unlicensed)
+                    if (simLicense == ObsaVex.LicenseType.None)
                     {
                         Error(ElteNoPublic.Resources.Texts.License_ConnectingToUnlic, true);
                         return;
                     }
-                    else if (simLicense != ObsaVex.LicenseType.Unlicensed && LicenseManager.LicenseType == ObsaVex.LicenseType.Unlicensed)
+                    else if (simLicense != ObsaVex.LicenseType.None && LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.None)
                     {
                         Error(ElteNoPublic.Resources.Texts.License_ConnectingUnlicToLicSession, true);
                         return;

@@ -9,7 +9,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Input;
 using ObsaVex;
-using Events;
 
 namespace Zalrevel.Startup
 {
@@ -90,7 +89,7 @@ namespace Zalrevel.Startup
 
             // With auto local connect or express start, the user is not asked and the step
             // continues on its own.
-            if (ElteNoPublic.Tools.Tools.IsAutoLocalConnect || state.DoExpressStart )
+            if (Zalrevel.Startup.Tools.IsAutoLocalConnect || state.DoExpressStart )
                 ContinueImmediately = true;
         }
         public ICommand BackCommand => new RelayCommand(o => Back());

@@ -11,12 +11,12 @@ using System.Net.Sockets;
 using System.Timers;
 using System.Text;
 using ElteNoPublic.Resources;
-using ElteNoPublic.SimulatorDiscovery;
 using ElteNoPublic.Startup;
 using ElteNoPublic.Tools;
+using Log = ElteNoPublic.Tools.Log;
 using NetDataLib;
 using SapsCommonResources;
-using StartupLib;
+using static Zalrevel.Startup.StartupLib;
 using ObsaVex;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Lleap.Ui.Base.Tools;
@@ -342,13 +342,13 @@ namespace Zalrevel.Startup
                     // Earlier choices get their saved sort order.
                     if (recents.TryGetValue(debriefer.DisplayName, out int sortOrder)) debriefer.SortOrder = sortOrder;
                     if (debriefer.Type == DebriefingType.SimViewServer &&
-                        !LicenseLib.LicenseManager.HasFeature(FeatureEnum.SimView)) {
+                        !LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToSimViewServer)) {
                         debriefer.Comment    = Texts.License_ConnectingToASimViewServer;
                         debriefer.CanConnect = false;
                     }
                     else if (debriefer.Type    == DebriefingType.SessionViewer &&
                              !debriefer.IsLocal &&
-                             !LicenseLib.LicenseManager.HasFeature(FeatureEnum.SessionViewer)) {
+                             !LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToRemoteSessionViewer)) {
                         debriefer.Comment    = Texts.License_ConnectingToARemoteSessionViewer;
                         debriefer.CanConnect = false;
                     }

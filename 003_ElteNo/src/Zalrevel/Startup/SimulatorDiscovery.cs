@@ -31,7 +31,6 @@ using NetDataLib;
 
 using SapsCommonResources;
 
-using LicenseLib;
 
 using ObsaVex;
 using Log = ElteNoPublic.Tools.Log;
@@ -47,7 +46,31 @@ namespace Zalrevel.Startup
             StartSimManBabyLinkBox,
             StartSimPadLinkBox,
             SelectVirtual,
-            StartVirtual
+            StartVirtual,
+            /// <summary>Start the local engine for the simulator (LinkBox engine, or virtual when it has no address).</summary>
+            StartLocalEngine
+        }
+
+        // Licence facts StartupManager reads once at start, for the newer callers.
+        public static bool HasBasicLicense { get; set; }
+        public static bool HasNoLicense { get; set; }
+        public static bool IsPatientMonitorConnectionToLinkboxAllowed { get; set; }
+        public static bool IsConnectionToManikinAllowed { get; set; }
+        public static bool IsConnectionToRemoteVirtualSimulatorAllowed { get; set; }
+
+        /// <summary>
+        /// Waits until the simulator service on the host no longer answers, or the time is up.
+        /// </summary>
+        public static async System.Threading.Tasks.Task WaitForServerToDisappearAsync(string host, bool isConnectedDirectlyToSimPadLinkBox, int timeoutMs)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            IPAddress[] addresses;
+            try { addresses = Dns.GetHostAddresses(host); }
+            catch (SocketException) { return; }
+            while (DateTime.Now < end && addresses.Any(a => NetworkTools.IsPortOpen(a, 15021, 500)))
+            {
+                await System.Threading.Tasks.Task.Delay(500);
+            }
         }
 
         enum VersionDifference
@@ -107,7 +130,7 @@ namespace Zalrevel.Startup
                 SimulatorsChanged();
         }
 
-        Zalrevel.LinkBox.LinkBoxScanner simManBabyDetection = new Zalrevel.LinkBox.LinkBoxScanner();
+        global::LinkBox.LinkBoxScanner simManBabyDetection = new global::LinkBox.LinkBoxScanner();
         string localVersion = "0.0.0.0";  // Local version => server version
         string vS2LinkBoxProtocolVersion = ""; // This is name of the SP-network version for LinkBox to be upgraded
         string vS2LinkBoxSystemVersion = ""; // This is name of the Syste-version for LinkBox to be upgraded
@@ -167,7 +190,7 @@ namespace Zalrevel.Startup
             // The PatientMonitor does not use FAMS and hence it
             // does not need to find SimBaby's
             //
-            if (!StartupLib.IsPatientMonitor)
+            if (!Tools.IsPatientMonitor)
             {
                 // The scanner asks back whether a local LinkBox engine is already running; Stop
                 // clears this callback again.
@@ -198,7 +221,7 @@ namespace Zalrevel.Startup
             // thread.
             Mouse.OverrideCursor = Cursors.Wait;
 
-            if (!StartupLib.IsPatientMonitor)
+            if (!Tools.IsPatientMonitor)
             {
                 this.simManBabyDetection.IsSimManBabyServerRunning = null;
                 this.simManBabyDetection.StopScanning();
@@ -292,7 +315,7 @@ namespace Zalrevel.Startup
                     if (!this.bonjourDetectionOnly)
                     {
                         AddSimMan3GServers();
-                        if (!StartupLib.IsPatientMonitor)
+                        if (!Tools.IsPatientMonitor)
                         {
                             AddSimManBabyServers();
                         }
@@ -476,9 +499,9 @@ namespace Zalrevel.Startup
                         // A major mismatch is reported as a licence problem when the licence is
                         // missing or basic, and as a version problem only with a full licence. In
                         // every case the device cannot connect.
-                        if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                        if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                             simulator.NoLicense = true;
-                        else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                        else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                             simulator.BasicLicense = true;
                         else
                             simulator.VersionDiffersByMajor = true;
@@ -701,7 +724,7 @@ namespace Zalrevel.Startup
             {
                 simulator.SimPadLinkBoxClient = cid;
 
-                if (StartupLib.IsInstructorApplication)
+                if (Tools.IsInstructorApplication)
                 {
                     // No need for connecting to list from SP-CL if in SapsOne - LinkBox can't give any data today
                     //
@@ -710,7 +733,7 @@ namespace Zalrevel.Startup
 
                     simulator.CanConnect = false;
                 }
-                else if(StartupLib.IsPatientMonitor && pmid == ".") // Not yet used by other PM
+                else if(Tools.IsPatientMonitor && pmid == ".") // Not yet used by other PM
                 {
                     // This may change in the future depending on how LinkBox handles multiple connections. 
                     // ATTENTION The PatientMonitor cannot use ExternalTrigger and SetVSReady currently as
@@ -777,9 +800,9 @@ namespace Zalrevel.Startup
 
                 if (versiondiffers == VersionDifference.Major)
                 {
-                    if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                    if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                         simulator.NoLicense = true;
-                    else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                    else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                         simulator.BasicLicense = true;
                     else
                         simulator.VersionDiffersByMajor = true;
@@ -795,7 +818,7 @@ namespace Zalrevel.Startup
 
                 // Check for specific version of LinkBox being upgraded
                 //
-                if (StartupLib.IsPatientMonitor && !simulator.SimMonitorServiceRunning)
+                if (Tools.IsPatientMonitor && !simulator.SimMonitorServiceRunning)
                 {
                     simulator.CanConnect = false; // Not connectable if linkbox is not open for Simmonitor connection!
                     // just ignore message.
@@ -815,9 +838,9 @@ namespace Zalrevel.Startup
                         // stays connectable.
                         if (protocolVersion != "Debug Version" && new Version(protocolVersion) < new Version(vS2LinkBoxSystemVersion)) // Disregard debug version
                         {
-                            if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                            if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                                 simulator.NoLicense = true;
-                            else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                            else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                                 simulator.BasicLicense = true;
                             else
                                 simulator.VersionDiffersByMajor = true;
@@ -851,7 +874,7 @@ namespace Zalrevel.Startup
                 // Note that the typename used should always be SimPadLinkBox otherwise we need to
                 // change the user interface to not just display the manikinname
                 //
-                if (StartupLib.IsInstructorApplication)
+                if (Tools.IsInstructorApplication)
                 {
                     if (simulator.ManikinType == ManikinNameEnum.PatientMonitor)
                     {
@@ -859,7 +882,7 @@ namespace Zalrevel.Startup
                     }
                 }
 
-                if (StartupLib.IsPatientMonitor)
+                if (Tools.IsPatientMonitor)
                 {
                     if (simulator.ManikinType == ManikinNameEnum.SimManT ||
                         simulator.ManikinType == ManikinNameEnum.SimManBaby ||
@@ -873,7 +896,7 @@ namespace Zalrevel.Startup
 
                 // Only the listed LinkBox manikin types appear in the instructor list; the patient
                 // monitor shows every LinkBox.
-                if (StartupLib.IsPatientMonitor ||
+                if (Tools.IsPatientMonitor ||
                     simulator.ManikinType == ManikinNameEnum.PatientMonitor ||  // Only for PatientMonitor
                     simulator.ManikinType == ManikinNameEnum.SIM_NEW_B_ADV ||
                     simulator.ManikinType == ManikinNameEnum.VS2_SimJunior ||
@@ -991,9 +1014,9 @@ namespace Zalrevel.Startup
 
                 if (versiondiffers == VersionDifference.Major)
                 {
-                    if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                    if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                         simulator.NoLicense = true;
-                    else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                    else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                         simulator.BasicLicense = true;
                     else
                         simulator.VersionDiffersByMajor = true;
@@ -1242,13 +1265,13 @@ namespace Zalrevel.Startup
 
             // Check specific situations
             //
-            if (StartupLib.IsPatientMonitor)
+            if (Tools.IsPatientMonitor)
             {
                 // A patient monitor connected to a SimPad LinkBox only needs the PatientMonitor
                 // feature, and the checks below are skipped.
                 if (simulator.IsConnectedDirectlyToSimPadLinkBox)
                 {
-                    if (!LicenseManager.HasFeature(FeatureEnum.PatientMonitor))
+                    if (!LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectPatientMonitorToSession))
                     {
                         simulator.NoLicense = true;
                         message = Resources.License_ConnectingToASimPadLinkBox;
@@ -1263,14 +1286,14 @@ namespace Zalrevel.Startup
 
             // A real device needs the TrainingOnHeart feature. With a licence type other than none
             // or basic, message stays null and a null note is put first.
-            if (!LicenseManager.HasFeature(FeatureEnum.TrainingOnHeart) && !simulator.IsVirtual && !StartupLib.IsPatientMonitor)
+            if (!LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToManikin) && !simulator.IsVirtual && !Tools.IsPatientMonitor)
             {
-                if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                 {
                     message = Resources.License_ConnectingToAPatientSimulator;
                     simulator.NoLicense = true;
                 }
-                else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                 {
                     message = Resources.License_ConnectingBasicLicense;
                     simulator.BasicLicense = true;
@@ -1282,14 +1305,14 @@ namespace Zalrevel.Startup
 
             // A remote engine needs the NetworkTraining feature, and the engine on this computer
             // does not.
-            if (!LicenseManager.HasFeature(FeatureEnum.NetworkTraining) && !simulator.IsLocalSimEngine && !StartupLib.IsPatientMonitor)
+            if (!LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToRemoteVirtualSimulationEngine) && !simulator.IsLocalSimEngine && !Tools.IsPatientMonitor)
             {
-                if (LicenseManager.LicenseType == LicenseType.NoLicense)
+                if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
                 {
                     message = Resources.License_ConnectingToARemoteSimulationEngine;
                     simulator.NoLicense = true;
                 }
-                else if (LicenseManager.LicenseType == LicenseType.BasicLicense)
+                else if (LicenseLib.LicenseManager.LicenseType == LicenseType.BasicIA)
                 {
                     message = Resources.License_ConnectingBasicLicense;
                     simulator.BasicLicense = true;
@@ -1363,7 +1386,7 @@ namespace Zalrevel.Startup
                 case ManikinNameEnum.SIM_NEW_B:
                 case ManikinNameEnum.SIM_NEW_B_ADV:
                 case ManikinNameEnum.VS2_SimJunior:
-                    if (StartupLib.IsInstructorApplication && simulator.IsSimPadLinkBox)
+                    if (Tools.IsInstructorApplication && simulator.IsSimPadLinkBox)
                     {
                         return StartActionEnum.StartSimPadLinkBox;
                     }
@@ -1414,6 +1437,9 @@ namespace Zalrevel.Startup
                     StartVirtualSimulationEngine((ManikinNameEnum)simulator.ManikinType);
                     localSimulator = GetLocalSimulator();
                     break;
+                case StartActionEnum.StartLocalEngine:
+                    StartActionEnum action = GetStartAction(simulator);
+                    return StartManikin(simulator, action == StartActionEnum.SelectVirtual || action == StartActionEnum.AlreadyStarted ? StartActionEnum.StartVirtual : action);
                 case StartActionEnum.AlreadyStarted:
                     // Do nothing, client should connect to given manikin
                     break;
@@ -1628,7 +1654,7 @@ namespace Zalrevel.Startup
         /// </returns>
         internal static Simulator CheckIfSwitchLinkboxSeForPM(Simulator currentSim)
         {
-            if (!StartupLib.IsPatientMonitor) 
+            if (!Tools.IsPatientMonitor) 
                 return currentSim;
 
             // Uses a separate, short-lived Bonjour-only discovery. It waits one second for
