@@ -198,5 +198,19 @@ namespace ElteNo.Tests
             Assert.True(ProcessUntil(() => (infusion = simulator.Host.Service.getActiveInfusions().FirstOrDefault(i => i.indexKey == 7)) != null));
             dialog.Dispose();
         }
+        [Fact]
+        public void EyeSettingsChangedOnTheSimulatorShowInTheAutoModeEyePane()
+        {
+            AutoModeEyeControl pane = new AutoModeEyeControl(parent) { Name = "AutoModeEyes" };
+            pane.SetupParameters();
+            SimulatorService.EyeService eyes = new SimulatorService.EyeService(null);
+
+            eyes.SetBlinkingFrequency(SimulatorService.EyeService.BlinkingFrequency.FastEyeBlinking);
+            eyes.SetLidStatus(Zalrevel.ScenarioFileLib.Enumerations.EyelidStatusEnumToString(Zalrevel.ScenarioFileLib.Enumerations.EyelidStatusEnum.RIGHT_OPEN_LEFT_CLOSED));
+
+            Assert.True(ProcessUntil(() => Find<Label>(pane, "blinkingStatusLabel").Text == "FastEyeBlinking"));
+            Assert.True(ProcessUntil(() => Find<Label>(pane, "eyesStatusLabel").Text == "R open, L closed"));
+            pane.Dispose();
+        }
     }
 }
