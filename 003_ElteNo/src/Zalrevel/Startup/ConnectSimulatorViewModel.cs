@@ -19,6 +19,7 @@ namespace Zalrevel.Startup
     using ElteNoPublic;
     using ElteNoPublic.Tools;
     using Log = ElteNoPublic.Tools.Log;
+    using ManikinNameEnum = Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnum;
     using Zalrevel.Startup;
     using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
     using Lleap.Ui.Base.Helpers;

@@ -169,7 +169,10 @@ namespace Zalrevel.Startup
         }
 
         SimulatorDiscovery.StartActionEnum startAction;
-        public SimulatorDiscovery.StartActionEnum StartAction => startAction;
+        public SimulatorDiscovery.StartActionEnum StartAction { get => startAction; set => startAction = value; }
+
+        /// <summary>Told of the simulator the user went on with.</summary>
+        public Action<Simulator> SimulatorSelectedEvent { get; set; }
 
         /// <summary>
         /// A simulator was selected in the UI and the user wished to continue.
@@ -215,6 +218,7 @@ namespace Zalrevel.Startup
             // options.
             IsAdvancedOptions = false;
 
+            SimulatorSelectedEvent?.Invoke(selectedSimulator);
             Next();
         }
 

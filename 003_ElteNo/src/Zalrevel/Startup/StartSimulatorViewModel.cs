@@ -36,8 +36,8 @@ namespace Zalrevel.Startup
 
         public override void Start(CancellationToken cancellationToken)
         {
-            simulatorSelected?.Invoke(Simulator);
             Simulator = simulatorDiscovery.StartManikin(Simulator, startAction) ?? Simulator;
+            simulatorSelected?.Invoke(Simulator);
             simulatorStarted?.Invoke(Simulator);
             ForceNext = true;
         }

@@ -11,6 +11,7 @@ using Zalrevel.Startup;
 using LLEAP.ScenarioCloud;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using Newtonsoft.Json;
+using ManikinNameEnum = Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnum;
 
 namespace Zalrevel.Startup
 {
