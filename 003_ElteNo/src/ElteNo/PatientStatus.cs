@@ -4,17 +4,16 @@ using System.Windows.Forms;
 using NetParamLibCS;
 using NetClientLib;
 using System.Collections.Generic;
-using ElteNoPublic.Controls.ViewsControls;
 
 using SapsCommonResources;
+
+using Translator = SapsCommonResources.Translator;
 using ObsaVex;
-using ObsaVex.Common;
-using ObsaVex.PhysiologyControl;
 
 namespace ElteNo {
     public partial class PatientStatus : Lleap.Ui.Base.Bases.UserControls.LleapBaseWinFormsUserControl
     {
-        public static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
+        public static string ParameterListName = "CL";
 
         private ParameterVariableDouble gcs;
         private ParameterVariableInteger gcsEyeResponse;
