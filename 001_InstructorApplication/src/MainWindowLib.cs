@@ -1,4 +1,4 @@
-using Zalrevel.ManikinCapabilitiesHelperCsNet;
+using Zalrevel.ManikinCapabilitiesHelper;
 using Zalrevel.Startup;
 using ElteNoWPF.Support;
 using ObsaVex;

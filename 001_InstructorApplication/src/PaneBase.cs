@@ -1,4 +1,4 @@
-using Zalrevel.ManikinCapabilitiesHelperCsNet;
+using Zalrevel.ManikinCapabilitiesHelper;
 using ElteNoWPF;
 using ObsaVex;
 using System;

@@ -1,4 +1,4 @@
-using Zalrevel.ManikinCapabilitiesHelperCsNet;
+using Zalrevel.ManikinCapabilitiesHelper;
 using ObsaVex;
 using NetClientLib;
 using NetParamLibCS;
@@ -18,23 +18,23 @@ namespace InstructorApplication
         /// </summary>
         internal static void Assign(out ParameterDocEventBool parameter, string name, Action action)
         {
-            parameter = ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.DocEventBool, SendBehavior.WhenStarted) as ParameterDocEventBool;
+            parameter = (ParameterDocEventBool)ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.DocEventBool, SendBehavior.WhenStarted);
             parameter.AddValueListener((object o, PropertyChangedEventArgs p) => { action(); });
             action();
         }
         internal static void Assign(out ParameterVariableInteger parameter, string name, Action action)
         {
-            parameter = ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.VarInt, SendBehavior.WhenStarted) as ParameterVariableInteger;
+            parameter = (ParameterVariableInteger)ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.VarInt, SendBehavior.WhenStarted);
             parameter.AddValueListener((object o, PropertyChangedEventArgs p) => { action(); });
             action();
         }
         /// <summary>
         /// Requests ParameterType.DocEventBool whatever T is; if the created parameter is not a
-        /// ParameterDocValue&lt;T&gt; the cast yields null and AddValueListener throws.
+        /// ParameterDocValue&lt;T&gt; the cast throws.
         /// </summary>
         internal static void Assign<T>(out ParameterDocValue<T> parameter, string name, Action action) where T : IComparable<T>
         {
-            parameter = ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.DocEventBool, SendBehavior.WhenStarted) as ParameterDocValue<T>;
+            parameter = (ParameterDocValue<T>)ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.DocEventBool, SendBehavior.WhenStarted);
             parameter.AddValueListener((object o, PropertyChangedEventArgs p) => { action(); });
             action();
         }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Zalrevel.MfcPatientMonitor;
 using NetClientLib;
 using NetParamLibCS;
-using Zalrevel.ScenarioFileLib.Enumerations;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using Zalrevel.ManikinCapabilitiesHelper;
 using ObsaVex;
 
