@@ -1,5 +1,5 @@
-// Stand-in for NetDataLib (outside library): a client as registered at the simulator server,
-// with a new unique id per instance.
+// Stand-in for NetDataLib (outside library): a client as registered at the simulator server, with
+// a new unique id per instance, and what a voice station knows of a peer.
 using System;
 
 namespace NetDataLib
@@ -9,10 +9,19 @@ namespace NetDataLib
     {
         private string mClientId;
         private ClientType mClientType;
+        public ConnectionStatus connectionStatus;
+        public string ipAddress;
+        public SoundData clientSoundInfo;
+        public bool isLinkBox;
+        public long timeForLastAlivePacket;
 
-        public ClientInfo(ClientType aClientType)
+        public ClientInfo()
         {
             mClientId = Guid.NewGuid().ToString();
+        }
+
+        public ClientInfo(ClientType aClientType) : this()
+        {
             mClientType = aClientType;
         }
 
