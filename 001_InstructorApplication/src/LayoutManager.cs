@@ -168,7 +168,7 @@ namespace InstructorApplication
 
         /// <summary>
         /// Runs synchronously on the UI thread because remote commands may arrive on other threads.
-        /// On, Off and Toggle only act when the state would change, while ForceOn and ForceOff
+        /// TRUE, FALSE and TOGGLE only act when the state would change, while FORCETRUE and FORCEFALSE
         /// always set it. Only anchorables can be hidden.
         /// </summary>
         public void SetPaneProperties(string aWindowId, SetWindowPropertyEnum aVisible, SetWindowPropertyEnum aFloating, SetWindowPropertyEnum aActive, SetWindowPropertyEnum aEnabled, SetWindowPropertyEnum aSelected)
@@ -194,41 +194,41 @@ namespace InstructorApplication
                             LayoutAnchorable lLayoutAnchorable = lLayoutContent as LayoutAnchorable;
                             switch (aVisible)
                             {
-                                case SetWindowPropertyEnum.Toggle: lLayoutAnchorable.IsVisible = !lLayoutAnchorable.IsVisible; break;
-                                case SetWindowPropertyEnum.Off: if (lLayoutAnchorable.IsVisible == true) lLayoutAnchorable.IsVisible = false; break;
-                                case SetWindowPropertyEnum.On: if (lLayoutAnchorable.IsVisible == false) lLayoutAnchorable.IsVisible = true; break;
-                                case SetWindowPropertyEnum.ForceOff: lLayoutAnchorable.IsVisible = false; break;
-                                case SetWindowPropertyEnum.ForceOn: lLayoutAnchorable.IsVisible = true; break;
-                                case SetWindowPropertyEnum.LeaveUnChanged: break;
+                                case SetWindowPropertyEnum.TOGGLE: lLayoutAnchorable.IsVisible = !lLayoutAnchorable.IsVisible; break;
+                                case SetWindowPropertyEnum.FALSE: if (lLayoutAnchorable.IsVisible == true) lLayoutAnchorable.IsVisible = false; break;
+                                case SetWindowPropertyEnum.TRUE: if (lLayoutAnchorable.IsVisible == false) lLayoutAnchorable.IsVisible = true; break;
+                                case SetWindowPropertyEnum.FORCEFALSE: lLayoutAnchorable.IsVisible = false; break;
+                                case SetWindowPropertyEnum.FORCETRUE: lLayoutAnchorable.IsVisible = true; break;
+                                case SetWindowPropertyEnum.IGNORE: break;
                             }
                         }
 
                         switch (aFloating)
                         {
-                            case SetWindowPropertyEnum.Off: if (lLayoutContent.IsFloating == true) lLayoutContent.Dock(); break;
-                            case SetWindowPropertyEnum.On: if (lLayoutContent.IsFloating == false) lLayoutContent.Float(); break;
-                            case SetWindowPropertyEnum.ForceOff: lLayoutContent.Dock(); break;
-                            case SetWindowPropertyEnum.ForceOn: lLayoutContent.Float(); break;
-                            case SetWindowPropertyEnum.Toggle: if (lLayoutContent.IsFloating == true) lLayoutContent.Dock(); else lLayoutContent.Float(); break;
-                            case SetWindowPropertyEnum.LeaveUnChanged: break;
+                            case SetWindowPropertyEnum.FALSE: if (lLayoutContent.IsFloating == true) lLayoutContent.Dock(); break;
+                            case SetWindowPropertyEnum.TRUE: if (lLayoutContent.IsFloating == false) lLayoutContent.Float(); break;
+                            case SetWindowPropertyEnum.FORCEFALSE: lLayoutContent.Dock(); break;
+                            case SetWindowPropertyEnum.FORCETRUE: lLayoutContent.Float(); break;
+                            case SetWindowPropertyEnum.TOGGLE: if (lLayoutContent.IsFloating == true) lLayoutContent.Dock(); else lLayoutContent.Float(); break;
+                            case SetWindowPropertyEnum.IGNORE: break;
                         }
                         switch (aActive)
                         {
-                            case SetWindowPropertyEnum.Off: if (lLayoutContent.IsActive == true) lLayoutContent.IsActive = false; break;
-                            case SetWindowPropertyEnum.On: if (lLayoutContent.IsActive == false) lLayoutContent.IsActive = true; break;
-                            case SetWindowPropertyEnum.ForceOff: lLayoutContent.IsActive = false; break;
-                            case SetWindowPropertyEnum.ForceOn: lLayoutContent.IsActive = true; break;
-                            case SetWindowPropertyEnum.Toggle: lLayoutContent.IsActive = !lLayoutContent.IsActive; break;
-                            case SetWindowPropertyEnum.LeaveUnChanged: break;
+                            case SetWindowPropertyEnum.FALSE: if (lLayoutContent.IsActive == true) lLayoutContent.IsActive = false; break;
+                            case SetWindowPropertyEnum.TRUE: if (lLayoutContent.IsActive == false) lLayoutContent.IsActive = true; break;
+                            case SetWindowPropertyEnum.FORCEFALSE: lLayoutContent.IsActive = false; break;
+                            case SetWindowPropertyEnum.FORCETRUE: lLayoutContent.IsActive = true; break;
+                            case SetWindowPropertyEnum.TOGGLE: lLayoutContent.IsActive = !lLayoutContent.IsActive; break;
+                            case SetWindowPropertyEnum.IGNORE: break;
                         }
                         switch (aSelected)
                         {
-                            case SetWindowPropertyEnum.Off: if (lLayoutContent.IsSelected == true) lLayoutContent.IsSelected = false; break;
-                            case SetWindowPropertyEnum.On: if (lLayoutContent.IsSelected == false) lLayoutContent.IsSelected = true; break;
-                            case SetWindowPropertyEnum.ForceOff: lLayoutContent.IsSelected = false; break;
-                            case SetWindowPropertyEnum.ForceOn: lLayoutContent.IsSelected = true; break;
-                            case SetWindowPropertyEnum.Toggle: lLayoutContent.IsSelected = !lLayoutContent.IsSelected; break;
-                            case SetWindowPropertyEnum.LeaveUnChanged: break;
+                            case SetWindowPropertyEnum.FALSE: if (lLayoutContent.IsSelected == true) lLayoutContent.IsSelected = false; break;
+                            case SetWindowPropertyEnum.TRUE: if (lLayoutContent.IsSelected == false) lLayoutContent.IsSelected = true; break;
+                            case SetWindowPropertyEnum.FORCEFALSE: lLayoutContent.IsSelected = false; break;
+                            case SetWindowPropertyEnum.FORCETRUE: lLayoutContent.IsSelected = true; break;
+                            case SetWindowPropertyEnum.TOGGLE: lLayoutContent.IsSelected = !lLayoutContent.IsSelected; break;
+                            case SetWindowPropertyEnum.IGNORE: break;
                         }
                         Global.MainWindowLib.AllowLayout = original;
                     }

@@ -1990,7 +1990,7 @@ namespace InstructorApplication
 
         void HandleEvent(EventEnum ev)
         {
-            Zalrevel.Startup.Log.Info("Event triggered: {0}", ev);
+            ElteNoPublic.Tools.Log.Info("Event triggered: {0}", ev);
 
             if (ev == EventEnum.StartNewSession)
             {
@@ -2291,7 +2291,7 @@ namespace InstructorApplication
 
         static void LaunchLocalDebriefingSystem()
         {
-            Zalrevel.Startup.Log.Info("Launch local debriefing system");
+            ElteNoPublic.Tools.Log.Info("Launch local debriefing system");
             bool ok = false;
             // Up to 5 attempts, 1 second apart, to register this host as the debriefing system.
             for (int i = 0; i < 5; i++)
@@ -2303,7 +2303,7 @@ namespace InstructorApplication
             }
             if (ok)
             {
-                Zalrevel.Startup.Log.Info("Launch local debriefing system succeeded: {0}", System.Net.Dns.GetHostName());
+                ElteNoPublic.Tools.Log.Info("Launch local debriefing system succeeded: {0}", System.Net.Dns.GetHostName());
                 // Buffered data is flushed to the new debriefing system before the debrief viewer
                 // is requested.
                 NetClientLib.NetClientManager.sGet().processBufferedData();
@@ -2311,7 +2311,7 @@ namespace InstructorApplication
             }
             else
             {
-                Zalrevel.Startup.Log.Info("Launch local debriefing system failed: {0}", System.Net.Dns.GetHostName());
+                ElteNoPublic.Tools.Log.Info("Launch local debriefing system failed: {0}", System.Net.Dns.GetHostName());
                 System.Windows.Forms.MessageBox.Show(null, InstructorApplication.Properties.Resources.LocalDebriefingSystemCannotBeLaunched);
             }
         }

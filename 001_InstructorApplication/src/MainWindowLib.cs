@@ -1,6 +1,5 @@
 using Zalrevel.ManikinCapabilitiesHelper;
 using Zalrevel.Startup;
-using ElteNoWPF.Support;
 using ObsaVex;
 using NetDataLib;
 using NetParamLibCS;
@@ -35,7 +34,7 @@ namespace InstructorApplication
 
         public MainWindowLib()
         {
-            Messenger.Subscribe(HandleEvents);
+            Messenger.Subscribe<EventEnum>(HandleEvents);
         }
 
         void HandleEvents(EventEnum ev)

@@ -331,7 +331,7 @@ namespace InstructorApplication
             }
             catch (Exception e)
             {
-                Zalrevel.Startup.Log.Error(e, String.Format("Unable to load image named: {0}", name));
+                ElteNoPublic.Tools.Log.Error(e, String.Format("Unable to load image named: {0}", name));
                 return null;
             }
         }

@@ -17,6 +17,8 @@ using NetCommonLib;
 using NetDataLib;
 using NetParamLibCS;
 using SapsCommonResources;
+using Log = ElteNoPublic.Tools.Log;
+using Translator = SapsCommonResources.Translator;
 
 namespace InstructorApplication
 {

@@ -1,5 +1,5 @@
 using Zalrevel.Startup;
-using ElteNoWPF.Support;
+using Log = ElteNoPublic.Tools.Log;
 using ObsaVex;
 using System;
 using System.IO;

@@ -1,3 +1,7 @@
+using System.Reflection;
 using System.Runtime.CompilerServices;
 
+[assembly: AssemblyTitle("Instructor Application")]
+[assembly: AssemblyProduct("Instructor Application")]
+[assembly: AssemblyVersion("1.0.0.0")]
 [assembly: InternalsVisibleTo("InstructorApplication.Tests")]
