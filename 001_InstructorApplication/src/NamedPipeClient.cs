@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Pipes;
 using System.Runtime.InteropServices;
 using System.Text;
 using Microsoft.Win32.SafeHandles;
@@ -19,11 +20,12 @@ namespace InstructorApplication
         public const UInt32 FILE_FLAG_OVERLAPPED = 0x40000000;
 
         private const int BUFFER_SIZE = 65536;
+        private const string PipePrefix = @"\\.\pipe\";
 
         private class AsyncReadInfo
         {
             public byte[] _readBuffer { get; set; }
-            public FileStream _fstream { get; set; }
+            public Stream _fstream { get; set; }
         }
 
         /// <summary>
@@ -62,8 +64,7 @@ namespace InstructorApplication
             uint dwFlagsAndAttributes,
             IntPtr hTemplate);
 
-        private FileStream _stream;
-        private SafeFileHandle _pipeHandle;
+        private NamedPipeClientStream _stream;
         private String _pipeName;
         private bool _connected;
         private bool _running;
@@ -89,7 +90,7 @@ namespace InstructorApplication
         public NamedPipeClient(String pipeName)
         {
             // "vcaLivePipe" becomes \\.\pipe\vcaLivePipe, a pipe on the local machine.
-            _pipeName = @"\\.\pipe\" + pipeName;
+            _pipeName = PipePrefix + pipeName;
         }
 
         /// <summary>
@@ -97,24 +98,17 @@ namespace InstructorApplication
         /// </summary>
         public bool Start()
         {
-            // OPEN_EXISTING means the server must already have created the pipe, and share mode 0
-            // opens it exclusively. The overlapped flag matches the asynchronous FileStream below.
-            _pipeHandle = CreateFile(
-                _pipeName,
-                GENERIC_READ | GENERIC_WRITE,
-                0,
-                IntPtr.Zero,
-                OPEN_EXISTING,
-                FILE_FLAG_OVERLAPPED,
-                IntPtr.Zero);
-
-            // A missing server or a busy pipe gives an invalid handle and a false result.
-            if (_pipeHandle.IsInvalid) {
+            // The server must already have created the pipe. A missing server or a busy pipe gives
+            // a false result. The .NET pipe stream opens the same pipe as CreateFile with
+            // OPEN_EXISTING and the overlapped flag, and also runs where kernel32 does not (Mono).
+            _stream = new NamedPipeClientStream(".", _pipeName.Substring(PipePrefix.Length), PipeDirection.InOut, PipeOptions.Asynchronous);
+            try {
+                _stream.Connect(0);
+            } catch (Exception e) when (e is TimeoutException || e is IOException) {
                 return false;
             }
 
             _connected = true;
-            _stream = new FileStream(_pipeHandle, FileAccess.ReadWrite, BUFFER_SIZE, true);
 
             try {
                 // The two extra bytes hold a UTF-16 terminator after a full BUFFER_SIZE read.
@@ -137,7 +131,7 @@ namespace InstructorApplication
         public void Stop()
         {
             _running = false;
-            _pipeHandle.Close();
+            _stream.Close();
         }
         
         private void ReadDone(IAsyncResult ar)
@@ -152,6 +146,10 @@ namespace InstructorApplication
             catch (IOException)
             {
                 // The other end was closed
+            }
+            catch (ObjectDisposedException)
+            {
+                // Stopped on this side
             }
 
             // Reading stops here because no further read is queued.

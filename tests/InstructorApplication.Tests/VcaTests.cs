@@ -1,4 +1,11 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace InstructorApplication.Tests
@@ -22,6 +29,77 @@ namespace InstructorApplication.Tests
             Assert.Equal("station1", list[0].Parameters["Host"]);
             Assert.Equal("127.0.0.1", list[0].Parameters["IP"]);
             Assert.Empty(list[1].Parameters);
+        }
+
+        /// <summary>
+        /// The voice program stand-in serves vcaLivePipe; the client sets it up as the instructor's
+        /// station, opens the microphone to the manikin's speaker and shuts it down.
+        /// </summary>
+        [Fact]
+        public void VcaClientDrivesTheVoiceProgram()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ia-vca-" + Guid.NewGuid().ToString("N"));
+            string registry = Path.Combine(dir, "LocalMachine", "software", "zalrevel", "voiceconferenceapplication");
+            Directory.CreateDirectory(registry);
+            File.WriteAllText(Path.Combine(registry, "values.xml"), "<values>\n" + string.Concat(
+                new[] { "TcpPort", "PeerTcpPort", "AudioUdpPort", "PeerAudioUdpPort", "LinkBoxAudioUdpPort" }
+                .Select(name => "<value name=\"" + name + "\"\ntype=\"string\">" + FreePort() + "</value>\n")) + "</values>\n");
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VoiceConferenceApplication.exe") + "\" LivePipe=vcaLivePipe Bonjour=off")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = dir
+            };
+            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = dir;
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = dir;
+            start.EnvironmentVariables["VCA_PLAYBACK_WAV"] = Path.Combine(dir, "out.wav");
+            var voice = Process.Start(start);
+            try
+            {
+                string line;
+                while ((line = voice.StandardOutput.ReadLine()) != null && !line.Contains("ready"))
+                {
+                }
+                Assert.NotNull(line);
+                Task.Run(() => voice.StandardOutput.ReadToEnd());
+
+                // As VcaLib joins a running voice program: up to ten tries, a second apart.
+                VcaClient client = null;
+                for (int i = 0; i < 10 && (client == null || !client.IsOnline); i++)
+                {
+                    if (client != null)
+                        Thread.Sleep(1000);
+                    client = new VcaClient();
+                }
+                Assert.True(client.IsOnline);
+                var errors = new System.Collections.Generic.List<string>();
+                client.LinkError += errors.Add;
+                var micOpen = new ManualResetEvent(false);
+                client.MicOpenStatusCallback += open => { if (open) micOpen.Set(); };
+
+                Assert.True(client.SetupAsIA(Dns.GetHostName(), "127.0.0.1"));
+                Assert.True(client.OpenMicToSpeaker(true));
+                Assert.True(micOpen.WaitOne(5000));
+                Assert.Empty(errors);
+                // The voice program ends and closes its end of the pipe.
+                Assert.True(client.Shutdown());
+                Assert.True(voice.WaitForExit(10000));
+            }
+            finally
+            {
+                if (!voice.HasExited)
+                    voice.Kill();
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
     }
 }
