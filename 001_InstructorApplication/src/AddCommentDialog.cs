@@ -20,7 +20,7 @@ namespace InstructorApplication
 
             commentControl1.PaintBevel = false;
             commentControl1.PaintGradient = false;
-            commentControl1.DisplayStyle = ElteNo.GenericUserControl.DisplayStyleEnum.Panel;
+            commentControl1.DisplayStyle = ElteNo.GenericUserControl.DisplayStyleEnum.NoHeaderStyle;
             commentControl1.BackColor = System.Drawing.Color.White;
             commentControl1.AllowCloseAfterPost = true;
             commentControl1.OnClose += OnClose;
@@ -98,7 +98,7 @@ namespace InstructorApplication
             this.commentControl1.BaseColor = System.Drawing.Color.Transparent;
             this.commentControl1.CornerRadius = 6;
             this.commentControl1.DisplayName = null;
-            this.commentControl1.DisplayStyle = ElteNo.GenericUserControl.DisplayStyleEnum.Panel;
+            this.commentControl1.DisplayStyle = ElteNo.GenericUserControl.DisplayStyleEnum.NoHeaderStyle;
             this.commentControl1.ForeColor = System.Drawing.SystemColors.ControlText;
             this.commentControl1.GradientColorEnd = System.Drawing.Color.Empty;
             this.commentControl1.GradientColorStart = System.Drawing.Color.Empty;

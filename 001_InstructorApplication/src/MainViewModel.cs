@@ -19,6 +19,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Media;
+using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 
 namespace InstructorApplication
 {
@@ -128,10 +129,10 @@ namespace InstructorApplication
 
             ObsaVex.Util.MainForm = parentForm;
 
-            clientWarningList = new ElteNo.ClientWarningListForm(parentForm);
+            clientWarningList = new ElteNo.ClientWarningListForm(parentForm, LleapEventHubHandlerService.Instance());
             clientWarningList.Init();
 
-            clientWarningDlg = new ElteNo.DisplayClientWarning(parentForm);
+            clientWarningDlg = new ElteNo.DisplayClientWarning(parentForm, LleapEventHubHandlerService.Instance());
             clientWarningDlg.Init();
 
             try
@@ -326,13 +327,13 @@ namespace InstructorApplication
             sessionReadyForStart.AddEventListener(OnSessionReady);
 
             // BloodCounter stuff
-            accBloodLossDoc = pm.createServerMirrorParameter(ParameterListName, "accumulatedBloodVolume", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange) as ParameterDocValue<int>;
-            resetBloodVolume = pm.createServerMirrorParameter(ParameterListName, "resetBloodVolume", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange) as ParameterDocEvent;
-            accumulatedBloodVolumeInitialized = pm.createServerMirrorParameter(ParameterListName, "accumulatedBloodVolumeInitialized", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange) as ParameterDocValue<bool>;
+            accBloodLossDoc = (ParameterDocValue<int>)pm.createServerMirrorParameter(ParameterListName, "accumulatedBloodVolume", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
+            resetBloodVolume = (ParameterDocEvent)pm.createServerMirrorParameter(ParameterListName, "resetBloodVolume", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
+            accumulatedBloodVolumeInitialized = (ParameterDocValue<bool>)pm.createServerMirrorParameter(ParameterListName, "accumulatedBloodVolumeInitialized", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
 
             // A variable (non-shared) parameter. OnSessionReady reads it as 0 to detect a session
             // that has not yet run.
-            centiSeconds = pm.createServerMirrorParameter(ParameterListName, "centiSeconds", NetParamLibCS.ParameterType.Variable, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange) as ParameterVariableInteger;
+            centiSeconds = (ParameterVariableInteger)pm.createServerMirrorParameter(ParameterListName, "centiSeconds", NetParamLibCS.ParameterType.Variable, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
 
             patientGender = (ParameterDocValue<string>)pm.createServerMirrorParameter(ParameterListName, "patientSex", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
             
@@ -1007,7 +1008,7 @@ namespace InstructorApplication
         void OnCalibrateIVFlow()
         {
             if (calDialog == null)
-                calDialog = new ElteNo.FlowMeterCalibrationWizard();
+                calDialog = new ElteNo.FlowMeterCalibrationWizard(LleapEventHubHandlerService.Instance());
             calDialog.InitCalibration();
             calDialog.ShowDialog();
         }
@@ -1015,7 +1016,7 @@ namespace InstructorApplication
         void OnChangeIVFilter()
         {
             if (filterDialog == null)
-                filterDialog = new ElteNo.FlowMeterFilterChange();
+                filterDialog = new ElteNo.FlowMeterFilterChange(LleapEventHubHandlerService.Instance());
             filterDialog.ChangeIVFilter();
         }
 
@@ -1027,7 +1028,7 @@ namespace InstructorApplication
         void CheckIVFilter()
         {
             if (filterDialog == null)
-                filterDialog = new ElteNo.FlowMeterFilterChange();
+                filterDialog = new ElteNo.FlowMeterFilterChange(LleapEventHubHandlerService.Instance());
             filterDialog.CheckIVFilter();
         }
 
@@ -1041,7 +1042,7 @@ namespace InstructorApplication
                 return;
             }
             if (statsDialog == null)
-                statsDialog = new ElteNo.StatisticsDialog();
+                statsDialog = new ElteNo.StatisticsDialog(LleapEventHubHandlerService.Instance());
             statsDialog.Show();//modeless validate button
         }
 
@@ -1061,7 +1062,7 @@ namespace InstructorApplication
         private void OnCalibrateBP()
         {
             if (bpCuffCalDialog == null)
-                bpCuffCalDialog = new ElteNo.BloodPressureCuffCalibrationWizard();
+                bpCuffCalDialog = new ElteNo.BloodPressureCuffCalibrationWizard(LleapEventHubHandlerService.Instance());
             bpCuffCalDialog.InitCalibration();
             bpCuffCalDialog.ShowDialog();
         }
@@ -1069,7 +1070,7 @@ namespace InstructorApplication
         private void OnCalibrateLungValves()
         {
             if (lungCalDialog == null)
-                lungCalDialog = new ElteNo.LungCalibrationDialog();
+                lungCalDialog = new ElteNo.LungCalibrationDialog(LleapEventHubHandlerService.Instance());
             lungCalDialog.InitCalibration();
             lungCalDialog.ShowDialog();
         }
@@ -1234,7 +1235,7 @@ namespace InstructorApplication
                 if (showDialogResult.HasValue && showDialogResult.Value)
                 {
                     dolook = false;
-                    if (result.DialogResult == ElteNo.CustomDialogResult.Button2)
+                    if (result.DialogResult == ElteNo.CustomDialogResult.Button_2_Pressed)
                         dolook = true;
                 }
                 if (dolook)
@@ -1469,7 +1470,7 @@ namespace InstructorApplication
         {
             if (clientWarningDlg == null)
             {
-                clientWarningDlg = new ElteNo.DisplayClientWarning(parentForm);
+                clientWarningDlg = new ElteNo.DisplayClientWarning(parentForm, LleapEventHubHandlerService.Instance());
                 clientWarningDlg.Init();
             }
             if (clientWarningDlg.Visible == true)
@@ -1484,7 +1485,7 @@ namespace InstructorApplication
         private void OnConfigureMessages()
         {
             if (configClientWarningDlg == null)
-                configClientWarningDlg = new ElteNo.ConfigureClientWarning();
+                configClientWarningDlg = new ElteNo.ConfigureClientWarning(LleapEventHubHandlerService.Instance());
             configClientWarningDlg.Init();
             configClientWarningDlg.Show();
         }
@@ -1845,7 +1846,7 @@ namespace InstructorApplication
 
                 NetRpcLib.LogArgument arg = new NetRpcLib.LogArgument();
                 arg.name = "CorrectnessEnum";
-                arg.value = ElteNo.CorrectnessEnum.Judgmental.ToString();
+                arg.value = ElteNo.CorrectnessEnum.UNKNOWN.ToString();
                 args.Add(arg);
 
                 NetClientLib.NetClientManager.sGet().registerSessionBookmark();
@@ -2001,7 +2002,7 @@ namespace InstructorApplication
                 var msgDlg = ElteNo.CustomMessageDialog.Create("restartSession");
                 msgDlg.SetupButtons(InstructorApplication.Properties.Resources.RestartSession_Title, InstructorApplication.Properties.Resources.RestartSession_Text, InstructorApplication.Properties.Resources.RestartSession_Cancel, InstructorApplication.Properties.Resources.RestartSession_Cancel, InstructorApplication.Properties.Resources.RestartSession_Button, InstructorApplication.Properties.Resources.RestartSession_Title, "", "", "");
                 var result = msgDlg.ShowDialog();
-                if (result.HasValue && result.Value && msgDlg.DialogResult == ElteNo.CustomDialogResult.Button2)
+                if (result.HasValue && result.Value && msgDlg.DialogResult == ElteNo.CustomDialogResult.Button_2_Pressed)
                 {
                     if (isPatientCaseMode)
                     {
@@ -2075,7 +2076,7 @@ namespace InstructorApplication
             }
             else if (ev == EventEnum.SimDesigner)
             {
-                ObsaVex.ApplicationExecuter.get().startSimDesigner(ObsaVex.SessionManager.get().GetCurrentScenarioPath());
+                ObsaVex.ApplicationExecuter.get().startSimDesigner(ObsaVex.SessionManager.get().GetCurrentSessionFilePath());
             }
             else if (ev == EventEnum.ActionEditor)
             {
@@ -2151,7 +2152,7 @@ namespace InstructorApplication
             }
             else if (ev == EventEnum.LicenseManager)
             {
-                Zalrevel.Startup.LicenseLib.LicenseManager.OpenLicenseManagerApplication(false);
+                Zalrevel.Startup.LicenseLib.LicenseManager.OpenLicenseManagerApplication(false, false);
             }
             else if (ev == EventEnum.TogglePaused)
             {
@@ -2236,14 +2237,14 @@ namespace InstructorApplication
                 {
                     // Button1 falls back to local debriefing, after killing any local server
                     // already running. Button2 retries. Other results start a new session once.
-                    if (result.DialogResult == ElteNo.CustomDialogResult.Button1)
+                    if (result.DialogResult == ElteNo.CustomDialogResult.Button_1_Pressed)
                     {
                         if (Zalrevel.Startup.StartupLib.IsLocalDebriefing == true)
                             Zalrevel.Startup.Tools.TryKillLocalServer("SimViewer");
                         LaunchLocalDebriefingSystem();
                         debriefEvent.TriggerEvent(null, null);
                     }
-                    else if (result.DialogResult == ElteNo.CustomDialogResult.Button2)
+                    else if (result.DialogResult == ElteNo.CustomDialogResult.Button_2_Pressed)
                     {
                         debriefEvent.TriggerEvent(null, null);
                     }
@@ -2273,7 +2274,7 @@ namespace InstructorApplication
                             // The field is cleared before acting, so a later restore event does
                             // not close a dialog that is already gone.
                             msgDlgLostDebrief = null;
-                            if (buttonPressed == ElteNo.CustomDialogResult.Button1)
+                            if (buttonPressed == ElteNo.CustomDialogResult.Button_1_Pressed)
                             {
                                 if (Zalrevel.Startup.StartupLib.IsLocalDebriefing == true)
                                     Zalrevel.Startup.Tools.TryKillLocalServer("SimViewer");

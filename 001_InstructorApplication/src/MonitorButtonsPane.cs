@@ -16,7 +16,7 @@ namespace InstructorApplication
         /// </summary>
         public MonitorButtonsPane()
         {
-            content = new ElteNo.MonitorButtonsController();
+            content = new ElteNo.MonitorButtonsController(title => { });
             this.ContentId = "MonitorButtons";
         }
 

@@ -109,7 +109,7 @@ namespace InstructorApplication
         {
             control.PaintBevel = false;
             control.PaintGradient = false;
-            control.DisplayStyle = GenericUserControl.DisplayStyleEnum.DOCK_PANE;
+            control.DisplayStyle = GenericUserControl.DisplayStyleEnum.FillStyle;
             return new GenericUserControlPane(control);
         }
 
@@ -135,7 +135,7 @@ namespace InstructorApplication
         {
             panes.Clear();
 
-            warning = new WarningManager(parent);
+            warning = new WarningManager(parent, Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService.Instance());
 
             patientMonitor = new PatientMonitorPane(parent);
             AddBaseControl(patientMonitor, SessionModeEnum.PatientCase | SessionModeEnum.Scenario);

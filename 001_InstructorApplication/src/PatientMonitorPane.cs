@@ -37,12 +37,12 @@ namespace InstructorApplication
         {
             System.Windows.Forms.Form parentForm = content.FindForm();
             // Both events open the same ECG selection dialog; only the boolean argument differs
-            // between cardiac monitor and configure mode.
-            if(ev == ElteNo.heartRhythmController.EventEnum.CardiacMonitor)
+            // between the running and the waiting rhythm.
+            if(ev == ElteNo.heartRhythmController.EventEnum.SetRunningRhythm)
             {
                 content.PM.openSelectECGDialog(true);
             }
-            else if(ev == ElteNo.heartRhythmController.EventEnum.MonitorConfigure)
+            else if(ev == ElteNo.heartRhythmController.EventEnum.SetWaitingRhythm)
             {
                 content.PM.openSelectECGDialog(false);
             }
