@@ -256,7 +256,8 @@ namespace InstructorApplication
 
             // License, startup and configuration checks run in this order. Any failure returns
             // false before the ongoing state is cleared and the warning manager is set up.
-            if (!Zalrevel.Startup.LicenseLib.CheckAndSetSessionLicense())
+            Zalrevel.Startup.LicenseLib.CheckAndSetSessionLicense();
+            if (Zalrevel.Startup.LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.None)
                 return false;
 
             if (!Zalrevel.Startup.StartupLib.Startup(isAfterDebriefing, ignoredDebrief))
@@ -584,7 +585,7 @@ namespace InstructorApplication
                 UpdateApplicationTitle();
                 // Reconnect and restart handlers are registered only after initialisation
                 // succeeds, so a reconnect never runs against half-set-up state.
-                StartupLib.SetReconnectDelegates(ConnectionLost, ConnectionRestored);
+                StartupLib.SetReconnectDelegates(() => { ConnectionLost(); return true; }, ConnectionRestored);
                 StartupLib.SetOnRestartDelegate(OnRestart);
                 StartupLib.StartParameterUpdate();
                 StartupLib.StartConnectionCheck();
@@ -1102,7 +1103,7 @@ namespace InstructorApplication
                 System.Windows.Forms.MessageBox.Show(SapsCommonResources.Translator.gettextTranslate("SessionDiffersText"), SapsCommonResources.Translator.gettextTranslate("SessionDiffersTitle"), MessageBoxButtons.OK);
                 NetDataLib.ClientWarningManager.get().addDataToLocalLog(SapsCommonResources.Translator.gettextTranslate("SessionDiffersText"));
                 RaiseRequestClose(false);
-                return Zalrevel.Startup.ConnectionRestoredResult.StopReconnect;
+                return Zalrevel.Startup.ConnectionRestoredResult.Fail;
             }
             try
             {
@@ -1111,7 +1112,7 @@ namespace InstructorApplication
                 UpdateExecutionMode(UpdateExecutionModeReasonEnum.Reconnect);
                 StartupLib.StartParameterUpdate();
                 StartupLib.StartConnectionCheck();
-                return Zalrevel.Startup.ConnectionRestoredResult.Success;
+                return Zalrevel.Startup.ConnectionRestoredResult.Accept;
             }
             catch (Exception ex)
             {

@@ -137,7 +137,7 @@ namespace InstructorApplication
             Application.Current.Dispatcher.BeginInvoke((System.Action)(() =>
             {
                 if (enable)
-                    StartupLib.ShowInProgress();
+                    StartupLib.ShowInProgress(StartupLib.ProgramName);
                 else
                     StartupLib.CloseInProgress();
             }));
