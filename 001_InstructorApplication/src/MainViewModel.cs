@@ -1305,7 +1305,7 @@ namespace InstructorApplication
         {
             // Sessions auto-connected locally are left running. Neither pause nor master clearing
             // happens.
-            if (Zalrevel.Startup.StartupLib.IsAutoLocalConnect)
+            if (Zalrevel.Startup.Tools.IsAutoLocalConnect)
                 return;
             Pause();
             clearedMasterMyself = true;

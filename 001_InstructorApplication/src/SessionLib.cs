@@ -137,7 +137,7 @@ namespace InstructorApplication
             Application.Current.Dispatcher.BeginInvoke((System.Action)(() =>
             {
                 if (enable)
-                    StartupLib.ShowInProgress(StartupLib.ProgramName);
+                    StartupLib.ShowInProgress(Zalrevel.Startup.Tools.ProgramName);
                 else
                     StartupLib.CloseInProgress();
             }));

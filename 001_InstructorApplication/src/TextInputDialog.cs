@@ -21,7 +21,7 @@ namespace InstructorApplication
         {
             // The assembly product name set in the field below is replaced here by the program
             // name.
-            var vm = new Model { Title = StartupLib.ProgramName };
+            var vm = new Model { Title = Zalrevel.Startup.Tools.ProgramName };
             return vm;
         }
 
