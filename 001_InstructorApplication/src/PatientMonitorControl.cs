@@ -124,7 +124,7 @@ namespace InstructorApplication
             {
                 // Shows the cyanosis control (0) when the manikin supports it and passes 2
                 // otherwise.
-                PM.CyanosisControlVisibleState(this.IsParameterSupported(AllResponsesEnum.RhythmCyanosis) ? 0 : 2);
+                PM.CyanosisControlVisibleState(this.IsParameterSupported(AllResponsesEnum.ZalrevelResponseSpO2CyanosisThreshold_Percent) ? 0 : 2);
             }
         }
 

@@ -1,20 +1,21 @@
 // Stands in for the native (MFC, C++/CLI) patient monitor component (Zalrevel.MfcPatientMonitor,
 // outside library; Windows-only native code). It is not available here: CreateInstance fails, so
 // the program's monitor pane stays empty and reports why.
-// Still to do when NetClientLib has IMfcComponentAdapter/IWndManager: implement that interface,
-// type the parameters as IWndManager/INetClient and return it from CreateInstance.
 using System;
+using NetClientLib;
+using NetDataLib;
+using NetRpcLib;
 
 namespace Zalrevel.MfcPatientMonitor
 {
-    public class MfcComponentAdapter
+    public class MfcComponentAdapter : IMfcComponentAdapter
     {
         private MfcComponentAdapter()
         {
         }
 
         /// <summary>Creates the monitor window inside the frame the window manager gives; not available here.</summary>
-        public static MfcComponentAdapter CreateInstance(object wndManager, object connection)
+        public static MfcComponentAdapter CreateInstance(IWndManager wndManager, INetClient connection)
         {
             throw new PlatformNotSupportedException("The native patient monitor is not available");
         }
@@ -22,6 +23,13 @@ namespace Zalrevel.MfcPatientMonitor
         public void resizeWindow(int x, int y, int width, int height)
         {
         }
+
+        // No instance is ever made (CreateInstance fails), so the parameter subscriptions are never asked for.
+        public int AddSubscription(string aParameterListName) => throw new PlatformNotSupportedException();
+        public VariantData[] AddParameterToSubscription(string aParameterListName, string aParameterName, int aParameterType, ByteArrayIndexDelegate aByteArrayIndexDelegate) => throw new PlatformNotSupportedException();
+        public string GetParameterValue(string aParameterName, int aParameterType) => throw new PlatformNotSupportedException();
+        public int SetParameterValue(string aParameterName, int aParameterType, string aParameterValue) => throw new PlatformNotSupportedException();
+        public int ResendParameterValue(string aParameterName, int aParameterType) => throw new PlatformNotSupportedException();
 
         public void setCommandCallback(Action<int> callback)
         {
