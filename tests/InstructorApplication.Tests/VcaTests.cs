@@ -93,6 +93,22 @@ namespace InstructorApplication.Tests
             }
         }
 
+        /// <summary>
+        /// With no voice program serving the pipe the client stays offline and every request
+        /// returns false without waiting for an answer.
+        /// </summary>
+        [Fact]
+        public void VcaClientWithoutTheVoiceProgramIsOffline()
+        {
+            var client = new VcaClient();
+
+            Assert.False(client.IsOnline);
+            Assert.False(client.SetupAsIA(Dns.GetHostName(), "127.0.0.1"));
+            Assert.False(client.OpenMicToSpeaker(true));
+            Assert.False(client.Shutdown());
+            client.Disconnect();
+        }
+
         static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
