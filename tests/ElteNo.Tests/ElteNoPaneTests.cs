@@ -6,7 +6,6 @@ using NetParamLibCS;
 using ObsaVex;
 using SimulatorServer;
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,32 +14,27 @@ using Xunit;
 namespace ElteNo.Tests
 {
     /// <summary>
-    /// 003's panes, dialogs and managers as 001 creates them (new X(parentForm), ConnectionObtained,
-    /// SetupParameters), talking through the program's net client (NetClient.Default, as
-    /// NetClientManager and ParameterMaker give it) to the simulator server stand-in on 127.0.0.1.
+    /// The simulator server stand-in on 127.0.0.1 and the program's net client (NetClient.Default, as
+    /// NetClientManager and ParameterMaker give it) connected to it, once for all tests of the class:
+    /// the managers are singletons that stay bound to that client.
     /// </summary>
-    public class ElteNoPaneTests : IDisposable
+    public sealed class SimulatorFixture : IDisposable
     {
-        private const string Target = "net.tcp://127.0.0.1:15021/SapsServices/ManikinService/Binary";
+        public const string Target = "net.tcp://127.0.0.1:15021/SapsServices/ManikinService/Binary";
         private readonly TestSupport.FixedPorts ports = new TestSupport.FixedPorts();
-        private readonly SimulatorHost host = new SimulatorHost("127.0.0.1");
-        private readonly NetClient client = NetClient.Default;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "ElteNoTests_" + Guid.NewGuid().ToString("N"));
-        private readonly Form parent = new Form();
+        public readonly SimulatorHost Host = new SimulatorHost("127.0.0.1");
+        public readonly NetClient Client = NetClient.Default;
 
-        public ElteNoPaneTests()
+        public SimulatorFixture()
         {
             try
             {
-                host.Start();
-                Directory.CreateDirectory(folder);
-                FolderManager.Comments.PATH = Path.Combine(folder, "logged_comments.xml");
-                Assert.True(client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
+                Host.Start();
+                Assert.True(Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
             }
             catch (Exception)
             {
-                // xunit disposes no instance whose constructor failed: let the next test have the ports
-                host.Dispose();
+                Host.Dispose();
                 ports.Dispose();
                 throw;
             }
@@ -48,16 +42,53 @@ namespace ElteNo.Tests
 
         public void Dispose()
         {
-            parent.Dispose();
-            client.terminateClient();
-            host.Dispose();
+            Client.terminateClient();
+            Host.Dispose();
             ports.Dispose();
-            Directory.Delete(folder, true);
+        }
+    }
+
+    /// <summary>
+    /// 003's panes, dialogs and managers as 001 creates them (new X(parentForm), ConnectionObtained,
+    /// SetupParameters), talking through the program's net client to the simulator server stand-in.
+    /// </summary>
+    public class ElteNoPaneTests : IClassFixture<SimulatorFixture>, IDisposable
+    {
+        private const string Target = SimulatorFixture.Target;
+        private readonly SimulatorFixture simulator;
+        private readonly NetClient client;
+        private readonly Form parent = new Form();
+
+        public ElteNoPaneTests(SimulatorFixture simulator)
+        {
+            this.simulator = simulator;
+            client = simulator.Client;
+        }
+
+        public void Dispose()
+        {
+            parent.Dispose();
         }
 
         private static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>The value the server keeps for a parameter of list "CL", once it equals the expected one or 5 s pass.</summary>
+        private string ServerValue(string name, string expected)
+        {
+            string value = null;
+            DateTime end = DateTime.Now.AddSeconds(5);
+            do
+            {
+                value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(simulator.Host.Service.GetParameterValue("CL/" + name, 0)));
+                if (value == expected)
+                    break;
+                Thread.Sleep(50);
+            }
+            while (DateTime.Now < end);
+            return value;
         }
 
         /// <summary>Processes window messages and the net client's buffered data until the condition holds or 5 s pass.</summary>
@@ -76,33 +107,58 @@ namespace ElteNo.Tests
         }
 
         [Fact]
-        public void OxygenTherapyRegisteredIsSetOnTheServerForOtherClients()
+        public void OxygenTherapyRegisteredIsSetOnTheServer()
         {
             VentilationAndOxygenTherapyManager manager = VentilationAndOxygenTherapyManager.get();
             manager.SetupParameters();
-            NetClient other = new NetClient();
-            Assert.True(other.startClient(Target, "", ClientType.MONITOR, FormatterType.BINARY, true, false, 1, ""));
-            try
-            {
-                var mask = (ParameterDocValue<int>)new ParameterMaker(other).createServerMirrorParameter("CL", "SAPS_oxygenTherapyMask", ParameterType.INT, SendBehavior.ON_CHANGE);
-                var flow = (ParameterDocValue<double>)new ParameterMaker(other).createServerMirrorParameter("CL", "SAPS_oxygenTherapyFlow", ParameterType.DOUBLE, SendBehavior.ON_CHANGE);
 
-                manager.registerOxygenTherapyComposite(new OxygenTherapyComposite(OxygenTherapy.MaskVenturi40, 8));
+            manager.registerOxygenTherapyComposite(new OxygenTherapyComposite(OxygenTherapy.MaskVenturi40, 8));
 
-                DateTime end = DateTime.Now.AddSeconds(5);
-                while (DateTime.Now < end && (mask.paramValue != (int)OxygenTherapy.MaskVenturi40 || flow.paramValue != 8))
-                {
-                    other.processBufferedData();
-                    Thread.Sleep(50);
-                }
-                Assert.Equal((int)OxygenTherapy.MaskVenturi40, mask.paramValue);
-                Assert.Equal(8, flow.paramValue);
-                Assert.Equal(OxygenTherapy.MaskVenturi40, manager.getActiveOxygenTherapyComposite().MaskType);
-            }
-            finally
-            {
-                other.terminateClient();
-            }
+            Assert.Equal(((int)OxygenTherapy.MaskVenturi40).ToString(), ServerValue("SAPS_oxygenTherapyMask", ((int)OxygenTherapy.MaskVenturi40).ToString()));
+            Assert.Equal("8", ServerValue("SAPS_oxygenTherapyFlow", "8"));
+            Assert.Equal(OxygenTherapy.MaskVenturi40, manager.getActiveOxygenTherapyComposite().MaskType);
+        }
+
+        [Fact]
+        public void AirwayDeviceChosenInTheDialogIsInsertedOnTheServer()
+        {
+            IntubationManager.get().SetupParameters();
+            IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube(), LleapEventHubHandlerService.Instance());
+            dialog.Show();
+            Find<RadioButton>(dialog, "TubeCombitube").PerformClick();
+            dialog.Close();
+            Assert.Equal(Intubation.Combitube, dialog.getIntubation());
+
+            Assert.True(IntubationManager.get().registerTube(dialog.getIntubation()));
+
+            Assert.Equal(((int)Intubation.Combitube).ToString(), ServerValue("SAPS_OverrideIntubationId", ((int)Intubation.Combitube).ToString()));
+        }
+
+        /// <summary>Sets a parameter of list "CL" on the server, as the simulator does, and lets the client take it in.</summary>
+        private void SetOnServer(string name, string value)
+        {
+            simulator.Host.Service.SetParameterValue("CL/" + name, 0, Convert.ToBase64String(DataSerialization.DefaultEncoding.GetBytes(value)));
+        }
+
+        [Fact]
+        public void FlowCalibrationWizardStepsThroughItsPagesAsTheSimulatorReports()
+        {
+            FlowMeterCalibrationWizard wizard = new FlowMeterCalibrationWizard(LleapEventHubHandlerService.Instance());
+            Button next = Find<Button>(wizard, "nextButton");
+
+            SetOnServer("SAPS_UserFlowCalState", "1");  // preparation
+            Assert.True(ProcessUntil(() => wizard.Visible && (string)next.Tag == "StartCalibration"));
+
+            next.PerformClick();
+            Assert.Equal("2", ServerValue("SAPS_UserFlowCalSignal", "2"));  // start
+
+            SetOnServer("SAPS_UserFlowCalState", "2");  // in progress
+            Assert.True(ProcessUntil(() => (string)next.Tag == "StopCalibration"));
+
+            SetOnServer("SAPS_UserFlowCalState", "4");  // succeeded
+            Assert.True(ProcessUntil(() => (string)Find<Button>(wizard, "cancelOkButton").Tag == "FinishCalibration"));
+            Assert.False(next.Enabled);
+            wizard.Dispose();
         }
 
         [Fact]
