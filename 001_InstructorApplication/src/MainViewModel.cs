@@ -19,6 +19,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Media;
+using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 
 namespace InstructorApplication
 {
@@ -128,10 +129,10 @@ namespace InstructorApplication
 
             ObsaVex.Util.MainForm = parentForm;
 
-            clientWarningList = new ElteNo.ClientWarningListForm(parentForm);
+            clientWarningList = new ElteNo.ClientWarningListForm(parentForm, LleapEventHubHandlerService.Instance());
             clientWarningList.Init();
 
-            clientWarningDlg = new ElteNo.DisplayClientWarning(parentForm);
+            clientWarningDlg = new ElteNo.DisplayClientWarning(parentForm, LleapEventHubHandlerService.Instance());
             clientWarningDlg.Init();
 
             try
@@ -255,7 +256,8 @@ namespace InstructorApplication
 
             // License, startup and configuration checks run in this order. Any failure returns
             // false before the ongoing state is cleared and the warning manager is set up.
-            if (!Zalrevel.Startup.LicenseLib.CheckAndSetSessionLicense())
+            Zalrevel.Startup.LicenseLib.CheckAndSetSessionLicense();
+            if (Zalrevel.Startup.LicenseLib.LicenseManager.LicenseType == ObsaVex.LicenseType.None)
                 return false;
 
             if (!Zalrevel.Startup.StartupLib.Startup(isAfterDebriefing, ignoredDebrief))
@@ -326,13 +328,13 @@ namespace InstructorApplication
             sessionReadyForStart.AddEventListener(OnSessionReady);
 
             // BloodCounter stuff
-            accBloodLossDoc = pm.createServerMirrorParameter(ParameterListName, "accumulatedBloodVolume", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange) as ParameterDocValue<int>;
-            resetBloodVolume = pm.createServerMirrorParameter(ParameterListName, "resetBloodVolume", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange) as ParameterDocEvent;
-            accumulatedBloodVolumeInitialized = pm.createServerMirrorParameter(ParameterListName, "accumulatedBloodVolumeInitialized", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange) as ParameterDocValue<bool>;
+            accBloodLossDoc = (ParameterDocValue<int>)pm.createServerMirrorParameter(ParameterListName, "accumulatedBloodVolume", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
+            resetBloodVolume = (ParameterDocEvent)pm.createServerMirrorParameter(ParameterListName, "resetBloodVolume", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
+            accumulatedBloodVolumeInitialized = (ParameterDocValue<bool>)pm.createServerMirrorParameter(ParameterListName, "accumulatedBloodVolumeInitialized", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
 
             // A variable (non-shared) parameter. OnSessionReady reads it as 0 to detect a session
             // that has not yet run.
-            centiSeconds = pm.createServerMirrorParameter(ParameterListName, "centiSeconds", NetParamLibCS.ParameterType.Variable, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange) as ParameterVariableInteger;
+            centiSeconds = (ParameterVariableInteger)pm.createServerMirrorParameter(ParameterListName, "centiSeconds", NetParamLibCS.ParameterType.Variable, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
 
             patientGender = (ParameterDocValue<string>)pm.createServerMirrorParameter(ParameterListName, "patientSex", NetParamLibCS.ParameterType.Shared, NetParamLibCS.SendBehavior.PeriodicAndOutOfBandOnChange);
             
@@ -583,7 +585,7 @@ namespace InstructorApplication
                 UpdateApplicationTitle();
                 // Reconnect and restart handlers are registered only after initialisation
                 // succeeds, so a reconnect never runs against half-set-up state.
-                StartupLib.SetReconnectDelegates(ConnectionLost, ConnectionRestored);
+                StartupLib.SetReconnectDelegates(() => { ConnectionLost(); return true; }, ConnectionRestored);
                 StartupLib.SetOnRestartDelegate(OnRestart);
                 StartupLib.StartParameterUpdate();
                 StartupLib.StartConnectionCheck();
@@ -1007,7 +1009,7 @@ namespace InstructorApplication
         void OnCalibrateIVFlow()
         {
             if (calDialog == null)
-                calDialog = new ElteNo.FlowMeterCalibrationWizard();
+                calDialog = new ElteNo.FlowMeterCalibrationWizard(LleapEventHubHandlerService.Instance());
             calDialog.InitCalibration();
             calDialog.ShowDialog();
         }
@@ -1015,7 +1017,7 @@ namespace InstructorApplication
         void OnChangeIVFilter()
         {
             if (filterDialog == null)
-                filterDialog = new ElteNo.FlowMeterFilterChange();
+                filterDialog = new ElteNo.FlowMeterFilterChange(LleapEventHubHandlerService.Instance());
             filterDialog.ChangeIVFilter();
         }
 
@@ -1027,7 +1029,7 @@ namespace InstructorApplication
         void CheckIVFilter()
         {
             if (filterDialog == null)
-                filterDialog = new ElteNo.FlowMeterFilterChange();
+                filterDialog = new ElteNo.FlowMeterFilterChange(LleapEventHubHandlerService.Instance());
             filterDialog.CheckIVFilter();
         }
 
@@ -1041,7 +1043,7 @@ namespace InstructorApplication
                 return;
             }
             if (statsDialog == null)
-                statsDialog = new ElteNo.StatisticsDialog();
+                statsDialog = new ElteNo.StatisticsDialog(LleapEventHubHandlerService.Instance());
             statsDialog.Show();//modeless validate button
         }
 
@@ -1061,7 +1063,7 @@ namespace InstructorApplication
         private void OnCalibrateBP()
         {
             if (bpCuffCalDialog == null)
-                bpCuffCalDialog = new ElteNo.BloodPressureCuffCalibrationWizard();
+                bpCuffCalDialog = new ElteNo.BloodPressureCuffCalibrationWizard(LleapEventHubHandlerService.Instance());
             bpCuffCalDialog.InitCalibration();
             bpCuffCalDialog.ShowDialog();
         }
@@ -1069,7 +1071,7 @@ namespace InstructorApplication
         private void OnCalibrateLungValves()
         {
             if (lungCalDialog == null)
-                lungCalDialog = new ElteNo.LungCalibrationDialog();
+                lungCalDialog = new ElteNo.LungCalibrationDialog(LleapEventHubHandlerService.Instance());
             lungCalDialog.InitCalibration();
             lungCalDialog.ShowDialog();
         }
@@ -1101,7 +1103,7 @@ namespace InstructorApplication
                 System.Windows.Forms.MessageBox.Show(SapsCommonResources.Translator.gettextTranslate("SessionDiffersText"), SapsCommonResources.Translator.gettextTranslate("SessionDiffersTitle"), MessageBoxButtons.OK);
                 NetDataLib.ClientWarningManager.get().addDataToLocalLog(SapsCommonResources.Translator.gettextTranslate("SessionDiffersText"));
                 RaiseRequestClose(false);
-                return Zalrevel.Startup.ConnectionRestoredResult.StopReconnect;
+                return Zalrevel.Startup.ConnectionRestoredResult.Fail;
             }
             try
             {
@@ -1110,7 +1112,7 @@ namespace InstructorApplication
                 UpdateExecutionMode(UpdateExecutionModeReasonEnum.Reconnect);
                 StartupLib.StartParameterUpdate();
                 StartupLib.StartConnectionCheck();
-                return Zalrevel.Startup.ConnectionRestoredResult.Success;
+                return Zalrevel.Startup.ConnectionRestoredResult.Accept;
             }
             catch (Exception ex)
             {
@@ -1234,7 +1236,7 @@ namespace InstructorApplication
                 if (showDialogResult.HasValue && showDialogResult.Value)
                 {
                     dolook = false;
-                    if (result.DialogResult == ElteNo.CustomDialogResult.Button2)
+                    if (result.DialogResult == ElteNo.CustomDialogResult.Button_2_Pressed)
                         dolook = true;
                 }
                 if (dolook)
@@ -1303,7 +1305,7 @@ namespace InstructorApplication
         {
             // Sessions auto-connected locally are left running. Neither pause nor master clearing
             // happens.
-            if (Zalrevel.Startup.StartupLib.IsAutoLocalConnect)
+            if (Zalrevel.Startup.Tools.IsAutoLocalConnect)
                 return;
             Pause();
             clearedMasterMyself = true;
@@ -1469,7 +1471,7 @@ namespace InstructorApplication
         {
             if (clientWarningDlg == null)
             {
-                clientWarningDlg = new ElteNo.DisplayClientWarning(parentForm);
+                clientWarningDlg = new ElteNo.DisplayClientWarning(parentForm, LleapEventHubHandlerService.Instance());
                 clientWarningDlg.Init();
             }
             if (clientWarningDlg.Visible == true)
@@ -1484,7 +1486,7 @@ namespace InstructorApplication
         private void OnConfigureMessages()
         {
             if (configClientWarningDlg == null)
-                configClientWarningDlg = new ElteNo.ConfigureClientWarning();
+                configClientWarningDlg = new ElteNo.ConfigureClientWarning(LleapEventHubHandlerService.Instance());
             configClientWarningDlg.Init();
             configClientWarningDlg.Show();
         }
@@ -1845,7 +1847,7 @@ namespace InstructorApplication
 
                 NetRpcLib.LogArgument arg = new NetRpcLib.LogArgument();
                 arg.name = "CorrectnessEnum";
-                arg.value = ElteNo.CorrectnessEnum.Judgmental.ToString();
+                arg.value = ElteNo.CorrectnessEnum.UNKNOWN.ToString();
                 args.Add(arg);
 
                 NetClientLib.NetClientManager.sGet().registerSessionBookmark();
@@ -1990,7 +1992,7 @@ namespace InstructorApplication
 
         void HandleEvent(EventEnum ev)
         {
-            Zalrevel.Startup.Log.Info("Event triggered: {0}", ev);
+            ElteNoPublic.Tools.Log.Info("Event triggered: {0}", ev);
 
             if (ev == EventEnum.StartNewSession)
             {
@@ -2001,7 +2003,7 @@ namespace InstructorApplication
                 var msgDlg = ElteNo.CustomMessageDialog.Create("restartSession");
                 msgDlg.SetupButtons(InstructorApplication.Properties.Resources.RestartSession_Title, InstructorApplication.Properties.Resources.RestartSession_Text, InstructorApplication.Properties.Resources.RestartSession_Cancel, InstructorApplication.Properties.Resources.RestartSession_Cancel, InstructorApplication.Properties.Resources.RestartSession_Button, InstructorApplication.Properties.Resources.RestartSession_Title, "", "", "");
                 var result = msgDlg.ShowDialog();
-                if (result.HasValue && result.Value && msgDlg.DialogResult == ElteNo.CustomDialogResult.Button2)
+                if (result.HasValue && result.Value && msgDlg.DialogResult == ElteNo.CustomDialogResult.Button_2_Pressed)
                 {
                     if (isPatientCaseMode)
                     {
@@ -2075,7 +2077,7 @@ namespace InstructorApplication
             }
             else if (ev == EventEnum.SimDesigner)
             {
-                ObsaVex.ApplicationExecuter.get().startSimDesigner(ObsaVex.SessionManager.get().GetCurrentScenarioPath());
+                ObsaVex.ApplicationExecuter.get().startSimDesigner(ObsaVex.SessionManager.get().GetCurrentSessionFilePath());
             }
             else if (ev == EventEnum.ActionEditor)
             {
@@ -2151,7 +2153,7 @@ namespace InstructorApplication
             }
             else if (ev == EventEnum.LicenseManager)
             {
-                Zalrevel.Startup.LicenseLib.LicenseManager.OpenLicenseManagerApplication(false);
+                Zalrevel.Startup.LicenseLib.LicenseManager.OpenLicenseManagerApplication(false, false);
             }
             else if (ev == EventEnum.TogglePaused)
             {
@@ -2236,14 +2238,14 @@ namespace InstructorApplication
                 {
                     // Button1 falls back to local debriefing, after killing any local server
                     // already running. Button2 retries. Other results start a new session once.
-                    if (result.DialogResult == ElteNo.CustomDialogResult.Button1)
+                    if (result.DialogResult == ElteNo.CustomDialogResult.Button_1_Pressed)
                     {
                         if (Zalrevel.Startup.StartupLib.IsLocalDebriefing == true)
                             Zalrevel.Startup.Tools.TryKillLocalServer("SimViewer");
                         LaunchLocalDebriefingSystem();
                         debriefEvent.TriggerEvent(null, null);
                     }
-                    else if (result.DialogResult == ElteNo.CustomDialogResult.Button2)
+                    else if (result.DialogResult == ElteNo.CustomDialogResult.Button_2_Pressed)
                     {
                         debriefEvent.TriggerEvent(null, null);
                     }
@@ -2273,7 +2275,7 @@ namespace InstructorApplication
                             // The field is cleared before acting, so a later restore event does
                             // not close a dialog that is already gone.
                             msgDlgLostDebrief = null;
-                            if (buttonPressed == ElteNo.CustomDialogResult.Button1)
+                            if (buttonPressed == ElteNo.CustomDialogResult.Button_1_Pressed)
                             {
                                 if (Zalrevel.Startup.StartupLib.IsLocalDebriefing == true)
                                     Zalrevel.Startup.Tools.TryKillLocalServer("SimViewer");
@@ -2291,7 +2293,7 @@ namespace InstructorApplication
 
         static void LaunchLocalDebriefingSystem()
         {
-            Zalrevel.Startup.Log.Info("Launch local debriefing system");
+            ElteNoPublic.Tools.Log.Info("Launch local debriefing system");
             bool ok = false;
             // Up to 5 attempts, 1 second apart, to register this host as the debriefing system.
             for (int i = 0; i < 5; i++)
@@ -2303,7 +2305,7 @@ namespace InstructorApplication
             }
             if (ok)
             {
-                Zalrevel.Startup.Log.Info("Launch local debriefing system succeeded: {0}", System.Net.Dns.GetHostName());
+                ElteNoPublic.Tools.Log.Info("Launch local debriefing system succeeded: {0}", System.Net.Dns.GetHostName());
                 // Buffered data is flushed to the new debriefing system before the debrief viewer
                 // is requested.
                 NetClientLib.NetClientManager.sGet().processBufferedData();
@@ -2311,7 +2313,7 @@ namespace InstructorApplication
             }
             else
             {
-                Zalrevel.Startup.Log.Info("Launch local debriefing system failed: {0}", System.Net.Dns.GetHostName());
+                ElteNoPublic.Tools.Log.Info("Launch local debriefing system failed: {0}", System.Net.Dns.GetHostName());
                 System.Windows.Forms.MessageBox.Show(null, InstructorApplication.Properties.Resources.LocalDebriefingSystemCannotBeLaunched);
             }
         }

@@ -1,4 +1,4 @@
-using Zalrevel.ManikinCapabilitiesHelperCsNet;
+using Zalrevel.ManikinCapabilitiesHelper;
 using Zalrevel.Startup;
 using ObsaVex;
 using NetParamLibCS;
@@ -137,7 +137,7 @@ namespace InstructorApplication
             Application.Current.Dispatcher.BeginInvoke((System.Action)(() =>
             {
                 if (enable)
-                    StartupLib.ShowInProgress();
+                    StartupLib.ShowInProgress(Zalrevel.Startup.Tools.ProgramName);
                 else
                     StartupLib.CloseInProgress();
             }));
