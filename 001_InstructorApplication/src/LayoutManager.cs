@@ -1,3 +1,4 @@
+using RelayCommand = Zalrevel.Startup.RelayCommand;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,7 +6,7 @@ namespace Zalrevel.Startup
     /// <summary>
     /// ICommand wrapper around delegates; with no predicate the command is always executable.
     /// </summary>
-    internal class RelayCommand : ICommand
+    public class RelayCommand : ICommand
     {
         private readonly Action<object> _execute;
         private readonly Predicate<object> _canExecute;
