@@ -22,6 +22,7 @@ namespace TestSupport
                 try
                 {
                     mLock.Start();
+                    WaitForPortsFreed();
                     return;
                 }
                 catch (SocketException)
@@ -29,6 +30,31 @@ namespace TestSupport
                     if (DateTime.Now > end)
                         throw;
                     Thread.Sleep(100);
+                }
+            }
+        }
+
+        // The previous holder's services may still be closing their sockets when it lets go.
+        private static void WaitForPortsFreed()
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            foreach (int port in new[] { 15020, 15021, 15023 })
+            {
+                while (true)
+                {
+                    TcpListener probe = new TcpListener(IPAddress.Any, port);
+                    try
+                    {
+                        probe.Start();
+                        probe.Stop();
+                        break;
+                    }
+                    catch (SocketException)
+                    {
+                        if (DateTime.Now > end)
+                            break;
+                        Thread.Sleep(100);
+                    }
                 }
             }
         }
