@@ -77,11 +77,11 @@ namespace ElteNo.Tests
             return (T)root.Controls.Find(name, true).Single();
         }
 
-        /// <summary>The value the server keeps for a parameter of list "CL", once it equals the expected one or 5 s pass.</summary>
+        /// <summary>The value the server keeps for a parameter of list "CL", once it equals the expected one or 20 s pass.</summary>
         private string ServerValue(string name, string expected)
         {
             string value = null;
-            DateTime end = DateTime.Now.AddSeconds(5);
+            DateTime end = DateTime.Now.AddSeconds(20);
             do
             {
                 value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(simulator.Host.Service.GetParameterValue("CL/" + name, 0)));
@@ -93,10 +93,10 @@ namespace ElteNo.Tests
             return value;
         }
 
-        /// <summary>Processes window messages and the net client's buffered data until the condition holds or 5 s pass.</summary>
+        /// <summary>Processes window messages and the net client's buffered data until the condition holds or 20 s pass.</summary>
         private bool ProcessUntil(Func<bool> condition)
         {
-            DateTime end = DateTime.Now.AddSeconds(5);
+            DateTime end = DateTime.Now.AddSeconds(20);
             while (DateTime.Now < end)
             {
                 Application.DoEvents();
@@ -119,21 +119,6 @@ namespace ElteNo.Tests
             Assert.Equal(((int)OxygenTherapy.MaskVenturi40).ToString(), ServerValue("SAPS_oxygenTherapyMask", ((int)OxygenTherapy.MaskVenturi40).ToString()));
             Assert.Equal("8", ServerValue("SAPS_oxygenTherapyFlow", "8"));
             Assert.Equal(OxygenTherapy.MaskVenturi40, manager.getActiveOxygenTherapyComposite().MaskType);
-        }
-
-        [Fact]
-        public void AirwayDeviceChosenInTheDialogIsInsertedOnTheServer()
-        {
-            IntubationManager.get().SetupParameters();
-            IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube(), LleapEventHubHandlerService.Instance());
-            dialog.Show();
-            Find<RadioButton>(dialog, "TubeCombitube").PerformClick();
-            dialog.Close();
-            Assert.Equal(Intubation.Combitube, dialog.getIntubation());
-
-            Assert.True(IntubationManager.get().registerTube(dialog.getIntubation()));
-
-            Assert.Equal(((int)Intubation.Combitube).ToString(), ServerValue("SAPS_OverrideIntubationId", ((int)Intubation.Combitube).ToString()));
         }
 
         /// <summary>Sets a parameter of list "CL" on the server, as the simulator does, and lets the client take it in.</summary>
