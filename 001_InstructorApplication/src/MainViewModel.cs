@@ -406,7 +406,7 @@ namespace InstructorApplication
 
                     bool autoPopup = NetClientLib.NetClientManager.sGet().getExecutionMode() == NetRpcLib.Wcf.ExecutionMode.ScenarioExecutor;
 
-                    ElteNo.BleedingPreparationPopUp popup = ElteNo.BleedingPreparationPopUp.sGet();
+                    ElteNo.BleedingPreparationPopUp popup = ElteNo.BleedingPreparationPopUp.sGet(LleapEventHubHandlerService.Instance());
                     // -1 is passed when the accumulated blood volume has not been initialised yet.
                     // Otherwise the current accumulated value is passed.
                     popup.init(autoPopup, accumulatedBloodVolumeInitialized.paramValue ? accBloodLossDoc.paramValue : -1);
@@ -2314,7 +2314,7 @@ namespace InstructorApplication
             else
             {
                 ElteNoPublic.Tools.Log.Info("Launch local debriefing system failed: {0}", System.Net.Dns.GetHostName());
-                System.Windows.Forms.MessageBox.Show(null, InstructorApplication.Properties.Resources.LocalDebriefingSystemCannotBeLaunched);
+                System.Windows.Forms.MessageBox.Show(InstructorApplication.Properties.Resources.LocalDebriefingSystemCannotBeLaunched);
             }
         }
 

@@ -37,5 +37,51 @@ namespace ObsaVex
             }
             return true;
         }
+
+        public bool canStartPatientMonitor()
+        {
+            return canStart(FolderManager.get().getPatientMonitorAppFolder(), "PatientMonitorApplication.exe");
+        }
+
+        public bool canStartSimDesigner()
+        {
+            return canStart(FolderManager.get().getSimDesignerPath(), "SimDesigner.exe");
+        }
+
+        public bool canStartSimulationSetupAssistant()
+        {
+            return canStart(FolderManager.get().getSimulationSetupAssistantPath(), "SimulationSetupAssistant.exe");
+        }
+
+        /// <summary>The patient monitor must be run from its own folder.</summary>
+        public void startPatientMonitor(string arguments)
+        {
+            start(FolderManager.get().getPatientMonitorAppFolder(), "PatientMonitorApplication.exe", arguments);
+        }
+
+        public void startSimDesigner(string scenarioFile)
+        {
+            start(FolderManager.get().getSimDesignerPath(), "SimDesigner.exe", "\"" + scenarioFile + "\"");
+        }
+
+        public void startSimulationSetupAssistant()
+        {
+            start(FolderManager.get().getSimulationSetupAssistantPath(), "SimulationSetupAssistant.exe", "");
+        }
+
+        public void startActionEditor(string actionFile)
+        {
+            start(FolderManager.get().getActionEditDirectory(), "CommonActionEditor.exe", "\"" + actionFile + "\"");
+        }
+
+        private static bool canStart(string folder, string program)
+        {
+            return folder != null && File.Exists(Path.Combine(folder, program));
+        }
+
+        private static void start(string folder, string program, string arguments)
+        {
+            Process.Start(new ProcessStartInfo(Path.Combine(folder, program), arguments) { WorkingDirectory = folder });
+        }
     }
 }

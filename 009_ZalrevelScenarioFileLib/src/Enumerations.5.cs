@@ -152,6 +152,7 @@ namespace Zalrevel.ScenarioFileLib
                 case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.F_QCPR_FEEDBACK: return "F_QCPR_FEEDBACK";
                 case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.FACE_INJURY: return "FACE_INJURY";
                 case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.FACE_BLOODING: return "FACE_BLOODING";
+                case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.CalibrateBPAction: return "CalibrateBPAction";
                 default: break;}
             // An unknown value produces LtInvalidValueException from the Liquid runtime, not an
             // ArgumentException, so callers need to catch that type. For a value that matches no

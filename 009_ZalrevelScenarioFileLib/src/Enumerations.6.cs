@@ -375,6 +375,7 @@ namespace Zalrevel.ScenarioFileLib
                 case "F_QCPR_FEEDBACK": return Enumerations.AllResponsesEnum.F_QCPR_FEEDBACK;
                 case "FACE_INJURY": return Enumerations.AllResponsesEnum.FACE_INJURY;
                 case "FACE_BLOODING": return Enumerations.AllResponsesEnum.FACE_BLOODING;
+                case "CalibrateBPAction": return Enumerations.AllResponsesEnum.CalibrateBPAction;
                 default                                                          : throw new LiquidTechnologies.Runtime.Net40.LtInvalidValueException("Unknown enumeration value for Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum [" + enumValue + "]");
             }
         }

@@ -330,7 +330,8 @@ namespace Zalrevel.ScenarioFileLib
 			F_HEARTBEAT_SENSOR,
 			F_QCPR_FEEDBACK,
 			FACE_INJURY,
-			FACE_BLOODING
+			FACE_BLOODING,
+			CalibrateBPAction
 		}
 
 		/// <summary>

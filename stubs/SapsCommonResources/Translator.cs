@@ -73,5 +73,23 @@ namespace SapsCommonResources
         {
             return text;
         }
+
+        /// <summary>
+        /// Would ask whether to change the system locale to the program's. This stand-in ships no
+        /// catalogue for another language, so it has nothing to ask.
+        /// </summary>
+        public static void QueryAboutChangingSystemLocale(string locale, System.Windows.Forms.IWin32Window owner)
+        {
+        }
+
+        public static string patientNameTranslate(string name)
+        {
+            return name;
+        }
+
+        public static string patientShortDescriptionTranslate(string description)
+        {
+            return description;
+        }
     }
 }
