@@ -24,16 +24,5 @@ namespace UnifiedTools
             ShowWindow(hWnd, SW_RESTORE);
             SetForegroundWindow(hWnd);
         }
-
-        /// <summary>Brings the main window of another running process of that name to the front.</summary>
-        public static void BringToFrontIfExist(string processName)
-        {
-            int ownId = Process.GetCurrentProcess().Id;
-            foreach (Process process in Process.GetProcessesByName(processName))
-            {
-                if (process.Id != ownId)
-                    ForceAppForeground(process);
-            }
-        }
     }
 }
