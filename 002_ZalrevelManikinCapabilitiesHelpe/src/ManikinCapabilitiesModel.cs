@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zalrevel.ManikinCapabilitiesLib;
@@ -53,6 +54,41 @@ namespace Zalrevel.ManikinCapabilitiesHelper
         public IEnumerable<ManikinNameEnum> GetGroup(string group)
         {
             return Capabilities.Groups.Where(g => g.Value.Contains(group)).Select(g => g.Key).ToList();
+        }
+
+        /// <summary>
+        /// The choices of a response on the manikin type (any platform); defaultValue is the first of
+        /// them ("" when none). selectedValue gives the values already chosen for other responses.
+        /// </summary>
+        public List<string> GetChoices(AllResponsesEnum response, out string defaultValue, PlatformNameEnum platform, ManikinNameEnum manikinType, Func<AllResponsesEnum, string> selectedValue)
+        {
+            List<string> choices = GetChoices(response, manikinType);
+            defaultValue = choices.FirstOrDefault() ?? "";
+            return choices;
+        }
+
+        /// <summary>The configuration responses (ids "Zalrevel.Response.Config.*") the manikin type supports.</summary>
+        public List<string> GetConfigurationResponses(ManikinNameEnum manikinType)
+        {
+            HashSet<string> responses;
+            if (!Capabilities.Responses.TryGetValue(manikinType, out responses))
+                return new List<string>();
+            var ids = new List<string>();
+            foreach (string name in responses)
+            {
+                AllResponsesEnum response;
+                if (Enum.TryParse(name, out response) && AllResponsesEnumToString(response).StartsWith("Zalrevel.Response.Config."))
+                    ids.Add(AllResponsesEnumToString(response));
+            }
+            return ids;
+        }
+
+        /// <summary>Hardware feature groups the connected simulator reports (e.g. the fetal package).</summary>
+        public HashSet<SimulatorFeaturesEnum> HwFeatureGroups { get; } = new HashSet<SimulatorFeaturesEnum>();
+
+        public bool HasHwFeatureGroup(SimulatorFeaturesEnum feature)
+        {
+            return HwFeatureGroups.Contains(feature);
         }
 
         public Dictionary<string, string> GetResponseValueUnits()

@@ -37,5 +37,16 @@ namespace ObsaVex
             }
             return true;
         }
+
+        /// <summary>Opens the scenario in SimDesigner (to upgrade it); nothing when SimDesigner is not installed.</summary>
+        public void startSimDesigner(string scenarioPath)
+        {
+            string folder = FolderManager.get().getSimDesignerPath();
+            if (string.IsNullOrEmpty(folder))
+            {
+                return;
+            }
+            Process.Start(Path.Combine(folder, "SimDesigner.exe"), "\"" + scenarioPath + "\"");
+        }
     }
 }

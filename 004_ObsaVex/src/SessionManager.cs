@@ -989,5 +989,18 @@ namespace ObsaVex
 
 			}
 		}
+
+		/// <summary>
+		/// The simulation engine of a link box has finished starting: the server's "LinkboxStarting"
+		/// parameter is not set. A server without a link box never sets it.
+		/// </summary>
+		public bool IsLinkboxReady
+		{
+			get
+			{
+				var starting = (ParameterDocValue<bool>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, "LinkboxStarting", (NetParamLibCS.ParameterType.RealtimeDoc), (NetParamLibCS.SendBehavior.Reliable));
+				return starting == null || !starting.paramValue;
+			}
+		}
 	}
 }

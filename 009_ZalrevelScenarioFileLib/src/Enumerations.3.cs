@@ -619,6 +619,11 @@ namespace Zalrevel.ScenarioFileLib
 				case Enumerations.BirthingPositionEnum.OCCIPUT_POSTERIOR : return "OCCIPUT_POSTERIOR";
 				case Enumerations.BirthingPositionEnum.BREECH : return "BREECH";
 				case Enumerations.BirthingPositionEnum.SHOULDER_DYSTOCIA : return "SHOULDER_DYSTOCIA";
+				case Enumerations.BirthingPositionEnum.LEFT_ANTERIOR : return "LEFT_ANTERIOR";
+				case Enumerations.BirthingPositionEnum.RIGHT_ANTERIOR : return "RIGHT_ANTERIOR";
+				case Enumerations.BirthingPositionEnum.RIGHT_POSTERIOR : return "RIGHT_POSTERIOR";
+				case Enumerations.BirthingPositionEnum.TRANSVERSE : return "TRANSVERSE";
+				case Enumerations.BirthingPositionEnum.FACE : return "FACE";
 				default: throw new LiquidTechnologies.Runtime.Net40.LtInvalidValueException("Unknown enumeration value for Zalrevel.ScenarioFileLib.Enumerations.BirthingPositionEnum [" + enumValue.ToString() + "]");
 			}
 		}

@@ -50,6 +50,21 @@ namespace Zalrevel.ScenarioFileLib
 					case "SHOULDER_DYSTOCIA":
 						return BirthingPositionEnum.SHOULDER_DYSTOCIA; 
 
+					case "LEFT_ANTERIOR":
+						return BirthingPositionEnum.LEFT_ANTERIOR; 
+
+					case "RIGHT_ANTERIOR":
+						return BirthingPositionEnum.RIGHT_ANTERIOR; 
+
+					case "RIGHT_POSTERIOR":
+						return BirthingPositionEnum.RIGHT_POSTERIOR; 
+
+					case "TRANSVERSE":
+						return BirthingPositionEnum.TRANSVERSE; 
+
+					case "FACE":
+						return BirthingPositionEnum.FACE; 
+
 					default:
 						{
 						// The message quotes the caller's original text, not the collapsed form,

@@ -152,6 +152,9 @@ namespace Zalrevel.ScenarioFileLib
                 case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.F_QCPR_FEEDBACK: return "F_QCPR_FEEDBACK";
                 case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.FACE_INJURY: return "FACE_INJURY";
                 case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.FACE_BLOODING: return "FACE_BLOODING";
+                case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseConfigBirthingPresentation: return "Zalrevel.Response.Config.BirthingPresentation";
+                case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseConfigBirthingFetusAttitude: return "Zalrevel.Response.Config.BirthingFetusAttitude";
+                case (int)Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseConfigCurrency: return "Zalrevel.Response.Config.Currency";
                 default: break;}
             // An unknown value produces LtInvalidValueException from the Liquid runtime, not an
             // ArgumentException, so callers need to catch that type. For a value that matches no

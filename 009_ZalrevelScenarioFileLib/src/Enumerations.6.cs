@@ -375,6 +375,9 @@ namespace Zalrevel.ScenarioFileLib
                 case "F_QCPR_FEEDBACK": return Enumerations.AllResponsesEnum.F_QCPR_FEEDBACK;
                 case "FACE_INJURY": return Enumerations.AllResponsesEnum.FACE_INJURY;
                 case "FACE_BLOODING": return Enumerations.AllResponsesEnum.FACE_BLOODING;
+                case "Zalrevel.Response.Config.BirthingPresentation": return Enumerations.AllResponsesEnum.ZalrevelResponseConfigBirthingPresentation;
+                case "Zalrevel.Response.Config.BirthingFetusAttitude": return Enumerations.AllResponsesEnum.ZalrevelResponseConfigBirthingFetusAttitude;
+                case "Zalrevel.Response.Config.Currency": return Enumerations.AllResponsesEnum.ZalrevelResponseConfigCurrency;
                 default                                                          : throw new LiquidTechnologies.Runtime.Net40.LtInvalidValueException("Unknown enumeration value for Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum [" + enumValue + "]");
             }
         }

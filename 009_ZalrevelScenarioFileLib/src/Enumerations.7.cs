@@ -330,7 +330,10 @@ namespace Zalrevel.ScenarioFileLib
 			F_HEARTBEAT_SENSOR,
 			F_QCPR_FEEDBACK,
 			FACE_INJURY,
-			FACE_BLOODING
+			FACE_BLOODING,
+			ZalrevelResponseConfigBirthingPresentation,
+			ZalrevelResponseConfigBirthingFetusAttitude,
+			ZalrevelResponseConfigCurrency
 		}
 
 		/// <summary>
@@ -392,7 +395,12 @@ namespace Zalrevel.ScenarioFileLib
 			OCCIPUT_ANTERIOR,
 			OCCIPUT_POSTERIOR,
 			BREECH,
-			SHOULDER_DYSTOCIA
+			SHOULDER_DYSTOCIA,
+			LEFT_ANTERIOR,
+			RIGHT_ANTERIOR,
+			RIGHT_POSTERIOR,
+			TRANSVERSE,
+			FACE
 		}
 
 		public enum BleedingConfigurationEnum

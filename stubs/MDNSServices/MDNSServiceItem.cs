@@ -26,9 +26,15 @@ namespace MDNSServices
             get { return HostName == null ? null : HostName.Split('.')[0]; }
         }
 
-        public string[] TxtArray
+        /// <summary>The TXT record as bytes (its entries, one a line).</summary>
+        public byte[] TxtRecord
         {
-            get { return TxtDictionary.Select(kv => kv.Key + "=" + kv.Value).ToArray(); }
+            get { return System.Text.Encoding.UTF8.GetBytes(string.Join("\n", TxtArray)); }
+        }
+
+        public List<string> TxtArray
+        {
+            get { return TxtDictionary.Select(kv => kv.Key + "=" + kv.Value).ToList(); }
         }
 
         public string GetDictionaryValue(string key)

@@ -157,6 +157,73 @@ namespace NetDataLib
             }
         }
 
+        /// <summary>Local port on which this client takes the server's data packets.</summary>
+        public const int DataPort = 15022;
+
+        /// <summary>Where the server sends this client's data: the protocol given (udp when none), the local address and DataPort.</summary>
+        public string getConnectionDataUri(string aProtocol)
+        {
+            return string.Format("{0}://{1}:{2}", string.IsNullOrEmpty(aProtocol) ? "udp" : aProtocol, mLocalAddress, DataPort);
+        }
+
+        /// <summary>UDP port on which simulator servers answer a request for their alive data.</summary>
+        public const int AliveDataPort = 15024;
+        const string AliveDataRequest = "ALIVE?";
+        readonly List<KeyValuePair<DateTime, AliveData>> mAliveData = new List<KeyValuePair<DateTime, AliveData>>();
+
+        /// <summary>
+        /// Asks the servers on the local network (broadcast) for their alive data; each answer is one
+        /// AliveData in XML. Answers that come within half a second are kept with their time.
+        /// </summary>
+        public void RequestAliveData()
+        {
+            using (var udp = new UdpClient(new IPEndPoint(mLocalAddress, 0)))
+            {
+                udp.EnableBroadcast = true;
+                byte[] request = System.Text.Encoding.UTF8.GetBytes(AliveDataRequest);
+                udp.Send(request, request.Length, new IPEndPoint(IPAddress.Broadcast, AliveDataPort));
+                udp.Client.ReceiveTimeout = 500;
+                var serializer = new System.Xml.Serialization.XmlSerializer(typeof(AliveData));
+                while (true)
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    byte[] data;
+                    try { data = udp.Receive(ref from); }
+                    catch (SocketException) { return; }
+                    try
+                    {
+                        var alive = (AliveData)serializer.Deserialize(new System.IO.MemoryStream(data));
+                        if (string.IsNullOrEmpty(alive.mIP))
+                            alive.mIP = from.Address.ToString();
+                        lock (mAliveData)
+                        {
+                            mAliveData.RemoveAll(a => a.Value.mIP == alive.mIP);
+                            mAliveData.Add(new KeyValuePair<DateTime, AliveData>(DateTime.Now, alive));
+                        }
+                    }
+                    catch (InvalidOperationException e)
+                    {
+                        ClientWarningManager.get().reportException(e, "Alive data from " + from.Address + " cannot be read");
+                    }
+                }
+            }
+        }
+
+        /// <summary>The alive data received within the last aMilliseconds.</summary>
+        public List<AliveData> GetServerAliveDataNoOlderThan(int aMilliseconds)
+        {
+            DateTime limit = DateTime.Now.AddMilliseconds(-aMilliseconds);
+            lock (mAliveData)
+                return mAliveData.Where(a => a.Key >= limit).Select(a => a.Value).ToList();
+        }
+
+        /// <summary>Forgets the alive data received so far.</summary>
+        public void RemoveServerAliveJobs()
+        {
+            lock (mAliveData)
+                mAliveData.Clear();
+        }
+
         /// <summary>This machine's IPv4 addresses, separated by ';'.</summary>
         public string getAvailableLocalIPAsString()
         {

@@ -87,5 +87,33 @@ namespace NetDataLib
                 return null;
             }
         }
+
+        /// <summary>The network a link box's own access point gives out: link-local addresses (no DHCP on it).</summary>
+        public static readonly IPAddress LinkBoxIPv4Network = IPAddress.Parse("169.254.0.0");
+        public static readonly IPAddress LinkBoxIPv4Mask = IPAddress.Parse("255.255.0.0");
+
+        /// <summary>The address lies in the link box's network.</summary>
+        public static bool IsLinkBoxCompatible(IPAddress address)
+        {
+            if (address.AddressFamily != AddressFamily.InterNetwork)
+                return false;
+            uint mask = ToUInt(LinkBoxIPv4Mask);
+            return (ToUInt(address) & mask) == (ToUInt(LinkBoxIPv4Network) & mask);
+        }
+
+        /// <summary>A random host address in the network (neither the network nor the broadcast address).</summary>
+        public static IPAddress SuggestAddress(IPAddress network, IPAddress mask)
+        {
+            uint hostBits = ~ToUInt(mask);
+            uint host = (uint)new Random().Next(1, (int)Math.Min(hostBits, int.MaxValue));
+            uint value = (ToUInt(network) & ToUInt(mask)) | (host & hostBits);
+            return new IPAddress(BitConverter.GetBytes(value).Reverse().ToArray());
+        }
+
+        private static uint ToUInt(IPAddress address)
+        {
+            byte[] b = address.GetAddressBytes();
+            return ((uint)b[0] << 24) | ((uint)b[1] << 16) | ((uint)b[2] << 8) | b[3];
+        }
     }
 }

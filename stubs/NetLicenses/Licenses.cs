@@ -22,11 +22,14 @@ namespace NetLicenses
             return sInstance;
         }
 
-        /// <summary>Once per process, before the store is used.</summary>
-        public static void init(string product, double version, Action<string> log)
+        /// <summary>Before the store is used; the program's parts each call it, the first call names the product.</summary>
+        public static void init(string product, double version, Action<string> log = null)
         {
             if (sProduct != null)
-                throw new InvalidOperationException("Licenses.init called twice");
+            {
+                sLog = sLog ?? log;
+                return;
+            }
             sProduct = product;
             sLog = log;
             sLog?.Invoke(string.Format("licence store for {0} {1}: no licence keys", product, version));

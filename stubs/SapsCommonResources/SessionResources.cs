@@ -57,6 +57,30 @@ namespace SapsCommonResources
             }
         }
 
+        /// <summary>
+        /// The scenario's header (its ScenarioInfo.xml) from a scenario file, which is a zip archive;
+        /// null when the file has none.
+        /// </summary>
+        public static byte[] GetScenarioInfo(string scenarioFilePath)
+        {
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(scenarioFilePath))
+            {
+                foreach (var entry in zip.Entries)
+                {
+                    if (string.Equals(entry.Name, "ScenarioInfo.xml", System.StringComparison.OrdinalIgnoreCase))
+                    {
+                        using (var stream = entry.Open())
+                        using (var data = new MemoryStream())
+                        {
+                            stream.CopyTo(data);
+                            return data.ToArray();
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
         public void SetResponseValueUnits(Dictionary<string, string> units)
         {
             responseValueUnits = units;

@@ -7,6 +7,9 @@ namespace SapsCommonResources
 {
     public static class Translator
     {
+        /// <summary>The manikin type of the session; texts that differ per manikin are looked up for it.</summary>
+        public static string ManikinUsed { get; set; }
+
         /// <summary>Two-letter language of the user interface, e.g. "en".</summary>
         public static string Locale
         {

@@ -4,5 +4,7 @@ namespace Simbox.Client
     public class PatientCaseInfo
     {
         public string guid;
+        /// <summary>A practice case: it runs without a licence, on a virtual manikin only.</summary>
+        public bool practice;
     }
 }

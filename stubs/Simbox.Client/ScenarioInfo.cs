@@ -6,5 +6,7 @@ namespace Simbox.Client
         public string group = "";
         public string name = "";
         public string scenarioFilenameOnDisk = "";
+        /// <summary>A practice case: it runs without a licence, on a virtual manikin only.</summary>
+        public bool practice;
     }
 }

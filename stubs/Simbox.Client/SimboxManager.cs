@@ -87,6 +87,22 @@ namespace Simbox.Client
             return true;
         }
 
+        /// <summary>The licence state of a scenario file: a store file's licence is never there; other files need none.</summary>
+        public static Result CheckLicense(string path)
+        {
+            return IsSimStoreScenario(path) ? Result.NO_ACTIVATION_POINT : Result.OK;
+        }
+
+        /// <summary>
+        /// Reads the store header of a scenario file. A store file's header is readable only with its
+        /// licence, which is never there; other files have no store header.
+        /// </summary>
+        public static Result LoadHeaderDirect(string path, out ScenarioInfo info)
+        {
+            info = null;
+            return Result.NO_ACTIVATION_POINT;
+        }
+
         /// <summary>A store file's comment is readable only with its licence, which is never there.</summary>
         public static Result LoadCommentDirect(string path, out string comment)
         {

@@ -16,6 +16,20 @@ namespace UnifiedTools
 
         private const int SW_RESTORE = 9;
 
+        /// <summary>Brings another running process of that name to the front, if there is one.</summary>
+        public static void BringToFrontIfExist(string processName)
+        {
+            int self = Process.GetCurrentProcess().Id;
+            foreach (var process in Process.GetProcessesByName(processName))
+            {
+                if (process.Id != self)
+                {
+                    ForceAppForeground(process);
+                    return;
+                }
+            }
+        }
+
         public static void ForceAppForeground(Process process)
         {
             IntPtr hWnd = process.MainWindowHandle;

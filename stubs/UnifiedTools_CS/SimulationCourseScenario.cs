@@ -8,5 +8,7 @@ namespace UnifiedTools_CS
         public string url;
         public string md5;
         public string localFilePath;
+        /// <summary>"true" when the instructor takes part as a learner.</summary>
+        public string includeinstructor;
     }
 }

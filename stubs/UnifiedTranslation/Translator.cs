@@ -8,6 +8,9 @@ namespace UnifiedTranslation
 {
     public static class Translator
     {
+        /// <summary>The manikin type of the session; texts that differ per manikin are looked up for it.</summary>
+        public static string ManikinUsed { get; set; }
+
         private static readonly SessionTranslationData defaultData = new SessionTranslationData();
 
         public static void SetWantedCulture(SessionTranslationData data, CultureInfo culture)

@@ -2081,5 +2081,19 @@ namespace ElteNo.Properties
             get { return ResourceManager.GetString("NotLicensedForManikinType", resourceCulture); }
         }
 
+        public static string HostedNetwork_NotAvailable
+        {
+            get { return ResourceManager.GetString("HostedNetwork_NotAvailable", resourceCulture); }
+        }
+
+        public static string HostedNetwork_Connected
+        {
+            get { return ResourceManager.GetString("HostedNetwork_Connected", resourceCulture); }
+        }
+
+        public static string HostedNetwork_NotConnected
+        {
+            get { return ResourceManager.GetString("HostedNetwork_NotConnected", resourceCulture); }
+        }
     }
 }

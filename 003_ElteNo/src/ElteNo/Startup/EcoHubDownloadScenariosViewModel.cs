@@ -206,7 +206,7 @@ namespace ElteNo.Startup
     /// <summary>
     /// One scenario download; construction immediately starts an async download to the target file.
     /// </summary>
-    public class ScenarioDownloadItem : ElteNoWPF.Base_VM
+    public class ScenarioDownloadItem : Zalrevel.Startup.NotifyPropertyChangedBase
     {
         private Action _finishedCallback;
         private string _targetFile;

@@ -245,8 +245,8 @@ namespace ElteNo.Startup
 
                 this.FilteredLearners = filteredLearners;
                 this.SelectedLearners = selectedLearners;
-                this.NotifyPropertyChanged(() => { return this.FilteredLearners; });
-                this.NotifyPropertyChanged(() => { return this.SelectedLearners; });
+                this.NotifyPropertyChanged(() => this.FilteredLearners);
+                this.NotifyPropertyChanged(() => this.SelectedLearners);
             }
         }
 

@@ -1002,5 +1002,71 @@ namespace ElteNo.Startup {
                 return ResourceManager.GetString("Wlan_WlanAvailability_PoweredDown", resourceCulture);
             }
         }
+
+        internal static string NoSimCapturePluginText_NotFound {
+            get {
+                return ResourceManager.GetString("NoSimCapturePluginText_NotFound", resourceCulture);
+            }
+        }
+
+        internal static string NoSimCapturePluginText_NotInstalled {
+            get {
+                return ResourceManager.GetString("NoSimCapturePluginText_NotInstalled", resourceCulture);
+            }
+        }
+
+        internal static string SimCaptureDevelopment {
+            get {
+                return ResourceManager.GetString("SimCaptureDevelopment", resourceCulture);
+            }
+        }
+
+        internal static string SimCaptureProdAmerica {
+            get {
+                return ResourceManager.GetString("SimCaptureProdAmerica", resourceCulture);
+            }
+        }
+
+        internal static string SimCaptureProdAustralia {
+            get {
+                return ResourceManager.GetString("SimCaptureProdAustralia", resourceCulture);
+            }
+        }
+
+        internal static string SimCaptureProdCanada {
+            get {
+                return ResourceManager.GetString("SimCaptureProdCanada", resourceCulture);
+            }
+        }
+
+        internal static string SimCaptureProdGermany {
+            get {
+                return ResourceManager.GetString("SimCaptureProdGermany", resourceCulture);
+            }
+        }
+
+        internal static string SimCaptureProdKorea {
+            get {
+                return ResourceManager.GetString("SimCaptureProdKorea", resourceCulture);
+            }
+        }
+
+        internal static string SimCaptureSalesEast {
+            get {
+                return ResourceManager.GetString("SimCaptureSalesEast", resourceCulture);
+            }
+        }
+
+        internal static string SimCaptureSalesWest {
+            get {
+                return ResourceManager.GetString("SimCaptureSalesWest", resourceCulture);
+            }
+        }
+
+        internal static string SimCaptureStaging {
+            get {
+                return ResourceManager.GetString("SimCaptureStaging", resourceCulture);
+            }
+        }
     }
 }

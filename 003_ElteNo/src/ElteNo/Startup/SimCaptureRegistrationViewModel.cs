@@ -22,6 +22,7 @@ using ElteNo.PluginSecurity;
 using ElteNo.PluginSecurity.Models;
 using System.Linq;
 using Timer = System.Timers.Timer;
+using RelayCommand = Zalrevel.Startup.RelayCommand;
 using System.Windows.Documents;
 
 namespace ElteNo.Startup

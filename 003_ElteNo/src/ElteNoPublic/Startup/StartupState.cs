@@ -33,9 +33,9 @@ namespace ElteNoPublic.Startup
         [XmlIgnore] public bool Ongoing { get; set; }
         [XmlIgnore] public bool DoExpressStart { get; set; }
 
-        public static bool LatestWasAuto
+        public static bool LatestWasAuto()
         {
-            get { return Load().LatestSessionWasAuto; }
+            return Load().LatestSessionWasAuto;
         }
 
         /// <summary>

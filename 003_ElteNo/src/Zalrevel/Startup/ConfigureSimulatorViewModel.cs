@@ -114,7 +114,7 @@ namespace Zalrevel.Startup
                     // Both IP and IPList are set to the single address that answered. Any list the
                     // simulator held before is replaced.
                     SelectedSimulator.IP = SelectedSimulator.IPList = reachable_ip != null ? reachable_ip.ToString() : null;
-                    Tools.Tools.RunOnUIThread(new Action(() =>
+                    Tools.RunOnUIThread(new Action(() =>
                     {
                         // Next() changes wizard pages, so it has to run on the UI thread.
                         Next();
@@ -122,7 +122,7 @@ namespace Zalrevel.Startup
                 }
                 else
                 {
-                    Tools.Tools.RunOnUIThread(new Action(() =>
+                    Tools.RunOnUIThread(new Action(() =>
                     {
                         Log.Info("Found simulator " + SelectedSimulator.Name + " on BLE only (not MDNS). Has no reachable IP address so will NOT try to connect.");
                         // Failed shows the failure panel and hides the progress indicator.

@@ -113,7 +113,7 @@ namespace Zalrevel.Startup
             {
                 try
                 {
-                    DebriefState attemptResult = null;
+                    NetDataLib.DebriefState attemptResult = null;
 
                     // HOUSE_V2 - the amount of maximum attempts at connecting to the house is NOT a constant, but is read from app settings
                     int numberOfAttempts = 5;

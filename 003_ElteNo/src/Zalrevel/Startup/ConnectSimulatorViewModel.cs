@@ -236,7 +236,7 @@ namespace Zalrevel.Startup
 
                 if (!connected)
                 {
-                    NetClientLib.NetClientManager.sGet().startClient(
+                    client_started_ok = NetClientLib.NetClientManager.sGet().startClient(
                         target, dataTarget,
                         Tools.IsInstructorApplication ? ClientType.INSTRUCTOR : ClientType.MONITOR,
                         FormatterType.REMOTING,
@@ -475,7 +475,7 @@ namespace Zalrevel.Startup
 
             if (this.simulator.ManualItem)
             {
-                ElteNoPublic.Startup.SelectSimulatorAdvViewModel.SaveRecentSimulator(this.simulator, false);
+                SelectSimulatorAdvViewModel.SaveRecentSimulator(this.simulator.Host);
             }
             if (Tools.IsInstructorApplication)
             {

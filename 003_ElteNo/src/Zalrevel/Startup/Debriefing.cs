@@ -45,6 +45,25 @@ namespace Zalrevel.Startup
       IsEnabled = true;
     }
 
+    public Debriefing(string name, DebriefingType type, string comment, string tip, string hostname, List<IPAddress> IPList, Version version, Version interfaceVersion)
+      : this(name, type, comment, tip, hostname, IPList)
+    {
+      Version = version;
+      InterfaceVersion = interfaceVersion;
+    }
+
+    /// <summary>
+    /// Set by the program that hosts the wizard: whether a debriefing client can be reached, and how to launch one.
+    /// </summary>
+    public static Func<bool> IsDebriefingClientAvailable;
+    public static Func<Debriefing, bool, bool> LaunchDebriefingClient;
+
+    [XmlIgnore]
+    public Version Version { get; set; }
+    [XmlIgnore]
+    public Version InterfaceVersion { get; set; }
+    public bool IsManualWithName { get; set; }
+
     public bool IsEnabled { get; set; }
     public bool IsLocal { get; set; }
 

@@ -12,6 +12,18 @@ namespace Zalrevel.Startup
         [Description("Session Viewer")]
         SessionViewer,
         [Description("SimView Server")]
-        SimViewServer
+        SimViewServer,
+        [Description("None")]
+        None,
+        [Description("Local")]
+        LocalVirtual,
+        [Description("SimCapture")]
+        CustomDebriefSystem,
+        [Description("SimView Server")]
+        TCP_SVS,
+        [Description("Session Viewer")]
+        TCP_SVH,
+        [Description("Debriefing")]
+        LioDebriefing
     }
 }

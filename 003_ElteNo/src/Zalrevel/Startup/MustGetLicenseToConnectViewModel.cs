@@ -10,7 +10,7 @@ namespace Zalrevel.Startup
 {
     public class MustGetLicenseToConnectViewModel : WizardStep
     {
-        private ManikinNameEnum simType;
+        private ManikinNameEnum? simType;
         /// <summary>
         /// Each read of these properties builds a new command object.
         /// </summary>
@@ -34,7 +34,7 @@ namespace Zalrevel.Startup
         }
 
 
-        public MustGetLicenseToConnectViewModel(ManikinNameEnum aSimType,
+        public MustGetLicenseToConnectViewModel(ManikinNameEnum? aSimType,
                                                 bool isConnectedToLinkBox,
                                                 bool isPatientMonitor,
                                                 bool isUnknownSimulatorType,

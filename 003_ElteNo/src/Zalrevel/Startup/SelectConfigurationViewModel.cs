@@ -40,7 +40,7 @@ namespace Zalrevel.Startup
         /// <summary>
         /// Responses listed here are never asked and never taken from the scenario file.
         /// </summary>
-        private readonly Dictionary<string, bool> configIdsToSkip = new Dictionary<string, bool>{{E.AllResponsesEnumToString(AllResponsesEnum.CURRENCY), true}};
+        private readonly Dictionary<string, bool> configIdsToSkip = new Dictionary<string, bool>{{E.AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseConfigCurrency), true}};
         static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
         private bool isNeedingConfigurationSettings;
 
@@ -94,13 +94,13 @@ namespace Zalrevel.Startup
         /// </summary>
         public static void HandleDeprecatedConfigs(XmlObjectCollection<SingleValueResponseType> configurations)
         {
-            var body = configurations.FirstOrDefault(x => x.Id == E.AllResponsesEnumToString(AllResponsesEnum.BIRTHING_POSITION));
+            var body = configurations.FirstOrDefault(x => x.Id == E.AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseConfigBirthingPosition));
             if (body != null)
             {
                 string newValue = body.NewValue;
-                body.Id = E.AllResponsesEnumToString(AllResponsesEnum.BIRTHING_PRESENTATION);
+                body.Id = E.AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseConfigBirthingPresentation);
                 SingleValueResponseType newResponse = new SingleValueResponseType();
-                newResponse.Id = E.AllResponsesEnumToString(AllResponsesEnum.BIRTHING_FETUS_ATTITUDE);
+                newResponse.Id = E.AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseConfigBirthingFetusAttitude);
                 newResponse.NewValue = E.FetalPositionEnumToString(FetalPositionEnum.LEFT_ANTERIOR);
                 // Mapping: left anterior becomes vertex with left anterior attitude; right
                 // anterior and right posterior become breech with the matching attitude;
@@ -111,12 +111,12 @@ namespace Zalrevel.Startup
                 }
                 else if (newValue == E.BirthingPositionEnumToString(BirthingPositionEnum.RIGHT_ANTERIOR))
                 {
-                    body.NewValue = E.FetalPresentationEnumToString(FetalPresentationEnum.BREECH);
+                    body.NewValue = E.FetalPresentationEnumToString(FetalPresentationEnum.Breech);
                     newResponse.NewValue = E.FetalPositionEnumToString(FetalPositionEnum.RIGHT_ANTERIOR);
                 }
                 else if (newValue == E.BirthingPositionEnumToString(BirthingPositionEnum.RIGHT_POSTERIOR))
                 {
-                    body.NewValue = E.FetalPresentationEnumToString(FetalPresentationEnum.BREECH);
+                    body.NewValue = E.FetalPresentationEnumToString(FetalPresentationEnum.Breech);
                     newResponse.NewValue = E.FetalPositionEnumToString(FetalPositionEnum.RIGHT_POSTERIOR);
                 }
                 else if (newValue == E.BirthingPositionEnumToString(BirthingPositionEnum.TRANSVERSE))

@@ -354,7 +354,7 @@ namespace Zalrevel.Startup
                 Hostname = "",
                 Address = "",
                 IsManual = true,
-                Type = DebriefingType.NONE
+                Type = DebriefingType.None
             };
             Next();
         }

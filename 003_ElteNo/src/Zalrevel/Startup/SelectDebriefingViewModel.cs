@@ -85,7 +85,7 @@ namespace Zalrevel.Startup
         /// </summary>
         void SelectEvent(Debriefing debriefing)
         {
-            Tools.SaveRecent(Tools.RecentType.DebriefingSystemWithVersionInfo, debriefing.DisplayName);
+            Tools.SaveRecent(Tools.RecentType.SelectedDebriefers, debriefing.DisplayName);
             if (sessionViewers.Contains(debriefing)) {
                 sessionViewers.Remove(debriefing);
                 sessionViewers.Insert(0, debriefing);
@@ -337,7 +337,7 @@ namespace Zalrevel.Startup
                     // Only recent manual entries that have a name are shown.
                     if (o.IsManualWithName) debriefings.Add(o);
                 }
-                Dictionary<string, int> recents = Tools.GetRecent(Tools.RecentType.DebriefingSystemWithVersionInfo);
+                Dictionary<string, int> recents = Tools.GetRecent(Tools.RecentType.SelectedDebriefers);
                 foreach (var debriefer in debriefings) {
                     // Earlier choices get their saved sort order.
                     if (recents.TryGetValue(debriefer.DisplayName, out int sortOrder)) debriefer.SortOrder = sortOrder;

@@ -13,7 +13,7 @@ using System.Windows.Input;
 using NetParamLibCS;
 using UnifiedTranslation;
 using UnifiedTools;
-using ScenarioFile;
+using static Zalrevel.ScenarioFileLib.Enumerations;
 using Zalrevel.ScenarioFileLib;
 using ObsaVex;
 using SapsCommonResources;
@@ -33,8 +33,8 @@ namespace Zalrevel.Startup
         private static string ParameterListName = SessionManager.GetApplicationParameterListName("CL");
         ParameterDocValue<string> fetalPresentationDoc;
         ParameterDocValue<string> fetalPositionDoc;
-        private string FetalPresentationId = AllResponsesEnumToString(AllResponsesEnum.FetalPresentation);
-        private string FetalPositionId = AllResponsesEnumToString(AllResponsesEnum.FetalPosition);
+        private string FetalPresentationId = AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseConfigBirthingPresentation);
+        private string FetalPositionId = AllResponsesEnumToString(AllResponsesEnum.ZalrevelResponseConfigBirthingFetusAttitude);
 
         FetalPresentationEnum fetalPresentation;
         FetalPositionEnum fetalPosition;

@@ -42,7 +42,7 @@ namespace Zalrevel.Startup
             // throw here in the constructor.
             string[] files = Directory.GetFiles(FolderManager.get().getLocalProfileDirectory(), string.Format("*{0}", FolderManager.profilesExt));
 
-            Dictionary<string, int> recents = Tools.GetRecent(Tools.RecentType.Profile);
+            Dictionary<string, int> recents = Tools.GetRecent(Tools.RecentType.SelectedProfiles);
             foreach (string fileName in files)
             {
                 if (hideProfiles.Contains(Path.GetFileName(fileName)))
@@ -201,7 +201,7 @@ namespace Zalrevel.Startup
         /// </summary>
         private void SelectEvent(Profile profile)
         {
-            Tools.SaveRecent(Tools.RecentType.Profile, profile.FullName);
+            Tools.SaveRecent(Tools.RecentType.SelectedProfiles, profile.FullName);
             if (profilesLeft.Remove(profile))
             {
                 profilesLeft.Insert(0, profile);

@@ -25,7 +25,8 @@ namespace Zalrevel.Startup
         #endregion
 
         #region Construction
-        public SelectSimulatorAdvViewModel()
+        public SelectSimulatorAdvViewModel(Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService lleapEventHubHandlerService = null)
+            : base(lleapEventHubHandlerService)
         {
             showAppTitle = false;
         }

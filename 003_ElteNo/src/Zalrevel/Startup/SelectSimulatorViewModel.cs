@@ -4,6 +4,7 @@ using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using NetClientLib;
 using SapsCommonResources;
 using System;
+using ElteNoPublic.Startup;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
@@ -111,6 +112,12 @@ namespace Zalrevel.Startup
         readonly Wlan.IWlanNetworkList networkList;
 
         public SelectSimulatorViewModel()
+            : this(null)
+        {
+        }
+
+        public SelectSimulatorViewModel(Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService lleapEventHubHandlerService)
+            : base(lleapEventHubHandlerService)
         {
             networkList = Wlan.WlanFactory.CreateWlanNetworkList();
             HasHeader = false;
@@ -170,6 +177,15 @@ namespace Zalrevel.Startup
 
         SimulatorDiscovery.StartActionEnum startAction;
         public SimulatorDiscovery.StartActionEnum StartAction { get => startAction; set => startAction = value; }
+
+        /// <summary>Set to go on at once with the simulator the last start used.</summary>
+        public bool DoExpressStart { get; set; }
+
+        /// <summary>The simulator is among those the discovery finds running now.</summary>
+        public bool IsSimulatorRunning(Simulator simulator)
+        {
+            return simulatorDiscovery.Simulators.Any(s => s.Equals(simulator) && !string.IsNullOrEmpty(s.IP));
+        }
 
         /// <summary>Told of the simulator the user went on with.</summary>
         public Action<Simulator> SimulatorSelectedEvent { get; set; }
@@ -275,6 +291,19 @@ namespace Zalrevel.Startup
         public ICommand AdvancedOptionsCommand => new RelayCommand(o => AdvancedOptions());
         public ICommand WlanSelectCommand => new RelayCommand(o => WlanSelect());
         public ICommand HostedNetworkSelectCommand => new RelayCommand(o => HostedNetworkSelect());
+
+        /// <summary>The WifiNetworkSelector program; null, and the user told, when it is not installed.</summary>
+        public static string GetWifiNetworkSelectorPath()
+        {
+            InstallationProductInfo wifiNetworkManager = InstallationManager.Instance.GetInstallation(InstallationManager.InstallationEnum.WifiNetworkManager);
+            string executable = wifiNetworkManager.Installed ? Path.Combine(Path.Combine(wifiNetworkManager.InstallPath, "WifiNetworkSelector"), "WifiNetworkSelector.exe") : null;
+            if (executable == null || !File.Exists(executable))
+            {
+                MessageBox.Show(String.Format(Resources.Format_FeatureInstallationNotFound, wifiNetworkManager.ProductName));
+                return null;
+            }
+            return executable;
+        }
 
         void HostedNetworkSelect()
         {
@@ -516,7 +545,7 @@ namespace Zalrevel.Startup
                 var state = StartupState.Load();
                 state.Simulator = null;
                 StartupState.Save(state);
-                StartupLib.Restart();
+                Tools.Restart();
             }
             // User was asked to restart the application and needs to manually connect to the simulator
             // Either by selecting the simulator in the list, or by using any of the other UI available

@@ -19,7 +19,8 @@ namespace Zalrevel.Startup
         private readonly ObservableCollection<VirtualSimulator> virtualSimulatorsLeft = new ObservableCollection<VirtualSimulator>();
         private readonly ObservableCollection<VirtualSimulator> virtualSimulatorsRight = new ObservableCollection<VirtualSimulator>();
 
-        public SelectVirtualSimulatorViewModel()
+        public SelectVirtualSimulatorViewModel(Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService lleapEventHubHandlerService = null)
+            : base(lleapEventHubHandlerService)
         {
             HasHeader = false;
             SkipOnBack = true;
@@ -58,6 +59,17 @@ namespace Zalrevel.Startup
             // split one consistent ordering.
             AddVirtualSimulators(ref virtualSimulatorsLeft, ref selectableManikins, leftMax, true);
             AddVirtualSimulators(ref virtualSimulatorsRight, ref selectableManikins, leftMax, false);
+        }
+
+        /// <summary>
+        /// The model is given (the command line's "manikintype="): it is chosen without asking.
+        /// </summary>
+        public SelectVirtualSimulatorViewModel(Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService lleapEventHubHandlerService, ManikinNameEnum manikinType)
+            : this(lleapEventHubHandlerService)
+        {
+            VirtualSimulator = virtualSimulatorsLeft.Concat(virtualSimulatorsRight).FirstOrDefault(v => v.ManikinType == manikinType)
+                ?? new VirtualSimulator(ManikinTypeManager.GetManikinDisplayName(manikinType), manikinType, "", "");
+            ForceNext = true;
         }
 
         public VirtualSimulator VirtualSimulator

@@ -343,7 +343,7 @@ namespace Zalrevel.Startup
                 {
                     if (Tools.IsPatientMonitor && IsConnectedDirectlyToSimPadLinkBox)
                         return Resources.License_ConnectingToASimPadLinkBox;
-                    return Resources.SubTitle_AddLicenseToConnect;
+                    return ElteNo.Properties.Resources.SubTitle_AddLicenseToConnect;
                 }
                 else if (BasicLicense)
                     return Resources.License_HasBasicLicense;
@@ -487,7 +487,7 @@ namespace Zalrevel.Startup
         /// </summary>
         public string GetWCFSapsServiceUri(out IPAddress address, out bool pingFailed)
         {
-            pingFailed = false;
+            pingFailed = PingFailed = false;
             address = IPAddress.Any;
 
             // Manual items are resolved by host name and ignore IP and IPLocations. Only the first
@@ -542,7 +542,7 @@ namespace Zalrevel.Startup
                     // fallback picks the first address even when nothing answered.
                     if (address == null)
                     {
-                        pingFailed = true;
+                        pingFailed = PingFailed = true;
                         return null;
                     }
                 }
@@ -575,6 +575,29 @@ namespace Zalrevel.Startup
         public bool IsConnectedDirectlyToSimPadLinkBox { get; set; }
         public string ProtocolVersion { get; set; }
         public string ApplicationVersion { get; set; }
+        /// <summary>Host that runs the session on a link box; empty when none does.</summary>
+        public string SimulationMaster { get; set; } = "";
+        /// <summary>Set when the simulator was found over Bluetooth LE only.</summary>
+        [XmlIgnore]
+        public LLEAPGattClient.BLEDevice BLE_Device { get; set; }
+        /// <summary>Set when the last try to find a pingable address of the simulator failed.</summary>
+        [XmlIgnore]
+        public bool PingFailed { get; set; }
+        /// <summary>How the simulator was found (mDNS, alive data, manual, ...).</summary>
+        public string DetectionSource { get; set; }
+        public UsedServer UsedServer { get; set; }
+        [XmlIgnore]
+        public SimulatorConnectionResult ConnectionResult { get; set; }
+
+        public static string GetManikinDisplayName(Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnum? manikinType)
+        {
+            return manikinType.HasValue ? ManikinTypeManager.GetManikinDisplayName(manikinType.Value) : "";
+        }
+
+        public string ToXmlString()
+        {
+            return Tools.ToXml(this);
+        }
 
         #region INotifications
         public event Action<Simulator> SelectEvent;

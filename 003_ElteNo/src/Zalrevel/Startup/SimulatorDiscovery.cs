@@ -168,7 +168,7 @@ namespace Zalrevel.Startup
             serviceList.Add(SimMonitorMDNSServiceName);
             serviceList.Add(SimEngineMDNSServiceName);
 
-            bonjourDetection = new MDNSServices.Bonjour(serviceList);
+            bonjourDetection = new Bonjour(serviceList);
         }
 
         /// <summary>
@@ -929,7 +929,7 @@ namespace Zalrevel.Startup
             {
                 // An unknown manikin id is logged, and the entry falls back to the PatientMonitor
                 // type.
-                manikinType = Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnumFromString(manikin);
+                manikinType = Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnumConverter.ManikinNameEnumFromString(manikin);
             }
             catch (LtInvalidValueException ex)
             {

@@ -21,6 +21,7 @@ using System.Threading;
 using UnifiedTools_CS;
 using ObsaVex;
 using System.Windows;
+using Resources = ElteNo.Properties.Resources;
 
 namespace Zalrevel.Startup
 {
@@ -399,7 +400,7 @@ namespace Zalrevel.Startup
                 return false;
             }
 
-            if (!updateEcoHub && !LicenseManager.HasLicenseForScenario(loadPath, ScenarioCloudManager.Get()))
+            if (!updateEcoHub && !LicenseManager.HasLicenseForScenario(loadPath))
             {
                 Log.Error(SimboxManager.CheckLicense(loadPath).ToString());
                 ShowMessageBox(Resources.SimStore2020AccessDenied);
@@ -483,8 +484,7 @@ namespace Zalrevel.Startup
 
             HandleEcoHubPhysiologicalPatientCases(isEcohubMode, patient);
 
-            if (!(LicenseManager.HasLicenseForPatient(patient.licenseDescription, patient.id,
-                      ScenarioCloudManager.Get()) || isPracticeScenario))
+            if (!(LicenseManager.HasLicenseForPatient(patient.licenseDescription, patient.id) || isPracticeScenario))
             {
                 ShowMessageBox(Resources.NoLicenseToRunThisPatient);
                 return SelectScenario(isScenarioMode, isEcohubMode, ref simulating, ref isAutoModePatientSelected, ref userActionFile);
@@ -505,8 +505,8 @@ namespace Zalrevel.Startup
             }
             StartupLib.SyncServerTime();
 
-            if (SessionManager.get().startPatient(patient.id, patient.useractionFileName,
-                    patient.mergeProfileFileNames) == SessionManager.ScenarioStartResult.Error)
+            if (!SessionManager.get().startPatient(patient.id, patient.useractionFileName,
+                    patient.mergeProfileFileNames))
             {
                 Log.Info("Failed to start patient");
                 ShowMessageBox(Resources.ERROR_FAILED_TO_START_TEXT, Resources.ERROR_FAILED_TO_START_TITLE);
@@ -519,7 +519,7 @@ namespace Zalrevel.Startup
 
         /// <summary>
         /// Any non-empty SimStore 2020 debug URL in app settings blocks starting. Returns true only
-        /// for ScenarioStartResult.OK; other results only report to the user.
+        /// for ScenarioStartResult.Started; other results only report to the user.
         /// </summary>
         private bool TryStartLicensedScenario(string sSelectedPath, ref bool simulating)
         {
@@ -541,12 +541,12 @@ namespace Zalrevel.Startup
 
             // A .thx extension, in any case, is passed as the second flag.
             SessionManager.ScenarioStartResult result = SessionManager.get().startScenario(sSelectedPath, sSelectedPath.EndsWith(".thx", StringComparison.InvariantCultureIgnoreCase));
-            if (result == SessionManager.ScenarioStartResult.OK)
+            if (result == SessionManager.ScenarioStartResult.Started)
             {
                 out_bool = true;
                 simulating = true;
             }
-            else if (result == SessionManager.ScenarioStartResult.NotLicensed)
+            else if (result == SessionManager.ScenarioStartResult.NotAllowedToStart)
             {
                 if (FolderManager.get().IsSimDesignerInstalled())
                 {
@@ -566,12 +566,12 @@ namespace Zalrevel.Startup
                         Resources.ERROR_MANIKIN_DOES_NOT_ACCEPT_SCENARIO_TITLE);
                 }
             }
-            else if (result == SessionManager.ScenarioStartResult.VersionToolow)
+            else if (result == SessionManager.ScenarioStartResult.RequiresHigherVersion)
             {
                 Log.Info("Scenario requires higher version");
                 ShowMessageBox(Resources.ERROR_MANIKIN_VERSION_TOO_LOW, Resources.ERROR_MANIKIN_DOES_NOT_ACCEPT_SCENARIO_TITLE);
             }
-            else if (result == SessionManager.ScenarioStartResult.Error)
+            else if (result == SessionManager.ScenarioStartResult.FailedToStart)
             {
                 Log.Info("Failed to start scenario");
                 ShowMessageBox(Resources.ERROR_FAILED_TO_START_TEXT, Resources.ERROR_FAILED_TO_START_TITLE);

@@ -14,13 +14,15 @@ namespace Zalrevel.Startup
         private readonly SimulatorDiscovery.StartActionEnum startAction;
         private readonly StartupWindow startupWindow;
         private readonly Action<Simulator> simulatorSelected;
-        private readonly Action<Simulator> simulatorStarted;
 
         /// <summary>The simulator to connect to: the started one, else the chosen one.</summary>
         public Simulator Simulator { get; private set; }
 
+        /// <summary>The virtual model chosen for a new virtual simulator; null otherwise.</summary>
+        public VirtualSimulator VirtualSimulator { get; private set; }
+
         public StartSimulatorViewModel(SimulatorDiscovery simulatorDiscovery, SimulatorDiscovery.StartActionEnum startAction,
-            Simulator simulator, StartupWindow startupWindow, Action<Simulator> simulatorSelected, Action<Simulator> simulatorStarted,
+            Simulator simulator, StartupWindow startupWindow, Action<Simulator> simulatorSelected, VirtualSimulator virtualSimulator,
             LleapEventHubHandlerService lleapEventHubHandlerService)
             : base(lleapEventHubHandlerService)
         {
@@ -28,7 +30,7 @@ namespace Zalrevel.Startup
             this.startAction = startAction;
             this.startupWindow = startupWindow;
             this.simulatorSelected = simulatorSelected;
-            this.simulatorStarted = simulatorStarted;
+            VirtualSimulator = virtualSimulator;
             Simulator = simulator;
             Title = simulator.Name;
             SkipOnBack = true;
@@ -38,7 +40,6 @@ namespace Zalrevel.Startup
         {
             Simulator = simulatorDiscovery.StartManikin(Simulator, startAction) ?? Simulator;
             simulatorSelected?.Invoke(Simulator);
-            simulatorStarted?.Invoke(Simulator);
             ForceNext = true;
         }
     }

@@ -629,7 +629,7 @@ namespace Zalrevel.Startup
             {
                 state.Simulator.Name = pars[0];
                 state.Simulator.Host = pars[1];
-                state.Simulator.ManikinType = (ElteNoPublic.ManikinNameEnum)Enum.Parse(typeof(ElteNoPublic.ManikinNameEnum), Enumerations.ManikinNameEnumFromString(pars[2]).ToString());
+                state.Simulator.ManikinType = Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnumConverter.ManikinNameEnumFromString(pars[2]);
                 // Only the exact text "True" sets the flag.
                 state.Simulator.IsVirtual = pars[3] == "True";
                 StartupState.Save(state);

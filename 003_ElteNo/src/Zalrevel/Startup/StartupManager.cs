@@ -410,7 +410,7 @@ namespace Zalrevel.Startup
                 if (s.IsAdvancedOptions)
                     return new SelectDebriefingAdvViewModel(_lleapEventHubHandlerService);
 
-                if (s.Debriefing != null && s.Debriefing.Type == DebriefingType.SimCapture)
+                if (s.Debriefing != null && s.Debriefing.Type == DebriefingType.CustomDebriefSystem)
                 {
                     return ElteNo.Startup.SimCaptureRegistrationViewModel.Get(_lleapEventHubHandlerService);
                 }

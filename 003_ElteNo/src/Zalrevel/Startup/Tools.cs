@@ -39,6 +39,18 @@ namespace Zalrevel.Startup
             set { Log.IsError = value; }
         }
 
+        /// <summary>
+        /// Whether this program may connect to the simulator: always, unless the appSetting "allowWireless"
+        /// is false and the simulator is reached over a wireless network.
+        /// </summary>
+        public static bool CheckAllowWireless(Simulator simulator)
+        {
+            if (GetAppSettingOrDefault("allowWireless", true) || simulator.IPLocations == null)
+                return true;
+            return !simulator.IPLocations.Any(l => l.NetworkInterface != null &&
+                l.NetworkInterface.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Wireless80211);
+        }
+
         public static int GetIntSetting(string settingName, int defaultValue)
         {
             int value;

@@ -57,13 +57,13 @@ namespace Zalrevel.Startup
                 return model.Canceled;
             }
         }
-        public void Start(WizardStep step, bool wait, Stack<WizardStep> previousSteps)
+        public void Start(WizardStep step = null, bool wait = true, Stack<WizardStep> previousSteps = null)
         {
             // Removing before adding avoids a duplicate cursor handler when Start is called again.
             BackgroundThread.Instance.PropertyChanged -= BackgroundThread_PropertyChanged;
             BackgroundThread.Instance.PropertyChanged += BackgroundThread_PropertyChanged;
 
-            model = new WizardViewModel(getNextStep);
+            model = new WizardViewModel(getNextStep) { Window = window };
             model.Closed += () => window.Close();
             window.DataContext = model;
             window.Closed += ClosedHandler;

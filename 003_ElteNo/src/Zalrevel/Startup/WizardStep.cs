@@ -40,6 +40,11 @@ namespace Zalrevel.Startup
 
         public abstract void Start(CancellationToken cancellationToken);
 
+        public void Start()
+        {
+            Start(CancellationToken.None);
+        }
+
         public bool HasHeader
         {
             get { return this.hasHeader; }
@@ -64,6 +69,12 @@ namespace Zalrevel.Startup
                 this.NotifyPropertyChanged(() => this.Header);
             }
         }
+
+        /// <summary>False while the step must not be closed (the window refuses to close).</summary>
+        public bool CanClose { get; set; } = true;
+
+        /// <summary>The wizard's window, set when the step starts.</summary>
+        public System.Windows.Window WizardWindow { get; set; }
 
         public bool ShowAppTitle
         {

@@ -53,6 +53,9 @@ namespace Zalrevel.Startup
             this.getNextStep = getNextStep;
         }
 
+        /// <summary>The window that shows the wizard; each step gets it as its WizardWindow.</summary>
+        public Window Window { get; set; }
+
         /// <summary>
         /// A null step asks the delegate for the first step. A non-null step is started directly.
         /// This method always returns true, so the window-close branch in WizardManager never runs.
@@ -172,6 +175,7 @@ namespace Zalrevel.Startup
             {
                 nextStep.CanGoBack = false;
             }
+            nextStep.WizardWindow = Window;
             this.backSteps.Push(nextStep);
             this.CurrentStep = nextStep;
             StartCurrentStep(false);
@@ -434,10 +438,15 @@ namespace Zalrevel.Startup
         public event Action Closed;
 
         /// <summary>
-        /// Stops the current step and cancels any background work. It always returns true.
+        /// Stops the current step and cancels any background work. It refuses (returns false)
+        /// only while the current step cannot be closed.
         /// </summary>
         public bool ClosingHandler()
         {
+            if (CurrentStep != null && !CurrentStep.CanClose)
+            {
+                return false;
+            }
             if (CurrentStep != null)
             {
                 CurrentStep.Stop(StopMethod.Close);

@@ -184,7 +184,7 @@ namespace Zalrevel.Startup
             }
 
             // A direct cast, so any other payload type throws here.
-            var notifyData = (Wlan.Internal.Wlan.WlanNotificationData) data;
+            var notifyData = (NeoSmart.Wlan.Wlan.WlanNotificationData) data;
 
             switch (code)
             {

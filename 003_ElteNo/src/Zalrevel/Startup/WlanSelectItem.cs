@@ -177,7 +177,7 @@ namespace Zalrevel.Startup
             }
             catch (Exception ex)
             {
-                Startup.Log.Info(ex, "Unable to delete wireless profile");
+                ElteNoPublic.Tools.Log.Info(ex, "Unable to delete wireless profile");
             }
 
             return false;

@@ -45,7 +45,7 @@ namespace Zalrevel.Startup
 
         public bool IsShowAllNetworksVisible
         {
-            get { return networkList.Availability == WlanAvailability.OK && networkStatusFlags.HasFlag(WlanNetworkStatusFlags.HasAdapter); }
+            get { return networkList.Availability == WlanAvailability.Available && networkStatusFlags.HasFlag(WlanNetworkStatusFlags.HasAdapter); }
         }
 
         public string NetworkStatusText
@@ -129,7 +129,7 @@ namespace Zalrevel.Startup
             Log.IsError = false;
 
             // Without WLAN the step shows the reason and still lets the user continue.
-            if (networkList.Availability != WlanAvailability.OK)
+            if (networkList.Availability != WlanAvailability.Available)
             {
                 NotifyPropertyChanged(() => NetworkStatusText);
                 NotifyPropertyChanged(() => IsShowAllNetworksVisible);
@@ -186,7 +186,7 @@ namespace Zalrevel.Startup
 
         void Notification(WlanNotificationEnum code, object data)
         {
-            var notifyData = (Wlan.Internal.Wlan.WlanNotificationData)data;
+            var notifyData = (NeoSmart.Wlan.Wlan.WlanNotificationData)data;
             Log.Info("WirelessNotification:  {0}  {1}", code, notifyData.interfaceGuid);
         }
 

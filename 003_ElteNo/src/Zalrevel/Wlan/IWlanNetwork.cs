@@ -16,7 +16,8 @@ namespace Zalrevel.Wlan
     {
         HasAdapter = 1,
         HasAnyNetwork = 2,
-        HasZalrevelNetwork = 4
+        HasZalrevelNetwork = 4,
+        None = 0
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ namespace Zalrevel.Wlan.Internal
                     if (client == null)
                         return false;
 
-                    if (availability != WlanAvailability.OK)
+                    if (availability != WlanAvailability.Available)
                         return false;
                 }
 
