@@ -38,6 +38,17 @@ namespace ObsaVex
             return true;
         }
 
+        /// <summary>Opens the scenario in SimDesigner (to upgrade it); nothing when SimDesigner is not installed.</summary>
+        public void startSimDesigner(string scenarioPath)
+        {
+            string folder = FolderManager.get().getSimDesignerPath();
+            if (string.IsNullOrEmpty(folder))
+            {
+                return;
+            }
+            Process.Start(Path.Combine(folder, "SimDesigner.exe"), "\"" + scenarioPath + "\"");
+        }
+
         public bool canStartPatientMonitor()
         {
             return canStart(FolderManager.get().getPatientMonitorAppFolder(), "PatientMonitorApplication.exe");
@@ -57,11 +68,6 @@ namespace ObsaVex
         public void startPatientMonitor(string arguments)
         {
             start(FolderManager.get().getPatientMonitorAppFolder(), "PatientMonitorApplication.exe", arguments);
-        }
-
-        public void startSimDesigner(string scenarioFile)
-        {
-            start(FolderManager.get().getSimDesignerPath(), "SimDesigner.exe", "\"" + scenarioFile + "\"");
         }
 
         public void startSimulationSetupAssistant()

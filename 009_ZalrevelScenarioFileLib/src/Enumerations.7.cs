@@ -331,6 +331,9 @@ namespace Zalrevel.ScenarioFileLib
 			F_QCPR_FEEDBACK,
 			FACE_INJURY,
 			FACE_BLOODING,
+			ZalrevelResponseConfigBirthingPresentation,
+			ZalrevelResponseConfigBirthingFetusAttitude,
+			ZalrevelResponseConfigCurrency,
 			CalibrateBPAction
 		}
 
@@ -393,7 +396,12 @@ namespace Zalrevel.ScenarioFileLib
 			OCCIPUT_ANTERIOR,
 			OCCIPUT_POSTERIOR,
 			BREECH,
-			SHOULDER_DYSTOCIA
+			SHOULDER_DYSTOCIA,
+			LEFT_ANTERIOR,
+			RIGHT_ANTERIOR,
+			RIGHT_POSTERIOR,
+			TRANSVERSE,
+			FACE
 		}
 
 		public enum BleedingConfigurationEnum
