@@ -126,11 +126,11 @@ namespace InstructorApplication
         /// </summary>
         private void Instance_AirwayIssueChange(object handler, AirwayIssueEventArgs args)
         {
-            manikin.PneumoLeftVisible = args.pneumoLeft == Enumerations.PneumothoraxEnumToString(Enumerations.PneumothoraxEnum.InsertedNeedle);
-            manikin.PneumoRightVisible = args.pneumoRight == Enumerations.PneumothoraxEnumToString(Enumerations.PneumothoraxEnum.InsertedNeedle);
+            manikin.PneumoLeftVisible = args.pneumoLeft == Enumerations.PneumothoraxEnumToString(Enumerations.PneumothoraxEnum.TENSION);
+            manikin.PneumoRightVisible = args.pneumoRight == Enumerations.PneumothoraxEnumToString(Enumerations.PneumothoraxEnum.TENSION);
 
-            manikin.LeftLungCompressed = args.pneumoLeft != Enumerations.PneumothoraxEnumToString(Enumerations.PneumothoraxEnum.Off);
-            manikin.RightLungCompressed = args.pneumoRight != Enumerations.PneumothoraxEnumToString(Enumerations.PneumothoraxEnum.Off);
+            manikin.LeftLungCompressed = args.pneumoLeft != Enumerations.PneumothoraxEnumToString(Enumerations.PneumothoraxEnum.OFF);
+            manikin.RightLungCompressed = args.pneumoRight != Enumerations.PneumothoraxEnumToString(Enumerations.PneumothoraxEnum.OFF);
 
             manikin.LarynxVisible = args.laryngospasm;
 

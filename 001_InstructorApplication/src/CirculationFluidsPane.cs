@@ -119,18 +119,18 @@ namespace InstructorApplication
         public void UpdateGUIFromCapabilities()
         {
             //SET PARAMETERS GUI
-            this.content.BleedingControlsVisibleState   = IsParameterSupported(Enumerations.AllResponsesEnum.INFUSION1_VOLUME) || IsParameterSupported(Enumerations.AllResponsesEnum.INFUSION2_VOLUME) ?  ControlVisibleState.Visible : ControlVisibleState.Invisible;
+            this.content.BleedingControlsVisibleState   = IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseConfigUpperPortBleeding) || IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseConfigLowerPortBleeding) ?  ControlVisibleState.Visible : ControlVisibleState.Invisible;
             // The secretion group is shown when any one secretion, sweating or urine response is
             // supported, and is hidden only when none of them is.
-            this.content.SecretionControlsVisibleState  = IsParameterSupported(Enumerations.AllResponsesEnum.SECRETIONS_FROTH) ||
-                                                           IsParameterSupported(Enumerations.AllResponsesEnum.SWEATING_MOUTH) ||
-                                                           IsParameterSupported(Enumerations.AllResponsesEnum.SWEATING_NOSE) ||
-                                                           IsParameterSupported(Enumerations.AllResponsesEnum.SWEATING_EYE) ||
-                                                           IsParameterSupported(Enumerations.AllResponsesEnum.SWEATING_EAR) ||
-                                                           IsParameterSupported(Enumerations.AllResponsesEnum.SWEATING_LIQUID) ||
-                                                           IsParameterSupported(Enumerations.AllResponsesEnum.URINE_DIAPERS) ?
+            this.content.SecretionControlsVisibleState  = IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsFroth) ||
+                                                           IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsMouth) ||
+                                                           IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsNose) ||
+                                                           IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsEyes) ||
+                                                           IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsEars) ||
+                                                           IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsSweat) ||
+                                                           IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsUrine) ?
                                                                    ControlVisibleState.Visible:ControlVisibleState.Invisible;
-            this.content.FontanellesControlsVisibleState = IsParameterSupported(Enumerations.AllResponsesEnum.FONT_TOGGLE) ? ControlVisibleState.Visible : ControlVisibleState.Invisible;
+            this.content.FontanellesControlsVisibleState = IsParameterSupported(Enumerations.AllResponsesEnum.ZalrevelResponseFontanelleIsFull) ? ControlVisibleState.Visible : ControlVisibleState.Invisible;
 
             // Runs after the group visibility is set, so the view can adjust the individual
             // controls within the visible groups.

@@ -836,7 +836,7 @@ namespace ElteNo
                     scenarioInformationControl1.BringToFront();
                     scenarioInformationControl1.Dock = DockStyle.Fill;
                     scenarioInformationControl1.Visible = true;
-                    scenarioInformationControl1.SetScenarioInformationFromFile(niceName, Path.Combine(FolderManager.get().getLocalUserdataDirectory(), fileName));    
+                    scenarioInformationControl1.SetScenarioInformationFromFile(niceName, Path.Combine(FolderManager.get().getLocalUserdataDirectory(), fileName), ElteNoWPF.LoginManagers.DirectoryEntryLockEnum.Available, this, null);    
                 }
                 else
                 if (zipManager.get().isPatientFile(fileName)) // Patient

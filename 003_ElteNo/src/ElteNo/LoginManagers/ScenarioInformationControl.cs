@@ -56,7 +56,7 @@ namespace ElteNo.LoginManagers
         {
             Path = path;
             LockedState = lockedState;
-            string manikinKind = ManikinTypeManager.GetManikinTypeName(SessionManager.get().ManikinType);
+            string manikinKind = ObsaVex.ManikinTypeManager.GetManikinTypeName(SessionManager.get().ManikinType);
             return view.SetScenarioInformationFromFile(name, path, manikinKind, SessionManager.get().ExecuterVersion, lockedState, null, aOwnerForm, scenarioSelectionCallback);
         }
     }

@@ -1,0 +1,9 @@
+namespace ElteNoWPF
+{
+    /// <summary>Whether a group of controls of a view is shown.</summary>
+    public enum ControlVisibleState
+    {
+        Visible,
+        Invisible
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElteNoWPF.QCPR
+{
+    /// <summary>The CPR history pane's content.</summary>
+    public class QCPRHistoryViewModel : QCPRViewModelBase
+    {
+    }
+}
