@@ -7,7 +7,6 @@ using InstructorApplication.Panes;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using Zalrevel.Startup;
 using ElteNo;
-using ElteNo.CommonActions;
 using NetClientLib;
 
 namespace InstructorApplication

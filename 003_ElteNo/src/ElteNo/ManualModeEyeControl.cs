@@ -678,5 +678,18 @@ namespace ElteNo
 				responseComboBox.SelectedIndex = index;
 			}
 		}
+
+		/// <summary>
+		/// Shuts the manikin's eyes for a moment, as at a sneeze: the lids close after delay ms and
+		/// go back to how they were duration ms later.
+		/// </summary>
+		public async void ShutEyes(int duration, int delay)
+		{
+			await System.Threading.Tasks.Task.Delay(delay);
+			string lids = eyeService.EyelidStatus;
+			eyeService.SetLidStatus(Zalrevel.ScenarioFileLib.Enumerations.EyelidStatusEnumToString(Zalrevel.ScenarioFileLib.Enumerations.EyelidStatusEnum.CLOSED));
+			await System.Threading.Tasks.Task.Delay(duration);
+			eyeService.SetLidStatus(lids);
+		}
 	}
 }

@@ -480,5 +480,12 @@ namespace ElteNo
             thresholdLabel.Left = d;
             thresholdLabel.Width = space;
         }
+
+        /// <summary>Fills the controls from the cardiac service, then lets changes through to it.</summary>
+        public void SetupParameters()
+        {
+            InitializeAdditionalGUIComponents();
+            MarkSetupComplete();
+        }
     }
 }

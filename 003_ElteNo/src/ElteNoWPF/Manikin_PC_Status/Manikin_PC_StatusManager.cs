@@ -58,5 +58,24 @@ namespace ElteNoWPF.Manikin_PC_Status
             ClientInfos = client.getRegisteredClientInfos() ?? new ClientInfo[0];
             ClientInfosChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>The connection to the simulator is lost: no client is known until it is back.</summary>
+        public void SimEngineLostConnection()
+        {
+            ClientInfos = new ClientInfo[0];
+            ClientInfosChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Connected again: the clients are asked for at once.</summary>
+        public void SimEngineReconnected()
+        {
+            PollClientInfos();
+        }
+
+        /// <summary>The link box or manikin is gone, and with it the serial it reported.</summary>
+        public void LostConnectionWithLinkboxOrManikin()
+        {
+            SetSimulatorSerial("");
+        }
     }
 }

@@ -937,5 +937,7 @@ namespace Zalrevel.Startup
             // checked and found broken.
             return null;
         }
+
+        public static void SetOnRestartDelegate(Action onRestart) => Tools.OnRestart = onRestart;
     }
 }

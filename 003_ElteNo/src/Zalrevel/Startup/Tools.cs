@@ -67,9 +67,13 @@ namespace Zalrevel.Startup
                 app.Dispatcher.Invoke(action);
         }
 
+        /// <summary>The program's own closing (StartupLib.SetOnRestartDelegate), run before it restarts.</summary>
+        public static Action OnRestart;
+
         /// <summary>Starts the program again with the same arguments and ends this one.</summary>
         public static void Restart()
         {
+            OnRestart?.Invoke();
             var args = Environment.GetCommandLineArgs().Skip(1).Select(a => "\"" + a + "\"");
             Process.Start(Assembly.GetEntryAssembly().Location, string.Join(" ", args));
             Environment.Exit(0);
