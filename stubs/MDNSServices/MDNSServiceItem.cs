@@ -40,7 +40,7 @@ namespace MDNSServices
         public string GetDictionaryValue(string key)
         {
             string v;
-            return TxtDictionary.TryGetValue(key, out v) ? v : null;
+            return TxtDictionary.TryGetValue(key, out v) ? v : "";
         }
 
         public void AddOrUpdateAddress(MDNSServiceItemLocation location)

@@ -432,14 +432,23 @@ namespace Zalrevel.Startup
             }, null, 0, 100);
         }
 
+        /// <summary>
+        /// Its own method, so that the checks around it also run where the WPF message box cannot
+        /// load (Mono).
+        /// </summary>
+        private void ShowDiskSpaceWarning()
+        {
+            CustomMessageBox c = new CustomMessageBox(ElteNo.Properties.Resources.DiskSpaceWarningText, ElteNo.Properties.Resources.DiskSpaceWarningTitle, System.Windows.MessageBoxButton.OK);
+            this.SendUserInteractionDataAsync();
+            c.ShowDialog();
+        }
+
         private void PostConnectionChecks()
         {
             Log.Info($"Post-connection checks of simulator");
             if (!HasEnoughDiskSpace())
             {
-                CustomMessageBox c = new CustomMessageBox(ElteNo.Properties.Resources.DiskSpaceWarningText, ElteNo.Properties.Resources.DiskSpaceWarningTitle, System.Windows.MessageBoxButton.OK);
-                this.SendUserInteractionDataAsync();
-                c.ShowDialog();
+                ShowDiskSpaceWarning();
             }
 
             if (ObsaVex.SessionManager.@get().ongoingSessionExist())

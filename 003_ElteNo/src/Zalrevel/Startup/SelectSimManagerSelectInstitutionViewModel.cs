@@ -12,6 +12,7 @@ using ElteNoPublic;
 using ElteNoPublic.Tools;
 using System.Windows.Media;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
+using Log = ElteNoPublic.Tools.Log;
 
 namespace Zalrevel.Startup
 {

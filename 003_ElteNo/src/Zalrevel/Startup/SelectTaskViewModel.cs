@@ -28,7 +28,7 @@ namespace Zalrevel.Startup
         #region Editables
 
         public enum ResultEnum
-        { Cancel, StartManual, StartAuto, SelectSimulator, SelectDebriefing, ResetDebriefing, SelectProfile, SelectSimStore }
+        { Cancel, StartManual, StartAuto, SelectSimulator, SelectDebriefing, ResetDebriefing, SelectProfile, SelectSimStore, SimManagerSelectInstitution }
         public ResultEnum Result
         { get; private set; }
 

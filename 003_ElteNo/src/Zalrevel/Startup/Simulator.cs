@@ -594,9 +594,20 @@ namespace Zalrevel.Startup
             return manikinType.HasValue ? ManikinTypeManager.GetManikinDisplayName(manikinType.Value) : "";
         }
 
+        /// <summary>What identifies the simulator and its connection, as XML (for the log).</summary>
         public string ToXmlString()
         {
-            return Tools.ToXml(this);
+            return new System.Xml.Linq.XElement("Simulator",
+                new System.Xml.Linq.XElement("Name", Name),
+                new System.Xml.Linq.XElement("Host", Host),
+                new System.Xml.Linq.XElement("IP", IP),
+                new System.Xml.Linq.XElement("IPList", IPList),
+                new System.Xml.Linq.XElement("ManikinType", ManikinType),
+                new System.Xml.Linq.XElement("IsVirtual", IsVirtual),
+                new System.Xml.Linq.XElement("IsLocalSimEngine", IsLocalSimEngine),
+                new System.Xml.Linq.XElement("ManualItem", ManualItem),
+                new System.Xml.Linq.XElement("ProtocolVersion", ProtocolVersion),
+                new System.Xml.Linq.XElement("ApplicationVersion", ApplicationVersion)).ToString();
         }
 
         #region INotifications

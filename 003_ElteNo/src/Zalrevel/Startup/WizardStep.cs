@@ -73,8 +73,16 @@ namespace Zalrevel.Startup
         /// <summary>False while the step must not be closed (the window refuses to close).</summary>
         public bool CanClose { get; set; } = true;
 
-        /// <summary>The wizard's window, set when the step starts.</summary>
-        public System.Windows.Window WizardWindow { get; set; }
+        /// <summary>
+        /// The wizard's window, set when the step starts. Kept as object: a field of a WPF type would
+        /// keep the steps' logic from loading where WPF is missing (Mono).
+        /// </summary>
+        private object wizardWindow;
+        public System.Windows.Window WizardWindow
+        {
+            get { return (System.Windows.Window)wizardWindow; }
+            set { wizardWindow = value; }
+        }
 
         public bool ShowAppTitle
         {
