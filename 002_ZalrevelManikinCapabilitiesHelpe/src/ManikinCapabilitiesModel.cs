@@ -49,6 +49,22 @@ namespace Zalrevel.ManikinCapabilitiesHelper
             return new List<string>();
         }
 
+        /// <summary>
+        /// The range of a numeric response on the manikin type: from the lowest to the highest of
+        /// its values; 0..0 when it has no numeric values. The platform does not narrow it here.
+        /// </summary>
+        public ResponseRange GetRange(AllResponsesEnum response, PlatformNameEnum platform, ManikinNameEnum manikinType)
+        {
+            List<double> values = new List<double>();
+            foreach (string choice in GetChoices(response, manikinType))
+            {
+                double value;
+                if (double.TryParse(choice, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+                    values.Add(value);
+            }
+            return values.Count == 0 ? new ResponseRange(0, 0) : new ResponseRange(values.Min(), values.Max());
+        }
+
         /// <summary>The manikin types of a group, e.g. "Infant" or "Child".</summary>
         public IEnumerable<ManikinNameEnum> GetGroup(string group)
         {

@@ -369,6 +369,16 @@ namespace ObsaVex
 			return unifiedLocations.GetPath(FileLocationEnum.CommonVocalSounds, true);
 		}
 
+		/// <summary>
+		/// The user's vocal sounds for a voice of the given gender ("male", "female", or "" for
+		/// either) and age in years: the subfolder of the current vocal sound folder named by both,
+		/// e.g. "male30".
+		/// </summary>
+		public string getUserVocalSoundDirectory(string gender, int age)
+		{
+			return Path.Combine(getUserVocalSoundDirectory(), gender + age);
+		}
+
 		public string getDefaultVocalSoundDirectory()
 		{
 			return Path.Combine(getDefaultResourceDirectory(), "Vocal files");

@@ -18,5 +18,6 @@ namespace NetCommonLib
         INJECTION_SC,
         INFUSION,
         DEPOT,
+        IV_DRIP,
     }
 }

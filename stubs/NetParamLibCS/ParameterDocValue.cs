@@ -7,7 +7,8 @@ namespace NetParamLibCS
 {
     public class ParameterDocValue<T> : ParameterDoc
     {
-        private T value;
+        // An unset text value reads empty (callers compare it with "" and take its Length), other kinds their default.
+        private T value = typeof(T) == typeof(string) ? (T)(object)"" : default(T);
 
         public static explicit operator ParameterDocValue<T>(ParameterRequest request)
         {

@@ -73,5 +73,12 @@ namespace SapsCommonResources
         {
             return text;
         }
+    
+
+        /// <summary>Culture whose drug alias list is loaded: the one chosen for the user interface.</summary>
+        public static CultureInfo DrugAliasLocation
+        {
+            get { return SelectedCulture; }
+        }
     }
 }

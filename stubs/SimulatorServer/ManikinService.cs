@@ -56,6 +56,7 @@ namespace SimulatorServer
         private readonly Dictionary<string, Client> mClients = new Dictionary<string, Client>();
         private readonly Dictionary<string, Dictionary<string, string>> mLists = new Dictionary<string, Dictionary<string, string>>();
         private readonly List<LogEntry> mLog = new List<LogEntry>();
+        private readonly HashSet<string> mEventDocs = new HashSet<string>(); // "list/name" of the docs asked for as event docs
         private readonly Dictionary<int, DrugAdministration> mDrugs = new Dictionary<int, DrugAdministration>();
         private readonly HashSet<int> mDrugsOnHold = new HashSet<int>();
         private readonly Dictionary<int, Trend> mTrends = new Dictionary<int, Trend>();
@@ -238,6 +239,9 @@ namespace SimulatorServer
                 string value;
                 if (!list.TryGetValue(aParameterName, out value))
                     list[aParameterName] = value = "";
+                // 19, 25, 30: the doc kinds of the client's parameter types (DOC, DocEventBool, DocEvent)
+                if (aParameterType == 19 || aParameterType == 25 || aParameterType == 30)
+                    mEventDocs.Add(aParameterListName + "/" + aParameterName);
                 return new[] { Variant(value) };
             }
         }
@@ -252,10 +256,17 @@ namespace SimulatorServer
             string value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(aParameterValue ?? ""));
             string listName, name;
             Split(aParameterId, out listName, out name);
+            bool eventTriggered = false;
             lock (mLock)
             {
+                string old;
+                // A doc's value begins with its event count: a higher count is an event the client registered.
+                if (mEventDocs.Contains(listName + "/" + name) && List(listName).TryGetValue(name, out old))
+                    eventTriggered = EventCount(value) > EventCount(old);
                 List(listName)[name] = value;
             }
+            if (eventTriggered)
+                AddLog("event", name, null);
             Distribute(listName, name, value);
             return 0;
         }
@@ -926,6 +937,12 @@ namespace SimulatorServer
                 mSessionStart = DateTime.Now;
             }
             AddLog("session", text, null);
+        }
+
+        private static int EventCount(string docValue)
+        {
+            int count;
+            return int.TryParse((docValue ?? "").Split('|')[0], out count) ? count : 0;
         }
 
         private int AddLog(string kind, string text, string[] values)

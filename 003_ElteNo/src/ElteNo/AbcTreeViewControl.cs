@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using NetCommonLib;
-using Zalrevel.Widgets;
-using Zalrevel.Widgets.FormBase;
+using ObsaVex;
+using ManikinCapabilities;
 
 
 namespace ElteNo
@@ -40,7 +40,7 @@ namespace ElteNo
                 {
                     // The dialog opens on the active tube and registers a tube only when confirmed
                     // with OK.
-                    IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube());
+                    IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube(), _lleapEventHubHandlerService);
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
                         IntubationManager.get().registerTube(dialog.getIntubation());
@@ -50,7 +50,7 @@ namespace ElteNo
                 {
                     OxygenTherapyComposite active = VentilationAndOxygenTherapyManager.get().getActiveOxygenTherapyComposite();
                     // The flow is cast to int for the dialog, so any fractional part is dropped.
-                    VentilationAndOxygenTherapyDialog dialog = new VentilationAndOxygenTherapyDialog(active.MaskType, (int)active.Flow);
+                    VentilationAndOxygenTherapyDialog dialog = new VentilationAndOxygenTherapyDialog(active.MaskType, (int)active.Flow, _lleapEventHubHandlerService);
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
                         VentilationAndOxygenTherapyManager.get().registerOxygenTherapyComposite(

@@ -7,6 +7,8 @@ using NetCommonLib;
 using SapsCommonResources;
 using ManikinCapabilitiesHelperCsNet;
 using ManikinCapabilities;
+using ObsaVex;
+using NetDataLib;
 
 namespace ElteNo
 {
@@ -74,14 +76,14 @@ namespace ElteNo
         {
             if (node.Parent != null && node.Parent.Name == backdoorForRFIDFolderName) {
                 if (node.originalLabel == backdoorIntubation) {
-                    IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube());
+                    IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube(), _lleapEventHubHandlerService);
                     if (dialog.ShowDialog() == DialogResult.OK) {
                         IntubationManager.get().registerTube(dialog.getIntubation());
                     }
                 } else if (node.originalLabel == backdoorOxygenTherapy) {
                     OxygenTherapyComposite composite = VentilationAndOxygenTherapyManager.get().getActiveOxygenTherapyComposite();
                     VentilationAndOxygenTherapyDialog dialog = new VentilationAndOxygenTherapyDialog(
-                        composite.MaskType, (int)composite.Flow);
+                        composite.MaskType, (int)composite.Flow, _lleapEventHubHandlerService);
                     if (dialog.ShowDialog() == DialogResult.OK) {
                         VentilationAndOxygenTherapyManager.get().registerOxygenTherapyComposite(new OxygenTherapyComposite(dialog.getOxygenTherapy(), dialog.getFlow()));
                     }

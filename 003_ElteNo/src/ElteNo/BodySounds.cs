@@ -16,8 +16,37 @@ namespace ElteNo
 	/// Keeps the instructor's listening-point popups and the simulator in sync in both directions
 	/// and closes the window when the simulation stops.
 	/// </summary>
-	public class BodySounds
+	public class BodySoundsManager
 	{
+		private static BodySoundsManager instance;
+
+		/// <summary>The one manager, set up with the simulator on first use.</summary>
+		public static BodySoundsManager Instance
+		{
+			get
+			{
+				if (instance == null)
+				{
+					instance = new BodySoundsManager();
+					instance.SetupParameters();
+				}
+				return instance;
+			}
+		}
+
+		/// <summary>Opens the body sound window (again, when it is open); enabled: its sounds can be changed.</summary>
+		public void Show(bool enabled)
+		{
+			if (Window != null)
+			{
+				Window.Activate();
+				return;
+			}
+			BodySoundWindow window = new BodySoundWindow();
+			SetupWindow(window, enabled);
+			window.Show();
+		}
+
 	    private readonly SessionService sessionService = new SessionService(null);
         private readonly SoundService soundService = new SoundService(null);
 

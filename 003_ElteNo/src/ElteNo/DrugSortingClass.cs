@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections;
 
 using NetClientLib;
+using ObsaVex;
 
 namespace ElteNo
 {

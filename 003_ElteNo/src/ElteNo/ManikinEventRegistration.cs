@@ -1380,7 +1380,7 @@ namespace ElteNo
                                     // Infusions and IV drips take the measured volume, converted
                                     // by the concentration. Every other route falls back to the
                                     // concentration's default amount.
-                                    if (c.getRoute() == AdminType.Infusion || c.getRoute() == AdminType.IV_Drip)
+                                    if (c.getRoute() == AdminType.INFUSION || c.getRoute() == AdminType.IV_DRIP)
                                     {
                                         double amount = c.convertAmountFromMicroL(netClient.getCurrentRFIDTag().measuredVolume);
                                         dd = new RegisterDrugDialog(DrugManager.get().AllDrugs, pendingRfidDrugId.paramValue, amount, _lleapEventHubHandlerService);
@@ -1707,13 +1707,13 @@ namespace ElteNo
                 intubationPopUp1.removeTube(Intubation.Endotracheal);
             }
 
-            if (intub == Intubation.LMAFASTRACH)
+            if (intub == Intubation.LMAFastrach)
             {
-                intubationPopUp1.addTube(Intubation.LMAFASTRACH, popupMenuClick);
+                intubationPopUp1.addTube(Intubation.LMAFastrach, popupMenuClick);
             }
             else
             {
-                intubationPopUp1.removeTube(Intubation.LMAFASTRACH);
+                intubationPopUp1.removeTube(Intubation.LMAFastrach);
             }
 
             if (intub == Intubation.LMA)
@@ -1778,20 +1778,20 @@ namespace ElteNo
 
             if (surgicalCricoDoc.paramValue)
             {
-                intubationPopUp1.addTube(Intubation.SURGICALCRICO, popupMenuClick);
+                intubationPopUp1.addTube(Intubation.SurgicalCrico, popupMenuClick);
             }
             else
             {
-                intubationPopUp1.removeTube(Intubation.SURGICALCRICO);
+                intubationPopUp1.removeTube(Intubation.SurgicalCrico);
             }
 
             if (needleCricoDoc.paramValue)
             {
-                intubationPopUp1.addTube(Intubation.NEEDLECRICO, popupMenuClick);
+                intubationPopUp1.addTube(Intubation.NeedleCrico, popupMenuClick);
             }
             else
             {
-                intubationPopUp1.removeTube(Intubation.NEEDLECRICO);
+                intubationPopUp1.removeTube(Intubation.NeedleCrico);
             }
 
             intubationPopUp1.Manikin_Resize(null, null);

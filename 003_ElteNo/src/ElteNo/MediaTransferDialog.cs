@@ -20,6 +20,11 @@ namespace ElteNo
         /// tell which part of the next one is new.
         /// </summary>
         private String orderedXrays = "";
+
+        // Which side of a tab a state update covers (bits): the untransferred list, the transferred list, or both.
+        private const int UPDATETYPE_UNTRANSFERRED = 1;
+        private const int UPDATETYPE_TRANSFERRED = 2;
+        private const int UPDATETYPE_BOTH = UPDATETYPE_UNTRANSFERRED | UPDATETYPE_TRANSFERRED;
         public const int DEFAULT_DELAY = 0;
 
         private System.ComponentModel.BindingList<MediaDataRadiology>
@@ -505,21 +510,19 @@ namespace ElteNo
             btnLabresultsTransfer.Enabled = false;
             btnLabresultsRemove.Enabled = false;
 
-            // Multimedia offers all five sizes. Radiology and lab results get only the last three,
-            // so small and normal cannot be chosen for them.
+            // Multimedia offers every shown size. Radiology and lab results get only the last two,
+            // so controls only and normal cannot be chosen for them.
             var mediaSizeOption = new System.Collections.Generic.List<MediaSizeEnum>
             {
-                MediaSizeEnum.MEDIASIZE_SMALL,
-                MediaSizeEnum.MEDIASIZE_NORMAL,
-                MediaSizeEnum.MEDIASIZE_LARGE,
-                MediaSizeEnum.MEDIASIZE_PICTUREINPICTURE, 
-                MediaSizeEnum.MEDIASIZE_FULLSCREEN,
+                MediaSizeEnum.CONTROLS_ONLY,
+                MediaSizeEnum.NORMAL,
+                MediaSizeEnum.FIT_TO_SCREEN,
+                MediaSizeEnum.FULL_SCREEN,
             };
             var mediaSizeOptionForXrays = new System.Collections.Generic.List<MediaSizeEnum>
             {
-                MediaSizeEnum.MEDIASIZE_LARGE,
-                MediaSizeEnum.MEDIASIZE_PICTUREINPICTURE,
-                MediaSizeEnum.MEDIASIZE_FULLSCREEN,
+                MediaSizeEnum.FIT_TO_SCREEN,
+                MediaSizeEnum.FULL_SCREEN,
             };
             // Every PlayWhenEnum value is offered, in declaration order.
             var playWhenOption = Enum.GetValues(typeof(MediaData.PlayWhenEnum))

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using ObsaVex;
 using NetCommonLib;
+using ManikinCapabilities;
 
 namespace ElteNo
 {
@@ -35,7 +36,7 @@ namespace ElteNo
         {
             if (node.originalLabel == Drug3GFolderName)
             {
-                RegisterDrugDialog d = new RegisterDrugDialog(DrugManager.get().AllDrugs);
+                RegisterDrugDialog d = new RegisterDrugDialog(DrugManager.get().AllDrugs, _lleapEventHubHandlerService);
                 d.ShowDialog();
             }
         }

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using NetCommonLib;
+using ManikinCapabilities;
 using SapsCommonResources;
 
 namespace ElteNo {

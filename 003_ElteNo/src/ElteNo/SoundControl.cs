@@ -1192,38 +1192,38 @@ namespace ElteNo
             pcPanel.Visible = BodySoundsManager.Instance.IsPatientCaseMode;
             tableLayoutPanel1.Visible = !BodySoundsManager.Instance.IsPatientCaseMode;
             VocalSoundPanel.Visible = !BodySoundsManager.Instance.IsPatientCaseMode;
-            PulseLabel.Visible = !BodySoundsManager.Instance.IsPatientCaseMode && ManikinCapabilitiesModel.get().HasFeature(Do_Start_BP_Control, manikinType);
-            PulseCheckBox.Visible = !BodySoundsManager.Instance.IsPatientCaseMode && ManikinCapabilitiesModel.get().HasFeature(Do_Start_BP_Control_withgap, manikinType);
-            VolumePanel.Visible = !BodySoundsManager.Instance.IsPatientCaseMode && ManikinCapabilitiesModel.get().HasFeature(Do_Start_BP_Control, manikinType);
+            PulseLabel.Visible = !BodySoundsManager.Instance.IsPatientCaseMode && ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseBloodPressureKorotkoffVolume, manikinType);
+            PulseCheckBox.Visible = !BodySoundsManager.Instance.IsPatientCaseMode && ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseBloodPressureAuscultationGap, manikinType);
+            VolumePanel.Visible = !BodySoundsManager.Instance.IsPatientCaseMode && ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseBloodPressureKorotkoffVolume, manikinType);
             // The slider range follows the manikin's BP control range; the designer default of
             // 0..9 is replaced here.
-            ResponseRange bp_char = ManikinCapabilitiesModel.get().GetRange(Do_Start_BP_Control, default(PlatformNameEnum), manikinType);
+            ResponseRange bp_char = ManikinCapabilitiesModel.get().GetRange(ZalrevelResponseBloodPressureKorotkoffVolume, default(PlatformNameEnum), manikinType);
             VolumeSapsSlider.Minimum = (int)bp_char.Min;
             VolumeSapsSlider.Maximum = (int)bp_char.Max;
 
-            tableLayoutPanelContractionSound.Visible = ManikinCapabilitiesModel.get().HasFeature(Do_Manage_Contraction_Sound, manikinType) ? Visible : Hidden;
+            tableLayoutPanelContractionSound.Visible = ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponsePregnantContractionPhase, manikinType) ? Visible : Hidden;
             advancedSoundsControl.Visible =
-                ManikinCapabilitiesModel.get().HasFeature(Do_Auscultate_Heart, manikinType) ||
-                ManikinCapabilitiesModel.get().HasFeature(Do_Auscultate_Left_Lung, manikinType) ||
-                ManikinCapabilitiesModel.get().HasFeature(Do_Auscultate_Right_Lung, manikinType) ||
-                ManikinCapabilitiesModel.get().HasFeature(Do_Auscultate_Bowel, manikinType) ||
-                ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior, manikinType) ||
-                ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior_Right, manikinType);
+                ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationHeartPresetName, manikinType) ||
+                ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftPresetName, manikinType) ||
+                ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungRightPresetName, manikinType) ||
+                ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationBowelPresetName, manikinType) ||
+                ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftAnteriorWhole, manikinType) ||
+                ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungRightAnteriorWhole, manikinType);
 
-            SetupWholeComboBox(HeartComboBox, WholeHeartComboBox, WholeHeartVolume, Do_Auscultate_Heart, 
-                Do_Set_Heart_Sound, Do_Set_Heart_Volume, HeartLabel);
+            SetupWholeComboBox(HeartComboBox, WholeHeartComboBox, WholeHeartVolume, ZalrevelResponseAuscultationHeartPresetName, 
+                ZalrevelResponseAuscultationHeartWhole, ZalrevelResponseAuscultationHeartWholeVolume_Percent, HeartLabel);
             soundService.RefreshAuscultationHeartWhole();
 
-            SetupWholeComboBox(LeftLungComboBox, WholeLeftLungComboBox, WholeLeftLungVolume, Do_Auscultate_Left_Lung,
-                Do_Left_Lung_Sound, Do_Set_Left_Lung_Volume, LeftLungsLabel);
+            SetupWholeComboBox(LeftLungComboBox, WholeLeftLungComboBox, WholeLeftLungVolume, ZalrevelResponseAuscultationLungLeftPresetName,
+                ZalrevelResponseAuscultationLungLeftWhole, ZalrevelResponseAuscultationLungLeftWholeVolume_Percent, LeftLungsLabel);
             
-            SetupWholeComboBox(RightLungComboBox, WholeRightLungComboBox, WholeRightLungVolume, Do_Auscultate_Right_Lung,
-                Do_Right_Lung_Sound, Do_Right_Lung_Volume, RightLungLabel);
+            SetupWholeComboBox(RightLungComboBox, WholeRightLungComboBox, WholeRightLungVolume, ZalrevelResponseAuscultationLungRightPresetName,
+                ZalrevelResponseAuscultationLungRightWhole, ZalrevelResponseAuscultationLungRightWholeVolume_Percent, RightLungLabel);
             soundService.RefreshAuscultationBothLungsWhole();
             LinkPictureBox.Visible = LeftLungComboBox.Visible || WholeLeftLungComboBox.Visible;
 
-            SetupWholeComboBox(BowelComboBox, WholeBowelComboBox, WholeBowelVolume, Do_Auscultate_Bowel,
-                Do_Set_Bowel_Sound, Do_Set_Bowel_Volume, BowelLabel);
+            SetupWholeComboBox(BowelComboBox, WholeBowelComboBox, WholeBowelVolume, ZalrevelResponseAuscultationBowelPresetName,
+                ZalrevelResponseAuscultationBowelWhole, ZalrevelResponseAuscultationBowelWholeVolume_Percent, BowelLabel);
             soundService.RefreshAuscultationBowelWhole();
             
             auscultationMuteButton.Visible = false;
@@ -1276,12 +1276,12 @@ namespace ElteNo
             // count anterior/posterior support, which uses its own list of choices with "Custom"
             // as the last entry.
             wholeCombo.Visible = (!presetCombo.Visible && (ManikinCapabilitiesModel.get().HasFeature(wholeParamId, tmpManikinType) ||
-                (wholeParamId == Do_Left_Lung_Sound && ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior, tmpManikinType)) ||
-                (wholeParamId == Do_Right_Lung_Sound && ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior_Right, tmpManikinType))
+                (wholeParamId == ZalrevelResponseAuscultationLungLeftWhole && ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftAnteriorWhole, tmpManikinType)) ||
+                (wholeParamId == ZalrevelResponseAuscultationLungRightWhole && ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungRightAnteriorWhole, tmpManikinType))
                 ));
             wholeVolume.Visible = (!presetCombo.Visible && (ManikinCapabilitiesModel.get().HasFeature(wholeVolumeParamId, tmpManikinType) ||
-                (wholeParamId == Do_Left_Lung_Sound && ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior, tmpManikinType)) ||
-                (wholeParamId == Do_Right_Lung_Sound && ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior_Right, tmpManikinType))
+                (wholeParamId == ZalrevelResponseAuscultationLungLeftWhole && ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftAnteriorWhole, tmpManikinType)) ||
+                (wholeParamId == ZalrevelResponseAuscultationLungRightWhole && ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungRightAnteriorWhole, tmpManikinType))
                 ));
 
             if (wholeCombo.Visible)
@@ -1291,14 +1291,14 @@ namespace ElteNo
                 if (!wholeVolume.Items.Contains(""))
                     wholeVolume.Items.Add("");
                 // Add a choice for posterior in lung combo boxes
-                if (wholeParamId == Do_Left_Lung_Sound && ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior, tmpManikinType))
+                if (wholeParamId == ZalrevelResponseAuscultationLungLeftWhole && ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftAnteriorWhole, tmpManikinType))
                 {
-                    wholeValues = ManikinCapabilitiesModel.get().GetChoices(Do_Lung_Sound_Anterior_Posterior, tmpManikinType);
+                    wholeValues = ManikinCapabilitiesModel.get().GetChoices(ZalrevelResponseAuscultationLungLeftAnteriorWhole, tmpManikinType);
                     wholeValues.Add(custom);
                 }
-                else if (wholeParamId == Do_Right_Lung_Sound && ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior_Right, tmpManikinType))
+                else if (wholeParamId == ZalrevelResponseAuscultationLungRightWhole && ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungRightAnteriorWhole, tmpManikinType))
                 {
-                    wholeValues = ManikinCapabilitiesModel.get().GetChoices(Do_Lung_Sound_Anterior_Posterior_Right, tmpManikinType);
+                    wholeValues = ManikinCapabilitiesModel.get().GetChoices(ZalrevelResponseAuscultationLungRightAnteriorWhole, tmpManikinType);
                     wholeValues.Add(custom);
                 }
                 else if(wholeVolume.Items.Contains(""))
@@ -1332,8 +1332,8 @@ namespace ElteNo
                 return;
             }
 
-            bool anteriorPosteriorLungSounds = ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior, manikinType);
-            bool leftLungSound = ManikinCapabilitiesModel.get().HasFeature(Do_Left_Lung_Sound_Anterior_Posterior, manikinType);
+            bool anteriorPosteriorLungSounds = ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftAnteriorWhole, manikinType);
+            bool leftLungSound = ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftPosteriorWhole, manikinType);
             // Differing anterior and posterior sounds cannot be shown as one choice, so the combo
             // shows the "Custom" row, adding it at the end if it is not already the last item.
             if (secondSoundName != null && soundName != secondSoundName && leftLungSound && anteriorPosteriorLungSounds)
@@ -1376,8 +1376,8 @@ namespace ElteNo
                 }
             }
 
-            bool leftLungVolume = ManikinCapabilitiesModel.get().HasFeature(Do_Left_Lung_Volume_Anterior_Posterior, manikinType);
-            bool anteriorPosteriorVolume = ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Volume_Anterior_Posterior, manikinType);
+            bool leftLungVolume = ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftPosteriorWholeVolume_Percent, manikinType);
+            bool anteriorPosteriorVolume = ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftAnteriorWholeVolume_Percent, manikinType);
             if (secondVolume >= 0 && secondVolume != volume && anteriorPosteriorVolume && leftLungVolume)
             {
                 if (wholeVolumeCombo.Items[wholeVolumeCombo.Items.Count - 1].ToString() != "")
@@ -1458,8 +1458,8 @@ namespace ElteNo
         private void OnAnteriorPosteriorLeftLungSoundChanged(SoundWithVolume anterior, SoundWithVolume posterior)
         {
             // Do not update if no left lung functionality is listed
-            if (!ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior, manikinType) &&
-                !ManikinCapabilitiesModel.get().HasFeature(Do_Left_Lung_Sound_Anterior_Posterior, manikinType))
+            if (!ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftAnteriorWhole, manikinType) &&
+                !ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftPosteriorWhole, manikinType))
                 return;
 
             WholeLeftLungComboBox.Enabled = true;
@@ -1487,8 +1487,8 @@ namespace ElteNo
         private void OnAnteriorPosteriorRightLungSoundChanged(SoundWithVolume anterior, SoundWithVolume posterior)
         {
             // Do not update if no right lung functionality is listed
-            if (!ManikinCapabilitiesModel.get().HasFeature(Do_Lung_Sound_Anterior_Posterior_Right, manikinType) &&
-                !ManikinCapabilitiesModel.get().HasFeature(Do_Right_Lung_Sound_Anterior_Posterior, manikinType))
+            if (!ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungRightAnteriorWhole, manikinType) &&
+                !ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungRightPosteriorWhole, manikinType))
                 return;
 
             OnWholeSoundChanged(
