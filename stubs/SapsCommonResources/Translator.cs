@@ -94,5 +94,11 @@ namespace SapsCommonResources
         {
             return description;
         }
+
+        /// <summary>Culture whose drug alias list is loaded: the one chosen for the user interface.</summary>
+        public static CultureInfo DrugAliasLocation
+        {
+            get { return SelectedCulture; }
+        }
     }
 }
