@@ -17,8 +17,8 @@ namespace ElteNo.Tests
 {
     /// <summary>
     /// The simulator server stand-in on 127.0.0.1 and the program's net client (NetClient.Default, as
-    /// NetClientManager and ParameterMaker give it) connected to it, once for all tests of the class:
-    /// the managers are singletons that stay bound to that client.
+    /// NetClientManager and ParameterMaker give it) connected to it, once for all tests that use it:
+    /// the managers are singletons that stay bound to that client (the "Simulator" collection).
     /// </summary>
     public sealed class SimulatorFixture : IDisposable
     {
@@ -32,7 +32,10 @@ namespace ElteNo.Tests
             try
             {
                 Host.Start();
-                Assert.True(Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
+                // Duplex net.tcp with callbacks, as the instructor program connects. (Polling goes over HTTP, and
+                // Mono's HTTP client posts its completion to the calling thread's WinForms synchronization context:
+                // a call made inside a form's event handler then waits out its timeout, and the proxy drops the connection.)
+                Assert.True(Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, false, false, 1, ""));
             }
             catch (Exception)
             {
@@ -54,7 +57,8 @@ namespace ElteNo.Tests
     /// 003's panes, dialogs and managers as 001 creates them (new X(parentForm), ConnectionObtained,
     /// SetupParameters), talking through the program's net client to the simulator server stand-in.
     /// </summary>
-    public class ElteNoPaneTests : IClassFixture<SimulatorFixture>, IDisposable
+    [Collection("Simulator")]
+    public class ElteNoPaneTests : IDisposable
     {
         private const string Target = SimulatorFixture.Target;
         private readonly SimulatorFixture simulator;
@@ -121,6 +125,21 @@ namespace ElteNo.Tests
             Assert.Equal(OxygenTherapy.MaskVenturi40, manager.getActiveOxygenTherapyComposite().MaskType);
         }
 
+        [Fact]
+        public void AirwayDeviceChosenInTheDialogIsInsertedOnTheServer()
+        {
+            IntubationManager.get().SetupParameters();
+            IntubationDialog dialog = new IntubationDialog(IntubationManager.get().getActiveTube(), LleapEventHubHandlerService.Instance());
+            dialog.Show();
+            Find<RadioButton>(dialog, "TubeCombitube").PerformClick();
+            dialog.Close();
+            Assert.Equal(Intubation.Combitube, dialog.getIntubation());
+
+            Assert.True(IntubationManager.get().registerTube(dialog.getIntubation()));
+
+            Assert.Equal(((int)Intubation.Combitube).ToString(), ServerValue("SAPS_OverrideIntubationId", ((int)Intubation.Combitube).ToString()));
+        }
+
         /// <summary>Sets a parameter of list "CL" on the server, as the simulator does, and lets the client take it in.</summary>
         private void SetOnServer(string name, string value)
         {
@@ -161,18 +180,23 @@ namespace ElteNo.Tests
             Assert.Equal("Compressor is hot", ((ClientWarningManager.WarningEventArgs)entries.Items[0].Tag).Text);
             list.Dispose();
         }
-        [Fact]
-        public void InfusionGivenInTheDrugDialogRunsOnTheServer()
+        /// <summary>A drug list as the server gives it (the stand-in has none): one infusion, Dopamine, index key 7.</summary>
+        internal static DrugList Drugs()
         {
             Unit mlPerHour = new Unit(new UnitElement(UnitTypeEnum.UNIT_LITER, UnitPrefix.UNIT_MILLI, 1), new UnitElement(UnitTypeEnum.UNIT_HOUR, UnitPrefix.UNIT_NONE, -1));
             Unit mgPerMl = new Unit(new UnitElement(UnitTypeEnum.UNIT_GRAM, UnitPrefix.UNIT_MILLI, 1), new UnitElement(UnitTypeEnum.UNIT_LITER, UnitPrefix.UNIT_MILLI, -1));
-            DrugList drugs = new DrugList(new[] { new DrugAdminInfo
+            return new DrugList(new[] { new DrugAdminInfo
             {
                 indexKey = 7, drugId = 3, drugDisplayName = "Dopamine", displayDecimals = 1, conversionFactorToISO = 1,
                 adminType = AdminType.INFUSION, picture = FocusPictureType.IV_Dur,
                 defaultValue = new UnitValue(10, mlPerHour), maxValue = new UnitValue(100, mlPerHour), concentrationValue = new UnitValue(1.6, mgPerMl)
             } });
-            RegisterDrugDialog dialog = new RegisterDrugDialog(drugs, 7, LleapEventHubHandlerService.Instance());
+        }
+
+        [Fact]
+        public void InfusionGivenInTheDrugDialogRunsOnTheServer()
+        {
+            RegisterDrugDialog dialog = new RegisterDrugDialog(Drugs(), 7, LleapEventHubHandlerService.Instance());
             dialog.Show();
             Button register = Find<Button>(dialog, "registerButton");
             Assert.True(ProcessUntil(() => register.Enabled));

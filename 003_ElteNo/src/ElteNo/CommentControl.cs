@@ -89,13 +89,12 @@ namespace ElteNo {
 				string boolString = System.Configuration.ConfigurationManager.AppSettings.Get("closeOnRegister");
                 if (boolString != null)
                     closeAfter = bool.Parse(boolString);
+				// The resolved value is written back so the setting holds a valid bool string
+				// for later reads; where the app settings are read-only (Mono) that is reported too.
+				System.Configuration.ConfigurationManager.AppSettings.Set("closeOnRegister", closeAfter.ToString());
 			} catch (Exception e) {
 				NetDataLib.ClientWarningManager.@get().reportException(e);
 			}
-
-			// The resolved value is written back so the setting always holds a valid bool string
-			// for later reads.
-			System.Configuration.ConfigurationManager.AppSettings.Set("closeOnRegister", closeAfter.ToString());
 			this.closeAfterPost.Checked = closeAfter;
 
 			this.postedTimer = new Timer();

@@ -111,8 +111,6 @@ namespace ElteNo
 			ControlPaint.DrawBorder(g, this.ClientRectangle, this.currentBorderColor, ButtonBorderStyle.Solid);
 
 			brush.Dispose();
-
-			g.Dispose();
 		}
 
 		public Color progressBarUpperColor {
