@@ -53,6 +53,12 @@ namespace ElteNo.Tests
         }
     }
 
+    /// <summary>The test classes that talk to the simulator share one server and one connected client.</summary>
+    [CollectionDefinition("Simulator")]
+    public class SimulatorCollection : ICollectionFixture<SimulatorFixture>
+    {
+    }
+
     /// <summary>
     /// 003's panes, dialogs and managers as 001 creates them (new X(parentForm), ConnectionObtained,
     /// SetupParameters), talking through the program's net client to the simulator server stand-in.
