@@ -12,5 +12,6 @@ namespace Simbox.Client
         LICENSE_KEY_FILE_PROBLEM,
         LICENSE_KEY_FIELD_NOT_VALIDATING,
         CLOCK_STOPPED,
+        ScenarioLicenseAvailable,
     }
 }

@@ -355,7 +355,7 @@ namespace ElteNo
                 else
                 {
                     Simbox.Client.Result licenseResult = SimboxManager.CheckLicense(fullFileName);
-                    if ((licenseResult != Result.Success) &&
+                    if ((licenseResult != Result.OK) &&
                         (licenseResult != Result.ScenarioLicenseAvailable)
                         )
                     {
@@ -829,7 +829,7 @@ namespace ElteNo
                 {
                     caseTypeLabel.Text = instruMode;
                     caseDescriptionLabel.Text = niceName;
-                    caseDescriptionTextBox.Text = SessionResources.GetScenarioInfo(Path.Combine(FolderManager.get().getLocalUserdataDirectory(), fileName));
+                    caseDescriptionTextBox.Text = System.Text.Encoding.UTF8.GetString(SessionResources.GetScenarioInfo(Path.Combine(FolderManager.get().getLocalUserdataDirectory(), fileName)) ?? new byte[0]);
 
                     caseTypePictureBox1.Visible = true;
 

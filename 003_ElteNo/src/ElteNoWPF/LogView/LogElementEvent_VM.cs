@@ -4,5 +4,8 @@ namespace ElteNoWPF.LogView
     public class LogElementEvent_VM : LogElementBase_VM
     {
         public string EventId { get; set; } = "";
+
+        /// <summary>The value the event was logged with; null when it has none.</summary>
+        public string Value { get; set; }
     }
 }

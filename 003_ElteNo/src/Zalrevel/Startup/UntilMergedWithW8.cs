@@ -6,14 +6,6 @@ using System;
 
 namespace ElteNo
 {
-    public class ImplementedMediaTransferDialog
-    {
-        public static bool WillUserAllowTransferIfFileIsBig(string path)
-        {
-            throw new NotSupportedException("ImplementedMediaTransferDialog is not in this build yet");
-        }
-    }
-
     public class WaitForConversionForm : System.Windows.Forms.Form
     {
         public string Scenario;
