@@ -9,6 +9,13 @@ namespace NetParamLibCS
     {
         private T value;
 
+        /// <summary>A text parameter holds "" until it has a value.</summary>
+        public ParameterDocValue()
+        {
+            if (typeof(T) == typeof(string))
+                value = (T)(object)"";
+        }
+
         public static explicit operator ParameterDocValue<T>(ParameterRequest request)
         {
             return request.Get<ParameterDocValue<T>>();

@@ -1,0 +1,237 @@
+using ElteNoPublic.Startup;
+using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
+using MDNSServices;
+using NetClientLib;
+using ObsaVex;
+using SimulatorServer;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using Xunit;
+using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using Zalrevel.Startup;
+
+namespace ElteNo.Tests
+{
+    /// <summary>
+    /// The simulator server stand-in on 127.0.0.1, for the tests of the start-up wizard; the program's
+    /// data folders (profiles, ...) under a temporary folder.
+    /// </summary>
+    public sealed class StartupFixture : IDisposable
+    {
+        private readonly TestSupport.FixedPorts ports = new TestSupport.FixedPorts();
+        public SimulatorHost Host = new SimulatorHost("127.0.0.1");
+        private readonly string root = Path.Combine(Path.GetTempPath(), "ElteNo.Tests." + Guid.NewGuid().ToString("N"));
+
+        public StartupFixture()
+        {
+            // The test runner's application domain has no entry assembly; this test program takes its place.
+            if (Assembly.GetEntryAssembly() == null)
+            {
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(StartupFixture).Assembly.Location);
+            }
+            Environment.SetEnvironmentVariable("SIMSW_DATA_ROOT", Path.Combine(root, "SimSW"));
+            FolderManager.Init("Client_IA");
+            Directory.CreateDirectory(Path.Combine(root, "SimSW", "CommonDocuments", "Client", "profiles"));
+            // The client polls the server (http) rather than taking its callbacks, as the other tests here do.
+            Tools.UsePolling = true;
+            try
+            {
+                Host.Start();
+                // Mono's WCF fails the first connection of a process that holds the wizard's WPF types
+                // (ReflectionTypeLoadException while it looks through them); the fixture makes that one.
+                if (!NetClientManager.sGet().startClient(SimulatorFixture.Target, "", NetDataLib.ClientType.INSTRUCTOR, NetDataLib.FormatterType.BINARY, true, false, 1, ""))
+                    NetClientManager.sGet().startClient(SimulatorFixture.Target, "", NetDataLib.ClientType.INSTRUCTOR, NetDataLib.FormatterType.BINARY, true, false, 1, "");
+                NetClientManager.sGet().terminateClient();
+            }
+            catch (Exception)
+            {
+                Host.Dispose();
+                ports.Dispose();
+                throw;
+            }
+        }
+
+        public void Dispose()
+        {
+            NetClientManager.sGet().terminateClient();
+            Host.Dispose();
+            ports.Dispose();
+            Directory.Delete(root, true);
+        }
+    }
+
+    /// <summary>
+    /// The start-up wizard's steps, made as StartupManager makes them and run as the wizard window runs
+    /// them (Start, then the user's command, which ends in Next). StartupManager itself cannot load
+    /// under Mono: it keeps the wizard's WPF window in a field, and Mono has no WPF.
+    /// </summary>
+    public class StartupTests : IClassFixture<StartupFixture>
+    {
+        private readonly StartupFixture fixture;
+        private readonly LleapEventHubHandlerService service = LleapEventHubHandlerService.Instance();
+
+        public StartupTests(StartupFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        /// <summary>Runs the step's command and tells whether the step asked the wizard to go on.</summary>
+        private static bool GoesOn(WizardStep step, Action command)
+        {
+            bool next = false;
+            step.NextEvent += s => next = true;
+            command();
+            return next;
+        }
+
+        /// <summary>The simulator stand-in reached by its address as the virtual engine on this computer: one the licence check lets through.</summary>
+        private static Simulator VirtualSimulatorAtLocalAddress()
+        {
+            return new Simulator { Name = "127.0.0.1", Host = "127.0.0.1", ManualItem = true, IsLocalSimEngine = true, IsVirtual = true, CanConnect = true };
+        }
+
+        /// <summary>Behind the licence check (see VirtualSimulatorAtLocalAddress): the connection step, run to its end.</summary>
+        private ConnectSimulatorViewModel ConnectBehindTheLicenceCheck()
+        {
+            var connect = new ConnectSimulatorViewModel(VirtualSimulatorAtLocalAddress(), false, service);
+            connect.Start(CancellationToken.None);
+            Assert.True(connect.Connected, connect.WizardMessage?.Details + connect.WizardMessage?.Message + connect.Details);
+            return connect;
+        }
+
+        [Fact]
+        public void FreshStartStopsAtTheLicenceWarningAsTheStandInLicenceRefuses()
+        {
+            Assert.Null(new StartupState().Simulator);
+            var warning = new LicenseManagerWarningViewModel(service);
+            warning.Start(CancellationToken.None);
+
+            Assert.Equal(LicenseType.None, SessionManager.get().GetLocalSessionLicense());
+            Assert.False(warning.ContinueImmediately);
+            Assert.True(GoesOn(warning, () => warning.NextCommand.Execute(null)));
+        }
+
+        [Fact]
+        public void SimulatorChosenByAddressIsConnectedOnlyBehindTheLicenceCheck()
+        {
+            var byAddress = new SelectSimulatorAdvViewModel(service) { Name = "127.0.0.1" };
+            Assert.True(GoesOn(byAddress, () => byAddress.ConnectCommand.Execute(null)));
+            Assert.True(byAddress.Simulator.ManualItem);
+            Assert.Equal("127.0.0.1", byAddress.Simulator.Host);
+
+            // A manikin needs a licence to connect: the stand-in licence refuses.
+            var connect = new ConnectSimulatorViewModel(byAddress.Simulator, false, service);
+            connect.Start(CancellationToken.None);
+            Assert.False(connect.Connected);
+            Assert.True(byAddress.Simulator.NoLicense);
+
+            // Behind the check: the same address taken as the virtual engine the stand-in is.
+            connect = ConnectBehindTheLicenceCheck();
+            Assert.True(NetClientManager.sGet().isServerConnectionOk());
+            Assert.Contains("127.0.0.1", NetClientManager.sGet().getServerAddress());
+            Assert.Same(connect.Simulator, connect.Simulator.ConnectionResult.Simulator);
+        }
+
+        [Fact]
+        public void VirtualModelIsChosenFromTheListOrFromTheCommandLineName()
+        {
+            var models = new SelectVirtualSimulatorViewModel(service);
+            var simMan3G = models.VirtualSimulatorsLeft.Concat(models.VirtualSimulatorsRight).Single(v => v.ManikinType == ManikinNameEnum.SimMan3G);
+            Assert.DoesNotContain(models.VirtualSimulatorsLeft.Concat(models.VirtualSimulatorsRight), v => v.ManikinType == ManikinNameEnum.SimMan);
+
+            Assert.True(GoesOn(models, () => simMan3G.SelectCommand.Execute(null)));
+            Assert.Same(simMan3G, models.VirtualSimulator);
+            Assert.Equal(0, Tools.GetRecent(Tools.RecentType.SelectedVirtualSimulators)[simMan3G.Name]);
+
+            // "manikintype=" on the command line: the model is chosen and the wizard goes on by itself.
+            var given = new SelectVirtualSimulatorViewModel(service, ManikinNameEnum.LjSimManikin);
+            Assert.Equal(ManikinNameEnum.LjSimManikin, given.VirtualSimulator.ManikinType);
+            Assert.True(given.ForceNext);
+        }
+
+        [Fact]
+        public void DebriefingCanBeLeftOutOrChosenAndAChosenOneMustAnswer()
+        {
+            ConnectBehindTheLicenceCheck();
+            var select = new SelectDebriefingViewModel(service);
+            Assert.True(GoesOn(select, () => select.ContinueWithoutDebriefCommand.Execute(null)));
+            Assert.Equal(DebriefingType.None, select.Debriefing.Type);
+            Assert.False(select.Debriefing.IsEnabled);
+
+            var none = new ConnectDebriefingViewModel(select.Debriefing, VirtualSimulatorAtLocalAddress(), service);
+            none.Start(CancellationToken.None);
+            Assert.False(none.Connected);
+            Assert.True(none.IsReadyForNext);
+
+            // A chosen debriefing system is handed to the simulator, which takes it.
+            var chosen = new Debriefing("Debrief", DebriefingType.SessionViewer, "", "", "127.0.0.1", new List<IPAddress> { IPAddress.Loopback }, new Version(1, 0), new Version(1, 0)) { Address = "127.0.0.1" };
+            var connect = new ConnectDebriefingViewModel(chosen, VirtualSimulatorAtLocalAddress(), service);
+            connect.Start(CancellationToken.None);
+            Assert.True(chosen.IsEnabled);
+            Assert.True(connect.Connected);
+        }
+
+        [Fact]
+        public void ProfileIsChosenFromTheProfileFolder()
+        {
+            string profileFile = Path.Combine(FolderManager.get().getLocalProfileDirectory(), "StartupTests" + FolderManager.profilesExt);
+            File.WriteAllText(profileFile, "<profile/>");
+            try
+            {
+                var profiles = new SelectProfileViewModel(service);
+                var profile = profiles.ProfilesLeft.Concat(profiles.ProfilesRight).Single(p => p.Name == "StartupTests");
+                Assert.True(GoesOn(profiles, () => profile.SelectCommand.Execute(null)));
+                Assert.Same(profile, profiles.Profile);
+                Assert.Same(profile, profiles.ProfilesLeft[0]);
+                Assert.True(Tools.GetRecent(Tools.RecentType.SelectedProfiles).ContainsKey(profile.FullName));
+            }
+            finally
+            {
+                File.Delete(profileFile);
+            }
+        }
+
+        [Fact]
+        public void ReconnectsWhenTheSimulatorIsBackAfterItStopped()
+        {
+            ConnectBehindTheLicenceCheck();
+            fixture.Host.Dispose();
+            fixture.Host = new SimulatorHost("127.0.0.1");
+            fixture.Host.Start();
+
+            // The reconnect wizard's connection step, without its search for the simulator's new
+            // address (that sets the WPF mouse cursor, which Mono cannot load).
+            var reconnect = ConnectBehindTheLicenceCheck();
+            Assert.True(NetClientManager.sGet().isServerConnectionOk());
+        }
+
+        /// <summary>
+        /// Without a licence the discovery reports a simulator of another major version as needing a
+        /// licence; the must-upgrade step that follows with a licence is checked behind that check.
+        /// </summary>
+        [Fact]
+        public void SimulatorOfAnotherMajorVersionCannotConnectAndMustBeUpgraded()
+        {
+            var discovery = new SimulatorDiscovery();
+            var item = new MDNSServiceItem("Sim._simse._tcp.local", "othersim.local", 0, 15021,
+                new Dictionary<string, string> { { "simulator", "SimMan3G" }, { "ver", "2.0.0.0" }, { "virtual", "0" } });
+            item.AddOrUpdateAddress(new MDNSServiceItemLocation(IPAddress.Loopback, null));
+            typeof(SimulatorDiscovery).GetMethod("AddSimulationEngine", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(discovery, new object[] { item });
+
+            var simulator = discovery.Simulators.Single(s => s.Host == "othersim");
+            Assert.True(simulator.SimulatorVersionIsNewer);
+            Assert.True(simulator.NoLicense);
+            Assert.False(simulator.CanConnect);
+
+            var upgrade = new MustUpgradeToConnectViewModel(true, false, simulator.SimulatorVersionIsNewer, service);
+            Assert.True(upgrade.IsNewer);
+            Assert.False(upgrade.IsManikinAndOlder);
+            Assert.True(upgrade.CanGoBack);
+        }
+    }
+}
