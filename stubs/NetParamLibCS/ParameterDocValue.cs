@@ -10,6 +10,13 @@ namespace NetParamLibCS
         // An unset text value reads empty (callers compare it with "" and take its Length), other kinds their default.
         private T value = typeof(T) == typeof(string) ? (T)(object)"" : default(T);
 
+        /// <summary>A text parameter holds "" until it has a value.</summary>
+        public ParameterDocValue()
+        {
+            if (typeof(T) == typeof(string))
+                value = (T)(object)"";
+        }
+
         public static explicit operator ParameterDocValue<T>(ParameterRequest request)
         {
             return request.Get<ParameterDocValue<T>>();

@@ -35,7 +35,10 @@ namespace ElteNo.Tests
                 // Duplex net.tcp with callbacks, as the instructor program connects. (Polling goes over HTTP, and
                 // Mono's HTTP client posts its completion to the calling thread's WinForms synchronization context:
                 // a call made inside a form's event handler then waits out its timeout, and the proxy drops the connection.)
-                Assert.True(Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, false, false, 1, ""));
+                // Mono's WCF fails the first connection of a process that holds the wizard's WPF types
+                // (ReflectionTypeLoadException while it looks through them): a second one is made then.
+                Assert.True(Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, false, false, 1, "")
+                    || Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, false, false, 1, ""));
             }
             catch (Exception)
             {
