@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zalrevel.ManikinCapabilitiesLib;
@@ -58,6 +59,34 @@ namespace Zalrevel.ManikinCapabilitiesHelper
         public Dictionary<string, string> GetResponseValueUnits()
         {
             return Capabilities.ResponseValueUnits;
+        }
+
+        /// <summary>
+        /// The responses set up once at session start on the manikin type, by their scenario-file
+        /// ids (e.g. "Zalrevel.Response...."); empty when it has none.
+        /// </summary>
+        public List<string> GetConfigurationResponses(ManikinNameEnum manikinType)
+        {
+            List<string> responses;
+            if (!Capabilities.ConfigurationResponses.TryGetValue(manikinType, out responses))
+                return new List<string>();
+            return responses.Select(r => AllResponsesEnumToString((AllResponsesEnum)Enum.Parse(typeof(AllResponsesEnum), r))).ToList();
+        }
+
+        /// <summary>The lowest and highest value of the response on the manikin type; 0 to 0 when it has no range.</summary>
+        public ResponseRange GetRange(AllResponsesEnum response, PlatformNameEnum platform, ManikinNameEnum manikinType)
+        {
+            Dictionary<string, double[]> ranges;
+            double[] range;
+            if (Capabilities.Ranges.TryGetValue(manikinType, out ranges) && ranges.TryGetValue(response.ToString(), out range))
+                return new ResponseRange { Min = range[0], Max = range[1] };
+            return new ResponseRange();
+        }
+
+        /// <summary>True when the simulator has the hardware feature group.</summary>
+        public bool HasHwFeatureGroup(SimulatorFeaturesEnum group)
+        {
+            return Capabilities.HwFeatureGroups.Contains(group.ToString());
         }
     }
 }

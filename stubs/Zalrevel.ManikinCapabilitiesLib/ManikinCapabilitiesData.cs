@@ -1,11 +1,14 @@
 // Stand-in for the capabilities data of the manikin maker's capabilities library
 // (Zalrevel.ManikinCapabilitiesLib): which responses each manikin type supports, the groups it
-// belongs to (e.g. "Infant", "Child") and the units of response values. The real library carries
-// this data inside it; this stand-in reads it from ManikinCapabilities.xml beside the assembly
-// (none ships: then no manikin supports any response):
+// belongs to (e.g. "Infant", "Child"), the units of response values, the responses that configure
+// a manikin type at session start, the value range of a response, and the hardware feature groups
+// the simulator has. The real library carries this data inside it; this stand-in reads it from
+// ManikinCapabilities.xml beside the assembly (none ships: then no manikin supports any response):
 //   <ManikinCapabilities DataVersion="1">
 //     <Manikin Name="SimBaby" Groups="Infant"><Response Name="SWEAT"/><Response Name="EyesBlinkRate"><Choice Value="NORMAL"/></Response></Manikin>
+//     <Manikin Name="ALS_EVT_SimManikin"><Response Name="CURRENCY" Configuration="true"/><Response Name="Do_Start_BP_Control" Min="0" Max="9"/></Manikin>
 //     <ResponseUnit Name="HR" Unit="bpm"/>
+//     <HwFeatureGroup Name="FetalPackageFeatureFlag"/>
 //   </ManikinCapabilities>
 using System;
 using System.Collections.Generic;
@@ -24,6 +27,11 @@ namespace Zalrevel.ManikinCapabilitiesLib
 		public Dictionary<string, string> ResponseValueUnits { get; } = new Dictionary<string, string>();
 		/// <summary>Per manikin type, the values a response can take on it (in the data's order).</summary>
 		public Dictionary<ManikinNameEnum, Dictionary<string, List<string>>> Choices { get; } = new Dictionary<ManikinNameEnum, Dictionary<string, List<string>>>();
+		/// <summary>Per manikin type, the responses set up once at session start (in the data's order).</summary>
+		public Dictionary<ManikinNameEnum, List<string>> ConfigurationResponses { get; } = new Dictionary<ManikinNameEnum, List<string>>();
+		/// <summary>Per manikin type, the lowest and highest value of the responses that have a range.</summary>
+		public Dictionary<ManikinNameEnum, Dictionary<string, double[]>> Ranges { get; } = new Dictionary<ManikinNameEnum, Dictionary<string, double[]>>();
+		public HashSet<string> HwFeatureGroups { get; } = new HashSet<string>();
 
 		public static ManikinCapabilitiesData Load()
 		{
@@ -43,14 +51,22 @@ namespace Zalrevel.ManikinCapabilitiesLib
 				data.Groups[name] = new HashSet<string>(((string)manikin.Attribute("Groups") ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries));
 				data.Responses[name] = new HashSet<string>();
 				data.Choices[name] = new Dictionary<string, List<string>>();
+				data.ConfigurationResponses[name] = new List<string>();
+				data.Ranges[name] = new Dictionary<string, double[]>();
 				foreach (XElement response in manikin.Elements("Response"))
 				{
 					data.Responses[name].Add((string)response.Attribute("Name"));
 					data.Choices[name][(string)response.Attribute("Name")] = new List<string>(response.Elements("Choice").Select(c => (string)c.Attribute("Value")));
+					if ((bool?)response.Attribute("Configuration") == true)
+						data.ConfigurationResponses[name].Add((string)response.Attribute("Name"));
+					if (response.Attribute("Min") != null && response.Attribute("Max") != null)
+						data.Ranges[name][(string)response.Attribute("Name")] = new[] { (double)response.Attribute("Min"), (double)response.Attribute("Max") };
 				}
 			}
 			foreach (XElement unit in root.Elements("ResponseUnit"))
 				data.ResponseValueUnits[(string)unit.Attribute("Name")] = (string)unit.Attribute("Unit");
+			foreach (XElement group in root.Elements("HwFeatureGroup"))
+				data.HwFeatureGroups.Add((string)group.Attribute("Name"));
 			return data;
 		}
 	}
