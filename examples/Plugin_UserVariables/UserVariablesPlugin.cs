@@ -36,20 +36,25 @@ namespace Plugin_UserVariables
             manikin = Tools.CreateManikin();
         }
 
-        /// <summary>Runs once the program is connected to the simulator.</summary>
+        /// <summary>
+        /// Runs once the program is connected to the simulator: lists the variables as they stand,
+        /// then counts this opening (a variable's own copy takes a new value only when the
+        /// simulator reports it back).
+        /// </summary>
         public void SetupParameters()
         {
             IUserDefinedVariableString opened = manikin.GetUserDefinedVariables().OfType<IUserDefinedVariableString>().FirstOrDefault(v => v.Name == "PluginOpened")
                 ?? manikin.AddUserDefinedVariable("PluginOpened", "0");
-            int count;
-            int.TryParse(opened.Value, out count);
-            opened.Value = (count + 1).ToString();
 
             list.Items.Clear();
             foreach (IUserDefinedVariable variable in manikin.GetUserDefinedVariables())
             {
                 list.Items.Add(variable.Name + " = " + variable.StringValue);
             }
+
+            int count;
+            int.TryParse(opened.Value, out count);
+            opened.Value = (count + 1).ToString();
         }
 
         public void PrepareToClose()

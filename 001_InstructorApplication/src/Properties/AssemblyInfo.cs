@@ -5,3 +5,4 @@ using System.Runtime.CompilerServices;
 [assembly: AssemblyProduct("Instructor Application")]
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: InternalsVisibleTo("InstructorApplication.Tests")]
+[assembly: InternalsVisibleTo("Plugins.Tests")]
