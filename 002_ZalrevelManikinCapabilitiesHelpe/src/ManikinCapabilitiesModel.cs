@@ -50,22 +50,6 @@ namespace Zalrevel.ManikinCapabilitiesHelper
             return new List<string>();
         }
 
-        /// <summary>
-        /// The range of a numeric response on the manikin type: from the lowest to the highest of
-        /// its values; 0..0 when it has no numeric values. The platform does not narrow it here.
-        /// </summary>
-        public ResponseRange GetRange(AllResponsesEnum response, PlatformNameEnum platform, ManikinNameEnum manikinType)
-        {
-            List<double> values = new List<double>();
-            foreach (string choice in GetChoices(response, manikinType))
-            {
-                double value;
-                if (double.TryParse(choice, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
-                    values.Add(value);
-            }
-            return values.Count == 0 ? new ResponseRange(0, 0) : new ResponseRange(values.Min(), values.Max());
-        }
-
         /// <summary>The manikin types of a group, e.g. "Infant" or "Child".</summary>
         public IEnumerable<ManikinNameEnum> GetGroup(string group)
         {
@@ -83,33 +67,38 @@ namespace Zalrevel.ManikinCapabilitiesHelper
             return choices;
         }
 
-        /// <summary>The configuration responses (ids "Zalrevel.Response.Config.*") the manikin type supports.</summary>
-        public List<string> GetConfigurationResponses(ManikinNameEnum manikinType)
-        {
-            HashSet<string> responses;
-            if (!Capabilities.Responses.TryGetValue(manikinType, out responses))
-                return new List<string>();
-            var ids = new List<string>();
-            foreach (string name in responses)
-            {
-                AllResponsesEnum response;
-                if (Enum.TryParse(name, out response) && AllResponsesEnumToString(response).StartsWith("Zalrevel.Response.Config."))
-                    ids.Add(AllResponsesEnumToString(response));
-            }
-            return ids;
-        }
-
-        /// <summary>Hardware feature groups the connected simulator reports (e.g. the fetal package).</summary>
-        public HashSet<SimulatorFeaturesEnum> HwFeatureGroups { get; } = new HashSet<SimulatorFeaturesEnum>();
-
-        public bool HasHwFeatureGroup(SimulatorFeaturesEnum feature)
-        {
-            return HwFeatureGroups.Contains(feature);
-        }
-
         public Dictionary<string, string> GetResponseValueUnits()
         {
             return Capabilities.ResponseValueUnits;
         }
+
+        /// <summary>
+        /// The responses set up once at session start on the manikin type, by their scenario-file
+        /// ids (e.g. "Zalrevel.Response...."); empty when it has none.
+        /// </summary>
+        public List<string> GetConfigurationResponses(ManikinNameEnum manikinType)
+        {
+            List<string> responses;
+            if (!Capabilities.ConfigurationResponses.TryGetValue(manikinType, out responses))
+                return new List<string>();
+            return responses.Select(r => AllResponsesEnumToString((AllResponsesEnum)Enum.Parse(typeof(AllResponsesEnum), r))).ToList();
+        }
+
+        /// <summary>The lowest and highest value of the response on the manikin type; 0 to 0 when it has no range.</summary>
+        public ResponseRange GetRange(AllResponsesEnum response, PlatformNameEnum platform, ManikinNameEnum manikinType)
+        {
+            Dictionary<string, double[]> ranges;
+            double[] range;
+            if (Capabilities.Ranges.TryGetValue(manikinType, out ranges) && ranges.TryGetValue(response.ToString(), out range))
+                return new ResponseRange { Min = range[0], Max = range[1] };
+            return new ResponseRange();
+        }
+
+        /// <summary>True when the simulator has the hardware feature group.</summary>
+        public bool HasHwFeatureGroup(SimulatorFeaturesEnum group)
+        {
+            return Capabilities.HwFeatureGroups.Contains(group.ToString());
+        }
     }
 }
+
