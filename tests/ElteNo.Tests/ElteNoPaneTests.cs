@@ -29,6 +29,10 @@ namespace ElteNo.Tests
 
         public SimulatorFixture()
         {
+            // Forms made on a test thread would install their synchronization context there; Mono's
+            // WCF client then posts its call completions to that thread while the call blocks it,
+            // and every call times out. The program's own UI thread keeps pumping, the tests do not.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             try
             {
                 Host.Start();

@@ -52,6 +52,25 @@ namespace ElteNo.Tests
             return false;
         }
 
+        private bool LoggedOnServer(string eventName)
+        {
+            return ProcessUntil(() => simulator.Host.Service.SessionLog.Any(e => e.Kind == "event" && e.Text == eventName));
+        }
+
+        [Fact]
+        public void EventChosenFromTheManikinMenuIsLoggedOnTheServer()
+        {
+            ManikinEventRegistration pane = new ManikinEventRegistration(parent) { Name = "ManikinEventRegistration" };
+            pane.SetupParameters();
+            ManikinEventMenu menu = Find<ManikinEventMenu>(pane, "manikinEventMenu1");
+            SAPSToolStripMenuItem item = menu.HeadMenu.Items.OfType<SAPSToolStripMenuItem>().Single(i => i.ParameterName == "Twist the ear/main");
+
+            item.PerformClick();
+
+            Assert.True(LoggedOnServer("Twist the ear/main"));
+            pane.Dispose();
+        }
+
         [Fact]
         public void StatisticsDialogAsksTheSimulatorAndShowsItsCounts()
         {
