@@ -1,18 +1,15 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
-using System.Threading;
+using System.IO;
 using System.Windows.Forms;
 using SimulatorService;
-using SimulatorService.Sound;
 using Xunit;
 
 namespace ElteNo.Tests
 {
     /// <summary>
-    /// The sound pane as 001 creates it (new SoundControl(parent), SetupParameters), with the
-    /// simulator's sound service behind it.
+    /// The sound pane as 001 creates it (new SoundControl(parent)), with the simulator's sound service
+    /// behind it. Its SetupParameters cannot run under Mono: the body sounds manager it joins keeps
+    /// its WPF window in a field, and Mono has no WPF to load that type from.
     /// </summary>
     [Collection("Simulator")]
     public class SoundControlTests : IDisposable
@@ -29,20 +26,18 @@ namespace ElteNo.Tests
         }
 
         [Fact]
-        public void HeartPresetChosenInTheSoundPaneIsSetOnTheSimulator()
+        public void VocalSoundPlayedFromTheSoundPanePlaysOnTheSimulatorAndPausesOnTheSecondPress()
         {
             SoundControl pane = new SoundControl(parent) { Name = "SoundControl" };
-            pane.SetupParameters();
-            ComboBox heart = (ComboBox)pane.Controls.Find("HeartComboBox", true).Single();
-            string preset = ((List<string>)heart.Tag)[1];
-
-            // as the user picks it: the pane acts on SelectionChangeCommitted
-            heart.SelectedIndex = 1;
-            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(heart, new object[] { EventArgs.Empty });
-
+            string file = Path.Combine(Path.GetTempPath(), "w8f-cough.wav");
             SoundService sounds = new SoundService((SimulatorApi.ISimulatorParameters)null);
-            Assert.Equal(preset, sounds.GetAuscultationSound(AuscultationLocation.HeartAortic));
-            Assert.Equal(preset, sounds.GetAuscultationSound(AuscultationLocation.HeartMitral));
+
+            pane.PlayPauseMedia(file, true);
+            Assert.True(sounds.IsSameAsCurrentVocal(file));
+            Assert.True(sounds.IsVocalSoundPlaying);
+
+            pane.PlayPauseMedia(file, true);
+            Assert.True(sounds.IsVocalSoundPaused);
             pane.Dispose();
         }
     }
