@@ -25,7 +25,10 @@ namespace InstructorApplication.Tests
         public SessionTests()
         {
             host.Start();
-            Assert.True(client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
+            // Mono's WCF fails the first connection of a process that holds WPF types (ReflectionTypeLoadException
+            // while it looks through them): a second one is made then.
+            Assert.True(client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, "")
+                || client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
         }
 
         public void Dispose()
