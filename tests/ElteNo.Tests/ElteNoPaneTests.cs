@@ -32,10 +32,7 @@ namespace ElteNo.Tests
             try
             {
                 Host.Start();
-                // Mono's WCF fails the first connection of a process that holds the wizard's WPF types
-                // (ReflectionTypeLoadException while it looks through them): a second one is made then.
-                Assert.True(Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, "")
-                    || Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
+                Assert.True(Client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
             }
             catch (Exception)
             {

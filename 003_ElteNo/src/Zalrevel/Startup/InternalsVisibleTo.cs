@@ -1,4 +1,4 @@
 using System.Runtime.CompilerServices;
 
 // The wizard's steps are internal; its tests follow them as the wizard does.
-[assembly: InternalsVisibleTo("ElteNo.Tests")]
+[assembly: InternalsVisibleTo("Startup.Tests")]

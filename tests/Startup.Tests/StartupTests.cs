@@ -15,7 +15,7 @@ using Xunit;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using Zalrevel.Startup;
 
-namespace ElteNo.Tests
+namespace Startup.Tests
 {
     /// <summary>
     /// The simulator server stand-in on 127.0.0.1, for the tests of the start-up wizard; the program's
@@ -23,6 +23,7 @@ namespace ElteNo.Tests
     /// </summary>
     public sealed class StartupFixture : IDisposable
     {
+        private const string Target = "net.tcp://127.0.0.1:15021/SapsServices/ManikinService/Binary";
         private readonly TestSupport.FixedPorts ports = new TestSupport.FixedPorts();
         public SimulatorHost Host = new SimulatorHost("127.0.0.1");
         private readonly string root = Path.Combine(Path.GetTempPath(), "ElteNo.Tests." + Guid.NewGuid().ToString("N"));
@@ -44,8 +45,8 @@ namespace ElteNo.Tests
                 Host.Start();
                 // Mono's WCF fails the first connection of a process that holds the wizard's WPF types
                 // (ReflectionTypeLoadException while it looks through them); the fixture makes that one.
-                if (!NetClientManager.sGet().startClient(SimulatorFixture.Target, "", NetDataLib.ClientType.INSTRUCTOR, NetDataLib.FormatterType.BINARY, true, false, 1, ""))
-                    NetClientManager.sGet().startClient(SimulatorFixture.Target, "", NetDataLib.ClientType.INSTRUCTOR, NetDataLib.FormatterType.BINARY, true, false, 1, "");
+                if (!NetClientManager.sGet().startClient(Target, "", NetDataLib.ClientType.INSTRUCTOR, NetDataLib.FormatterType.BINARY, true, false, 1, ""))
+                    NetClientManager.sGet().startClient(Target, "", NetDataLib.ClientType.INSTRUCTOR, NetDataLib.FormatterType.BINARY, true, false, 1, "");
                 NetClientManager.sGet().terminateClient();
             }
             catch (Exception)

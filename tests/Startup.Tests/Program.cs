@@ -1,4 +1,4 @@
-namespace ElteNo.Tests
+namespace Startup.Tests
 {
     /// <summary>
     /// The test assembly is built as a program so that it can stand as the process's entry
