@@ -152,7 +152,7 @@ namespace ElteNo
                 ScenarioInfo scenarioInfo = null;
                 try
                 {
-                    string scenarioInfoString = SessionResources.GetScenarioInfo(this.ConvertedScenario);
+                    byte[] scenarioInfoString = SessionResources.GetScenarioInfo(this.ConvertedScenario);
                     if (scenarioInfoString != null)
                     {
                         scenarioInfo = ( ScenarioInfo ) Zalrevel.ScenarioFile.ClassFactory.FromXml( scenarioInfoString, sc );
