@@ -12,7 +12,8 @@ namespace Zalrevel.Startup
     {
         public bool Result { get; private set; }
 
-        public StartOpenSavedSessionViewModel()
+        public StartOpenSavedSessionViewModel(Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService lleapEventHubHandlerService)
+            : base(lleapEventHubHandlerService)
         {
         }
 
