@@ -68,7 +68,11 @@ namespace ElteNo.Tests
             item.PerformClick();
 
             Assert.True(LoggedOnServer("Twist the ear/main"));
-            pane.Dispose();
+            using (Form form = new Form { ClientSize = pane.Size, Controls = { pane } })
+            {
+                form.Show();
+                FormsOpenTests.Screenshot(form, "ManikinEventRegistration");
+            }
         }
 
         [Fact]
@@ -82,6 +86,7 @@ namespace ElteNo.Tests
 
             Assert.True(ProcessUntil(() => Find<Label>(dialog, "lblNOC").Text == "1234"));
             Assert.Equal("56", Find<Label>(dialog, "lblNOV").Text);
+            FormsOpenTests.Screenshot(dialog, "StatisticsDialog");
             dialog.Dispose();
         }
 
