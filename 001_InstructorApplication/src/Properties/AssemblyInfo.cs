@@ -6,3 +6,4 @@ using System.Runtime.CompilerServices;
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: InternalsVisibleTo("InstructorApplication.Tests")]
 [assembly: InternalsVisibleTo("Plugins.Tests")]
+[assembly: InternalsVisibleTo("InstructorSession.Tests")]

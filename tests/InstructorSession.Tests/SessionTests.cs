@@ -6,14 +6,13 @@ using System;
 using System.Threading;
 using Xunit;
 
-// The net client and the voice program's pipe are process-wide: the test classes run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace InstructorApplication.Tests
 {
     /// <summary>
     /// 001's session component (SessionLib, as Global sets it up) against the simulator server
-    /// stand-in on 127.0.0.1, through the program's net client.
+    /// stand-in on 127.0.0.1, through the program's net client. It connects before InstructorApplication.dll
+    /// is loaded, in a test program of its own: once that assembly is loaded, Mono's WCF cannot make a client
+    /// from the configuration (it reads every loaded assembly's types and fails on the WPF ones).
     /// </summary>
     public class SessionTests : IDisposable
     {
@@ -25,10 +24,7 @@ namespace InstructorApplication.Tests
         public SessionTests()
         {
             host.Start();
-            // Mono's WCF fails the first connection of a process that holds WPF types (ReflectionTypeLoadException
-            // while it looks through them): a second one is made then.
-            Assert.True(client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, "")
-                || client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
+            Assert.True(client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
         }
 
         public void Dispose()
