@@ -842,9 +842,18 @@ namespace SimulatorServer
             return new List<string>();
         }
 
+        /// <summary>The model variables held with a control switch (name + "ShowSlider", "ShowButton", "ShowCounter" or "ShowCountdown").</summary>
         public ModelControlVariable[] getModelControlVariables()
         {
-            return new ModelControlVariable[0];
+            string[] postFixes = { "ShowSlider", "ShowButton", "ShowCounter", "ShowCountdown" };
+            lock (mLock)
+            {
+                return mLists.Values.SelectMany(list => list.Keys.SelectMany(key => postFixes.Where(key.EndsWith).Select(postFix =>
+                {
+                    string name = key.Substring(0, key.Length - postFix.Length);
+                    return new ModelControlVariable { name = name, postFix = postFix, hasUnit = list.ContainsKey(name + "Unit"), hasUnitFactor = list.ContainsKey(name + "UnitFactor") };
+                }))).ToArray();
+            }
         }
 
         public void setNumericParameter(int numId, int val1, int val2, int val3, int seconds, int trendshape)

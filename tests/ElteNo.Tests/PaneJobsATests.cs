@@ -1,0 +1,130 @@
+using ElteNo;
+using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
+using NetClientLib;
+using NetDataLib;
+using NetParamLibCS;
+using ObsaVex;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ElteNo.Tests
+{
+    /// <summary>
+    /// Stop bleeding, a model-control slider and a posted comment, through 003's dialog and panes as
+    /// 001 creates them, against the simulator server stand-in.
+    /// </summary>
+    [Collection("Simulator")]
+    public class PaneJobsATests : IDisposable
+    {
+        private readonly SimulatorFixture simulator;
+        private readonly NetClient client;
+        private readonly Form parent = new Form();
+
+        public PaneJobsATests(SimulatorFixture simulator)
+        {
+            this.simulator = simulator;
+            client = simulator.Client;
+        }
+
+        public void Dispose()
+        {
+            parent.Dispose();
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Processes window messages and the net client's buffered data until the condition holds or 20 s pass.</summary>
+        private bool ProcessUntil(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                client.processBufferedData();
+                if (condition())
+                    return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        private string ServerValue(string name)
+        {
+            return DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(simulator.Host.Service.GetParameterValue("CL/" + name, 0)));
+        }
+
+        private void SetOnServer(string name, string value)
+        {
+            simulator.Host.Service.SetParameterValue("CL/" + name, 0, Convert.ToBase64String(DataSerialization.DefaultEncoding.GetBytes(value)));
+        }
+
+        [Fact]
+        public void StopBleedingDialogStopsTheLowerBleedingOnTheServer()
+        {
+            SetOnServer("Zalrevel.Response.Bleeding.LowerPortRate_Percent", "60");
+            StopBleedingDialog dialog = new StopBleedingDialog(LleapEventHubHandlerService.Instance());
+            dialog.setupParameters(null, null);
+            Assert.True(ProcessUntil(() => dialog.getInstruModeLowerBleedingVariable().paramValue == 60));
+            dialog.setLocation(StopBleedingDialog.BleedingLocation.LOWER);
+            dialog.Show();
+
+            Find<TextBox>(dialog, "bleedingTextBox").Text = "0";
+            Find<Button>(dialog, "registerButton").PerformClick();
+
+            // a document parameter's value: event count|enabled|shown|value
+            Assert.True(ProcessUntil(() => ServerValue("Zalrevel.Response.Bleeding.LowerPortRate_Percent").Split('|').Last() == "0"));
+            Assert.True(ProcessUntil(() => ServerValue("Stopped lower bleeding with dressing").Split('|').Last() == "True"));
+            dialog.Dispose();
+        }
+
+        [Fact]
+        public void ModelControlSliderSetsItsModelVariableOnTheServer()
+        {
+            SetOnServer("oxygenReserveShowSlider", "1");
+            // The range the simulator gives its model variable (the client library stand-in receives none).
+            ((ParameterVariableDouble)ParameterMaker.sGet().createServerMirrorParameter("CL", "oxygenReserve", ParameterType.integer)).MaxRange = 40;
+            ModelControlContainer pane = new ModelControlContainer(parent) { Name = "ModelControl" };
+            pane.ConnectionObtained(client);
+            pane.SetupParameters();
+            ModelControlSlider slider = null;
+            Assert.True(ProcessUntil(() => (slider = pane.containerPanel.Controls.OfType<ModelControlSlider>().FirstOrDefault()) != null));
+
+            // 25 % typed into the slider's readout and Enter pressed
+            TextBox readout = Find<TextBox>(slider, "valueText");
+            readout.Text = "25";
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(readout, new object[] { new KeyPressEventArgs('\r') });
+
+            Assert.True(ProcessUntil(() => ServerValue("resetOxygenReserve") == "10"));
+            pane.Dispose();
+        }
+
+        [Fact]
+        public void CommentPostedFromTheCommentPaneIsLoggedOnTheServer()
+        {
+            FolderManager.get();
+            FolderManager.Comments.BASEPATH = Path.Combine(Path.GetTempPath(), "w8a-comments");
+            FolderManager.Comments.PATH = FolderManager.Comments.BASEPATH + "/Client/logged_comments.xml";
+            CommentControl pane = new CommentControl(parent) { Name = "Comments" };
+            pane.ConnectionObtained(client);
+            pane.SetupParameters();
+            using (Form form = new Form { ClientSize = pane.Size, Controls = { pane } })
+            {
+                form.Show();
+                pane.SetPresetComment("Compressions too shallow");
+                Find<Button>(pane, "registerButton").PerformClick();
+
+                Assert.True(ProcessUntil(() => simulator.Host.Service.SessionLog.Any(e => e.Kind == "comment" && e.Text == "Compressions too shallow")));
+            }
+            if (Directory.Exists(FolderManager.Comments.BASEPATH))
+                Directory.Delete(FolderManager.Comments.BASEPATH, true);
+        }
+    }
+}
