@@ -718,7 +718,7 @@ namespace SimulatorServer
             lock (mLock)
             {
                 Trend t;
-                return mTrends.TryGetValue(TrendID, out t) && t.Running;
+                return mTrends.TryGetValue(TrendID, out t) && t.Running && !t.Paused;
             }
         }
 

@@ -85,9 +85,12 @@ namespace ElteNo.Tests
             trendInfoLine row = null;
             Assert.True(ProcessUntil(() => (row = pane.Controls.Find("trendInfoLine", true).OfType<trendInfoLine>().LastOrDefault()) != null));
 
+            bool running = simulator.Host.Service.isTrendRunning(added.id);  // paused at once while the scenario is paused
             MouseUp(Find<Control>(row, "playPauseButton"));  // running: pause / paused: resume
+            Assert.NotEqual(running, simulator.Host.Service.isTrendRunning(added.id));
+            pane.TrendHandlerControler.trendStatusChangedEvent(null, null);
             MouseUp(Find<Control>(row, "playPauseButton"));
-            Assert.True(simulator.Host.Service.isTrendRunning(added.id));
+            Assert.Equal(running, simulator.Host.Service.isTrendRunning(added.id));
 
             MouseUp(Find<Control>(row, "removeTrend"));
             Assert.False(simulator.Host.Service.isTrendRunning(added.id));
