@@ -92,10 +92,10 @@ namespace Zalrevel.Startup
 
         private readonly IWshShell wsh = new WshShell();
         private readonly bool ecoHubMode;
-        private readonly Window owner;
+        private readonly object owner;
         private static ISelectScenarioFileWindow selectScenarioFileWindow;
 
-        public StartSessionViewModel(Window owner, StartupState state, LleapEventHubHandlerService lleapEventHubHandlerService, bool ecoHubMode = false) : base(lleapEventHubHandlerService)
+        public StartSessionViewModel(object owner, StartupState state, LleapEventHubHandlerService lleapEventHubHandlerService, bool ecoHubMode = false) : base(lleapEventHubHandlerService)
         {
             this.owner = owner;
             State = state;
@@ -146,7 +146,7 @@ namespace Zalrevel.Startup
                 Title = Resources.TitleWaitingForTaskSelection;
                 try
                 {
-                    SetSelectedScenarioFileWindow(new SelectScenarioFileWindow(owner, isScenarioMode,
+                    SetSelectedScenarioFileWindow(new SelectScenarioFileWindow((Window)owner, isScenarioMode,
                         isEcohubMode,
                         _lleapEventHubHandlerService
                     ));

@@ -12,7 +12,7 @@ namespace Zalrevel.Startup
     {
         private readonly SimulatorDiscovery simulatorDiscovery;
         private readonly SimulatorDiscovery.StartActionEnum startAction;
-        private readonly StartupWindow startupWindow;
+        private readonly object startupWindow;
         private readonly Action<Simulator> simulatorSelected;
 
         /// <summary>The simulator to connect to: the started one, else the chosen one.</summary>
@@ -22,7 +22,7 @@ namespace Zalrevel.Startup
         public VirtualSimulator VirtualSimulator { get; private set; }
 
         public StartSimulatorViewModel(SimulatorDiscovery simulatorDiscovery, SimulatorDiscovery.StartActionEnum startAction,
-            Simulator simulator, StartupWindow startupWindow, Action<Simulator> simulatorSelected, VirtualSimulator virtualSimulator,
+            Simulator simulator, object startupWindow, Action<Simulator> simulatorSelected, VirtualSimulator virtualSimulator,
             LleapEventHubHandlerService lleapEventHubHandlerService)
             : base(lleapEventHubHandlerService)
         {

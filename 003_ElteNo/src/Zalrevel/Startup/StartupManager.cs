@@ -29,7 +29,9 @@ namespace Zalrevel.Startup
         private long reconnectStatus = 0;
         private Dispatcher uiDispatcher;
         private StartApplicationDelegate afterLogin;
-        private StartupWindow startupWindow;
+        // Kept as object: a field of a WPF type would keep the wizard's logic from loading where WPF
+        // is missing (Mono).
+        private object startupWindow;
         private Zalrevel.Startup.WizardManager inProgress;
         private WizardStep inProgressStep;
         private Func<ConnectionRestoredResult> connectionRestored;
@@ -105,9 +107,9 @@ namespace Zalrevel.Startup
             if (startupWindow == null)
                 return;
             if (show)
-                startupWindow.Visibility = Visibility.Visible;
+                ((StartupWindow)startupWindow).Visibility = Visibility.Visible;
             else
-                startupWindow.Visibility = Visibility.Hidden;
+                ((StartupWindow)startupWindow).Visibility = Visibility.Hidden;
         }
 
         public bool IsConnectedDirectlyToSimPadLinkBox
@@ -137,8 +139,8 @@ namespace Zalrevel.Startup
         {
             if (state.AppStarted)
             {
-                if (startupWindow != null && startupWindow.IsVisible)
-                    startupWindow.Close();
+                if (startupWindow != null && ((StartupWindow)startupWindow).IsVisible)
+                    ((StartupWindow)startupWindow).Close();
                 startupWindow = null;
             }
         }
@@ -164,8 +166,8 @@ namespace Zalrevel.Startup
                 ClearZoombieWindows();
                 startupWindow = new StartupWindow(_lleapEventHubHandlerService);
                 if (isAfterDebriefing && !ignoredDebrief)
-                    startupWindow.WindowState = System.Windows.WindowState.Minimized;
-                WizardManager wizard = new WizardManager(GetNextStartupStep, startupWindow);
+                    ((StartupWindow)startupWindow).WindowState = System.Windows.WindowState.Minimized;
+                WizardManager wizard = new WizardManager(GetNextStartupStep, (StartupWindow)startupWindow);
                 wizard.Start(step);
                 // State is saved even on cancel, so choices made before cancelling survive into
                 // the next run.
@@ -1261,7 +1263,7 @@ namespace Zalrevel.Startup
             return "";
         }
 
-        public Dispatcher StartupWindowDispatcher => startupWindow.Dispatcher;
+        public Dispatcher StartupWindowDispatcher => ((StartupWindow)startupWindow).Dispatcher;
 
         private void OnSimulatorSelected(Simulator sim)
         {

@@ -10,12 +10,13 @@ namespace Zalrevel.Startup
     /// </summary>
     internal class StartupStateHeaderViewModel : NotifyPropertyChangedBase
     {
-        private BitmapImage picture;
+        // Kept as object, so that the header loads where WPF is missing (Mono).
+        private object picture;
         private string text;
         private ManikinNameEnum? manikinType;
         public BitmapImage Picture
         {
-            get { return picture; }
+            get { return (BitmapImage)picture; }
             set
             {
                 if (picture == value) return;

@@ -34,7 +34,14 @@ namespace Zalrevel.Startup
         }
 
         WizardViewModel model;
-        Window window;
+        // Kept as object: a field of a WPF type would keep the wizard's logic from loading where WPF
+        // is missing (Mono).
+        object wizardWindow;
+        Window window
+        {
+            get { return (Window)wizardWindow; }
+            set { wizardWindow = value; }
+        }
 
         GetNextStepDelegate getNextStep;
         public WizardManager(GetNextStepDelegate getNextStep, Window window)
