@@ -234,5 +234,44 @@ namespace Startup.Tests
             Assert.False(upgrade.IsManikinAndOlder);
             Assert.True(upgrade.CanGoBack);
         }
+
+        private static readonly BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        private static StartupManager manager;
+
+        /// <summary>StartupManager, made as StartupLib.Initialize makes it (Initialize itself first checks the firewall, whose dialog is WPF), from a fresh state.</summary>
+        private static StartupManager Manager
+        {
+            get
+            {
+                if (manager == null)
+                    manager = new StartupManager(LleapEventHubHandlerService.Instance());
+                return manager;
+            }
+        }
+
+        private static StartupState State => (StartupState)typeof(StartupManager).GetField("state", Private).GetValue(Manager);
+
+        private static WizardStep Next(WizardStep step, params WizardStep[] previousSteps)
+        {
+            return (WizardStep)typeof(StartupManager).GetMethod("GetNextStartupStep_Raw", Private).Invoke(Manager, new object[] { step, new Stack<WizardStep>(previousSteps) });
+        }
+
+        [Fact]
+        public void FreshStateStartsWithTheLicenceWarningThenAsksForWhatTheStateLacks()
+        {
+            Manager.ClearAutoConnect();
+            var warning = Next(null);
+            Assert.IsType<LicenseManagerWarningViewModel>(warning);
+            Assert.IsType<SelectSimulatorViewModel>(Next(warning));
+
+            // Behind the licence check (the stand-in licence refuses every simulator but the
+            // local virtual engine, so the state is filled as a connection behind it fills it).
+            State.Simulator = new Simulator { Name = "127.0.0.1", Host = "127.0.0.1", ManualItem = true, IsLocalSimEngine = true, IsVirtual = true, CanConnect = true };
+            Assert.IsType<SelectSimulatorViewModel>(Next(warning));
+            State.SimulatorConnected = true;
+            Assert.IsType<SelectDebriefingViewModel>(Next(warning));
+            State.Debriefing = new Debriefing { Name = "-", Type = DebriefingType.None };
+            Assert.IsType<SelectProfileViewModel>(Next(warning));
+        }
     }
 }
