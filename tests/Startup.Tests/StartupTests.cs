@@ -68,8 +68,8 @@ namespace Startup.Tests
 
     /// <summary>
     /// The start-up wizard's steps, made as StartupManager makes them and run as the wizard window runs
-    /// them (Start, then the user's command, which ends in Next). StartupManager itself cannot load
-    /// under Mono: it keeps the wizard's WPF window in a field, and Mono has no WPF.
+    /// them (Start, then the user's command, which ends in Next). The step order is followed
+    /// through StartupManager itself (GetNextStartupStep_Raw).
     /// </summary>
     public class StartupTests : IClassFixture<StartupFixture>
     {
