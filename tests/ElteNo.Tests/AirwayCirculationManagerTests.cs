@@ -10,28 +10,14 @@ namespace ElteNo.Tests
     /// The managers behind 001's airway and circulation panes (whose WPF views cannot load under
     /// Mono), set up as the panes do (SetupParameters), against the simulator server stand-in.
     /// </summary>
-    public class AirwayCirculationManagerTests : IClassFixture<SimulatorFixture>
+    [Collection("Simulator")]
+    public class AirwayCirculationManagerTests
     {
         private readonly SimulatorFixture simulator;
 
         public AirwayCirculationManagerTests(SimulatorFixture simulator)
         {
             this.simulator = simulator;
-        }
-
-        private string ServerValue(string name, string expected)
-        {
-            string value = null;
-            DateTime end = DateTime.Now.AddSeconds(20);
-            do
-            {
-                value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(simulator.Host.Service.GetParameterValue("CL/" + name, 0)));
-                if (value == expected)
-                    break;
-                Thread.Sleep(50);
-            }
-            while (DateTime.Now < end);
-            return value;
         }
 
         [Fact]
@@ -42,7 +28,7 @@ namespace ElteNo.Tests
             AirwayIssueEventArgs seen = null;
             manager.AirwayIssueChange += (s, args) => seen = args;
 
-            simulator.Host.Service.SetParameterValue("CL/Zalrevel.Response.Airway.TongueEdema_Percent", 0, Convert.ToBase64String(DataSerialization.DefaultEncoding.GetBytes("80")));
+            simulator.SetOnServer("Zalrevel.Response.Airway.TongueEdema_Percent", "80");
             DateTime end = DateTime.Now.AddSeconds(20);
             while ((seen == null || seen.tongueEdema != 80) && DateTime.Now < end)
             {
@@ -52,7 +38,7 @@ namespace ElteNo.Tests
             Assert.Equal(80, seen?.tongueEdema);
 
             manager.LaryngospasmParam = true;
-            Assert.Equal("True", ServerValue("Zalrevel.Response.Airway.Laryngospasm", "True"));
+            Assert.Equal("True", simulator.ServerValue("Zalrevel.Response.Airway.Laryngospasm", "True"));
         }
 
         [Fact]
@@ -64,8 +50,8 @@ namespace ElteNo.Tests
             manager.SecretionEyes = true;
             manager.UrineFlowType = 2;
 
-            Assert.Equal("1", ServerValue("secretionEyes", "1"));
-            Assert.Equal("2", ServerValue("urineFlowType", "2"));
+            Assert.Equal("1", simulator.ServerValue("secretionEyes", "1"));
+            Assert.Equal("2", simulator.ServerValue("urineFlowType", "2"));
         }
     }
 }

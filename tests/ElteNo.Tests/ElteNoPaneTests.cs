@@ -12,6 +12,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static ElteNo.Tests.SimulatorFixture;
 
 namespace ElteNo.Tests
 {
@@ -58,6 +59,54 @@ namespace ElteNo.Tests
             Host.Dispose();
             ports.Dispose();
         }
+
+        internal static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Processes window messages and the net client's buffered data until the condition holds or 20 s pass.</summary>
+        public bool ProcessUntil(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Client.processBufferedData();
+                if (condition())
+                    return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        /// <summary>The value the server keeps for a parameter of list "CL".</summary>
+        public string ServerValue(string name)
+        {
+            return DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(Host.Service.GetParameterValue("CL/" + name, 0)));
+        }
+
+        /// <summary>The value the server keeps for a parameter of list "CL", once it equals the expected one or 20 s pass.</summary>
+        public string ServerValue(string name, string expected)
+        {
+            string value = null;
+            DateTime end = DateTime.Now.AddSeconds(20);
+            do
+            {
+                value = ServerValue(name);
+                if (value == expected)
+                    break;
+                Thread.Sleep(50);
+            }
+            while (DateTime.Now < end);
+            return value;
+        }
+
+        /// <summary>Sets a parameter of list "CL" on the server, as the simulator does.</summary>
+        public void SetOnServer(string name, string value)
+        {
+            Host.Service.SetParameterValue("CL/" + name, 0, Convert.ToBase64String(DataSerialization.DefaultEncoding.GetBytes(value)));
+        }
     }
 
     /// <summary>The test classes that talk to the simulator share one server and one connected client.</summary>
@@ -75,54 +124,16 @@ namespace ElteNo.Tests
     {
         private const string Target = SimulatorFixture.Target;
         private readonly SimulatorFixture simulator;
-        private readonly NetClient client;
         private readonly Form parent = new Form();
 
         public ElteNoPaneTests(SimulatorFixture simulator)
         {
             this.simulator = simulator;
-            client = simulator.Client;
         }
 
         public void Dispose()
         {
             parent.Dispose();
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>The value the server keeps for a parameter of list "CL", once it equals the expected one or 20 s pass.</summary>
-        private string ServerValue(string name, string expected)
-        {
-            string value = null;
-            DateTime end = DateTime.Now.AddSeconds(20);
-            do
-            {
-                value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(simulator.Host.Service.GetParameterValue("CL/" + name, 0)));
-                if (value == expected)
-                    break;
-                Thread.Sleep(50);
-            }
-            while (DateTime.Now < end);
-            return value;
-        }
-
-        /// <summary>Processes window messages and the net client's buffered data until the condition holds or 20 s pass.</summary>
-        private bool ProcessUntil(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                client.processBufferedData();
-                if (condition())
-                    return true;
-                Thread.Sleep(50);
-            }
-            return false;
         }
 
         [Fact]
@@ -133,8 +144,8 @@ namespace ElteNo.Tests
 
             manager.registerOxygenTherapyComposite(new OxygenTherapyComposite(OxygenTherapy.MaskVenturi40, 8));
 
-            Assert.Equal(((int)OxygenTherapy.MaskVenturi40).ToString(), ServerValue("SAPS_oxygenTherapyMask", ((int)OxygenTherapy.MaskVenturi40).ToString()));
-            Assert.Equal("8", ServerValue("SAPS_oxygenTherapyFlow", "8"));
+            Assert.Equal(((int)OxygenTherapy.MaskVenturi40).ToString(), simulator.ServerValue("SAPS_oxygenTherapyMask", ((int)OxygenTherapy.MaskVenturi40).ToString()));
+            Assert.Equal("8", simulator.ServerValue("SAPS_oxygenTherapyFlow", "8"));
             Assert.Equal(OxygenTherapy.MaskVenturi40, manager.getActiveOxygenTherapyComposite().MaskType);
         }
 
@@ -150,13 +161,7 @@ namespace ElteNo.Tests
 
             Assert.True(IntubationManager.get().registerTube(dialog.getIntubation()));
 
-            Assert.Equal(((int)Intubation.Combitube).ToString(), ServerValue("SAPS_OverrideIntubationId", ((int)Intubation.Combitube).ToString()));
-        }
-
-        /// <summary>Sets a parameter of list "CL" on the server, as the simulator does, and lets the client take it in.</summary>
-        private void SetOnServer(string name, string value)
-        {
-            simulator.Host.Service.SetParameterValue("CL/" + name, 0, Convert.ToBase64String(DataSerialization.DefaultEncoding.GetBytes(value)));
+            Assert.Equal(((int)Intubation.Combitube).ToString(), simulator.ServerValue("SAPS_OverrideIntubationId", ((int)Intubation.Combitube).ToString()));
         }
 
         [Fact]
@@ -165,17 +170,17 @@ namespace ElteNo.Tests
             FlowMeterCalibrationWizard wizard = new FlowMeterCalibrationWizard(LleapEventHubHandlerService.Instance());
             Button next = Find<Button>(wizard, "nextButton");
 
-            SetOnServer("SAPS_UserFlowCalState", "1");  // preparation
-            Assert.True(ProcessUntil(() => wizard.Visible && (string)next.Tag == "StartCalibration"));
+            simulator.SetOnServer("SAPS_UserFlowCalState", "1");  // preparation
+            Assert.True(simulator.ProcessUntil(() => wizard.Visible && (string)next.Tag == "StartCalibration"));
 
             next.PerformClick();
-            Assert.Equal("2", ServerValue("SAPS_UserFlowCalSignal", "2"));  // start
+            Assert.Equal("2", simulator.ServerValue("SAPS_UserFlowCalSignal", "2"));  // start
 
-            SetOnServer("SAPS_UserFlowCalState", "2");  // in progress
-            Assert.True(ProcessUntil(() => (string)next.Tag == "StopCalibration"));
+            simulator.SetOnServer("SAPS_UserFlowCalState", "2");  // in progress
+            Assert.True(simulator.ProcessUntil(() => (string)next.Tag == "StopCalibration"));
 
-            SetOnServer("SAPS_UserFlowCalState", "4");  // succeeded
-            Assert.True(ProcessUntil(() => (string)Find<Button>(wizard, "cancelOkButton").Tag == "FinishCalibration"));
+            simulator.SetOnServer("SAPS_UserFlowCalState", "4");  // succeeded
+            Assert.True(simulator.ProcessUntil(() => (string)Find<Button>(wizard, "cancelOkButton").Tag == "FinishCalibration"));
             Assert.False(next.Enabled);
             wizard.Dispose();
         }
@@ -189,7 +194,7 @@ namespace ElteNo.Tests
             list.Show();
 
             ListView entries = Find<ListView>(list, "errorHistoryList");
-            Assert.True(ProcessUntil(() => entries.Items.Count > 0));
+            Assert.True(simulator.ProcessUntil(() => entries.Items.Count > 0));
             Assert.Equal("Compressor is hot", ((ClientWarningManager.WarningEventArgs)entries.Items[0].Tag).Text);
             list.Dispose();
         }
@@ -212,12 +217,12 @@ namespace ElteNo.Tests
             RegisterDrugDialog dialog = new RegisterDrugDialog(Drugs(), 7, LleapEventHubHandlerService.Instance());
             dialog.Show();
             Button register = Find<Button>(dialog, "registerButton");
-            Assert.True(ProcessUntil(() => register.Enabled));
+            Assert.True(simulator.ProcessUntil(() => register.Enabled));
 
             register.PerformClick();
 
             InfusionInfo infusion = null;
-            Assert.True(ProcessUntil(() => (infusion = simulator.Host.Service.getActiveInfusions().FirstOrDefault(i => i.indexKey == 7)) != null));
+            Assert.True(simulator.ProcessUntil(() => (infusion = simulator.Host.Service.getActiveInfusions().FirstOrDefault(i => i.indexKey == 7)) != null));
             dialog.Dispose();
         }
         [Fact]
@@ -230,8 +235,8 @@ namespace ElteNo.Tests
             eyes.SetBlinkingFrequency(SimulatorService.EyeService.BlinkingFrequency.FastEyeBlinking);
             eyes.SetLidStatus(Zalrevel.ScenarioFileLib.Enumerations.EyelidStatusEnumToString(Zalrevel.ScenarioFileLib.Enumerations.EyelidStatusEnum.RIGHT_OPEN_LEFT_CLOSED));
 
-            Assert.True(ProcessUntil(() => Find<Label>(pane, "blinkingStatusLabel").Text == "FastEyeBlinking"));
-            Assert.True(ProcessUntil(() => Find<Label>(pane, "eyesStatusLabel").Text == "R open, L closed"));
+            Assert.True(simulator.ProcessUntil(() => Find<Label>(pane, "blinkingStatusLabel").Text == "FastEyeBlinking"));
+            Assert.True(simulator.ProcessUntil(() => Find<Label>(pane, "eyesStatusLabel").Text == "R open, L closed"));
             pane.Dispose();
         }
     }

@@ -12,6 +12,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
+using static ElteNo.Tests.SimulatorFixture;
+
 namespace ElteNo.Tests
 {
     /// <summary>
@@ -36,43 +38,13 @@ namespace ElteNo.Tests
             parent.Dispose();
         }
 
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>Processes window messages and the net client's buffered data until the condition holds or 20 s pass.</summary>
-        private bool ProcessUntil(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                client.processBufferedData();
-                if (condition())
-                    return true;
-                Thread.Sleep(50);
-            }
-            return false;
-        }
-
-        private string ServerValue(string name)
-        {
-            return DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(simulator.Host.Service.GetParameterValue("CL/" + name, 0)));
-        }
-
-        private void SetOnServer(string name, string value)
-        {
-            simulator.Host.Service.SetParameterValue("CL/" + name, 0, Convert.ToBase64String(DataSerialization.DefaultEncoding.GetBytes(value)));
-        }
-
         [Fact]
         public void StopBleedingDialogStopsTheLowerBleedingOnTheServer()
         {
-            SetOnServer("Zalrevel.Response.Bleeding.LowerPortRate_Percent", "60");
+            simulator.SetOnServer("Zalrevel.Response.Bleeding.LowerPortRate_Percent", "60");
             StopBleedingDialog dialog = new StopBleedingDialog(LleapEventHubHandlerService.Instance());
             dialog.setupParameters(null, null);
-            Assert.True(ProcessUntil(() => dialog.getInstruModeLowerBleedingVariable().paramValue == 60));
+            Assert.True(simulator.ProcessUntil(() => dialog.getInstruModeLowerBleedingVariable().paramValue == 60));
             dialog.setLocation(StopBleedingDialog.BleedingLocation.LOWER);
             dialog.Show();
 
@@ -80,29 +52,29 @@ namespace ElteNo.Tests
             Find<Button>(dialog, "registerButton").PerformClick();
 
             // a document parameter's value: event count|enabled|shown|value
-            Assert.True(ProcessUntil(() => ServerValue("Zalrevel.Response.Bleeding.LowerPortRate_Percent").Split('|').Last() == "0"));
-            Assert.True(ProcessUntil(() => ServerValue("Stopped lower bleeding with dressing").Split('|').Last() == "True"));
+            Assert.True(simulator.ProcessUntil(() => simulator.ServerValue("Zalrevel.Response.Bleeding.LowerPortRate_Percent").Split('|').Last() == "0"));
+            Assert.True(simulator.ProcessUntil(() => simulator.ServerValue("Stopped lower bleeding with dressing").Split('|').Last() == "True"));
             dialog.Dispose();
         }
 
         [Fact]
         public void ModelControlSliderSetsItsModelVariableOnTheServer()
         {
-            SetOnServer("oxygenReserveShowSlider", "1");
+            simulator.SetOnServer("oxygenReserveShowSlider", "1");
             // The range the simulator gives its model variable (the client library stand-in receives none).
             ((ParameterVariableDouble)ParameterMaker.sGet().createServerMirrorParameter("CL", "oxygenReserve", ParameterType.integer)).MaxRange = 40;
             ModelControlContainer pane = new ModelControlContainer(parent) { Name = "ModelControl" };
             pane.ConnectionObtained(client);
             pane.SetupParameters();
             ModelControlSlider slider = null;
-            Assert.True(ProcessUntil(() => (slider = pane.containerPanel.Controls.OfType<ModelControlSlider>().FirstOrDefault()) != null));
+            Assert.True(simulator.ProcessUntil(() => (slider = pane.containerPanel.Controls.OfType<ModelControlSlider>().FirstOrDefault()) != null));
 
             // 25 % typed into the slider's readout and Enter pressed
             TextBox readout = Find<TextBox>(slider, "valueText");
             readout.Text = "25";
             typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(readout, new object[] { new KeyPressEventArgs('\r') });
 
-            Assert.True(ProcessUntil(() => ServerValue("resetOxygenReserve") == "10"));
+            Assert.True(simulator.ProcessUntil(() => simulator.ServerValue("resetOxygenReserve") == "10"));
             pane.Dispose();
         }
 
@@ -121,7 +93,7 @@ namespace ElteNo.Tests
                 pane.SetPresetComment("Compressions too shallow");
                 Find<Button>(pane, "registerButton").PerformClick();
 
-                Assert.True(ProcessUntil(() => simulator.Host.Service.SessionLog.Any(e => e.Kind == "comment" && e.Text == "Compressions too shallow")));
+                Assert.True(simulator.ProcessUntil(() => simulator.Host.Service.SessionLog.Any(e => e.Kind == "comment" && e.Text == "Compressions too shallow")));
             }
             if (Directory.Exists(FolderManager.Comments.BASEPATH))
                 Directory.Delete(FolderManager.Comments.BASEPATH, true);

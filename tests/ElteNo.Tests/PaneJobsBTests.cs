@@ -13,6 +13,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
+using static ElteNo.Tests.SimulatorFixture;
+
 namespace ElteNo.Tests
 {
     /// <summary>
@@ -23,14 +25,12 @@ namespace ElteNo.Tests
     public class PaneJobsBTests : IDisposable
     {
         private readonly SimulatorFixture simulator;
-        private readonly NetClient client;
         private readonly Form parent = new Form();
         private readonly string folder = Path.Combine(Path.GetTempPath(), "PaneJobsB" + Guid.NewGuid().ToString("N"));
 
         public PaneJobsBTests(SimulatorFixture simulator)
         {
             this.simulator = simulator;
-            client = simulator.Client;
             ObsaVex.FolderManager.Init("Client_IA");  // as 001's MainViewModel does
             Directory.CreateDirectory(folder);
         }
@@ -39,26 +39,6 @@ namespace ElteNo.Tests
         {
             parent.Dispose();
             Directory.Delete(folder, true);
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>Processes window messages and the net client's buffered data until the condition holds or 20 s pass.</summary>
-        private bool ProcessUntil(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                client.processBufferedData();
-                if (condition())
-                    return true;
-                Thread.Sleep(50);
-            }
-            return false;
         }
 
         /// <summary>A mouse button released over a control, as the trend rows act on it.</summary>
@@ -83,7 +63,7 @@ namespace ElteNo.Tests
             // As when the server tells its clients that the trends changed: the pane then shows the trend's row.
             pane.TrendHandlerControler.trendStatusChangedEvent(null, null);
             trendInfoLine row = null;
-            Assert.True(ProcessUntil(() => (row = pane.Controls.Find("trendInfoLine", true).OfType<trendInfoLine>().LastOrDefault()) != null));
+            Assert.True(simulator.ProcessUntil(() => (row = pane.Controls.Find("trendInfoLine", true).OfType<trendInfoLine>().LastOrDefault()) != null));
 
             bool running = simulator.Host.Service.isTrendRunning(added.id);  // paused at once while the scenario is paused
             MouseUp(Find<Control>(row, "playPauseButton"));  // running: pause / paused: resume
@@ -113,7 +93,7 @@ namespace ElteNo.Tests
 
             dialog.ApplyCallback(new List<MediaDataMultimedia> { new MediaDataMultimedia(file, "Chest film", null) }, new List<int> { 0 }, () => sent = true, dialog);
 
-            Assert.True(ProcessUntil(() => sent));
+            Assert.True(simulator.ProcessUntil(() => sent));
             MediaAction action = simulator.Host.Service.getMedia(MediaAction.MediaType.Multimedia).Single(m => m.mediaName == "Chest film");
             Assert.Equal(content, simulator.Host.Files.DownloadFile("CurrentSession/" + action.fileName));
             dialog.Dispose();
