@@ -4,7 +4,6 @@ using ObsaVex;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Windows.Media;
 
 namespace InstructorApplication
 {
@@ -59,8 +58,9 @@ namespace InstructorApplication
             get { return title; }
         }
 
-        public ImageSource ContentSource { get; protected set; }
-        public ImageSource IconSource { get; protected set; }
+        // Images (WPF ImageSource) kept as object, so that panes load where WPF is missing (Mono).
+        public object ContentSource { get; protected set; }
+        public object IconSource { get; protected set; }
 
         public string ContentId
         {

@@ -2,36 +2,54 @@ using NetClientLib;
 using NetCommonLib;
 using NetDataLib;
 using SimulatorServer;
+using ObsaVex;
 using System;
+using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace InstructorApplication.Tests
 {
     /// <summary>
-    /// 001's session component (SessionLib, as Global sets it up) against the simulator server
-    /// stand-in on 127.0.0.1, through the program's net client. It connects before InstructorApplication.dll
-    /// is loaded, in a test program of its own: once that assembly is loaded, Mono's WCF cannot make a client
-    /// from the configuration (it reads every loaded assembly's types and fails on the WPF ones).
+    /// The simulator server stand-in on 127.0.0.1 and the program's net client, connected once for
+    /// the test program, before InstructorApplication.dll is loaded: once that assembly is loaded,
+    /// Mono's WCF cannot make a client from the configuration (it reads every loaded assembly's
+    /// types and fails on the WPF ones). For the same reason these tests have a program of their own.
     /// </summary>
-    public class SessionTests : IDisposable
+    public sealed class SessionFixture : IDisposable
     {
         private const string Target = "net.tcp://127.0.0.1:15021/SapsServices/ManikinService/Binary";
         private readonly TestSupport.FixedPorts ports = new TestSupport.FixedPorts();
-        private readonly SimulatorHost host = new SimulatorHost("127.0.0.1");
-        private readonly NetClient client = NetClient.Default;
+        public readonly SimulatorHost Host = new SimulatorHost("127.0.0.1");
 
-        public SessionTests()
+        public SessionFixture()
         {
-            host.Start();
-            Assert.True(client.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
+            Host.Start();
+            Assert.True(NetClient.Default.startClient(Target, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
         }
 
         public void Dispose()
         {
-            client.terminateClient();
-            host.Dispose();
+            NetClient.Default.terminateClient();
+            Host.Dispose();
             ports.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// 001's session component (SessionLib, as Global sets it up), the events view pane and the
+    /// add-comment dialog against the simulator server stand-in, through the program's net client.
+    /// </summary>
+    public class SessionTests : IClassFixture<SessionFixture>
+    {
+        private readonly SimulatorHost host;
+        private readonly NetClient client = NetClient.Default;
+
+        public SessionTests(SessionFixture fixture)
+        {
+            host = fixture.Host;
         }
 
         /// <summary>The value the server keeps for a parameter of list "CL", once it equals the expected one or 20 s pass.</summary>
@@ -58,6 +76,50 @@ namespace InstructorApplication.Tests
 
             session.FastForward();
             Assert.Equal("60", ServerValue("Fast Forward", "60"));
+        }
+
+        /// <summary>Whether the server logs an entry of that kind and text within 20 s, while the test thread pumps messages.</summary>
+        private bool Logged(string kind, string text)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                client.processBufferedData();
+                if (host.Service.SessionLog.Any(e => e.Kind == kind && e.Text == text))
+                    return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        [Fact]
+        public void UnsetEventTriggeredByIdReachesTheServerThroughTheEventsViewPane()
+        {
+            var pane = new EventsViewPane();
+
+            Messenger.Publish(new TriggerEvent { EventId = "Cannula inserted", IsUnsetEvent = true });
+            Assert.True(Logged("event", "Cannula inserted"));
+            GC.KeepAlive(pane);
+        }
+
+        [Fact]
+        public void CommentPostedFromTheAddCommentDialogIsLoggedAndClosesIt()
+        {
+            FolderManager.get();
+            FolderManager.Comments.BASEPATH = Path.Combine(Path.GetTempPath(), "ia-comments-" + Guid.NewGuid().ToString("N"));
+            FolderManager.Comments.PATH = FolderManager.Comments.BASEPATH + "/Client/logged_comments.xml";
+            using (var dialog = new AddCommentDialog())
+            {
+                dialog.SetPresetComment("Good ventilations");
+                dialog.Show();
+                dialog.Controls.Find("registerButton", true).OfType<Button>().Single().PerformClick();
+
+                Assert.True(Logged("comment", "Good ventilations"));
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            if (Directory.Exists(FolderManager.Comments.BASEPATH))
+                Directory.Delete(FolderManager.Comments.BASEPATH, true);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using InstructorApplication;
 using NetClientLib;
@@ -12,14 +11,8 @@ using Xunit;
 namespace Plugins.Tests
 {
     /// <summary>
-    /// The example plugin (examples/Plugin_UserVariables) as the program takes it in, against the
-    /// simulator server stand-in on 127.0.0.1.
-    /// PluginManager.Load and its constructor cannot run under Mono: they make PluginPanes, whose
-    /// base PaneBase holds WPF ImageSource properties (PresentationCore is not there). So the test
-    /// takes the other steps through 001's own code: PluginManager.CopyPlugins puts the plugin and
-    /// LordaLor.dll into a plugin folder, and the plugin type found there (an exported type with an
-    /// interface named IPlugin, as Load matches it) is driven through 001's PluginWrapper, as
-    /// PluginPane drives it.
+    /// The example plugin (examples/Plugin_UserVariables, built beside the program by this test
+    /// project) as 001's PluginManager loads it, against the simulator server stand-in on 127.0.0.1.
     /// The client connects before InstructorApplication.dll is loaded, and this class names none
     /// of its types outside the test's body: once that assembly is loaded, Mono's WCF cannot make
     /// a client from the configuration (it reads every loaded assembly's types and fails on the
@@ -64,18 +57,17 @@ namespace Plugins.Tests
             // The plugin's pane content is a Forms control; the test thread pumps no messages for
             // the Forms context its creation would install, so none is installed.
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            Assembly pluginAssembly = Assembly.LoadFile(Path.Combine(folder, "Plugin_UserVariables.dll"));
-            Type pluginType = pluginAssembly.GetExportedTypes().Single(t => t.GetInterfaces().Any(i => i.Name == typeof(IPlugin).Name));
-
-            // Opened twice, as two runs of the program would: the second sees the first's count.
+            // Loaded twice, as two runs of the program would: the second sees the first's count.
             foreach (int count in new[] { 0, 1 })
             {
-                IPlugin plugin = new PluginWrapper(pluginAssembly.CreateInstance(pluginType.ToString()));
-                plugin.Create();
-                plugin.SetupParameters();
+                PluginManager manager = new PluginManager();
+                manager.Load();
+                PluginPane pane = manager.Plugins.Single();
+                pane.SetupParameters();
 
-                Assert.Equal("User variables", plugin.DisplayName);
-                Assert.Equal(new[] { "PluginOpened = " + count }, ((ListBox)plugin.Content).Items.Cast<string>());
+                Assert.Equal("UserVariables", pane.ContentId);
+                Assert.Equal("User variables", pane.Title);
+                Assert.Equal(new[] { "PluginOpened = " + count }, ((ListBox)pane.Content).Items.Cast<string>());
                 Assert.Equal((count + 1).ToString(), host.Service.GetUserDefinedVariableValue("PluginOpened"));
             }
         }
