@@ -273,5 +273,36 @@ namespace Startup.Tests
             State.Debriefing = new Debriefing { Name = "-", Type = DebriefingType.None };
             Assert.IsType<SelectProfileViewModel>(Next(warning));
         }
+
+        /// <summary>
+        /// Behind the licence check (the connection as the local virtual engine; the patient case
+        /// needs no licence, as its empty licence description says: the stand-in licence grants none).
+        /// The task menu's SelectCommand and both steps' Start name WPF types (message boxes, the
+        /// dispatcher, the selection window), which Mono cannot load: the menu's result is left as
+        /// SelectCommand("StartAuto") leaves it, and the start-session step loads the chosen patient
+        /// case as it does when its selection window closes.
+        /// </summary>
+        [Fact]
+        public void TaskMenuStartLoadsTheChosenPatientCaseOnTheSimulator()
+        {
+            ConnectBehindTheLicenceCheck();
+            Manager.ClearAutoConnect();
+            State.HasCheckedLicense = true;
+            State.Simulator = VirtualSimulatorAtLocalAddress();
+            State.SimulatorConnected = true;
+            State.Debriefing = new Debriefing { Name = "-", Type = DebriefingType.None };
+            State.Profile = "StartupTests";
+            var menu = Assert.IsType<SelectTaskViewModel>(Next(new LicenseManagerWarningViewModel(service)));
+            typeof(SelectTaskViewModel).GetProperty("Result").SetValue(menu, SelectTaskViewModel.ResultEnum.StartAuto);
+
+            var start = Assert.IsType<StartSessionViewModel>(Next(menu));
+            Assert.True(start.AutoMode);
+            var chosen = new ElteNoWPF.LoginManagers.ScenarioFileItem { PhysicalPatientCase = new NetRpcLib.PatientDescription { id = "StartupTestsPatient" } };
+            var args = new object[] { chosen, start.AutoMode, start.IsEcoHubMode, false, false, "" };
+            Assert.True((bool)typeof(StartSessionViewModel).GetMethod("TryLoadScenarioOrPhysiologicalPatientCase", Private).Invoke(start, args));
+            Assert.True((bool)args[3] && (bool)args[4]);
+            Assert.Equal(NetRpcLib.Wcf.ExecutionMode.PATIENTCASEMODE, fixture.Host.Service.getExecutionMode());
+            Assert.Contains(fixture.Host.Service.SessionLog, e => e.Text == "Patient started: StartupTestsPatient");
+        }
     }
 }

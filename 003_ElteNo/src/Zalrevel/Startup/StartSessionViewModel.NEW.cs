@@ -551,8 +551,8 @@ namespace Zalrevel.Startup
                 if (FolderManager.get().IsSimDesignerInstalled())
                 {
                     Log.Info("Scenario not accepted, request upgrade");
-                    if (ShowMessageBox(Resources.ERROR_MANIKIN_DOES_NOT_ACCEPT_SCENARIO_WANT_TO_UPGRADE, Resources.ERROR_MANIKIN_DOES_NOT_ACCEPT_SCENARIO_TITLE,
-                        MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                    if (Equals(ShowMessageBox(Resources.ERROR_MANIKIN_DOES_NOT_ACCEPT_SCENARIO_WANT_TO_UPGRADE, Resources.ERROR_MANIKIN_DOES_NOT_ACCEPT_SCENARIO_TITLE,
+                        MessageBoxButton.YesNo), MessageBoxResult.Yes))
                     {
                         // SimDesigner is launched for the upgrade, but this attempt still returns
                         // false.
@@ -615,12 +615,13 @@ namespace Zalrevel.Startup
 
         /// <summary>
         /// Marshals to the UI thread and blocks until the box closes. Returns null when there is no
-        /// application or dispatcher.
+        /// application or dispatcher. Buttons and result are kept as object, so that the methods
+        /// calling it compile where WPF is missing (Mono).
         /// </summary>
-        private MessageBoxResult? ShowMessageBox(string text, string title = "", MessageBoxButton buttons = MessageBoxButton.OK)
+        private object ShowMessageBox(string text, string title = "", object buttons = null)
         {
             return Application.Current?.Dispatcher?.Invoke(() =>
-                MessageBox.Show(Application.Current.MainWindow, text, title, buttons));
+                MessageBox.Show(Application.Current.MainWindow, text, title, (MessageBoxButton)(buttons ?? MessageBoxButton.OK)));
         }
     }
 }
