@@ -52,20 +52,33 @@ namespace InstructorApplication.Tests
             host = fixture.Host;
         }
 
+        /// <summary>Whether the condition holds within 20 s, while the test thread pumps messages and the client takes in what the server sent.</summary>
+        private bool Until(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                client.processBufferedData();
+                if (condition())
+                    return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
         /// <summary>The value the server keeps for a parameter of list "CL", once it equals the expected one or 20 s pass.</summary>
         private string ServerValue(string name, string expected)
         {
             string value = null;
-            DateTime end = DateTime.Now.AddSeconds(20);
-            do
-            {
-                value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(host.Service.GetParameterValue("CL/" + name, 0)));
-                if (value == expected)
-                    break;
-                Thread.Sleep(50);
-            }
-            while (DateTime.Now < end);
+            Until(() => (value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(host.Service.GetParameterValue("CL/" + name, 0)))) == expected);
             return value;
+        }
+
+        /// <summary>Whether the server logs an entry of that kind and text within 20 s.</summary>
+        private bool Logged(string kind, string text)
+        {
+            return Until(() => host.Service.SessionLog.Any(e => e.Kind == kind && e.Text == text));
         }
 
         [Fact]
@@ -76,21 +89,6 @@ namespace InstructorApplication.Tests
 
             session.FastForward();
             Assert.Equal("60", ServerValue("Fast Forward", "60"));
-        }
-
-        /// <summary>Whether the server logs an entry of that kind and text within 20 s, while the test thread pumps messages.</summary>
-        private bool Logged(string kind, string text)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                client.processBufferedData();
-                if (host.Service.SessionLog.Any(e => e.Kind == kind && e.Text == text))
-                    return true;
-                Thread.Sleep(50);
-            }
-            return false;
         }
 
         [Fact]
