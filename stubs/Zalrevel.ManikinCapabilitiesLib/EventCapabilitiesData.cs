@@ -1,6 +1,6 @@
 // Stand-in for the event library data of the manikin maker's capabilities library
 // (Zalrevel.ManikinCapabilitiesLib): the units of event values. Read from EventCapabilities.xml
-// beside the assembly (none ships: then no event has a unit):
+// beside the assembly (the build ships one; without it no event has a unit):
 //   <EventCapabilities DataVersion="1"><EventUnit Name="Zalrevel.Event.X" Unit="ml"/></EventCapabilities>
 using System.Collections.Generic;
 using System.IO;

@@ -3,9 +3,11 @@
 // belongs to (e.g. "Infant", "Child"), the units of response values, the responses that configure
 // a manikin type at session start, the value range of a response, and the hardware feature groups
 // the simulator has. The real library carries this data inside it; this stand-in reads it from
-// ManikinCapabilities.xml beside the assembly (none ships: then no manikin supports any response):
+// ManikinCapabilities.xml beside the assembly (the build ships one; without it no manikin supports
+// any response). A Manikin element names one or more manikin types, a Response element one or more
+// responses (separated by spaces); a type named in several Manikin elements has all their data:
 //   <ManikinCapabilities DataVersion="1">
-//     <Manikin Name="SimBaby" Groups="Infant"><Response Name="SWEAT"/><Response Name="EyesBlinkRate"><Choice Value="NORMAL"/></Response></Manikin>
+//     <Manikin Name="SimBaby SimNewB" Groups="Infant"><Response Name="SWEAT"/><Response Name="EyesBlinkRate" Choices="NORMAL FREQUENTLY"/></Manikin>
 //     <Manikin Name="ALS_EVT_SimManikin"><Response Name="CURRENCY" Configuration="true"/><Response Name="Do_Start_BP_Control" Min="0" Max="9"/></Manikin>
 //     <ResponseUnit Name="HR" Unit="bpm"/>
 //     <HwFeatureGroup Name="FetalPackageFeatureFlag"/>
@@ -47,20 +49,29 @@ namespace Zalrevel.ManikinCapabilitiesLib
 			data.DataVersion = (string)root.Attribute("DataVersion") ?? "";
 			foreach (XElement manikin in root.Elements("Manikin"))
 			{
-				ManikinNameEnum name = (ManikinNameEnum)Enum.Parse(typeof(ManikinNameEnum), (string)manikin.Attribute("Name"));
-				data.Groups[name] = new HashSet<string>(((string)manikin.Attribute("Groups") ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries));
-				data.Responses[name] = new HashSet<string>();
-				data.Choices[name] = new Dictionary<string, List<string>>();
-				data.ConfigurationResponses[name] = new List<string>();
-				data.Ranges[name] = new Dictionary<string, double[]>();
-				foreach (XElement response in manikin.Elements("Response"))
+				foreach (ManikinNameEnum name in Names(manikin).Select(n => (ManikinNameEnum)Enum.Parse(typeof(ManikinNameEnum), n)))
 				{
-					data.Responses[name].Add((string)response.Attribute("Name"));
-					data.Choices[name][(string)response.Attribute("Name")] = new List<string>(response.Elements("Choice").Select(c => (string)c.Attribute("Value")));
-					if ((bool?)response.Attribute("Configuration") == true)
-						data.ConfigurationResponses[name].Add((string)response.Attribute("Name"));
-					if (response.Attribute("Min") != null && response.Attribute("Max") != null)
-						data.Ranges[name][(string)response.Attribute("Name")] = new[] { (double)response.Attribute("Min"), (double)response.Attribute("Max") };
+					if (!data.Responses.ContainsKey(name))
+					{
+						data.Groups[name] = new HashSet<string>();
+						data.Responses[name] = new HashSet<string>();
+						data.Choices[name] = new Dictionary<string, List<string>>();
+						data.ConfigurationResponses[name] = new List<string>();
+						data.Ranges[name] = new Dictionary<string, double[]>();
+					}
+					data.Groups[name].UnionWith(((string)manikin.Attribute("Groups") ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries));
+					foreach (XElement response in manikin.Elements("Response"))
+					{
+						foreach (string responseName in Names(response))
+						{
+							data.Responses[name].Add(responseName);
+							data.Choices[name][responseName] = new List<string>(((string)response.Attribute("Choices") ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+							if ((bool?)response.Attribute("Configuration") == true)
+								data.ConfigurationResponses[name].Add(responseName);
+							if (response.Attribute("Min") != null && response.Attribute("Max") != null)
+								data.Ranges[name][responseName] = new[] { (double)response.Attribute("Min"), (double)response.Attribute("Max") };
+						}
+					}
 				}
 			}
 			foreach (XElement unit in root.Elements("ResponseUnit"))
@@ -68,6 +79,11 @@ namespace Zalrevel.ManikinCapabilitiesLib
 			foreach (XElement group in root.Elements("HwFeatureGroup"))
 				data.HwFeatureGroups.Add((string)group.Attribute("Name"));
 			return data;
+		}
+
+		private static string[] Names(XElement element)
+		{
+			return ((string)element.Attribute("Name")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		}
 	}
 }
