@@ -1,19 +1,17 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using NetParamLibCS;
 using UnifiedTools_CS;
-using Log = ElteNoPublic.Tools.Log;
 
 namespace ElteNo.Startup
 {
     /// <summary>
-    /// The EcoHub course session the program was started for: the EcoHub hands it over as a JSON file
-    /// named on the command line ("ecohub=path"); the program is then the EcoHub master. The master shares
-    /// the chosen scenario and learners with the other stations through the server parameter
-    /// "EcoHubConfiguration".
+    /// The EcoHub course session the program was started for. Only the EcoHub hands one over, and this
+    /// machine has none: the hand-over is a plain stand-in without a course session, so the program is
+    /// not the EcoHub master. The master shares the chosen scenario and learners with the other stations
+    /// through the server parameter "EcoHubConfiguration".
     /// </summary>
     public class EcoHubConfiguration
     {
@@ -26,7 +24,6 @@ namespace ElteNo.Startup
             if (instance == null)
             {
                 instance = new EcoHubConfiguration();
-                instance.IsEcoHubMaster = FilePath != null && instance.Read();
             }
             return instance;
         }
@@ -48,43 +45,11 @@ namespace ElteNo.Startup
             get { return Scenarios.scenarios.Select(s => s.localFilePath).ToList(); }
         }
 
-        private static string FilePath
-        {
-            get
-            {
-                var arg = Environment.GetCommandLineArgs().FirstOrDefault(a => a.StartsWith("ecohub=", StringComparison.OrdinalIgnoreCase));
-                return arg == null ? null : arg.Substring("ecohub=".Length).Trim('"');
-            }
-        }
-
-        /// <summary>Reads the course session from the EcoHub's file; false when it cannot be read.</summary>
-        private bool Read()
-        {
-            try
-            {
-                JsonConvert.PopulateObject(File.ReadAllText(FilePath), this,
-                    new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Log.Error(ex, "Could not read the EcoHub course session");
-                return false;
-            }
-        }
-
         /// <summary>
-        /// Reads the learners again (the EcoHub adds them as they check in). Without showAll, the
-        /// learners already chosen on another station are left out.
+        /// Without showAll, the learners already chosen on another station are left out.
         /// </summary>
         public void UpdateData(bool showAll)
         {
-            var selected = SelectedUsers;
-            if (FilePath != null)
-            {
-                Read();
-            }
-            SelectedUsers = selected;
             if (!showAll && parameter != null && !IsEcoHubMaster && !string.IsNullOrEmpty(parameter.paramValue))
             {
                 var shared = JsonConvert.DeserializeObject<EcoHubConfiguration>(parameter.paramValue);
