@@ -100,12 +100,10 @@ namespace ObsaVex
 			}
 			set
 			{
-				// Only a real change after construction reaches the server. The call passes the
-				// old path, and SelectProfileOnServer stores what it is given, so the assignment
-				// below is what finally leaves the new value in place.
+				// Only a real change after construction reaches the server.
 				if (value != null && value != "" && value != runningProfileWithPath && mInstance != null)
 				{
-					ProfileManager.get().SelectProfileOnServer(runningProfileWithPath);
+					ProfileManager.get().SelectProfileOnServer(value);
 				}
 				runningProfileWithPath = value;
 			}

@@ -70,17 +70,40 @@ namespace ObsaVex.Tests
         }
 
         /// <summary>Calls processBufferedData, as the program's timer does, until the condition holds or 5 s pass.</summary>
-        private static bool ProcessUntil(Func<bool> condition)
+        private static bool ProcessUntil(Func<bool> condition, NetClient client = null)
         {
             DateTime end = DateTime.Now.AddSeconds(5);
             while (DateTime.Now < end)
             {
-                NetClient.Default.processBufferedData();
+                (client ?? NetClient.Default).processBufferedData();
                 if (condition())
                     return true;
                 Thread.Sleep(50);
             }
             return false;
+        }
+
+        [Fact]
+        public void ProfileChosenHereIsTheOneAnotherClientSeesOnTheServer()
+        {
+            ProfileManager.get().ConnectionObtained(NetClientManager.sGet());
+            string chosen = Path.Combine(FolderManager.get().getLocalProfileDirectory(), "Trauma.ricfg");
+            File.WriteAllText(chosen, "<profile/>");
+            NetClient other = new NetClient();
+            try
+            {
+                Assert.True(other.startClient(host.ManikinServiceAddress, "", ClientType.INSTRUCTOR, FormatterType.BINARY, true, false, 1, ""));
+                var active = (ParameterDocValue<string>)new ParameterMaker(other).createServerMirrorParameter("UT", "SAPS_activeProfileId", ParameterType.String, SendBehavior.OTHER_CLIENTS);
+
+                ProfileManager.get().RunningProfileWithPath = chosen;
+
+                Assert.True(ProcessUntil(() => active.paramValue == "Trauma.ricfg", other), active.paramValue);
+                Assert.Equal("<profile/>", Encoding.UTF8.GetString(host.Files.DownloadFile(Path.Combine("CurrentSession", "Trauma.ricfg"))));
+            }
+            finally
+            {
+                other.terminateClient();
+            }
         }
 
         [Fact]
