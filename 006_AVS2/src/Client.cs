@@ -1379,7 +1379,7 @@ namespace AVS2
             Log(string.Format("WriteFileToServer: id={0}, fileName={1}", ID, fileName));
             try
             {
-                HttpWebRequest request = CreateRequest(String.Format("session_add_file?id={0}&file_name={1}", ID, fileName), "PUT");
+                HttpWebRequest request = CreateRequest(String.Format("session_add_file?id={0}&file_name={1}", ID, Uri.EscapeDataString(fileName)), "PUT");
                 // The length is declared before the body is written and must equal the bytes
                 // copied from the stream.
                 request.ContentLength = fileStream.Length;

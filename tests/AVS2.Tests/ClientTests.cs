@@ -112,11 +112,12 @@ namespace AVS2.Tests
             Directory.CreateDirectory(Path.Combine(temp, "sub"));
             File.WriteAllText(Path.Combine(temp, "a.txt"), "a");
             File.WriteAllText(Path.Combine(temp, "sub", "b.txt"), "bb");
+            File.WriteAllText(Path.Combine(temp, "notes & log #2 c++.txt"), "n");
 
             Assert.True(Client.AddFiles(id, temp));
 
             var files = recorder.GetSession(Guid.Parse(id)).Files;
-            Assert.Equal(new[] { "a.txt", Path.Combine("sub", "b.txt") }, files.Keys.OrderBy(k => k));
+            Assert.Equal(new[] { "a.txt", "notes & log #2 c++.txt", Path.Combine("sub", "b.txt") }, files.Keys.OrderBy(k => k, StringComparer.Ordinal));
             Assert.Equal(2, files[Path.Combine("sub", "b.txt")].Length);
         }
 
