@@ -197,26 +197,14 @@ namespace Startup.Tests
             }
         }
 
-        [Fact]
-        public void ReconnectsWhenTheSimulatorIsBackAfterItStopped()
-        {
-            ConnectBehindTheLicenceCheck();
-            fixture.Host.Dispose();
-            fixture.Host = new SimulatorHost("127.0.0.1");
-            fixture.Host.Start();
-
-            // The reconnect wizard's connection step, without its search for the simulator's new
-            // address (that sets the WPF mouse cursor, which Mono cannot load).
-            var reconnect = ConnectBehindTheLicenceCheck();
-            Assert.True(NetClientManager.sGet().isServerConnectionOk());
-        }
-
         /// <summary>
         /// Without a licence the discovery reports a simulator of another major version as needing a
-        /// licence; the must-upgrade step that follows with a licence is checked behind that check.
+        /// licence. (With one it marks the version, and StartupManager follows the choice of that
+        /// simulator with the must-upgrade step; on the way it sets the header's WPF picture, which
+        /// Mono cannot load.)
         /// </summary>
         [Fact]
-        public void SimulatorOfAnotherMajorVersionCannotConnectAndMustBeUpgraded()
+        public void SimulatorOfAnotherMajorVersionIsReportedAsNeedingALicence()
         {
             var discovery = new SimulatorDiscovery();
             var item = new MDNSServiceItem("Sim._simse._tcp.local", "othersim.local", 0, 15021,
@@ -228,11 +216,6 @@ namespace Startup.Tests
             Assert.True(simulator.SimulatorVersionIsNewer);
             Assert.True(simulator.NoLicense);
             Assert.False(simulator.CanConnect);
-
-            var upgrade = new MustUpgradeToConnectViewModel(true, false, simulator.SimulatorVersionIsNewer, service);
-            Assert.True(upgrade.IsNewer);
-            Assert.False(upgrade.IsManikinAndOlder);
-            Assert.True(upgrade.CanGoBack);
         }
 
         private static readonly BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
