@@ -1,17 +1,8 @@
-// Stands in for the Lleap event hub handler (outside library): a plain log message for the hub.
-using Zalrevel.Events.Models.Enums;
-
+// Stands in for the Lleap event hub handler (outside library): a plain log message for the hub;
+// 003 names the type (AutoModeTransferDialog) and makes none.
 namespace Lleap.EventHub.Handler.Services.LleapEventHubHandler.Methods.Events
 {
     public class SimpleEventsHubMessage
     {
-        public SimpleEventsHubMessage(LogLevel level, string message)
-        {
-            Level = level;
-            Message = message;
-        }
-
-        public LogLevel Level { get; }
-        public string Message { get; }
     }
 }

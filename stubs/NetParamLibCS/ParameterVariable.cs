@@ -1,5 +1,5 @@
 // Stands in for NetParamLibCS.ParameterVariable (outside library): a plain model variable of the
-// server with a value of type T and, where the server has sent them, its range and enum names.
+// server with a value of type T, its range and its enum names (the server stand-in sends none).
 // The wire value is the value itself.
 using System.Collections.Generic;
 
@@ -8,7 +8,7 @@ namespace NetParamLibCS
     public abstract class ParameterVariable<T> : Parameter
     {
         private T value;
-        private string[] enumNames = new string[0];
+        private readonly string[] enumNames = new string[0];
 
         public T paramValue
         {
@@ -29,11 +29,6 @@ namespace NetParamLibCS
         public string[] GetEnumNames()
         {
             return enumNames;
-        }
-
-        public void SetEnumNames(string[] names)
-        {
-            enumNames = names ?? new string[0];
         }
 
         public override string WireValue
