@@ -1267,8 +1267,8 @@ namespace Zalrevel.Startup
             //
             if (Tools.IsPatientMonitor)
             {
-                // A patient monitor connected to a SimPad LinkBox only needs the PatientMonitor
-                // feature, and the checks below are skipped.
+                // A patient monitor connected to a SimPad LinkBox only needs the
+                // ConnectPatientMonitorToSession feature, and the checks below are skipped.
                 if (simulator.IsConnectedDirectlyToSimPadLinkBox)
                 {
                     if (!LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectPatientMonitorToSession))
@@ -1284,7 +1284,7 @@ namespace Zalrevel.Startup
                 }
             }
 
-            // A real device needs the TrainingOnHeart feature. With a licence type other than none
+            // A real device needs the ConnectToManikin feature. With a licence type other than none
             // or basic, message stays null and a null note is put first.
             if (!LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToManikin) && !simulator.IsVirtual && !Tools.IsPatientMonitor)
             {
@@ -1303,8 +1303,8 @@ namespace Zalrevel.Startup
                 return false;
             }
 
-            // A remote engine needs the NetworkTraining feature, and the engine on this computer
-            // does not.
+            // A remote engine needs the ConnectToRemoteVirtualSimulationEngine feature, and the
+            // engine on this computer does not.
             if (!LicenseLib.LicenseManager.HasFeature(FeatureEnum.ConnectToRemoteVirtualSimulationEngine) && !simulator.IsLocalSimEngine && !Tools.IsPatientMonitor)
             {
                 if (LicenseLib.LicenseManager.LicenseType == LicenseType.None)
