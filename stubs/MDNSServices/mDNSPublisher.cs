@@ -1,9 +1,10 @@
 // Stand-in for MDNSServices (the maker's mDNS/DNS-SD library) over the served Makaretu.Dns.Multicast: publishes this station's service instance, with its
-// TXT records, through Makaretu's ServiceDiscovery.
+// TXT records, through Makaretu's ServiceDiscovery, announced in the background.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using Makaretu.Dns;
 
 namespace MDNSServices
@@ -75,7 +76,11 @@ namespace MDNSServices
             foreach (var kv in records)
                 profile.AddProperty(kv.Key, kv.Value);
             sd.Advertise(profile);
-            sd.Announce(profile);
+            // Announce waits between its repeats; like a registration with the system's service,
+            // the caller is not held meanwhile.
+            ServiceDiscovery announcer = sd;
+            ServiceProfile announced = profile;
+            Task.Run(() => announcer.Announce(announced));
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for VoiceConferenceApplication.exe: runs VcaHost and serves the instructor
 // application's live pipe (001's VcaMessage: <Msg Id=".." Rev="0">..</Msg> as UTF-16 text;
 // Setup, OpenMicToSpeaker and Shutdown are answered with Ack or NAck, the microphone's state
-// with MicOpenStatus). On Mono the named pipe is the socket file /tmp/CoreFxPipe_<name>.
+// with MicOpenStatus; a client gone before its answer ends only its connection). On Mono the
+// named pipe is the socket file /tmp/CoreFxPipe_<name>.
 // Arguments: LivePipe=<name> (default vcaLivePipe), Bonjour=off to leave mDNS out.
 using System;
 using System.IO;
@@ -53,17 +54,25 @@ namespace VoiceConferenceApplication
                     var buffer = new byte[65536];
                     string pending = "";
                     int n;
-                    while ((n = pipe.Read(buffer, 0, buffer.Length)) > 0)
+                    try
                     {
-                        pending += Encoding.Unicode.GetString(buffer, 0, n - n % 2);
-                        int end;
-                        while ((end = pending.IndexOf("</Msg>", StringComparison.Ordinal)) >= 0)
+                        while ((n = pipe.Read(buffer, 0, buffer.Length)) > 0)
                         {
-                            string message = pending.Substring(0, end + 6);
-                            pending = pending.Substring(end + 6);
-                            if (!Handle(pipe, message))
-                                return;
+                            pending += Encoding.Unicode.GetString(buffer, 0, n - n % 2);
+                            int end;
+                            while ((end = pending.IndexOf("</Msg>", StringComparison.Ordinal)) >= 0)
+                            {
+                                string message = pending.Substring(0, end + 6);
+                                pending = pending.Substring(end + 6);
+                                if (!Handle(pipe, message))
+                                    return;
+                            }
                         }
+                    }
+                    catch (IOException e)
+                    {
+                        // The client went before its answer was written: that connection ends.
+                        ClientWarningManager.get().reportException(e, "LivePipe: client gone");
                     }
                 }
             }

@@ -32,8 +32,9 @@ namespace InstructorApplication.Tests
         }
 
         /// <summary>
-        /// The voice program stand-in serves vcaLivePipe; the client sets it up as the instructor's
-        /// station, opens the microphone to the manikin's speaker and shuts it down.
+        /// The voice program stand-in, started as VcaLib starts it (mDNS on), serves vcaLivePipe; the
+        /// client sets it up as the instructor's station within its wait for the answer, opens the
+        /// microphone to the manikin's speaker and shuts it down.
         /// </summary>
         [Fact]
         public void VcaClientDrivesTheVoiceProgram()
@@ -44,7 +45,7 @@ namespace InstructorApplication.Tests
             File.WriteAllText(Path.Combine(registry, "values.xml"), "<values>\n" + string.Concat(
                 new[] { "TcpPort", "PeerTcpPort", "AudioUdpPort", "PeerAudioUdpPort", "LinkBoxAudioUdpPort" }
                 .Select(name => "<value name=\"" + name + "\"\ntype=\"string\">" + FreePort() + "</value>\n")) + "</values>\n");
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VoiceConferenceApplication.exe") + "\" LivePipe=vcaLivePipe Bonjour=off")
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VoiceConferenceApplication.exe") + "\" FilePipe=vcaControlPipe LivePipe=vcaLivePipe")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
