@@ -1,6 +1,6 @@
 // Stands in for SapsCommonResources.Translator (outside library): the program's text catalogue.
 // This stand-in ships no catalogue, so, as gettext does for a text it has no translation of,
-// it gives back the text it was asked for.
+// it gives back the text it was asked for (a text marked "DONT_TRANSLATE:" without its marker).
 using System.Globalization;
 
 namespace SapsCommonResources
@@ -36,7 +36,8 @@ namespace SapsCommonResources
 
         public static string gettextTranslate(string text, bool useSessionLanguage)
         {
-            return text;
+            const string marker = "DONT_TRANSLATE:";
+            return text != null && text.StartsWith(marker, System.StringComparison.Ordinal) ? text.Substring(marker.Length) : text;
         }
 
         public static string gettextTranslate(string text)

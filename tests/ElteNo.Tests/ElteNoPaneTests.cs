@@ -198,6 +198,24 @@ namespace ElteNo.Tests
             Assert.Equal("Compressor is hot", ((ClientWarningManager.WarningEventArgs)entries.Items[0].Tag).Text);
             list.Dispose();
         }
+
+        [Fact]
+        public void WarningListShowsClearHistoryBesideDone()
+        {
+            ClientWarningListForm list = new ClientWarningListForm(parent, LleapEventHubHandlerService.Instance());  // as 001's MainViewModel
+            list.Init();
+            list.Show();
+            list.BringToFront();
+            Application.DoEvents();
+
+            Button clear = Find<Button>(list, "clearHistoryButton");
+            var shown = clear.RectangleToScreen(clear.ClientRectangle);
+            for (Control c = clear.Parent; c != null; c = c.Parent)
+                Assert.True(c.RectangleToScreen(c.ClientRectangle).Contains(shown), c.Name + " cuts Clear history off");
+            Button done = Find<Button>(list, "doneButton");
+            Assert.False(done.RectangleToScreen(done.ClientRectangle).IntersectsWith(shown));
+            list.Dispose();
+        }
         /// <summary>A drug list as the server gives it (the stand-in has none): one infusion, Dopamine, index key 7.</summary>
         internal static DrugList Drugs()
         {

@@ -397,14 +397,14 @@ namespace ElteNo
             // height 600 and a font height of 150, the top is 300 - 100 = 200 plus yoffset, so the
             // word sits slightly above centre.
             var rect = new RectangleF( w - ww / 2, yoffset + h - fh * 2 / 3, ww, fh );
-            var fmt  = StringFormat.GenericTypographic;
+            var fmt  = new StringFormat( StringFormat.GenericTypographic );
             fmt.Alignment     = StringAlignment.Center;
             fmt.LineAlignment = StringAlignment.Center;
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
             // The notice is a fifth of the main font size but never smaller than 12 points. Size
             // 125 gives 25; size 40 gives 8, which is raised to 12.
             float smallSize = Math.Max( font.Size / 5f, 12f );
-            var   smallFmt  = StringFormat.GenericTypographic;
+            var   smallFmt  = new StringFormat( StringFormat.GenericTypographic );
             var   smallFont = new Font( font.Name, smallSize, FontStyle.Bold );
             smallFmt.Alignment     = StringAlignment.Center;
             smallFmt.LineAlignment = StringAlignment.Near;

@@ -273,13 +273,13 @@ namespace ElteNo
 					this.lblCR.Text = this.SecondsToTimeString(parameterValue);
 					return;
 				case "CompressorMaxTemperatureExt1SinceReplaced":
-					this.lblCT1.Text = parameterValue + " �C";
+					this.lblCT1.Text = parameterValue + " °C";
 					return;
 				case "CompressorMaxTemperatureExt2SinceReplaced":
-					this.lblCT2.Text = parameterValue + " �C";
+					this.lblCT2.Text = parameterValue + " °C";
 					return;
 				case "CompressorMaxTemperatureBoardSinceReplaced":
-					this.lblMBT.Text = parameterValue + " �C";
+					this.lblMBT.Text = parameterValue + " °C";
 					return;
 				case "CompressorOnTimeSecAtExt1Below50CSinceReplaced":
 					this.lblT150.Text = this.SecondsToTimeString(parameterValue);
@@ -348,7 +348,7 @@ namespace ElteNo
 					this.lblRemMin.Text = parameterValue + " minute(s) left";
 					return;
 				case "BatteryTemperatureCelsius":
-					this.lblBatteryTemp.Text = parameterValue + " �C";
+					this.lblBatteryTemp.Text = parameterValue + " °C";
 					return;
 				case "BatteryRemainingMinutesAtStart":
 					this.lblBatRemStart.Text = parameterValue + " minute(s)";
