@@ -24,10 +24,10 @@ namespace ElteNo
             this.SuspendLayout();
 
             resources.ApplyResources(this.LayoutPanel, "LayoutPanel");
-            this.LayoutPanel.Controls.Add(this.SendHeader, 0, 0);
-            this.LayoutPanel.Controls.Add(this.ShowHeader, 0, 0);
+            this.LayoutPanel.Controls.Add(this.SendHeader, 2, 0);
+            this.LayoutPanel.Controls.Add(this.ShowHeader, 3, 0);
             this.LayoutPanel.Controls.Add(this.LogEntry, 0, 0);
-            this.LayoutPanel.Controls.Add(this.LogHeader, 0, 0);
+            this.LayoutPanel.Controls.Add(this.LogHeader, 1, 0);
             this.LayoutPanel.Name = "LayoutPanel";
 
             resources.ApplyResources(this.SendHeader, "SendHeader");
