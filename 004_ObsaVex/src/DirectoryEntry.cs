@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using Simbox.Client;
+using ElteNoWPF.LoginManagers;
 
 namespace ObsaVex {
     /// <summary>
@@ -63,6 +64,21 @@ namespace ObsaVex {
         private bool isExpanded = false;
 
         public bool isConvertedLegacy = false;
+
+        /// <summary>
+        /// The file comes from the scenario cloud (SimStore 2020)
+        /// </summary>
+        public bool isSimStore2020 = false;
+
+        /// <summary>
+        /// The cloud's id of the scenario, or null
+        /// </summary>
+        public string scenarioId = null;
+
+        /// <summary>
+        /// Whether the scenario can be started, and if not, why
+        /// </summary>
+        public DirectoryEntryLockEnum lockState = DirectoryEntryLockEnum.Available;
 
         #endregion
 
@@ -230,6 +246,9 @@ namespace ObsaVex {
             d.isPatientCaseMode = this.isPatientCaseMode;
             d.isExpanded = this.isExpanded;
             d.isConvertedLegacy = this.isConvertedLegacy;
+            d.isSimStore2020 = this.isSimStore2020;
+            d.scenarioId = this.scenarioId;
+            d.lockState = this.lockState;
             // The manikin list is shared between the clone and the original, not copied.
             d.compatibleManikins = this.compatibleManikins;
 

@@ -1,6 +1,6 @@
 // Stands in for the SimStore 2020 scenario cloud client (LLEAP.ScenarioCloud, outside library;
 // a cloud service). There is no cloud here: nobody is signed in, a sync does nothing and reports
-// that, no scenario is forced, and no file has a cloud licence.
+// that, no scenario is forced, no sync runs, and no file has a cloud licence.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +18,17 @@ namespace LLEAP.ScenarioCloud
         }
 
         public bool IsLoggedIn => false;
+
+        /// <summary>Whether the program was started from the cloud's web page; it is not here.</summary>
+        public bool StartedApplicationFromScenarioCloud => false;
+
+        /// <summary>Whether a sync is running; none runs without a cloud.</summary>
+        public bool _SyncInProgress => false;
+
+        /// <summary>Reads the cloud scenarios kept on this computer again; there are none.</summary>
+        public void ReloadLocalData()
+        {
+        }
 
         /// <summary>The signed-in account; null while nobody is signed in.</summary>
         public LoginData _LoginData => null;

@@ -1,7 +1,8 @@
 // Stand-in for NetDataLib (outside library): the receiving side. Voice receive jobs name the peers
 // they take packets from (udp://host:port); one UDP socket per local port hands each datagram that
 // passes the contents filter to the jobs that name its sender. Server data jobs name no peer: packets
-// given to ProcessReceivedPacket that pass the filter go to them.
+// given to ProcessReceivedPacket that pass the filter go to them. It also lists the connections to a
+// simulator server that the old manikin selection offers (from alive data and name resolution).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -233,6 +234,85 @@ namespace NetDataLib
                 .Where(a => a.Address.AddressFamily == AddressFamily.InterNetwork)
                 .Select(a => a.Address.ToString());
             return string.Join(";", ips);
+        }
+
+        const string ManikinServiceFormat = "net.tcp://{0}:15021/SapsServices/ManikinService/Binary";
+        readonly List<string> mConnections = new List<string>();
+
+        /// <summary>
+        /// The ways to reach the named simulator server: its address from the alive data received,
+        /// then the addresses its name resolves to, each as the server's net.tcp URI. They are kept
+        /// for getConnectionUri; aSourceAddress is where the connection would leave this computer
+        /// (every address is listed).
+        /// </summary>
+        public List<string> updateManikinConnectionList(string aManikinName, IPAddress aSourceAddress)
+        {
+            var addresses = new List<string>();
+            lock (mAliveData)
+                addresses.AddRange(mAliveData.Select(a => a.Value)
+                    .Where(a => string.Equals(a.mSender, aManikinName, StringComparison.OrdinalIgnoreCase) || a.mIP == aManikinName)
+                    .Select(a => a.mIP));
+            try
+            {
+                addresses.AddRange(Dns.GetHostAddresses(aManikinName).Where(a => a.AddressFamily == AddressFamily.InterNetwork).Select(a => a.ToString()));
+            }
+            catch (SocketException) { }  // a name nobody resolves: the alive data's address only
+            catch (ArgumentException) { }
+            lock (mConnections)
+            {
+                mConnections.Clear();
+                mConnections.AddRange(addresses.Distinct().Select(a => string.Format(ManikinServiceFormat, a)));
+                return new List<string>(mConnections);
+            }
+        }
+
+        public int getNumConnectionEntries()
+        {
+            lock (mConnections)
+                return mConnections.Count;
+        }
+
+        public string getConnectionUri(int aIndex)
+        {
+            lock (mConnections)
+                return mConnections[aIndex];
+        }
+
+        /// <summary>Where the server sends this client's data on the given connection: the same for every connection (udp).</summary>
+        public string getConnectionDataUri(int aIndex)
+        {
+            return getConnectionDataUri("udp");
+        }
+
+        /// <summary>Lists the connections to the simulator server and gives the index of the best: the first; -1 when there is none.</summary>
+        public int getBestTarget(string aManikinName, IPAddress aSourceAddress)
+        {
+            return updateManikinConnectionList(aManikinName, aSourceAddress).Count > 0 ? 0 : -1;
+        }
+
+        /// <summary>This computer's network interfaces that are up and have an IPv4 address (no loopback).</summary>
+        public List<NetworkInterface> getAvailableLocalNetworks()
+        {
+            return NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .Where(n => n.GetIPProperties().UnicastAddresses.Any(a => a.Address.AddressFamily == AddressFamily.InterNetwork))
+                .ToList();
+        }
+
+        /// <summary>Signal strength (percent) of a wireless adapter: 0, the WLAN service is not there (see NeoSmart.Wlan).</summary>
+        public double getWanStrength(string aAdapterDescription)
+        {
+            return 0;
+        }
+
+        /// <summary>A word for a signal strength in percent.</summary>
+        public string getSignalStrengthDescription(double aStrength)
+        {
+            if (aStrength >= 80) return "Excellent";
+            if (aStrength >= 60) return "Very good";
+            if (aStrength >= 40) return "Good";
+            if (aStrength >= 20) return "Low";
+            return "Very low";
         }
 
         public List<IPAddress> getAvailableLocalIPFromString(string aList)

@@ -25,6 +25,12 @@ namespace NetDataLib
             mClientType = aClientType;
         }
 
+        /// <summary>This station's own id, as link boxes name the station they serve: its given name.</summary>
+        public static string GetOwnId()
+        {
+            return HostNameInfo.GetLocalNameGiven();
+        }
+
         public string ClientId
         {
             get { return mClientId; }

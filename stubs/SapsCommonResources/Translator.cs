@@ -95,6 +95,24 @@ namespace SapsCommonResources
             return description;
         }
 
+        /// <summary>The catalogue's introduction of a patient case; null: there is no catalogue.</summary>
+        public static string patientIntroductionTranslate(string patientId)
+        {
+            return null;
+        }
+
+        /// <summary>The catalogue's general learning objectives of a patient case; null: there is no catalogue.</summary>
+        public static string patientGeneralLearningObjectivesTranslate(string patientId)
+        {
+            return null;
+        }
+
+        /// <summary>The catalogue's specific learning objectives of a patient case; null: there is no catalogue.</summary>
+        public static string patientSpecificLearningObjectivesTranslate(string patientId)
+        {
+            return null;
+        }
+
         /// <summary>Culture whose drug alias list is loaded: the one chosen for the user interface.</summary>
         public static CultureInfo DrugAliasLocation
         {

@@ -13,5 +13,7 @@ namespace Simbox.Client
         LICENSE_KEY_FIELD_NOT_VALIDATING,
         CLOCK_STOPPED,
         ScenarioLicenseAvailable,
+        /// <summary>A practice file: it needs no licence.</summary>
+        RES_FILE_IS_PRACTICE,
     }
 }

@@ -6,6 +6,8 @@ namespace Simbox.Client
         public string group = "";
         public string name = "";
         public string scenarioFilenameOnDisk = "";
+        /// <summary>When the licence expires, as shown to the user ("" for none).</summary>
+        public string expireInfo = "";
         /// <summary>A practice case: it runs without a licence, on a virtual manikin only.</summary>
         public bool practice;
     }

@@ -103,6 +103,16 @@ namespace Simbox.Client
             return Result.NO_ACTIVATION_POINT;
         }
 
+        /// <summary>
+        /// Reads a bought patient case file (.patientcase, a store file). It is readable only with its
+        /// licence, which is never there: false, and no case.
+        /// </summary>
+        public static bool LoadPatientCaseInfoFromFile(string path, out PatientCaseInfo info)
+        {
+            info = null;
+            return false;
+        }
+
         /// <summary>A store file's comment is readable only with its licence, which is never there.</summary>
         public static Result LoadCommentDirect(string path, out string comment)
         {

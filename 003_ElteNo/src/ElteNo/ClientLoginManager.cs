@@ -140,13 +140,13 @@ namespace ElteNo
         /// </summary>
         public void updateExecutionMode()
         {
-            if (NetClientManager.sGet().isInAutoModeAndNotStartingScenario())
+            if (NetClientManager.sGet().getExecutionMode() == NetRpcLib.Wcf.ExecutionMode.PATIENTCASEMODE)
             {
                 currentExecutionMode = ExecutionMode.AUTO;
             }
             else
             {
-                bool isScenarioUsingNewUserConvention = NetClientManager.sGet().isScenarioUsingNewUserConvention();
+                bool isScenarioUsingNewUserConvention = true; // the server tells no user convention now: every scenario uses the new one
                 if (isScenarioUsingNewUserConvention)
                 {
                     currentExecutionMode = ExecutionMode.MANUAL;
@@ -240,7 +240,7 @@ namespace ElteNo
 
                 if (ConnectToServer(getManikinForm.mSelectedMainTarget,getManikinForm.mSelectedDataTarget ,NetDataLib.ClientType.VCA,getManikinForm.mSelectedEncoding))
                 {
-                    ObsaVex.SessionManager.get().ConnectionObtained();
+                    ObsaVex.SessionManager.get().ConnectionObtained(NetClientManager.sGet());
                     // When rejoining an ongoing session, the task and scenario dialogs are
                     // skipped, and the mode is resolved later by getExecutionMode.
                     if (SessionManager.ongoingSessionExist())
@@ -283,7 +283,7 @@ namespace ElteNo
                                     {
                                         StartVoiceConfApp(getManikinForm.mSelectedManikin);
                                     }
-                                    ObsaVex.SessionManager.get().ConnectionObtained();
+                                    ObsaVex.SessionManager.get().ConnectionObtained(NetClientManager.sGet());
                                     if (SessionManager.ongoingSessionExist())
                                     {
                                         // Cancelling this prompt leaves dialogIndex on the manikin
@@ -346,15 +346,15 @@ namespace ElteNo
                                 else
                                 {
                                     var programLicense = SimboxManager.CheckLicense(sSelectedPath);
-                                    if (programLicense != Result.RES_OK && programLicense != Result.RES_FILE_IS_PRACTICE)
+                                    if (programLicense != Result.OK && programLicense != Result.RES_FILE_IS_PRACTICE)
                                     {
-                                        System.Windows.Forms.MessageBox.Show(Zalrevel.SimStore.SimStoreManager.Instance.GetScenarioStartErrorMessage(programLicense));
+                                        System.Windows.Forms.MessageBox.Show(SimStoreManager.Instance.GetScenarioStartErrorMessage(programLicense));
                                         licensedForScenario = false;
                                     }
                                     ScenarioInfo scenarioInfo;
-                                    if (SimboxManager.LoadHeaderDirect(sSelectedPath, out scenarioInfo) == Result.RES_OK && scenarioInfo.practice)
+                                    if (SimboxManager.LoadHeaderDirect(sSelectedPath, out scenarioInfo) == Result.OK && scenarioInfo.practice)
                                     {
-                                        if (ObsaVex.SessionManager.get().RunningOnSOM)
+                                        if (!ObsaVex.SessionManager.get().IsVirtualManikin)
                                         {
                                             System.Windows.Forms.MessageBox.Show("Practice scenarios cannot be run on a physical manikin.");
                                             licensedForScenario = false;
@@ -371,7 +371,7 @@ namespace ElteNo
                                     // The clock is synced before the scenario starts, so the unit
                                     // runs on the station's local time.
                                     syncServerTime();
-                                    SessionManager.get().startScenario(sSelectedPath);
+                                    SessionManager.get().startScenario(sSelectedPath, false);
                                     bSuccess = true;
                                     simulating = true;
                                 }
@@ -382,9 +382,9 @@ namespace ElteNo
 
                                 // A practice case is allowed without a patient licence, but never
                                 // on a physical manikin.
-                                if (ObsaVex.LicenseManager.HasLicenseForPatient(autoModeForm.selectedPatient) || allowPracticeScenario)
+                                if (ObsaVex.LicenseManager.HasLicenseForPatient(autoModeForm.selectedPatient.licenseDescription, autoModeForm.selectedPatient.id) || allowPracticeScenario)
                                 {
-                                    if (allowPracticeScenario && ObsaVex.SessionManager.get().RunningOnSOM)
+                                    if (allowPracticeScenario && !ObsaVex.SessionManager.get().IsVirtualManikin)
                                     {
                                         System.Windows.Forms.MessageBox.Show(ElteNo.Properties.Resources.PracticeScenariosCannotBeRunOnAPhysicalManikin);
                                     }

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Zalrevel.Widgets;
-using Zalrevel.Widgets.FormBase;
 using ObsaVex;
 
 namespace ElteNo
@@ -15,7 +13,7 @@ namespace ElteNo
         public ConnectingToManikinDialog()
         {            
             InitializeComponent();
-            Owner = Util.MainForm;
+            Owner = ObsaVex.Util.MainForm;
             // Overrides the designer color with the shared style color.
             backPanel.BackColor = CommonStyles.SAPSBlack;
         }

@@ -1,10 +1,5 @@
 using Zalrevel.ManikinCapabilitiesLib;
-using Zalrevel.ManikinCapabilitiesLib.Configuration;
 using Zalrevel.ManikinCapabilitiesLib.Enumerations;
-using Zalrevel.ManikinCapabilitiesLib.Middleware.Interfaces;
-using Zalrevel.ManikinCapabilitiesLib.Middleware;
-using Zalrevel.Manikins.Common;
-using Zalrevel.ManikinCapabilitiesLib.Structures;
 using NetClientLib;
 using NetCommonLib;
 using NetDataLib;
@@ -15,11 +10,8 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Security.Principal;
 using System.Windows.Forms;
-using Zalrevel.ManikinCapabilitiesLib.Helpers.Cs;
-using Zalrevel.ManikinCapabilitiesLib.Helpers;
 using ElteNo.Properties;
 using NetDataLib.Client;
-using StandardFormat = NetDataLib.StandardFormat;
 using ExceptionHandlingClient = NetDataLib.Client.ExceptionHandlingClient;
 using SapsManikinProxy = NetRpcLib.Wcf.Client.SapsManikinProxy;
 
@@ -54,7 +46,6 @@ namespace ElteNo
         protected List<Form> UI;
         protected System.Collections.Specialized.NameValueCollection allAppSettings;
 
-        protected NetClientLib.NetClientManager NetClientManager;
         protected ObsaVex.SessionManager SessionManager;
 
         protected bool m_UsemDNSDiscovery;
@@ -67,7 +58,6 @@ namespace ElteNo
         /// </summary>
         public LoginManager()
         {
-            NetClientManager = NetClientLib.NetClientManager.sGet();
             SessionManager = ObsaVex.SessionManager.get();
             defaultuserName = "JohnDoe";
 
@@ -175,7 +165,7 @@ namespace ElteNo
                 Application.DoEvents();
 
                 ClientWarningManager.get().reportTrace("Trying to connect to server '" + aServerMainTarget + "'");
-                bool connectResult = NetClientManager.startClient(aServerMainTarget, aServerDataTarget, clientType, encodingFormatter, m_UsePolling);
+                bool connectResult = NetClientManager.sGet().startClient(aServerMainTarget, aServerDataTarget, clientType, encodingFormatter, m_UsePolling, false, 1, string.Empty);
 
                 if (this.OnReconnect == null)
                 {
@@ -221,7 +211,7 @@ namespace ElteNo
                 NetworkClientManagerProcessDataTimer.Interval = interval;
                 // This is a Windows Forms timer, so buffered data is handled on the UI thread
                 // between messages.
-                NetworkClientManagerProcessDataTimer.Tick += NetClientManager.processBufferedData;
+                NetworkClientManagerProcessDataTimer.Tick += NetClientManager.sGet().processBufferedData;
                 NetworkClientManagerProcessDataTimer.Start();
 
                 sServerAddress = aServerMainTarget;

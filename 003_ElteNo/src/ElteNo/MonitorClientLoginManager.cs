@@ -86,7 +86,7 @@ namespace ElteNo
         /// </summary>
         public override bool login(bool bAutomaticLogin)
         {
-            if (!LicenseManager.HasZalrevelPatientMonitorLicense)
+            if (!LicenseManager.HasFeature(FeatureEnum.ConnectPatientMonitorToSession))
             {
                 var result = ShowTopMostMessageBox(ElteNo.Properties.Resources.NeedZalrevelPatientMonitorLicense + "\n" +
                     ElteNo.Properties.Resources.OpenLicenseManagerQuestion,

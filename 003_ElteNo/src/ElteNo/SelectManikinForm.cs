@@ -19,7 +19,7 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using mDNSServices;
+using MDNSServices;
 using SapsCommonResources;
 using Translator = SapsCommonResources.Translator;
 using Application = System.Windows.Forms.Application;
@@ -63,7 +63,7 @@ namespace ElteNo
 
         private enum VersionDifference { Major, Minor, None };
 
-        Dictionary<String, mDNSServices.ServiceItem> mDNSAliveData = new Dictionary<String, mDNSServices.ServiceItem>();
+        Dictionary<String, MDNSServiceItem> mDNSAliveData = new Dictionary<String, MDNSServiceItem>();
 
         private LinkBox.LinkBoxScanner linkBoxScanner = new LinkBox.LinkBoxScanner();
 
@@ -79,7 +79,7 @@ namespace ElteNo
         private Nullable<ManikinNameEnum> virtualManikinType = ManikinNameEnum.SimMan3G;
     
         private List<NetworkInterface> mNetworkInterfaces;
-        private NetClientManager mNetClientManager;
+        private INetClient mNetClientManager;
         private ClientFacade mClientFacade;
         private System.Windows.Forms.Timer mUpdateAvailableManikinsTimer;
         private System.Windows.Forms.Timer mRequestAvailableManikinsTimer;
@@ -103,7 +103,7 @@ namespace ElteNo
         private bool mIgnoreSettingUpdatesFlag;
         private int mUpdateAdvancedListTime; // ms
 
-        private mDNSService m_mDNSService = null;
+        private IMDNSService m_mDNSService = null;
 
         private string mRegistryConnectionKey;
         public String mLastConnection;
@@ -252,7 +252,7 @@ namespace ElteNo
 
                     switch (HandleService.getStatus)
                     {
-                        case HandleService.ServiceStatus_t.SERVICE_NOT_INSTALLED:
+                        case HandleService.ServiceStatus_t.Bonjour_NotInstalled:
                             result = MessageBox.Show(Translator.gettextTranslate("BonjourServiceNotInstalled"), Translator.gettextTranslate("BonjourService"), MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                             if (DialogResult.OK == result)
                             {
@@ -260,11 +260,11 @@ namespace ElteNo
                             }
                             break;
 
-                        case HandleService.ServiceStatus_t.SERVICE_STOPPED:
+                        case HandleService.ServiceStatus_t.Bonjour_Stopped:
                             result = MessageBox.Show(Translator.gettextTranslate("BonjourServiceStopped"), Translator.gettextTranslate("BonjourService"), MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                             if (DialogResult.OK == result)
                             {
-                                string res = HandleService.startService();
+                                var res = HandleService.startService();
                                 if (res != null)
                                 {
                                     MessageBox.Show(String.Format(Translator.gettextTranslate("BonjourServiceFailedStart"), res), Translator.gettextTranslate("BonjourService"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -273,7 +273,7 @@ namespace ElteNo
                             break;
                     }
 
-                    m_mDNSService = new mDNSService("_simmonitor._tcp");
+                    m_mDNSService = MDNSServiceFactory.CreateService(new List<string> { "_simmonitor._tcp" });
                 }
                 catch
                 {
@@ -409,7 +409,7 @@ namespace ElteNo
 
         }
 
-        private void AddManikinInfo(string manikinName, mDNSServices.ServiceItem serviceItem)
+        private void AddManikinInfo(string manikinName, MDNSServiceItem serviceItem)
         
         {
             ManikinInfo info;
@@ -420,7 +420,7 @@ namespace ElteNo
             }
 
             int manikinType = 0;
-            List<string> txtentries = serviceItem.getTXTArray;
+            List<string> txtentries = serviceItem.TxtArray;
             foreach (string te in txtentries)
             {
                 String[] te2 = te.Split('=');
@@ -564,19 +564,19 @@ namespace ElteNo
                 // adding manikins found by bonjour
                 if (m_mDNSService != null)
                 {
-                    ConcurrentDictionary<String, mDNSServices.ServiceItem>
-                         serviceList = m_mDNSService.getServiceList();
+                    Dictionary<String, MDNSServiceItem>
+                         serviceList = m_mDNSService.ServiceList;
 
-                    foreach (KeyValuePair<String, mDNSServices.ServiceItem> pair in serviceList)
+                    foreach (KeyValuePair<String, MDNSServiceItem> pair in serviceList)
                     {
-                        String item = pair.Value.shortname;
+                        String item = pair.Value.HostNameWithoutDomain;
 
                         AddManikinInfo(item, pair.Value);
 
                         mDNSAliveData[item] = pair.Value;
 
                         // SimPads should have tags "cid", "manikin", "pmid", "ifver" associated
-                        List<string> txtentries = pair.Value.getTXTArray;
+                        List<string> txtentries = pair.Value.TxtArray;
                         String cid= ".";
                         String manikinType = ".";
                         String pmid= ".";
@@ -636,7 +636,7 @@ namespace ElteNo
 
                         AliveData simAliveData = new AliveData();
 
-                        simAliveData.mSender = pair.Value.shortname;
+                        simAliveData.mSender = pair.Value.HostNameWithoutDomain;
 
                         simAliveData.IsVirtualManikin = false;
                         string myId = ClientInfo.GetOwnId();
@@ -694,7 +694,7 @@ namespace ElteNo
                         
                         String shortAddress = "";
                         
-                        foreach (System.Net.IPAddress ip in pair.Value.getAddresses())
+                        foreach (MDNSServiceItemLocation ip in pair.Value.Addresses)
                         {
                             if (shortAddress.Length == 0)
                             {
@@ -743,9 +743,7 @@ namespace ElteNo
 
             try
             {
-                // The manikinList can change on the scanner's thread while this loop enumerates
-                // it. The catch keeps such a collision from ending the whole update.
-                foreach (string type in linkBoxScanner.manikinList)
+                foreach (string type in linkBoxScanner.GetManikinList())
                 {
                     if (type == "SIMMAN")
                     {
@@ -1369,8 +1367,8 @@ namespace ElteNo
             // several addresses.
             if (mDNSAliveData.ContainsKey(hostManikin))
             {
-                mDNSServices.ServiceItem s = mDNSAliveData[hostManikin];
-                List<IPAddress> a = s.getAddresses();
+                MDNSServiceItem s = mDNSAliveData[hostManikin];
+                List<MDNSServiceItemLocation> a = s.Addresses;
                 if (a.Count >= 1)
                 {
                     mSelectedEncoding = FormatterType.BINARY;

@@ -164,7 +164,7 @@ namespace ElteNo
                 // A patient is listed when it is licensed or when it has a patient case; all
                 // others are skipped.
                 if (!(
-                    LicenseManager.HasLicenseForPatient(patient) ||
+                    LicenseManager.HasLicenseForPatient(patient.licenseDescription, patient.id) ||
                     SimboxManager.GetPatientCase(patient.id) != null
                     ))
                 {

@@ -10,7 +10,8 @@ using NetRpcLib;
 using SapsCommonResources;
 using Translator = SapsCommonResources.Translator;
 using Simbox.Client;
-using SimStore.SimStore2020;
+using SimStore2020Manager = LLEAP.ScenarioCloud.ScenarioCloudManager;
+using LLEAP.ScenarioCloud;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -42,10 +43,10 @@ namespace ElteNo
 
         protected FolderManager FolderManager;
         protected UserManager UserManager;
-        protected NetClientManager NetClientManager;
+        protected INetClient NetClientManager;
         guiMode mode = guiMode.instruMode;
 
-        private static string InstructorModeBrowseExtension = FileLocationFilter.GetFilter(false, FileLocationEnum.InstructorScenario);
+        private static string InstructorModeBrowseExtension = FileLocationFilter.GetFilter(false, FileLocationEnum.DownloadedScenarios);
         private static string AutoModeBrowseExtension = CultureConverter.translate("Patient case") + " |*" + ".patientcase";
 
         bool browsedForFile = false;
@@ -96,7 +97,7 @@ namespace ElteNo
             paper.Visible = false;
             FolderManager = FolderManager.get();
             UserManager = UserManager.get();
-            NetClientManager = NetClientManager.sGet();
+            NetClientManager = NetClientLib.NetClientManager.sGet();
             // The default result is Cancel, so closing the window any way other than OK reports a
             // cancel.
             DialogResult = DialogResult.Cancel;
@@ -724,13 +725,13 @@ namespace ElteNo
                 // folder is used.
                 fileDlg.InitialDirectory = !string.IsNullOrEmpty(defaultBrowseFolder) && Directory.Exists(defaultBrowseFolder) ?
                     defaultBrowseFolder :
-                    FolderManager.GetLocalScenarioDirectory(null);
+                    FolderManager.getLocalScenarioDirectory(null);
             }
             else {
-                fileDlg.Filter = FileLocationFilter.GetFilter(false, FileLocationEnum.Themes);
+                fileDlg.Filter = FileLocationFilter.GetFilter(false, FileLocationEnum.ScenarioThemes);
                 fileDlg.InitialDirectory = !string.IsNullOrEmpty(defaultBrowseFolder) && Directory.Exists(defaultBrowseFolder) ?
                     defaultBrowseFolder :
-                    FolderManager.GetLocalThemesDirectory(null, true);
+                    FolderManager.getLocalThemesDirectory(null, true);
             }
 
 

@@ -13,9 +13,8 @@ using NetClientLib;
 using NetCommonLib;
 using NetDataLib;
 using NetParamLibCS;
-using Params;
-using NetHostHelper;
 using ManikinCapabilitiesHelperCsNet;
+using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 
 namespace ElteNo
 {
@@ -110,8 +109,8 @@ namespace ElteNo
             {
                 return;
             }
-            batteryAlertDialog = new BatteryAlertDialog( parent );
-            compressorLeakageAlarmDialog = new CompressorLeakageAlarmDialog( parent );
+            batteryAlertDialog = new BatteryAlertDialog( parent, LleapEventHubHandlerService.Instance() );
+            compressorLeakageAlarmDialog = new CompressorLeakageAlarmDialog( parent, LleapEventHubHandlerService.Instance() );
             fillPictureNames();
             // The designer height is the initial expanded height that is restored when the panel
             // is un-minimized.
@@ -469,8 +468,8 @@ namespace ElteNo
             ParameterMaker pm = ParameterMaker.sGet();
 
             conditionVideoRecordOnOffDoc =
-                pm.createServerMirrorParameter( ParameterListName, "Video Recording started",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocValue<bool>;
+                (ParameterDocValue<bool>)pm.createServerMirrorParameter( ParameterListName, "Video Recording started",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
 
             conditionVideoRecordOnOffDoc.AddValueListener( VideoRecStatusChangedFromServer );
 
@@ -479,86 +478,86 @@ namespace ElteNo
             VideoRecStatusChangedFromServer( this, null );
 
             videoRecordingFailed =
-                pm.createServerMirrorParameter( ParameterListName, "SAPS Video Recording failed",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEvent;
+                (ParameterDocEvent)pm.createServerMirrorParameter( ParameterListName, "SAPS Video Recording failed",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             videoRecordingFailed.AddEventListener( OnVideoRecordingFailed );
 
             remainingBatteryPercentDoc =
-                pm.createServerMirrorParameter( ParameterListName, "remainingBatteryPercent",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocValue<Int32>;
+                (ParameterDocValue<Int32>)pm.createServerMirrorParameter( ParameterListName, "remainingBatteryPercent",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
 
             remainingBatteryMinutesDoc =
-                pm.createServerMirrorParameter( ParameterListName, "remainingBatteryMinutes",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocValue<Int32>;
+                (ParameterDocValue<Int32>)pm.createServerMirrorParameter( ParameterListName, "remainingBatteryMinutes",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             remainingBatteryMinutesDoc.AddValueListener( BatteryStrengthChangedFromServer );
             BatteryStrengthChangedFromServer( this, null );
 
             batteryLowDoc =
-                pm.createServerMirrorParameter( ParameterListName, "LinkBoxBatteryLow",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEventBool;
+                (ParameterDocEventBool)pm.createServerMirrorParameter( ParameterListName, "LinkBoxBatteryLow",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             batteryLowDoc.AddValueListener( BatteryLowChangedFromServer );
 
             batteryEmptyDoc =
-                pm.createServerMirrorParameter( ParameterListName, "LinkBoxBatteryEmpty",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEventBool;
+                (ParameterDocEventBool)pm.createServerMirrorParameter( ParameterListName, "LinkBoxBatteryEmpty",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             batteryEmptyDoc.AddValueListener( BatteryEmptyChangedFromServer );
 
             batteryAlarm =
-                pm.createServerMirrorParameter( ParameterListName, "batteryAlarm",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocValue<Int32>;
+                (ParameterDocValue<Int32>)pm.createServerMirrorParameter( ParameterListName, "batteryAlarm",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             batteryAlarm.AddValueListener( BatteryAlarmChangedFromServer );
 
             accBloodLossDoc =
-                pm.createServerMirrorParameter( ParameterListName, "accumulatedBloodVolume"
-                    , ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocValue<Int32>;
+                (ParameterDocValue<Int32>)pm.createServerMirrorParameter( ParameterListName, "accumulatedBloodVolume"
+                    , ParameterType.BOOL, SendBehavior.ON_CHANGE );
             accBloodLossDoc.AddValueListener( BloodLossChangedFromServer );
             BloodLossChangedFromServer( this, null );
 
             resetBloodVolume =
-                pm.createServerMirrorParameter( ParameterListName, "resetBloodVolume",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEvent;
+                (ParameterDocEvent)pm.createServerMirrorParameter( ParameterListName, "resetBloodVolume",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
 
             batteryTemperature =
-                pm.createServerMirrorParameter( ParameterListName, "batteryTemperature",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocValue<Int32>;
+                (ParameterDocValue<Int32>)pm.createServerMirrorParameter( ParameterListName, "batteryTemperature",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
 
             manikinTempHigh =
-                pm.createServerMirrorParameter( ParameterListName, "Manikin temp high",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEvent;
+                (ParameterDocEvent)pm.createServerMirrorParameter( ParameterListName, "Manikin temp high",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             manikinTempHigh.AddEventListener( ManikinTempHighChanged );
 
             compressorLeakageAlarm =
-                pm.createServerMirrorParameter(ParameterListName, "compressorLeakageAlarm",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE) as ParameterDocEvent;
+                (ParameterDocEvent)pm.createServerMirrorParameter(ParameterListName, "compressorLeakageAlarm",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE);
             compressorLeakageAlarm.AddEventListener(OnCompressorLeakageAlarm);
 
             pauseEvent =
-                pm.createServerMirrorParameter( ParameterListName, "Pause Simulation",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEventBool;
+                (ParameterDocEventBool)pm.createServerMirrorParameter( ParameterListName, "Pause Simulation",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
 
             emptyBloodTank =
-                pm.createServerMirrorParameter( ParameterListName, "blood tank empty (bool)",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEventBool;
+                (ParameterDocEventBool)pm.createServerMirrorParameter( ParameterListName, "blood tank empty (bool)",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             emptyBloodTank.AddValueListener( BloodTankStatusChangedFromServer );
 
             lowerBloodPort =
-                pm.createServerMirrorParameter( ParameterListName, "enable lower port blood valve (bool)",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocValue<bool>;
+                (ParameterDocValue<bool>)pm.createServerMirrorParameter( ParameterListName, "enable lower port blood valve (bool)",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             lowerBloodPort.AddValueListener( BloodTankStatusChangedFromServer );
 
             upperBloodPort =
-                pm.createServerMirrorParameter( ParameterListName, "enable upper port blood valve (bool)",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocValue<bool>;
+                (ParameterDocValue<bool>)pm.createServerMirrorParameter( ParameterListName, "enable upper port blood valve (bool)",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             upperBloodPort.AddValueListener( BloodTankStatusChangedFromServer );
 
             powerSaveMode =
-                pm.createServerMirrorParameter(ParameterListName, "powerSaveMode",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE) as ParameterDocEventBool;
+                (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "powerSaveMode",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE);
             powerSaveMode.AddValueListener(PowerSaveModeChangedFromServer);
 
             runningOnSOM =
-                pm.createServerMirrorParameter( ParameterListName, "runningOnSOM",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEventBool;
+                (ParameterDocEventBool)pm.createServerMirrorParameter( ParameterListName, "runningOnSOM",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             runningOnSOM.AddValueListener( RunningOnSOMChangedFromServer );
             RunningOnSOMChangedFromServer( this, null );
 
@@ -596,20 +595,20 @@ namespace ElteNo
             }
 
             wlanAPMode =
-                pm.createServerMirrorParameter( ParameterListName, "wlanAPMode",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEventBool;
+                (ParameterDocEventBool)pm.createServerMirrorParameter( ParameterListName, "wlanAPMode",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             wlanAPMode.AddValueListener( WlanAPModeChangedFromServer );
             WlanAPModeChangedFromServer( this, null );
 
             wlanRemoteAP =
-                pm.createServerMirrorParameter( ParameterListName, "wlanRemoteAP",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocEventBool;
+                (ParameterDocEventBool)pm.createServerMirrorParameter( ParameterListName, "wlanRemoteAP",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             wlanRemoteAP.AddValueListener( WlanRemoteAPChangedFromServer );
             WlanRemoteAPChangedFromServer( this, null );
 
             wlanStrength =
-                pm.createServerMirrorParameter( ParameterListName, "wlanStrength",
-                    ParameterType.BOOL, SendBehavior.ON_CHANGE ) as ParameterDocValue<Int32>;
+                (ParameterDocValue<Int32>)pm.createServerMirrorParameter( ParameterListName, "wlanStrength",
+                    ParameterType.BOOL, SendBehavior.ON_CHANGE );
             wlanStrength.AddValueListener( WlanStrengthChangedFromServer );
             WlanStrengthChangedFromServer( this, null );
         }
@@ -763,7 +762,8 @@ namespace ElteNo
             {
                 if ( null == bloodTankLowLevelPopUp )
                 {
-                    bloodTankLowLevelPopUp = new BloodTankLowLevelPopUp( ParentForm, pauseEvent, resetBloodVolume );
+                    bloodTankLowLevelPopUp = new BloodTankLowLevelPopUp( ParentForm, pauseEvent, resetBloodVolume,
+                        ( ParameterDocValue<bool> )ParameterMaker.sGet().createServerMirrorParameter( ParameterListName, "overridePowerSaveMode", ParameterType.INT, SendBehavior.MULTIPLE_VIEWER ), LleapEventHubHandlerService.Instance() );
                 }
 
                 // The popup is created once and reused. Only the first showing is centred on the
@@ -782,7 +782,7 @@ namespace ElteNo
                 {
                     if ( null == bloodTankPopUp )
                     {
-                        bloodTankPopUp = new BloodTankPopUp( this.ParentForm );
+                        bloodTankPopUp = new BloodTankPopUp( this.ParentForm, LleapEventHubHandlerService.Instance() );
                     }
 
                     // The popup appears only when the tank is empty and at least one blood port

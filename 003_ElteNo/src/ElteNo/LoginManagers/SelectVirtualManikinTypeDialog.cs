@@ -23,13 +23,13 @@ namespace ElteNo.LoginManagers
             this.manikinList.Items.Clear();
 
             // Items appear in enum declaration order. Each of the three software types is listed
-            // only when its own flag is set; note that SoftwareEssential depends on showStandard.
+            // only when its own flag is set; SimMan3G goes with showStandard.
             foreach (ManikinName name in Enum.GetValues(typeof(ManikinName)))
             {
                 TaggedString ts = new TaggedString(ManikinTypeManager.GetManikinName(name, false), name);
-                if ((name != ManikinName.SoftwareEssential || showStandard)
-                    && (name != ManikinName.SoftwareEssentialAndAdvanced || showEssential)
-                    && (name != ManikinName.SoftwareEssentialAdvancedAndBleeding || showEssentialBleeding))
+                if ((name != ManikinName.SimMan3G || showStandard)
+                    && (name != ManikinName.SimManEssential || showEssential)
+                    && (name != ManikinName.SimManEssentialBleeding || showEssentialBleeding))
                 {
                     this.manikinList.Items.Add(ts);
                     // This is false when virtualManikinType is null, so nothing is preselected.

@@ -60,5 +60,30 @@ namespace ElteNoWPF.Properties
         {
             get { return ResourceManager.GetString("SimStore2020_UserNotLoggedIn", resourceCulture); }
         }
+
+        public static string DirectoryEntryLockEnum_NoSubscription
+        {
+            get { return ResourceManager.GetString("DirectoryEntryLockEnum_NoSubscription", resourceCulture); }
+        }
+
+        public static string DirectoryEntryLockEnum_ScenarioNotDownloaded
+        {
+            get { return ResourceManager.GetString("DirectoryEntryLockEnum_ScenarioNotDownloaded", resourceCulture); }
+        }
+
+        public static string DirectoryEntryLockEnum_NoScenarioFileFound
+        {
+            get { return ResourceManager.GetString("DirectoryEntryLockEnum_NoScenarioFileFound", resourceCulture); }
+        }
+
+        public static string DirectoryEntryLockEnum_OnlyFor3G
+        {
+            get { return ResourceManager.GetString("DirectoryEntryLockEnum_OnlyFor3G", resourceCulture); }
+        }
+
+        public static string DirectoryEntryLockEnum_ScenarioLocked
+        {
+            get { return ResourceManager.GetString("DirectoryEntryLockEnum_ScenarioLocked", resourceCulture); }
+        }
     }
 }

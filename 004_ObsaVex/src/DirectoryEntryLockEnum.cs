@@ -1,6 +1,9 @@
 namespace ElteNoWPF.LoginManagers
 {
-    /// <summary>Whether a scenario of the list can be started, and if not, why.</summary>
+    /// <summary>
+    /// Whether a scenario of the list can be started, and if not, why. Built in ObsaVex, under the
+    /// name the callers give it, so that DirectoryEntry can carry it.
+    /// </summary>
     public enum DirectoryEntryLockEnum
     {
         Available,
