@@ -44,7 +44,7 @@ namespace ObsaVex
 
         public static Window MainWindow
         {
-            get { return mainWindow; }
+            get { return (Window)mainWindow; }
             set { mainWindow = value; }
         }
         private Util()
@@ -85,7 +85,7 @@ namespace ObsaVex
         /// </summary>
         private static Util mInstance;
         private static System.Windows.Forms.Form mainForm;
-        private static Window mainWindow;
+        private static object mainWindow;  // a Window: kept as object, so that Util loads where WPF cannot (Mono)
     }
 
 }
