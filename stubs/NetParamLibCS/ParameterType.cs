@@ -48,5 +48,6 @@ namespace NetParamLibCS
         OEM_TYPE_BOOL = 40,
         MIRRORED_READ_ONLY = 41,
         DOUBLE_TYPE = 42,
+        Number = 43,
     }
 }

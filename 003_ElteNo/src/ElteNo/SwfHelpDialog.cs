@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GeneralZalrevel;
 
 namespace ElteNo {
     public partial class SwfHelpDialog : System.Windows.Forms.Form {

@@ -9,6 +9,7 @@ using ObsaVex;
 using ElteNoWPF;
 using NetClientLib;
 using NetParamLibCS;
+using CtgGUI.Ctg;
 
 namespace Zalrevel.Startup
 {
