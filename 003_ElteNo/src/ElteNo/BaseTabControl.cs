@@ -609,7 +609,7 @@ namespace ElteNo
                 GenericUserControl ctrl = tabControl.TabSpecificControl;
                 if ((ctrl != null) && (ctrl.DisplayName == name))
                 {
-                    return ctrl.undockedControlForm;
+                    return ctrl.undockedControlForm as UndockedControlForm;
                 }
             }
             return null;

@@ -171,7 +171,7 @@ namespace ElteNo
         {
             get
             {
-                return this.TabSpecificControl.undockedControlForm;
+                return this.TabSpecificControl.undockedControlForm as UndockedControlForm;
             }
         }
         public ToolTipImproved ToolTip
