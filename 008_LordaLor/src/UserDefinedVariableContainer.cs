@@ -25,7 +25,7 @@ namespace LordaLor
         }
 
         IParameterAppValue<string> udv;
-        List<IUserDefinedVariable> udvs;
+        List<IUserDefinedVariable> udvs = new List<IUserDefinedVariable>();
 
         public UserDefinedVariableContainer(IParameterAppValue<string> udv)
         { 
@@ -50,8 +50,8 @@ namespace LordaLor
             bool isTemporarilyDisabled = splitString[2] == "1" ? true : false; 
             string stringValue = splitString[3];
 
-            // If GetUserDefinedVariables has not run yet, udvs is null and this throws. Updates
-            // for unknown names are ignored.
+            // Updates for unknown names (all of them before GetUserDefinedVariables has run) are
+            // ignored.
             foreach (UserDefinedVariable variable in udvs)
             {
                 if (variable.Name == name)

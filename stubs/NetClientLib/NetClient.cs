@@ -14,6 +14,7 @@ using NetRpcLib.Wcf;
 using NetRpcLib.Wcf.Client;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -98,10 +99,12 @@ namespace NetClientLib
             mProxy.DisconnectAll();
         }
 
-        /// <summary>Leaves the server for good: drops the connection and does not reconnect.</summary>
+        /// <summary>Leaves the server for good: the server forgets this client, the connection drops and does not reconnect.</summary>
         public void terminateClient()
         {
             mProxy.SetOnReconnectCallback(null);
+            if (mConnected && mProxy.RegisteredClientInfo != null)
+                mProxy.removeClient(mProxy.RegisteredClientInfo.ClientId);
             stopClient();
         }
 
@@ -613,10 +616,22 @@ namespace NetClientLib
             VariantData[] current = mProxy.AddParameterToSubscription(p.ListName, p.Name, (int)p.Type, (int)p.Behavior);
             if (current != null && current.Length > 0)
             {
-                string value = current[0].mValueBytes != null ? DataSerialization.DefaultEncoding.GetString(current[0].mValueBytes) : current[0].mValue;
+                string value = Text(current[0]);
                 if (!string.IsNullOrEmpty(value))
                     p.SetFromServer(value);
             }
+            // a model variable's range, when the server has one, follows its value
+            ParameterVariable<double> variable = p as ParameterVariable<double>;
+            if (variable != null && current != null && current.Length == 3)
+            {
+                variable.MinRange = double.Parse(Text(current[1]), CultureInfo.InvariantCulture);
+                variable.MaxRange = double.Parse(Text(current[2]), CultureInfo.InvariantCulture);
+            }
+        }
+
+        private static string Text(VariantData data)
+        {
+            return data.mValueBytes != null ? DataSerialization.DefaultEncoding.GetString(data.mValueBytes) : data.mValue;
         }
 
         private void Publish(Parameter p)
@@ -685,7 +700,9 @@ namespace NetClientLib
 
         /// <summary>
         /// Applies the server's new values to the mirrored parameters, raising their listeners on
-        /// the calling thread. A value this client sent itself comes back once and is skipped.
+        /// the calling thread. A value this client sent itself comes back once and is skipped;
+        /// another value means the server has moved on, so the echoes still awaited are dropped
+        /// (one that arrives after it is taken as the server's value).
         /// </summary>
         public void processBufferedData()
         {
@@ -715,6 +732,7 @@ namespace NetClientLib
                                 while (sent.Dequeue() != value) { }
                                 continue;
                             }
+                            sent.Clear();
                             targets.Add(p);
                         }
                     }

@@ -1,7 +1,9 @@
 // Simulator server stand-in: the manikin service of 005's contract (ISapsManikinService). It keeps
 // in memory what the clients send - registered clients, parameter lists and values, the session,
 // the session log (events, comments, bookmarks, drug events), drug administrations, trends,
-// handlers, media - and answers from that. Parameter changes reach the other clients by callback
+// handlers, media, user-defined variables - and answers from that. It runs the session's clock
+// and serves the content of SimulatorData.xml beside it (drugs, patient cases, lab reports,
+// parameters it holds from the start). Parameter changes reach the other clients by callback
 // (net.tcp) or through the per-client queue that GetParameterListUpdates drains (polling).
 using NetCommonLib;
 using NetDataLib;
@@ -10,6 +12,7 @@ using NetRpcLib.Wcf;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.ServiceModel;
@@ -63,12 +66,21 @@ namespace SimulatorServer
         private readonly Dictionary<int, string> mHandlers = new Dictionary<int, string>();
         private readonly Dictionary<MediaAction.MediaType, List<MediaAction>> mMedia = new Dictionary<MediaAction.MediaType, List<MediaAction>>();
         private readonly Dictionary<string, string> mUserDefinedVariables = new Dictionary<string, string>();
+        private readonly HashSet<string> mSubscribedVariables = new HashSet<string>();
+        private readonly Dictionary<string, string> mServerValues = new Dictionary<string, string>(); // name -> what the server set, for lists that take the name later
+        private readonly Dictionary<string, double[]> mRanges = new Dictionary<string, double[]>(); // "list/name" -> min, max
+        private readonly DrugAdminInfo[] mDrugInfos;
+        private readonly PatientDescription[] mPatients;
+        private readonly XElement[] mLabReports;
+        private readonly Timer mClock;
+        private bool mStarted;
+        private bool mPaused;
+        private int mSeconds;
         private readonly List<BaseboardPacket> mBaseboardPackets = new List<BaseboardPacket>();
         private int mNextId = 1;
         private int mSimulationId;
         private ExecutionMode mExecutionMode = ExecutionMode.UNKNOWN;
         private string mSessionName = "";
-        private DateTime mSessionStart = DateTime.Now;
         private string mReporterName = "";
         private string mReportingRole = "";
         private string mDebriefingSystem = "";
@@ -77,9 +89,25 @@ namespace SimulatorServer
         private EcgAction mEcg;
         private TimeSpan mClockOffset = TimeSpan.Zero;
 
+        private const string TrendStatusChanged = "Trend Status Changed";
+        private const string InfusionsUpdated = "SAPS_activeInfusionsUpdated";
+        private const string NebulizersUpdated = "SAPS_activeNebulizersUpdated";
+        private const string DermalsUpdated = "SAPS_activeDermalsUpdated";
+
         public ManikinService(FileTransferService files)
         {
             mFiles = files;
+            XElement data = XElement.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimulatorData.xml"));
+            mDrugInfos = data.Elements("Drug").Select(Read<DrugAdminInfo>).ToArray();
+            mPatients = data.Elements("Patient").Select(Read<PatientDescription>).ToArray();
+            mLabReports = data.Elements("LabReport").ToArray();
+            foreach (XElement p in data.Elements("Parameter"))
+            {
+                List((string)p.Attribute("list"))[(string)p.Attribute("name")] = (string)p.Attribute("value");
+                if (p.Attribute("min") != null)
+                    mRanges[(string)p.Attribute("list") + "/" + (string)p.Attribute("name")] = new[] { (double)p.Attribute("min"), (double)p.Attribute("max") };
+            }
+            mClock = new Timer(Tick, null, 1000, 1000);
         }
 
         /// <summary>The session log as kept since the last prepareForNewSession.</summary>
@@ -238,10 +266,14 @@ namespace SimulatorServer
                 Dictionary<string, string> list = List(aParameterListName);
                 string value;
                 if (!list.TryGetValue(aParameterName, out value))
-                    list[aParameterName] = value = "";
+                    list[aParameterName] = value = mServerValues.TryGetValue(aParameterName, out value) ? value : "";
                 // 19, 25, 30: the doc kinds of the client's parameter types (DOC, DocEventBool, DocEvent)
                 if (aParameterType == 19 || aParameterType == 25 || aParameterType == 30)
                     mEventDocs.Add(aParameterListName + "/" + aParameterName);
+                // a model variable's range follows its value
+                double[] range;
+                if (mRanges.TryGetValue(aParameterListName + "/" + aParameterName, out range))
+                    return new[] { Variant(value), Variant(range[0].ToString(CultureInfo.InvariantCulture)), Variant(range[1].ToString(CultureInfo.InvariantCulture)) };
                 return new[] { Variant(value) };
             }
         }
@@ -256,18 +288,24 @@ namespace SimulatorServer
             string value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(aParameterValue ?? ""));
             string listName, name;
             Split(aParameterId, out listName, out name);
-            bool eventTriggered = false;
+            bool eventTriggered, eventDoc;
             lock (mLock)
             {
                 string old;
-                // A doc's value begins with its event count: a higher count is an event the client registered.
-                if (mEventDocs.Contains(listName + "/" + name) && List(listName).TryGetValue(name, out old))
-                    eventTriggered = EventCount(value) > EventCount(old);
+                // A doc's value begins with its event count: a higher count is an event the client triggered.
+                List(listName).TryGetValue(name, out old);
+                eventTriggered = EventCount(value) > EventCount(old);
+                eventDoc = mEventDocs.Contains(listName + "/" + name);
                 List(listName)[name] = value;
             }
-            if (eventTriggered)
+            if (eventTriggered && eventDoc)
                 AddLog("event", name, null);
             Distribute(listName, name, value);
+            // the session's commands (001's MainViewModel.StartOrResume and Pause)
+            if (eventTriggered && name == "Start Simulation")
+                RunSession(true, false);
+            else if (eventTriggered && name == "Pause Simulation")
+                RunSession(null, true);
             return 0;
         }
 
@@ -358,7 +396,7 @@ namespace SimulatorServer
         {
             lock (mLock)
             {
-                return mUserDefinedVariables.Select(v => v.Key + ";0;" + v.Value + ";VariableTypeEnum_STRING;0").ToArray();
+                return mUserDefinedVariables.Select(v => v.Key + ";0;" + v.Value + ";VariableTypeEnum_STRING;" + (mSubscribedVariables.Contains(v.Key) ? "1" : "0")).ToArray();
             }
         }
 
@@ -377,6 +415,7 @@ namespace SimulatorServer
             {
                 mUserDefinedVariables[name] = value ?? "";
             }
+            PostUserDefinedVariable(name);
             return 0;
         }
 
@@ -384,8 +423,31 @@ namespace SimulatorServer
         {
             lock (mLock)
             {
-                return mUserDefinedVariables.ContainsKey(name) ? 0 : -1;
+                if (!mUserDefinedVariables.ContainsKey(name))
+                    return -1;
+                if (subscribe)
+                    mSubscribedVariables.Add(name);
+                else
+                    mSubscribedVariables.Remove(name);
             }
+            PostUserDefinedVariable(name);
+            return 0;
+        }
+
+        /// <summary>
+        /// Tells the clients a subscribed variable's value and that it is subscribed: "UT/UserDefinedVariable"
+        /// takes "name;running;subscribed;value". An unsubscribed variable is not posted.
+        /// </summary>
+        private void PostUserDefinedVariable(string name)
+        {
+            string post;
+            lock (mLock)
+            {
+                if (!mSubscribedVariables.Contains(name))
+                    return;
+                post = name + ";0;1;" + mUserDefinedVariables[name];
+            }
+            SetServerValue("UserDefinedVariable", post);
         }
 
         #endregion
@@ -405,6 +467,9 @@ namespace SimulatorServer
                 mExecutionMode = ExecutionMode.UNKNOWN;
                 mSessionName = "";
             }
+            ResetSession();
+            foreach (string changed in new[] { TrendStatusChanged, InfusionsUpdated, NebulizersUpdated, DermalsUpdated })
+                RaiseServerEvent(changed);
         }
 
         /// <summary>Starts the scenario as a new simulation; 0 = started, 1 = no scenario given.</summary>
@@ -456,7 +521,7 @@ namespace SimulatorServer
         {
             lock (mLock)
             {
-                return mExecutionMode == ExecutionMode.UNKNOWN ? 0 : (int)(DateTime.Now - mSessionStart).TotalSeconds;
+                return mSeconds;
             }
         }
 
@@ -467,7 +532,7 @@ namespace SimulatorServer
 
         public PatientDescription[] getPatients()
         {
-            return new PatientDescription[0];
+            return mPatients;
         }
 
         public string[] getSavedSessionSummaryInfo()
@@ -596,7 +661,7 @@ namespace SimulatorServer
 
         public DrugAdminInfo[] getDrugAdminInfo()
         {
-            return new DrugAdminInfo[0];
+            return mDrugInfos;
         }
 
         public bool administerDrug(DrugAdministration drugAdmin)
@@ -607,16 +672,21 @@ namespace SimulatorServer
                 mDrugsOnHold.Remove(drugAdmin.indexKey);
             }
             AddLog("drugAdministration", drugAdmin.indexKey.ToString(CultureInfo.InvariantCulture), new[] { drugAdmin.adminDose.ToString(CultureInfo.InvariantCulture) });
+            RaiseServerEvent(ActiveList(drugAdmin.indexKey));
             return true;
         }
 
         public bool endDrugAdministration(int indexKey)
         {
+            bool ended;
             lock (mLock)
             {
                 mDrugsOnHold.Remove(indexKey);
-                return mDrugs.Remove(indexKey);
+                ended = mDrugs.Remove(indexKey);
             }
+            if (ended)
+                RaiseServerEvent(ActiveList(indexKey));
+            return ended;
         }
 
         public bool changeDrugAdministration(int indexKey, double newRate, double newCapTotal, bool putOnHold)
@@ -632,29 +702,50 @@ namespace SimulatorServer
                     mDrugsOnHold.Add(indexKey);
                 else
                     mDrugsOnHold.Remove(indexKey);
-                return true;
             }
+            RaiseServerEvent(ActiveList(indexKey));
+            return true;
         }
 
-        /// <summary>The administrations that run over time: by pump or up to a total.</summary>
+        /// <summary>The administrations that run over time (by pump or up to a total), other than nebulizers and dermals.</summary>
         public InfusionInfo[] getActiveInfusions()
         {
             lock (mLock)
             {
-                return mDrugs.Values.Where(d => d.usingPump || d.capTotal > 0)
+                return mDrugs.Values.Where(d => (d.usingPump || d.capTotal > 0) && ActiveList(d.indexKey) == InfusionsUpdated)
                     .Select(d => new InfusionInfo { indexKey = d.indexKey, capTotal = d.capTotal, putOnHold = mDrugsOnHold.Contains(d.indexKey) })
                     .ToArray();
             }
         }
 
+        /// <summary>The administrations of a nebulized drug, each with its dose in the drug's unit.</summary>
         public NebulizerInfo[] getActiveNebulizers()
         {
-            return new NebulizerInfo[0];
+            lock (mLock)
+            {
+                return mDrugs.Values.Where(d => ActiveList(d.indexKey) == NebulizersUpdated)
+                    .Select(d => new NebulizerInfo { indexKey = d.indexKey, dose = new UnitValue(d.adminDose, mDrugInfos.First(i => i.indexKey == d.indexKey).defaultValue.unit) })
+                    .ToArray();
+            }
         }
 
         public DermalInfo[] getActiveDermals()
         {
-            return new DermalInfo[0];
+            lock (mLock)
+            {
+                return mDrugs.Values.Where(d => ActiveList(d.indexKey) == DermalsUpdated).Select(d => new DermalInfo { indexKey = d.indexKey }).ToArray();
+            }
+        }
+
+        /// <summary>The list of active administrations a drug's route puts it in, named by the event that tells the clients it changed.</summary>
+        private string ActiveList(int indexKey)
+        {
+            DrugAdminInfo info = mDrugInfos.FirstOrDefault(i => i.indexKey == indexKey);
+            if (info != null && (info.adminType == AdminType.NEBULIZER || info.picture == FocusPictureType.Nebulized))
+                return NebulizersUpdated;
+            if (info != null && (info.adminType == AdminType.PATCH || info.picture == FocusPictureType.Dermal_Patch || info.picture == FocusPictureType.Dermal_Paste))
+                return DermalsUpdated;
+            return InfusionsUpdated;
         }
 
         public PendingRFID getCurrentRFIDTag()
@@ -829,7 +920,7 @@ namespace SimulatorServer
 
         public string[] getLabReport(string reportType)
         {
-            return new string[0];
+            return mLabReports.Where(r => (string)r.Attribute("type") == reportType).Select(r => r.Value).ToArray();
         }
 
         public bool removeUnprocessedLabReport(string reportId)
@@ -943,9 +1034,129 @@ namespace SimulatorServer
                 mSimulationId++;
                 mExecutionMode = mode;
                 mSessionName = name ?? "";
-                mSessionStart = DateTime.Now;
             }
+            ResetSession();
             AddLog("session", text, null);
+        }
+
+        /// <summary>Starts or resumes (started, not paused) or pauses the session; null keeps whether it has started.</summary>
+        private void RunSession(bool? started, bool paused)
+        {
+            bool isStarted;
+            lock (mLock)
+            {
+                mStarted = started ?? mStarted;
+                mPaused = paused;
+                isStarted = mStarted;
+            }
+            SetServerValue("Started Simulation", isStarted.ToString());
+            SetServerValue("Pause Simulation", paused.ToString());
+        }
+
+        /// <summary>A new or ended session: not started, paused, its clock at 0.</summary>
+        private void ResetSession()
+        {
+            lock (mLock)
+            {
+                mSeconds = 0;
+            }
+            RunSession(false, true);
+            SetServerValue("seconds", "0");
+        }
+
+        /// <summary>Each second of a running session "seconds" counts on; a "Fast Forward" request adds its seconds at once and is done.</summary>
+        private void Tick(object state)
+        {
+            int seconds, fastForward;
+            lock (mLock)
+            {
+                if (!mStarted || mPaused)
+                    return;
+                int.TryParse(EasyValue("Fast Forward", "CL"), out fastForward);
+                mSeconds += 1 + Math.Max(0, fastForward);
+                seconds = mSeconds;
+            }
+            if (fastForward > 0)
+                SetServerValue("Fast Forward", "0");
+            SetServerValue("seconds", seconds.ToString(CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
+        /// A value the server sets itself, in every list that holds the name (a document keeps its event count and
+        /// states), passed on to the clients; a list that takes the name later starts with it.
+        /// </summary>
+        private void SetServerValue(string name, string value)
+        {
+            ChangeEverywhere(name, old =>
+            {
+                string[] parts = old.Split(new[] { '|' }, 4);
+                return parts.Length == 4 ? string.Join("|", parts[0], parts[1], parts[2], value) : value;
+            }, value);
+        }
+
+        /// <summary>Triggers a document's event in every list that holds it: its event count goes up.</summary>
+        private void RaiseServerEvent(string name)
+        {
+            ChangeEverywhere(name, old =>
+            {
+                string[] parts = old.Split(new[] { '|' }, 4);
+                return parts.Length == 4 ? (EventCount(old) + 1) + "|" + string.Join("|", parts, 1, 3) : "1|1|1|" + old;
+            }, null);
+        }
+
+        private void ChangeEverywhere(string name, Func<string, string> change, string held)
+        {
+            List<KeyValuePair<string, string>> changed = new List<KeyValuePair<string, string>>();
+            lock (mLock)
+            {
+                if (held != null)
+                    mServerValues[name] = held;
+                foreach (KeyValuePair<string, Dictionary<string, string>> list in mLists)
+                {
+                    string old, now;
+                    if (list.Value.TryGetValue(name, out old) && (now = change(old)) != old)
+                    {
+                        list.Value[name] = now;
+                        changed.Add(new KeyValuePair<string, string>(list.Key, now));
+                    }
+                }
+            }
+            foreach (KeyValuePair<string, string> c in changed)
+                Distribute(c.Key, name, c.Value);
+        }
+
+        /// <summary>An object of a wire type whose fields the element's attributes name (a unit value as "0.1 mg/ml").</summary>
+        private static T Read<T>(XElement element) where T : new()
+        {
+            T result = new T();
+            foreach (XAttribute a in element.Attributes())
+            {
+                System.Reflection.FieldInfo field = typeof(T).GetField(a.Name.LocalName);
+                field.SetValue(result, field.FieldType == typeof(UnitValue) ? ReadUnitValue(a.Value)
+                    : field.FieldType.IsEnum ? Enum.Parse(field.FieldType, a.Value)
+                    : Convert.ChangeType(a.Value, field.FieldType, CultureInfo.InvariantCulture));
+            }
+            return result;
+        }
+
+        private static readonly Dictionary<string, UnitTypeEnum> UnitSymbols = new Dictionary<string, UnitTypeEnum>
+        {
+            { "g", UnitTypeEnum.UNIT_GRAM }, { "l", UnitTypeEnum.UNIT_LITER }, { "U", UnitTypeEnum.UNIT_UNIT }, { "mol", UnitTypeEnum.UNIT_MOL },
+            { "s", UnitTypeEnum.UNIT_SECOND }, { "min", UnitTypeEnum.UNIT_MINUTE }, { "h", UnitTypeEnum.UNIT_HOUR },
+        };
+
+        private static readonly Dictionary<char, UnitPrefix> UnitPrefixes = new Dictionary<char, UnitPrefix>
+        {
+            { 'n', UnitPrefix.UNIT_NANO }, { 'µ', UnitPrefix.UNIT_MICRO }, { 'm', UnitPrefix.UNIT_MILLI }, { 'k', UnitPrefix.UNIT_KILO },
+        };
+
+        /// <summary>"0.1 mg/ml": a number, a space, the unit's numerator and its divisors, each a symbol with or without a prefix.</summary>
+        private static UnitValue ReadUnitValue(string text)
+        {
+            string[] parts = text.Split(' ');
+            return new UnitValue(double.Parse(parts[0], CultureInfo.InvariantCulture), new Unit(parts[1].Split('/').Select((symbol, i) => UnitSymbols.ContainsKey(symbol)
+                ? new UnitElement(UnitSymbols[symbol], UnitPrefix.UNIT_NONE, i == 0 ? 1 : -1)
+                : new UnitElement(UnitSymbols[symbol.Substring(1)], UnitPrefixes[symbol[0]], i == 0 ? 1 : -1)).ToArray()));
         }
 
         private static int EventCount(string docValue)
@@ -964,14 +1175,17 @@ namespace SimulatorServer
             }
         }
 
+        /// <summary>Changes a trend the server has and tells the clients that the trends changed.</summary>
         private void WithTrend(int id, Action<Trend> change)
         {
+            Trend t;
             lock (mLock)
             {
-                Trend t;
-                if (mTrends.TryGetValue(id, out t))
-                    change(t);
+                if (!mTrends.TryGetValue(id, out t))
+                    return;
+                change(t);
             }
+            RaiseServerEvent(TrendStatusChanged);
         }
 
         private List<int> TrendIds()

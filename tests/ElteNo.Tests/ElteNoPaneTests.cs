@@ -198,17 +198,20 @@ namespace ElteNo.Tests
             Assert.Equal("Compressor is hot", ((ClientWarningManager.WarningEventArgs)entries.Items[0].Tag).Text);
             list.Dispose();
         }
-        /// <summary>A drug list as the server gives it (the stand-in has none): one infusion, Dopamine, index key 7.</summary>
+        /// <summary>The drug list as 001 hands it to the drug dialogs: DrugManager's, as the server gives it (index key 7: a Dopamine infusion).</summary>
         internal static DrugList Drugs()
         {
-            Unit mlPerHour = new Unit(new UnitElement(UnitTypeEnum.UNIT_LITER, UnitPrefix.UNIT_MILLI, 1), new UnitElement(UnitTypeEnum.UNIT_HOUR, UnitPrefix.UNIT_NONE, -1));
-            Unit mgPerMl = new Unit(new UnitElement(UnitTypeEnum.UNIT_GRAM, UnitPrefix.UNIT_MILLI, 1), new UnitElement(UnitTypeEnum.UNIT_LITER, UnitPrefix.UNIT_MILLI, -1));
-            return new DrugList(new[] { new DrugAdminInfo
-            {
-                indexKey = 7, drugId = 3, drugDisplayName = "Dopamine", displayDecimals = 1, conversionFactorToISO = 1,
-                adminType = AdminType.INFUSION, picture = FocusPictureType.IV_Dur,
-                defaultValue = new UnitValue(10, mlPerHour), maxValue = new UnitValue(100, mlPerHour), concentrationValue = new UnitValue(1.6, mgPerMl)
-            } });
+            return DrugManager.get().AllDrugs;
+        }
+
+        [Fact]
+        public void DrugDialogListsTheDrugsTheServerGives()
+        {
+            RegisterDrugDialog dialog = new RegisterDrugDialog(Drugs(), LleapEventHubHandlerService.Instance());
+            dialog.Show();
+
+            Assert.Equal(new[] { "Adrenaline", "Aspirin", "Dopamine", "Nitroglycerin", "Salbutamol" }, Find<ListBox>(dialog, "drugsListBox").Items.Cast<object>().Select(i => i.ToString()));
+            dialog.Dispose();
         }
 
         [Fact]

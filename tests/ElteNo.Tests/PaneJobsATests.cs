@@ -60,14 +60,12 @@ namespace ElteNo.Tests
         [Fact]
         public void ModelControlSliderSetsItsModelVariableOnTheServer()
         {
-            simulator.SetOnServer("oxygenReserveShowSlider", "1");
-            // The range the simulator gives its model variable (the client library stand-in receives none).
-            ((ParameterVariableDouble)ParameterMaker.sGet().createServerMirrorParameter("CL", "oxygenReserve", ParameterType.integer)).MaxRange = 40;
+            // the simulator shows its model variable oxygenReserve (range 0 to 40) as a slider
             ModelControlContainer pane = new ModelControlContainer(parent) { Name = "ModelControl" };
             pane.ConnectionObtained(client);
             pane.SetupParameters();
             ModelControlSlider slider = null;
-            Assert.True(simulator.ProcessUntil(() => (slider = pane.containerPanel.Controls.OfType<ModelControlSlider>().FirstOrDefault()) != null));
+            Assert.True(simulator.ProcessUntil(() => (slider = pane.containerPanel.Controls.OfType<ModelControlSlider>().FirstOrDefault(s => Find<Label>(s, "sliderName").Text == "Oxygen reserve")) != null));
 
             // 25 % typed into the slider's readout and Enter pressed
             TextBox readout = Find<TextBox>(slider, "valueText");

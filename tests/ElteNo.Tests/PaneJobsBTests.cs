@@ -60,15 +60,16 @@ namespace ElteNo.Tests
 
             Assert.NotNull(simulator.Host.Files.DownloadFile("CurrentSession/" + Path.GetFileName(file)));
             NamedId added = simulator.Host.Service.getRunningTrends().Single(t => t.displayName.EndsWith(Path.GetFileName(file)));
-            // As when the server tells its clients that the trends changed: the pane then shows the trend's row.
-            pane.TrendHandlerControler.trendStatusChangedEvent(null, null);
+            // the server tells its clients that the trends changed: the controller lists the trend, the pane shows its row
+            trend listed = null;
+            Assert.True(simulator.ProcessUntil(() => (listed = pane.TrendHandlerControler.getTrendArrayList().Cast<trend>().SingleOrDefault(t => t.getTrendID() == added.id)) != null));
             trendInfoLine row = null;
             Assert.True(simulator.ProcessUntil(() => (row = pane.Controls.Find("trendInfoLine", true).OfType<trendInfoLine>().LastOrDefault()) != null));
 
             bool running = simulator.Host.Service.isTrendRunning(added.id);  // paused at once while the scenario is paused
             MouseUp(Find<Control>(row, "playPauseButton"));  // running: pause / paused: resume
             Assert.NotEqual(running, simulator.Host.Service.isTrendRunning(added.id));
-            pane.TrendHandlerControler.trendStatusChangedEvent(null, null);
+            Assert.True(simulator.ProcessUntil(() => listed.isRunning() != running));
             MouseUp(Find<Control>(row, "playPauseButton"));
             Assert.Equal(running, simulator.Host.Service.isTrendRunning(added.id));
 

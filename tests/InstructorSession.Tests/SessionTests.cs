@@ -1,6 +1,7 @@
 using NetClientLib;
 using NetCommonLib;
 using NetDataLib;
+using NetParamLibCS;
 using SimulatorServer;
 using ObsaVex;
 using System;
@@ -67,12 +68,10 @@ namespace InstructorApplication.Tests
             return false;
         }
 
-        /// <summary>The value the server keeps for a parameter of list "CL", once it equals the expected one or 20 s pass.</summary>
-        private string ServerValue(string name, string expected)
+        /// <summary>A session command as 001's MainViewModel makes it ("Start Simulation" for StartOrResume, "Pause Simulation" for Pause; that class holds WPF types).</summary>
+        private static ParameterDocEventBool Command(string name)
         {
-            string value = null;
-            Until(() => (value = DataSerialization.DefaultEncoding.GetString(Convert.FromBase64String(host.Service.GetParameterValue("CL/" + name, 0)))) == expected);
-            return value;
+            return (ParameterDocEventBool)ParameterMaker.sGet().createServerMirrorParameter("CL", name, ParameterType.Shared, SendBehavior.PeriodicAndOutOfBandOnChange);
         }
 
         /// <summary>Whether the server logs an entry of that kind and text within 20 s.</summary>
@@ -82,13 +81,41 @@ namespace InstructorApplication.Tests
         }
 
         [Fact]
-        public void FastForwardAsksTheServerForAMinute()
+        public void FastForwardTakesTheRunningSessionAMinuteAhead()
         {
             var session = new SessionLib();
             session.SetupParameters();
+            Command("Start Simulation").TriggerEvent(null, null);
+            Assert.True(Until(() => session.IsStarted && !session.IsPaused));
+            int before = session.Seconds;
 
             session.FastForward();
-            Assert.Equal("60", ServerValue("Fast Forward", "60"));
+            Assert.True(Until(() => session.Seconds >= before + 60 && !session.IsFastForward));
+        }
+
+        [Fact]
+        public void SessionStartedPausedAndResumedOnTheServerCountsItsSecondsOnlyWhileRunning()
+        {
+            var session = new SessionLib();
+            session.SetupParameters();
+            ParameterDocEventBool start = Command("Start Simulation"), pause = Command("Pause Simulation");
+
+            start.TriggerEvent(null, null);
+            Assert.True(Until(() => session.IsStarted && !session.IsPaused && session.CanPause));
+            int started = session.Seconds;
+            Assert.True(Until(() => session.Seconds > started));
+
+            pause.TriggerEvent(null, null);
+            Assert.True(Until(() => session.IsPaused && session.CanResume));
+            Thread.Sleep(1500);  // a second counted just before the pause may still be on its way
+            Until(() => true);
+            int paused = session.Seconds;
+            Thread.Sleep(2000);
+            Until(() => true);
+            Assert.Equal(paused, session.Seconds);
+
+            start.TriggerEvent(null, null);
+            Assert.True(Until(() => !session.IsPaused && session.Seconds > paused));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using NetClientLib;
 using NetDataLib;
 using SimulatorServer;
@@ -38,21 +39,34 @@ namespace LordaLor.Tests
             ports.Dispose();
         }
 
-        [Fact]
-        public void VariableAddedByOneClientIsReadBackByAnother()
+        /// <summary>Whether the condition holds within 20 s, while the program's client takes in what the server sent.</summary>
+        private static bool Until(Func<bool> condition)
         {
-            IUserDefinedVariableString added = Tools.CreateManikin().AddUserDefinedVariable("Pulse note", "weak");
-            Assert.NotNull(added);
-            Assert.Equal("weak", added.Value);
-            Assert.Equal("weak", host.Service.GetUserDefinedVariableValue("Pulse note"));
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < end)
+            {
+                NetClient.Default.processBufferedData();
+                if (condition())
+                    return true;
+                Thread.Sleep(50);
+            }
+            return false;
+        }
 
-            added.Value = "strong";
-            Assert.Equal("strong", host.Service.GetUserDefinedVariableValue("Pulse note"));
+        [Fact]
+        public void VariableHeldByOneClientFollowsAnotherClientsWrite()
+        {
+            IUserDefinedVariableString held = Tools.CreateManikin().AddUserDefinedVariable("Pulse note", "weak");
+            Assert.NotNull(held);
+            Assert.True(Until(() => held.IsSubscribed));  // the server answered the subscription
 
             NetClientManager.sSet(second);
-            IUserDefinedVariable read = Tools.CreateManikin().GetUserDefinedVariables().Single(v => v.Name == "Pulse note");
-            Assert.Equal(UserDefinedVariableTypeEnum.String, read.Type);
-            Assert.Equal("strong", ((IUserDefinedVariableString)read).Value);
+            IUserDefinedVariableString written = (IUserDefinedVariableString)Tools.CreateManikin().GetUserDefinedVariables().Single(v => v.Name == "Pulse note");
+            Assert.Equal(UserDefinedVariableTypeEnum.String, written.Type);
+            Assert.Equal("weak", written.Value);
+            written.Value = "strong";
+
+            Assert.True(Until(() => held.Value == "strong"));
         }
     }
 }

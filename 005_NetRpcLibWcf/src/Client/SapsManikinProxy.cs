@@ -200,6 +200,9 @@ namespace NetRpcLib.Wcf.Client
         /// </summary>
         public bool CanCallback { get; private set; }
 
+        /// <summary>The client as the last connect registered it at the server (its id is what removeClient takes); null before.</summary>
+        public ClientInfo RegisteredClientInfo { get { return mClientInfo; } }
+
         /// <summary>
         /// Flag that chooses between polling connection (true) and duplex connection (false).
         /// Set value before trying to connect.
