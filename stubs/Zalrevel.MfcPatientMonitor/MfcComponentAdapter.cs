@@ -55,5 +55,28 @@ namespace Zalrevel.MfcPatientMonitor
         public void CyanosisControlVisibleState(int state)
         {
         }
+
+        // Older monitor pane (003's MFCPatientMonitorControl): layout choice, curves, debrief files
+        // and the lab window of the monitor.
+        public void selectMonitorSetup(bool forPatientMonitor)
+        {
+        }
+
+        public void synchronizeCurves()
+        {
+        }
+
+        public void equalMonitorSetup(bool equal)
+        {
+        }
+
+        public void setDontStartDebriefStatus(bool value)
+        {
+        }
+
+        public int getExpectedDebriefFiles() => throw new PlatformNotSupportedException();
+        public int getLatestDebriefViewerId() => throw new PlatformNotSupportedException();
+        public IntPtr getLabWindow() => throw new PlatformNotSupportedException();
+        public int getLabWindowRightPos() => throw new PlatformNotSupportedException();
     }
 }

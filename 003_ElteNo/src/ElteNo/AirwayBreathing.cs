@@ -17,7 +17,7 @@ namespace ElteNo
       System.Windows.Forms.Integration.ElementHost WPFHost = new System.Windows.Forms.Integration.ElementHost();
       ElteNoWPF.AirwayBreathing airwayBreathing = new ElteNoWPF.AirwayBreathing();
 
-      ZalrevelWidgetsWPF.AirwayManikin manikin;
+      ElteNoWPF.AirwayManikin manikin;
       ElteNoWPF.SlidersAndControls sliderControls;
 
       public AirwayBreathing(Control parent, Form mainForm) : base(mainForm)
@@ -35,13 +35,13 @@ namespace ElteNo
 
          // Both lookups cast the result of FindName, so renaming these elements in the WPF markup
          // breaks construction.
-         manikin = (ZalrevelWidgetsWPF.AirwayManikin)airwayBreathing.FindName("manikin");
+         manikin = (ElteNoWPF.AirwayManikin)airwayBreathing.FindName("manikin");
          manikin.IsInteractive = true;
          sliderControls = (ElteNoWPF.SlidersAndControls)airwayBreathing.FindName("sliderControls");
 
          // Edits made on the manikin go to the status manager; updates from the status manager
          // come back through Instance_AirwayIssueChange.
-         manikin.AirwayIssueChange += new ZalrevelWidgetsWPF.AirwayManikin.AirwayIssueChangeHandler(manikin_AirwayIssueChange);
+         manikin.AirwayIssueChange += new ElteNoWPF.AirwayManikin.AirwayIssueChangeHandler(manikin_AirwayIssueChange);
 
          ElteNoWPF.AirwayStatusManager.Instance.AirwayIssueChange += new ElteNoWPF.AirwayStatusManager.AirwayIssueChangeHandler(Instance_AirwayIssueChange);
          ElteNoWPF.AirwayStatusManager.Instance.BreathAnimationStepChange += new ElteNoWPF.AirwayStatusManager.BreathAnimationStepChangeHandler(BreathAnimationStepChange);
@@ -61,21 +61,20 @@ namespace ElteNo
          ElteNoWPF.AirwayStatusManager.Instance.SetupParameters();
       }
 
-      void PresetChanged(object sender, int val)
+      void PresetChanged(object sender, ElteNoWPF.AirwayStatusManager.AirwayPresetEnum val)
       {
          // Only sets the index when it differs, so no selection change fires for the same preset.
-         if (sliderControls.getPresetComboBox().SelectedIndex != val)
+         if (sliderControls.getPresetComboBox().SelectedIndex != (int)val)
          {
-            sliderControls.getPresetComboBox().SelectedIndex = val;
+            sliderControls.getPresetComboBox().SelectedIndex = (int)val;
          }
       }
 
-       void tongueFallbackChanged(object sender, bool enabled, bool val)
+       void tongueFallbackChanged(object sender, bool val)
        {
           // The checkbox lookup may return null, in which case the update is skipped.
           if (sliderControls.getTongueFallbackCheckbox() != null)
           {
-              sliderControls.getTongueFallbackCheckbox().IsEnabled = enabled;
               sliderControls.getTongueFallbackCheckbox().IsChecked = val;
           }
        }
@@ -90,45 +89,44 @@ namespace ElteNo
          manikin.HasStomachDistention = infl;
       }
 
-      void Instance_ResistanceComplianceChange(object sender, ZalrevelWidgetsWPF.ResistanceComplianceEventArgs args)
+      void Instance_ResistanceComplianceChange(object sender, ElteNoWPF.ResistanceComplianceEventArgs args)
       {
-         manikin.ResistanceLeft = ElteNoWPF.AirwayStatusManager.Instance.resistanceConverter(args.resistanceLeft);
-         manikin.ResistanceRight = ElteNoWPF.AirwayStatusManager.Instance.resistanceConverter(args.resistanceRight);
+         manikin.ResistanceLeftPercent = args.resistanceLeft;
+         manikin.ResistanceRightPercent = args.resistanceRight;
       }
 
-      void Instance_AirwayIssueChange(object handler, ZalrevelWidgetsWPF.AirwayIssueEventArgs args)
+      void Instance_AirwayIssueChange(object handler, ElteNoWPF.AirwayIssueEventArgs args)
       {
-         manikin.PneumoLeftVisible        = args.pneumoLeft == 1;
-         manikin.PneumoRightVisible       = args.pneumoRight == 1;
-         manikin.LeftLungCompressed       = args.pneumoLeft == 1;
-         manikin.RightLungCompressed      = args.pneumoRight == 1;
-         manikin.LarynxVisible            = args.laryngospasm == 1;
-         manikin.PharynxVisible           = args.pharyngeal == 1;
-         // Tongue edema above 0.5 shows the full tongue, and values in (0, 0.5] show the half
-         // tongue; 0.3 shows half, 0.8 full, 0 neither.
-         manikin.TongueVisible            = args.tongueEdema > 0.5;
-         manikin.TongueHalfVisible        = args.tongueEdema > 0 && args.tongueEdema <= 0.5;
-         manikin.CervicalVisible          = args.cervical == 1;
-         manikin.TrismusVisible           = args.trismus == 1;
-         manikin.FBAOVisible              = args.fbao == 1;
+         // A tension pneumothorax shows the needle; any pneumothorax compresses the lung.
+         manikin.PneumoLeftVisible        = args.pneumoLeft == Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnumToString(Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnum.TENSION);
+         manikin.PneumoRightVisible       = args.pneumoRight == Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnumToString(Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnum.TENSION);
+         manikin.LeftLungCompressed       = args.pneumoLeft != Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnumToString(Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnum.OFF);
+         manikin.RightLungCompressed      = args.pneumoRight != Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnumToString(Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnum.OFF);
+         manikin.LarynxVisible            = args.laryngospasm;
+         manikin.PharynxVisible           = args.pharyngeal;
+         // Tongue edema above 50 percent shows the full tongue, and values in (0, 50] show the half
+         // tongue; 30 shows half, 80 full, 0 neither.
+         manikin.TongueVisible            = args.tongueEdema > 50;
+         manikin.TongueHalfVisible        = args.tongueEdema > 0 && args.tongueEdema <= 50;
+         manikin.CervicalVisible          = args.cervical;
+         manikin.TrismusVisible           = args.trismus;
+         manikin.FBAOVisible              = args.fbao;
 
          // Any airway change means the state no longer matches a named preset.
          sliderControls.clearPresetSelection();
       }
 
-      void manikin_AirwayIssueChange(object handler, ZalrevelWidgetsWPF.AirwayIssueEventArgs args)
+      void manikin_AirwayIssueChange(object handler, ElteNoWPF.AirwayIssueEventArgs args)
       {
-         // Every override taken from the manikin is written to the status manager, with the
-         // tension pneumothorax flag set first.
-         ElteNoWPF.AirwayStatusManager.Instance.IsTensionPneumothoraxAtValueOne = true;
-         ElteNoWPF.AirwayStatusManager.Instance.OverridePneumothoraxLeftParam = args.pneumoLeft;
-         ElteNoWPF.AirwayStatusManager.Instance.OverridePneumothoraxRightParam = args.pneumoRight;
-         ElteNoWPF.AirwayStatusManager.Instance.OverrideLaryngospasmParam = args.laryngospasm;
-         ElteNoWPF.AirwayStatusManager.Instance.OverridePharyngObstructParam = args.pharyngeal;
-         ElteNoWPF.AirwayStatusManager.Instance.OverrideTongueEdemaParam = args.tongueEdema;
-         ElteNoWPF.AirwayStatusManager.Instance.OverrideCervicalMotionParam = args.cervical;
-         ElteNoWPF.AirwayStatusManager.Instance.OverrideTrismusParam = args.trismus;
-         ElteNoWPF.AirwayStatusManager.Instance.OverrideFBAOParam = args.fbao;
+         // Every override taken from the manikin is written to the status manager.
+         ElteNoWPF.AirwayStatusManager.Instance.PneumothoraxLeftParam = args.pneumoLeft;
+         ElteNoWPF.AirwayStatusManager.Instance.PneumothoraxRightParam = args.pneumoRight;
+         ElteNoWPF.AirwayStatusManager.Instance.LaryngospasmParam = args.laryngospasm;
+         ElteNoWPF.AirwayStatusManager.Instance.PharyngObstructParam = args.pharyngeal;
+         ElteNoWPF.AirwayStatusManager.Instance.TongueEdemaParam = args.tongueEdema;
+         ElteNoWPF.AirwayStatusManager.Instance.CervicalMotionParam = args.cervical;
+         ElteNoWPF.AirwayStatusManager.Instance.TrismusParam = args.trismus;
+         ElteNoWPF.AirwayStatusManager.Instance.FBAOParam = args.fbao;
 
          sliderControls.clearPresetSelection();
       }
@@ -140,9 +138,7 @@ namespace ElteNo
 
       protected override void OnPausedChanged(bool paused)
       {
-         // When paused the view is dimmed to 0.3 opacity and disabled, with the manikin overlay
-         // shown.
-         manikin.OverlayVisible = paused;
+         // When paused the view is dimmed to 0.3 opacity and disabled.
          airwayBreathing.IsEnabled = !paused;
          airwayBreathing.Opacity = paused ? 0.3 : 1;
 
@@ -152,24 +148,7 @@ namespace ElteNo
 
        protected void UpdateGUIFromCapabilities()
        {
-          // Compliance controls are shown only when neither response 7 nor 6 is supported, and
-          // hidden otherwise.
-          if (!IsParameterSupported((Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum)7) && !IsParameterSupported((Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum)6))
-          {
-              sliderControls.ComplianceControlsVisibleState = ZalrevelWidgets.ControlVisibleState.EnabledVisible;
-          } else
-          {
-              sliderControls.ComplianceControlsVisibleState = ZalrevelWidgets.ControlVisibleState.Hidden;
-          }
-
-          // The four-position resistance control follows the same rule for responses 5 and 4.
-          if (!IsParameterSupported((Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum)5) && !IsParameterSupported((Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum)4))
-          {
-              sliderControls.FourPosResistanceVisibleState = ZalrevelWidgets.ControlVisibleState.EnabledVisible;
-          } else
-          {
-              sliderControls.FourPosResistanceVisibleState = ZalrevelWidgets.ControlVisibleState.Hidden;
-          }
+          // Resistance and compliance have their own view now (airway status), not these sliders.
           manikin.UpdateGUIFromCapabilities(ManikinTypeManager.Manikin);
           sliderControls.UpdateGUIFromCapabilities(ManikinTypeManager.Manikin);
        }

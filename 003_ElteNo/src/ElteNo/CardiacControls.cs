@@ -2,12 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using NetClientLib;
-using Zalrevel.Panels;
-using Zalrevel.Widgets;
 using NetParamLibCS;
 using ObsaVex;
 using Zalrevel.ScenarioFileLib;
-using Zalrevel.ScenarioFileLib.DrugInfo;
 using System.Configuration;
 
 namespace ElteNo
@@ -21,6 +18,7 @@ namespace ElteNo
         private System.ComponentModel.IContainer components;
         private Zalrevel.MfcPatientMonitor.MfcComponentAdapter MFCAdapter;
         private Panel hRCP;
+        private readonly heartRhythmController rhythmController = new heartRhythmController();
 
         public CardiacControls(Form aMainForm)
             :base(aMainForm)
@@ -29,8 +27,8 @@ namespace ElteNo
 
             // The controller's own tooltip is switched off and handed to this control's tooltip,
             // so only one tooltip shows hints.
-            heartRhythmController.get().ToolTip.Active = false;
-            ToolTip.SetToolTip(heartRhythmController.get().ToolTip);
+            rhythmController.ToolTip.Active = false;
+            ToolTip.SetToolTip(rhythmController.ToolTip);
             TopExtensionPanel.Visible = false;
 
             hRCP = new Panel();
@@ -39,8 +37,8 @@ namespace ElteNo
             hRCP.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             // The panel spans the control's width minus padding and keeps the controller's height,
             // so it only stretches sideways.
-            hRCP.Size = new Size(Width - Padding.Horizontal, heartRhythmController.get().Height);
-            hRCP.Controls.Add(heartRhythmController.get());
+            hRCP.Size = new Size(Width - Padding.Horizontal, rhythmController.Height);
+            hRCP.Controls.Add(rhythmController);
             hRCP.TabStop=false;
             hRCP.Show();
             hRCP.Left = Padding.Left;
@@ -52,10 +50,7 @@ namespace ElteNo
             // "true"; any other value or a missing key leaves the controller unconnected.
             if (System.Configuration.ConfigurationManager.AppSettings["enableInstructorMonitor"] == "true")
             {
-                heartRhythmController.get().SetupParameters();
-                // Passes whatever adapter setMFCAdapter stored, so setMFCAdapter has to be called
-                // before a connection arrives or null is passed on.
-                heartRhythmController.get().setMFCAdapter(MFCAdapter);
+                rhythmController.SetupParameters();
             }
         }
 
@@ -68,15 +63,14 @@ namespace ElteNo
         {
             // Resizes the controller to the control's width, not the panel's, keeping its height
             // unchanged.
-            heartRhythmController.get().Size = new Size(Width - Padding.Horizontal, heartRhythmController.get().Height);
+            rhythmController.Size = new Size(Width - Padding.Horizontal, rhythmController.Height);
         }
 
         // Places the heart rhythm controller in its panel
         public void initSubControls()
         {
-            // The controller is a shared instance, so re-parenting it moves it out of any control
-            // that held it before.
-            heartRhythmController.get().Parent = hRCP;
+            // Puts the controller back if it was moved out of its panel.
+            rhythmController.Parent = hRCP;
         }
 
         protected override void Dispose(bool disposing)

@@ -1,8 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using ZalrevelWidgets;
-using ZalrevelWidgetsWPF;
+using ElteNoWPF;
 
 namespace ElteNo
 {
@@ -55,28 +54,28 @@ namespace ElteNo
 		}
 
         /// <summary>
-        /// One checkbox drives several pulse sites: central feeds neck and femoral, left radial
-        /// also feeds brachial, and each foot also feeds the popliteal pulse on its own side. The
-        /// right brachial pulse is never set here.
+        /// Sets all eleven pulse sites on every change, even when only one of them moved.
         /// </summary>
         void cfControl_PulsesChanged(object sender, ElteNoWPF.PulseEventArgs args)
 		{
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideCanFeelPulseNeck = args.PulseCentral;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideCanFeelPulseFemoralis = args.PulseCentral;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseCentral = args.PulseCentral;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseFemoral = args.PulseFemoral;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseNeck = args.PulseNeck;
 
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideCanFeelPulseBrachialis = args.PulseRadialisLeft;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideCanFeelPulseRadialisLeft = args.PulseRadialisLeft;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideCanFeelPulseRadialisRight = args.PulseRadialisRight;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseRightArm = args.PulseRightArm;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseLeftArm = args.PulseLeftArm;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseRightHand = args.PulseRightHand;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseLeftHand = args.PulseLeftHand;
 
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideCanFeelPulsePoplieteaLeft = args.PulseFootLeft;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideCanFeelPulseFootLeft = args.PulseFootLeft;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideCanFeelPulsePoplieteaRight = args.PulseFootRight;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideCanFeelPulseFootRight = args.PulseFootRight;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseRightLeg = args.PulseRightLeg;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseLeftLeg = args.PulseLeftLeg;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseRightFoot = args.PulseRightFoot;
+			ElteNoWPF.Circulation_FluidsManager.Instance.PulseLeftFoot = args.PulseLeftFoot;
 		}
 
 		/// <summary>
-		/// Enable, value and type are copied for both ports on every event, even when only one of
-		/// them changed.
+		/// Enable, value and venous flag are copied for both ports on every event, even when only
+		/// one of them changed.
 		/// </summary>
 		void cfControl_BleedingChanged(object sender, ElteNoWPF.BleedingEventArgs args)
 		{
@@ -86,19 +85,19 @@ namespace ElteNo
 			ElteNoWPF.Circulation_FluidsManager.Instance.LowerPortBleedingValue = args.LowerPortValue;
 			ElteNoWPF.Circulation_FluidsManager.Instance.UpperPortBleedingValue = args.UpperPortValue;
 
-			ElteNoWPF.Circulation_FluidsManager.Instance.LowerPortBleedingType = args.LowerPortType;
-			ElteNoWPF.Circulation_FluidsManager.Instance.UpperPortBleedingType = args.UpperPortType;
+			ElteNoWPF.Circulation_FluidsManager.Instance.LowerPortIsVenous = args.LowerPortIsVenous;
+			ElteNoWPF.Circulation_FluidsManager.Instance.UpperPortIsVenous = args.UpperPortIsVenous;
 		}
 
 		void cfControl_SecretionsChanged(object sender, ElteNoWPF.SecretionsEventArgs args)
 		{
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideSecretionEyes = args.SecretionEyesEnabled;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideSecretionSweat = args.SecretionSweatEnabled;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideSecretionEars = args.SecretionEarsEnabled;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideSecretionNose = args.SecretionNoseEnabled;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideSecretionMouth = args.SecretionMouthEnabled;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideSecretionFroth = args.SecretionFrothEnabled;
-			ElteNoWPF.Circulation_FluidsManager.Instance.OverrideUrineFlowType = args.UrineFlowType;
+			ElteNoWPF.Circulation_FluidsManager.Instance.SecretionEyes = args.SecretionEyesEnabled;
+			ElteNoWPF.Circulation_FluidsManager.Instance.SecretionSweat = args.SecretionSweatEnabled;
+			ElteNoWPF.Circulation_FluidsManager.Instance.SecretionEars = args.SecretionEarsEnabled;
+			ElteNoWPF.Circulation_FluidsManager.Instance.SecretionNose = args.SecretionNoseEnabled;
+			ElteNoWPF.Circulation_FluidsManager.Instance.SecretionMouth = args.SecretionMouthEnabled;
+			ElteNoWPF.Circulation_FluidsManager.Instance.SecretionFroth = args.SecretionFrothEnabled;
+			ElteNoWPF.Circulation_FluidsManager.Instance.UrineFlowType = args.UrineFlowType;
 		}
 
 		private void canFeelPulse_ParameterPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args)
@@ -122,35 +121,35 @@ namespace ElteNo
 
         private void UpdateGUIFromCapabilities()
         {
-            // The bleeding section stays visible if either the rate or the volume response is
-            // supported. It is hidden only when both are unsupported.
+            // The bleeding section stays visible if either bleeding port is supported. It is hidden
+            // only when both are unsupported.
             cfControl.BleedingControlsVisibleState =
-                IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Bleeding__numerator___oz___minute) ||
-                    IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Bleeding__volume___oz)
+                IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseConfigUpperPortBleeding) ||
+                    IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseConfigLowerPortBleeding)
                         ? ControlVisibleState.Visible
-                        : ControlVisibleState.Hidden;
+                        : ControlVisibleState.Invisible;
 
 			// Secretions stay visible while any one of the listed responses is supported.
 			cfControl.SecretionControlsVisibleState =
-				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Secretions__tears_active) ||
-				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Secretions__blood_from_nose) ||
-				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Secretions__conjuntivitis) ||
-				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Secretions__drooling_from_nose) ||
-				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Secretions__struma) ||
-				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Secretions__sweat) ||
-				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Secretions__urine)
+				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsEyes) ||
+				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsNose) ||
+				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsEars) ||
+				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsMouth) ||
+				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsFroth) ||
+				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsSweat) ||
+				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseSecretionsUrine)
 					? ControlVisibleState.Visible
-					: ControlVisibleState.Hidden;
+					: ControlVisibleState.Invisible;
 
 			cfControl.FontanellesControlsVisibleState =
-				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Fontanelles__tension)
+				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseFontanelleIsFull)
 					? ControlVisibleState.Visible
-					: ControlVisibleState.Hidden;
+					: ControlVisibleState.Invisible;
 
 			cfControl.ConvulsionControlsVisibleState =
-				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.Convulsion__convulsion_intensity)
+				IsParameterSupported(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseConvulsionsType)
 					? ControlVisibleState.Visible
-					: ControlVisibleState.Hidden;
+					: ControlVisibleState.Invisible;
 		}
 	}
 }

@@ -23,8 +23,7 @@ namespace ElteNo
 
         private System.ComponentModel.IContainer components;
 
-        EventView eventView;
-        EventsView_ViewModel vm;
+        EventsView_VM vm;
 
         #endregion Members
 
@@ -63,28 +62,20 @@ namespace ElteNo
 
         #endregion Methods
 
-        System.Windows.Forms.Integration.ElementHost WPFHost = new System.Windows.Forms.Integration.ElementHost();
+        System.Windows.Forms.Integration.ElementHost WPFHost;
         public EventViewsControl(Form parent) : base(parent)
         {
             InitializeComponent();
 
-            // Both fields are null on construction, so these checks always create a new view and
-            // view model.
-            if (null == eventView)
-                eventView = new EventView();
-
+            // The field is null on construction, so this check always creates a new view model.
             if (null == vm)
             {
                 // Handlers are attached once, when the view model is created, so each event
                 // reaches the server once.
-                vm = new EventsView_ViewModel();
-                vm.EventOccurred += new Action<XmlNode>(EventOccurred);
-                vm.EventWithParamOccurred += new Action<string, string>(EventWithParamOccurred);
-                vm.EventWithParamsOccurred += new Action<string, string[]>(EventWithParamsOccurred);
+                vm = new EventsView_VM();
+                vm.EventOccurred += new Action<Event_VM>(EventOccurred);
             }
-            eventView.DataContext = vm;
-            WPFHost.Child = eventView;
-            WPFHost.Dock = System.Windows.Forms.DockStyle.Fill;
+            WPFHost = ElteNoWPF.WindowManager.CreateElementHost(vm);
             WPFHost.BackColor = System.Drawing.Color.Transparent;
             TopExtensionPanel.Controls.Add(WPFHost);
         }
@@ -134,22 +125,20 @@ namespace ElteNo
 
 
         /// <summary>
-        /// Dispatches on the element name; the AA:Id attribute must exist, or reading its value
-        /// throws before the switch.
+        /// Dispatches on the kind of event (the element name of its description).
         /// </summary>
-        public void EventOccurred(XmlNode eventNode)
+        public void EventOccurred(Event_VM eventNode)
         {
-            XmlAttribute idAttr = eventNode.Attributes["AA:Id"];
-            string eventId = idAttr.Value;
+            string eventId = eventNode.Id;
 
-            switch(eventNode.Name)
+            switch(eventNode.EventType)
             {
                 case "Event":
                     switch(eventId)
                     {
                         // This id opens the drug dialog and sends nothing itself.
                         case "Zalrevel.Event.OpenDrugsDialog":
-                            RegisterDrugDialog rdd = new RegisterDrugDialog(DrugManager.get().AllDrugs);
+                            RegisterDrugDialog rdd = new RegisterDrugDialog(ObsaVex.DrugManager.get().AllDrugs, Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService.Instance());
 
                             rdd.ShowDialog();
                             break;
@@ -163,35 +152,29 @@ namespace ElteNo
                     break;
                 case "DrugEvent":
                     {
-                        RegisterDrugDialog rdd = new RegisterDrugDialog(DrugManager.get().AllDrugs);
+                        RegisterDrugDialog rdd = new RegisterDrugDialog(ObsaVex.DrugManager.get().AllDrugs, Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService.Instance());
 
                         rdd.ShowDialog();
                     }
                     break;
                 case "EnumEvent":
                     {
-                        // With AutoSetTo the value goes straight to the server as the single value
-                        // and no dialog is shown; without it the instructor picks a value in a
+                        // An event that may be reported without a value goes straight to the server
+                        // and no dialog is shown; otherwise the instructor picks a value in a
                         // modal dialog.
-                        XmlAttribute autoSetTo = eventNode.Attributes["AutoSetTo"];
-                        if (autoSetTo != null)
+                        if (eventNode.AutoSet)
                         {
-                            EventValue et = new NetRpcLib.EventValue();
-                            et.eventId = eventId;
-                            et.values = new string[] { autoSetTo.Value };
-                            NetClientManager.sGet().eventOccurred(et);
+                            eventNode.RegisterEvent();
                         }
                         else
                         {
-                            var dialog = new ValueEventDialog();
-                            var dvm = new Event_VM();
-                            dvm.Init(eventNode);
-                            // The dialog's view model may raise either a composite or a plain
-                            // event, so both are routed to the senders here.
-                            dvm.CompositeEventOccurred += new Action<string, Tuple<string, string[]>[]>(CompositeEventOccurred);
-                            dvm.EventWithParamsOccurred += new Action<string, string[]>(EventWithParamsOccurred);
-                            ((Window)dialog).DataContext = dvm;
+                            var dvm = ValueEventFactory.Parse(eventNode.Xml);
+                            var dialog = ElteNoWPF.WindowManager.CreateDialog(dvm);
+                            dvm.RequestClose = () => { dialog.Close(); return true; };
                             dialog.ShowDialog();
+                            // The value chosen is sent once the dialog is confirmed.
+                            if (dvm.Result ?? false)
+                                EventWithParamOccurred(dvm.Id, dvm.Value);
                         }
                     }
                     break;
@@ -201,25 +184,20 @@ namespace ElteNo
                 case "DoubleEvent":
                 case "IntEvent":
                     {
-                        // Same handling as EnumEvent: an AutoSetTo value is sent directly,
-                        // otherwise the value dialog is shown.
-                        XmlAttribute autoSetTo = eventNode.Attributes["AutoSetTo"];
-                        if (autoSetTo != null)
+                        // Same handling as EnumEvent: such an event is sent directly, otherwise
+                        // the value dialog is shown.
+                        if (eventNode.AutoSet)
                         {
-                            EventValue et = new NetRpcLib.EventValue();
-                            et.eventId = eventId;
-                            et.values = new string[] { autoSetTo.Value };
-                            NetClientManager.sGet().eventOccurred(et);
+                            eventNode.RegisterEvent();
                         }
                         else
                         {
-                            var dialog = new ValueEventDialog();
-                            var dvm = new Event_VM();
-                            dvm.Init(eventNode);
-                            dvm.CompositeEventOccurred += new Action<string, Tuple<string, string[]>[]>(CompositeEventOccurred);
-                            dvm.EventWithParamsOccurred += new Action<string, string[]>(EventWithParamsOccurred);
-                            ((Window)dialog).DataContext = dvm;
+                            var dvm = ValueEventFactory.Parse(eventNode.Xml);
+                            var dialog = ElteNoWPF.WindowManager.CreateDialog(dvm);
+                            dvm.RequestClose = () => { dialog.Close(); return true; };
                             dialog.ShowDialog();
+                            if (dvm.Result ?? false)
+                                EventWithParamOccurred(dvm.Id, dvm.Value);
                         }
                     }
                     break;

@@ -14,7 +14,6 @@ using System.Threading;
 using System.Drawing;
 using NetCommonLib;
 using ManikinCapabilities;
-using ParameterPredictionWnd;
 
 namespace ElteNo
 {
@@ -40,8 +39,8 @@ namespace ElteNo
             DisplayStyle = DisplayStyleEnum.HeaderStyle;
             TopExtensionPanel.Visible = false;
 
-            heartRhythmController.get().ToolTip.Active = false;
-            ToolTip.SetToolTip(heartRhythmController.get().ToolTip);
+            rhythmController.ToolTip.Active = false;
+            ToolTip.SetToolTip(rhythmController.ToolTip);
             Resize += MyResizeHandler;
             LocationChanged += MFCPatientMonitorControl_LocationChanged;
             mInstance = this;
@@ -104,8 +103,8 @@ namespace ElteNo
                         Controls.Add(hRCP);
                         hRCP.SizeChanged += hRCP_SizeChanged;
                         hRCP.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-                        hRCP.Size = new Size(Width - Padding.Horizontal, heartRhythmController.get().Height);
-                        hRCP.Controls.Add(heartRhythmController.get());
+                        hRCP.Size = new Size(Width - Padding.Horizontal, rhythmController.Height);
+                        hRCP.Controls.Add(rhythmController);
                         hRCP.TabStop = false;
                         hRCP.Show();
                     }
@@ -119,9 +118,9 @@ namespace ElteNo
                 }
                 else
                 {
-                    if (DisplayStyle == DisplayStyleEnum.BoxStyle)
+                    if (DisplayStyle == DisplayStyleEnum.NoHeaderStyle)
                     {
-                        // In box style the gap stays at zero for good, even if the rhythm panel is
+                        // With no header the gap stays at zero for good, even if the rhythm panel is
                         // enabled again later.
                         spaceLine = 0;
                     }
@@ -140,15 +139,15 @@ namespace ElteNo
                         Controls.Add(mBCP);
                         mBCP.SizeChanged += mBCP_SizeChanged;
                         mBCP.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-                        mBCP.Size = new Size(Bounds.Width - Padding.Horizontal, MonitorButtonsController.get().Height);
-                        mBCP.Controls.Add(MonitorButtonsController.get());
+                        mBCP.Size = new Size(Bounds.Width - Padding.Horizontal, monitorButtons.Height);
+                        mBCP.Controls.Add(monitorButtons);
                         mBCP.TabStop = false;
                     }
 
                     mBCP.Show();
                     newH -= mBCP.Height + spaceLine;
                     // The size is set again on every layout because the width follows the control.
-                    mBCP.Size = new Size(Bounds.Width - Padding.Horizontal, MonitorButtonsController.get().Height);
+                    mBCP.Size = new Size(Bounds.Width - Padding.Horizontal, monitorButtons.Height);
                     mBCP.Location = new Point(Padding.Left, newH);
                 }
                 else if (mBCP != null)
@@ -204,7 +203,7 @@ namespace ElteNo
         {
             // ReSharper disable once UseNullPropagation
             if (m_MfcComponentAdapter != null)
-                ((MfcComponentAdapter)m_MfcComponentAdapter).editMonitorSetup();
+                ((MfcComponentAdapter)m_MfcComponentAdapter).editMonitorSetup(FolderManager.get().getLocalMonitorFileDirectory());
         }
 
         public void prepareToClose()
@@ -307,14 +306,13 @@ namespace ElteNo
                 // create the layout parameters.
                 parameterListName = "CL";
 
-                heartRhythmController.get().SetupParameters();
-                heartRhythmController.get().setMFCAdapter((MfcComponentAdapter)m_MfcComponentAdapter);
+                rhythmController.SetupParameters();
             }
             else
             {
                 SetupPMParameters();
             }
-            MonitorButtonsController.get().SetupParameters();
+            monitorButtons.SetupParameters();
         }
 
         public MfcComponentAdapter getMFCAdapter()
@@ -334,12 +332,12 @@ namespace ElteNo
 
         private void hRCP_SizeChanged(object sender, EventArgs e)
         {
-            heartRhythmController.get().Size = new Size(Width - Padding.Horizontal, heartRhythmController.get().Height);
+            rhythmController.Size = new Size(Width - Padding.Horizontal, rhythmController.Height);
         }
 
         private void mBCP_SizeChanged(object sender, EventArgs e)
         {
-            MonitorButtonsController.get().Size = new Size(Bounds.Width - Padding.Horizontal, MonitorButtonsController.get().Height);
+            monitorButtons.Size = new Size(Bounds.Width - Padding.Horizontal, monitorButtons.Height);
         }
 
 
@@ -357,7 +355,7 @@ namespace ElteNo
             // Cyanosis control state: 0 when the parameter is supported, 2 when it is not.
             if (m_MfcComponentAdapter != null)
             {
-                ((MfcComponentAdapter)m_MfcComponentAdapter).CyanosisControlVisibleState(IsParameterSupported(AllResponsesEnum.Simulate_Cyanosis) ? 0 : 2);
+                ((MfcComponentAdapter)m_MfcComponentAdapter).CyanosisControlVisibleState(IsParameterSupported(AllResponsesEnum.ZalrevelResponseSpO2CyanosisThreshold_Percent) ? 0 : 2);
             }
         }
 
@@ -383,7 +381,7 @@ namespace ElteNo
         private void SetupPMParameters()
         {
             if (selectLabDialog == null)
-                selectLabDialog = new SelectLabTypeForm();
+                selectLabDialog = new SelectLabTypeForm(Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService.Instance());
             selectLabDialog.SetupParameters();
             var maker = ParameterMaker.sGet();
         }
@@ -471,6 +469,8 @@ namespace ElteNo
         private System.ComponentModel.IContainer components = null;
 
         private bool heartRhythmControllerEnabled = false;
+        private readonly heartRhythmController rhythmController = new heartRhythmController();
+        private readonly MonitorButtonsController monitorButtons = new MonitorButtonsController(title => { });
         private System.Windows.Forms.Panel hRCP;
 
         private bool monitorButtonsEnabled = false;

@@ -122,6 +122,8 @@ namespace ElteNoWPF
         public ControlVisibleState BleedingControlsVisibleState { set { Show(bleedingGroup, value); } }
         public ControlVisibleState SecretionControlsVisibleState { set { Show(secretionGroup, value); } }
         public ControlVisibleState FontanellesControlsVisibleState { set { Show(fontanelleGroup, value); } }
+        public ControlVisibleState ConvulsionControlsVisibleState { set { Show(convulsions, value); } }
+        public int LowerPortValue { set { lowerValue.Value = value; } }
 
         private static void Show(UIElement group, ControlVisibleState state)
         {
