@@ -18,7 +18,6 @@ using ObsaVex;
 
 using NetLicenses;
 using ElteNoWPF;
-using ZalrevelWidgetsWPF;
 using SAPSMenuItemsLib;
 
 namespace ElteNo
@@ -28,7 +27,7 @@ namespace ElteNo
   /// when activity starts and hidden again a minute after its view goes inactive. In compact mode
   /// it can shrink its split-container pane to a thin strip.
   /// </summary>
-  public class PerformanceIndicators : GenericUserControl
+  public partial class PerformanceIndicators : GenericUserControl
   {
     /// <summary>
     /// Height in pixels left for this pane when collapsed; the splitter is moved so that only this
@@ -89,19 +88,15 @@ namespace ElteNo
         TitleToolStrip.Resize += new EventHandler(DisplayNameChanged);
         DisplayName = "CPR performance";
 
-        ElteNoWPF.AirwayStatusManager.Instance.VentilationAnimationStepChange += new ElteNoWPF.AirwayStatusManager.BreathAnimationStepChangeHandler(BreathAnimationStepChange);
+        ElteNoWPF.AirwayStatusManager.Instance.BreathAnimationStepChange += new ElteNoWPF.AirwayStatusManager.BreathAnimationStepChangeHandler(BreathAnimationStepChange);
         ElteNoWPF.AirwayStatusManager.Instance.AirwayIssueChange += new ElteNoWPF.AirwayStatusManager.AirwayIssueChangeHandler(AirwayIssueChange);
         ElteNoWPF.AirwayStatusManager.Instance.ResistanceComplianceChange += new ElteNoWPF.AirwayStatusManager.ResistanceComplianceChangeHandler(ResistanceComplianceChange);
-        ElteNoWPF.AirwayStatusManager.Instance.StomachDistentionChange += new ElteNoWPF.AirwayStatusManager.StomachDistentionChangeHandler(StomachDistentionChange);
         ElteNoWPF.AirwayStatusManager.Instance.StomachInflationDetectedChange += new ElteNoWPF.AirwayStatusManager.StomachInflationDetectedChangeHandler(StomachInflationDetectedChange);
         ElteNoWPF.AirwayStatusManager.Instance.RightStemIntubationDetectedChange += new ElteNoWPF.AirwayStatusManager.RightStremIntubationDetectedChangeHandler(RightStemIntubationDetectedChange);
 
-        ElteNoWPF.PerformanceManager.Instance.CompRealChange += new ElteNoWPF.PerformanceManager.CompressionsRealtimeChangeHandler(Instance_CompRealChange);
+        ElteNoWPF.PerformanceManager.Instance.CompAvgChange += new ElteNoWPF.PerformanceManager.CompressionsAverageChangeHandler(Instance_CompRealChange);
         ElteNoWPF.PerformanceManager.Instance.CompDepthChange += new ElteNoWPF.PerformanceManager.CompressionsDepthChangeHandler(Instance_CompDepthChange);
         ElteNoWPF.PerformanceManager.Instance.CompPerformed += new EventHandler(Instance_CompPerformed);
-        ElteNoWPF.PerformanceManager.Instance.HandInvisible += new EventHandler(Instance_HandInvisible);
-        ElteNoWPF.PerformanceManager.Instance.CompRealSuspendChange += new EventHandler<IntEventArgs>(Instance_CompRealSuspendChange);
-        ElteNoWPF.PerformanceManager.Instance.RunningOnSOMChange += new EventHandler<BoolEventArgs>(Instance_RunningOnSOMChange);
 
         backgroundImage = this.tablePanel.BackgroundImage;
         resizeButton.Hide();
@@ -216,12 +211,6 @@ namespace ElteNo
         }
     }
 
-    private void Instance_HandInvisible(object sender, EventArgs e)
-    {
-        // -1 clears the hand-position indicator.
-        comp.CorrectHandPosition = -1;
-    }
-
     private void Instance_CompPerformed(object sender, EventArgs args)
     {
         comp.Active = true;
@@ -248,19 +237,9 @@ namespace ElteNo
         comp.CorrectHandPosition = handPos;
     }
 
-    private void Instance_CompRealChange(object handler, ElteNoWPF.CompressionsRealtimeEventArgs args)
+    private void Instance_CompRealChange(object handler, ElteNoWPF.CompressionsAverageEventArgs args)
     {
         comp.Rate = args.rate;
-        comp.RateColor = args.rateColor;
-    }
-
-    private void Instance_CompRealSuspendChange(object sender, IntEventArgs e)
-    {
-        comp.RateSuspend = e.IntVal;
-    }
-
-    private void Instance_RunningOnSOMChange(object sender, BoolEventArgs eventArgs)
-    {
     }
 
     private void vent_ActiveChanged(object sender, EventArgs e)
@@ -356,11 +335,6 @@ namespace ElteNo
         updateBackgroundImage();
     }
 
-    private void StomachDistentionChange(object sender, double stomachDistention)
-    {
-        AirwayManikin manikin = getManikin();
-    }
-
     private void StomachInflationDetectedChange(object sender, bool stomachInflation)
     {
         AirwayManikin manikin = getManikin();
@@ -437,7 +411,11 @@ namespace ElteNo
         AirwayManikin manikin = getManikin();
         if (manikin != null)
         {
-            AirwayStatus.UpdatePneumothorax(manikin, args);
+            // A tension pneumothorax shows the needle; any pneumothorax compresses the lung.
+            manikin.PneumoLeftVisible = args.pneumoLeft == Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnumToString(Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnum.TENSION);
+            manikin.PneumoRightVisible = args.pneumoRight == Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnumToString(Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnum.TENSION);
+            manikin.LeftLungCompressed = args.pneumoLeft != Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnumToString(Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnum.OFF);
+            manikin.RightLungCompressed = args.pneumoRight != Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnumToString(Zalrevel.ScenarioFileLib.Enumerations.PneumothoraxEnum.OFF);
         }
     }
 
@@ -446,8 +424,8 @@ namespace ElteNo
         AirwayManikin manikin = getManikin();
         if (manikin != null)
         {
-            manikin.ResistanceLeft = AirwayStatusManager.Instance.resistanceConverter(args.resistanceLeft);
-            manikin.ResistanceRight = AirwayStatusManager.Instance.resistanceConverter(args.resistanceRight);
+            manikin.ResistanceLeftPercent = args.resistanceLeft;
+            manikin.ResistanceRightPercent = args.resistanceRight;
         }
     }
 

@@ -147,5 +147,6 @@ namespace ElteNoWPF
         public bool FBAOParam { get { return fbao.paramValue; } set { fbao.paramValue = value; } }
         public AirwayPresetEnum PresetParam { get { return (AirwayPresetEnum)preset.paramValue; } set { preset.paramValue = (int)value; } }
         public bool TongueFallbackParam { get { return tongueFallback.paramValue; } set { tongueFallback.paramValue = value; } }
+        public bool StomachInflationDetectedParam { get { return stomachDistention.paramValue; } }
     }
 }

@@ -8,17 +8,20 @@ namespace ElteNoWPF
 {
     /// <summary>
     /// The CPR the learner performs, as the simulator's QCPR responses report it: the moving
-    /// average rates of compressions and ventilations, each compression, and whether compressions
-    /// and ventilations are going on (a moving average above 0).
+    /// average rates of compressions and ventilations, each compression with its depth and hand
+    /// position, and whether compressions and ventilations are going on (a moving average above 0).
     /// </summary>
     public class PerformanceManager
     {
         public delegate void CompressionsAverageChangeHandler(object handler, CompressionsAverageEventArgs args);
         public delegate void VentilationsAverageChangeHandler(object handler, VentilationsAverageEventArgs args);
+        public delegate void CompressionsDepthChangeHandler(object sender, int depth, int handPos);
 
         public event CompressionsAverageChangeHandler CompAvgChange;
         public event VentilationsAverageChangeHandler VentAvgChange;
         public event EventHandler CompPerformed;
+        /// <summary>Depth (mm) and hand position (1: right, 0: not) of the latest compression.</summary>
+        public event CompressionsDepthChangeHandler CompDepthChange;
         public event EventHandler CPRStateChanged;
         public event Action SessionStarted;
 
@@ -29,6 +32,8 @@ namespace ElteNoWPF
         private ParameterDocValue<double> compressionRate;
         private ParameterDocValue<double> ventilationRate;
         private ParameterDocValue<int> compressionCount;
+        private ParameterDocValue<double> compressionDepth;
+        private ParameterDocValue<bool> compressionHandPosOK;
         private ParameterDocEventBool sessionStart;
         private int lastCompressionCount;
 
@@ -49,6 +54,10 @@ namespace ElteNoWPF
             ventilationRate.AddValueListener(OnVentilationRateChanged);
             compressionCount = (ParameterDocValue<int>)pm.createServerMirrorParameter(list, Prefix + "CompressionTotalCount", ParameterType.Shared);
             compressionCount.AddValueListener(OnCompressionCountChanged);
+            compressionDepth = (ParameterDocValue<double>)pm.createServerMirrorParameter(list, Prefix + "CompressionLatestDepth_mm", ParameterType.Shared);
+            compressionHandPosOK = (ParameterDocValue<bool>)pm.createServerMirrorParameter(list, Prefix + "CompressionLatestHandPosOK", ParameterType.Shared);
+            compressionDepth.AddValueListener(OnCompressionDepthChanged);
+            compressionHandPosOK.AddValueListener(OnCompressionDepthChanged);
             sessionStart = (ParameterDocEventBool)pm.createServerMirrorParameter(list, "Started Simulation", ParameterType.INT, SendBehavior.MULTIPLE_VIEWER);
             sessionStart.AddValueListener(OnSessionStart);
         }
@@ -73,6 +82,11 @@ namespace ElteNoWPF
             if (compressionCount.paramValue > lastCompressionCount)
                 CompPerformed?.Invoke(this, EventArgs.Empty);
             lastCompressionCount = compressionCount.paramValue;
+        }
+
+        private void OnCompressionDepthChanged(object sender, PropertyChangedEventArgs e)
+        {
+            CompDepthChange?.Invoke(this, (int)Math.Round(compressionDepth.paramValue), compressionHandPosOK.paramValue ? 1 : 0);
         }
 
         private void OnSessionStart(object sender, PropertyChangedEventArgs e)
