@@ -7,7 +7,7 @@ namespace ElteNo
     /// The session log view. Its grading markers are used by the comment pane: a small square per grade,
     /// green for correct, red for wrong, grey when not graded.
     /// </summary>
-    public class LogViewControl : UserControl
+    public class LogViewControl : GenericUserControl
     {
         public static Image getMarkerImage(CorrectnessEnum correctness)
         {

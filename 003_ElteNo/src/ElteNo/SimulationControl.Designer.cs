@@ -24,9 +24,9 @@ namespace ElteNo {
         /// </summary>
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SimulationControl));
-            this.simulationControlBaseContainer = new GeneralZalrevel.LayoutAwareSplitContainer();
+            this.simulationControlBaseContainer = new LayoutAwareSplitContainer();
             this.parameterPredictionPanel = new System.Windows.Forms.Panel();
-            this.simulationControlMiddleBottomContainer = new GeneralZalrevel.LayoutAwareSplitContainer();
+            this.simulationControlMiddleBottomContainer = new LayoutAwareSplitContainer();
             this.containerPanel = new System.Windows.Forms.Panel();
             this.unifiedLogViewControl = new ElteNo.UnifiedLogViewControl();
             this.logViewControl = new ElteNo.LogViewControl();
@@ -219,8 +219,8 @@ namespace ElteNo {
         private LogViewControl logViewControl;
         private System.Windows.Forms.Button oneMinbutton;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private GeneralZalrevel.LayoutAwareSplitContainer simulationControlMiddleBottomContainer;
-        private GeneralZalrevel.LayoutAwareSplitContainer simulationControlBaseContainer;
+        private LayoutAwareSplitContainer simulationControlMiddleBottomContainer;
+        private LayoutAwareSplitContainer simulationControlBaseContainer;
         private UnifiedLogViewControl unifiedLogViewControl;
 
     }

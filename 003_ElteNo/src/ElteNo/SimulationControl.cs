@@ -4,10 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ControllerAddition;
 using NetClientLib;
 using NetParamLibCS;
-using PredictionWnd;
 using SapsCommonResources;
 
 #endregion
@@ -80,7 +78,7 @@ namespace ElteNo {
         }
 
         private Form parent;
-        private PredictionWnd.PredictionWnd parameterPredictionControl;
+        private PredictionWnd parameterPredictionControl;
         private TrendHandlerControllerGUI trendHandlerControl;
         private ModelControlContainer modelControlContainerControl;
         private ToolStripLabel timerLabel;
@@ -205,10 +203,10 @@ namespace ElteNo {
         private void init() {
             // The trend handler is obtained through the static get rather than constructed here,
             // unlike the other two children.
-            modelControlContainerControl = new ModelControlContainer(parent, ToolTip);
-            trendHandlerControl = TrendHandlerControllerGUI.get();
+            modelControlContainerControl = new ModelControlContainer(parent);
+            trendHandlerControl = TrendHandlerControllerGUI.get(Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService.Instance());
             trendHandlerControl.setDynamicToolTip(ToolTip);
-            parameterPredictionControl = new PredictionWnd.PredictionWnd(parent);
+            parameterPredictionControl = new PredictionWnd(parent);
             // The child's own tooltip is switched off and passed to this control's ToolTip, so
             // tips are shown through one tooltip.
             parameterPredictionControl.ToolTip.Active = false;
@@ -309,7 +307,7 @@ namespace ElteNo {
         ///     Creates the CustomForm used when a control is undocked
         /// </summary>
         /// <returns> a CustomForm holding the simulation buttons</returns>
-        protected override UndockedControlForm CreateCustomForm() {
+        protected override Form CreateUndockWindow(bool visible) {
             // The undocked form gets the start/pause, comment and debrief buttons, but not the
             // fast-forward button.
             return new UndockedControlForm(startPauseButton,
