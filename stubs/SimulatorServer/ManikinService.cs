@@ -62,6 +62,7 @@ namespace SimulatorServer
         private readonly HashSet<string> mEventDocs = new HashSet<string>(); // "list/name" of the docs asked for as event docs
         private readonly Dictionary<int, DrugAdministration> mDrugs = new Dictionary<int, DrugAdministration>();
         private readonly HashSet<int> mDrugsOnHold = new HashSet<int>();
+        private readonly Dictionary<int, double> mInfused = new Dictionary<int, double>(); // indexKey -> rate times the seconds it has run
         private readonly Dictionary<int, Trend> mTrends = new Dictionary<int, Trend>();
         private readonly Dictionary<int, string> mHandlers = new Dictionary<int, string>();
         private readonly Dictionary<MediaAction.MediaType, List<MediaAction>> mMedia = new Dictionary<MediaAction.MediaType, List<MediaAction>>();
@@ -670,6 +671,7 @@ namespace SimulatorServer
             {
                 mDrugs[drugAdmin.indexKey] = drugAdmin;
                 mDrugsOnHold.Remove(drugAdmin.indexKey);
+                mInfused[drugAdmin.indexKey] = 0;
             }
             AddLog("drugAdministration", drugAdmin.indexKey.ToString(CultureInfo.InvariantCulture), new[] { drugAdmin.adminDose.ToString(CultureInfo.InvariantCulture) });
             RaiseServerEvent(ActiveList(drugAdmin.indexKey));
@@ -707,15 +709,27 @@ namespace SimulatorServer
             return true;
         }
 
-        /// <summary>The administrations that run over time (by pump or up to a total), other than nebulizers and dermals.</summary>
+        /// <summary>The running infusions, each with its rate in the drug's unit and the dose given so far (a volume given times the concentration).</summary>
         public InfusionInfo[] getActiveInfusions()
         {
             lock (mLock)
             {
-                return mDrugs.Values.Where(d => (d.usingPump || d.capTotal > 0) && ActiveList(d.indexKey) == InfusionsUpdated)
-                    .Select(d => new InfusionInfo { indexKey = d.indexKey, capTotal = d.capTotal, putOnHold = mDrugsOnHold.Contains(d.indexKey) })
-                    .ToArray();
+                return mDrugs.Values.Where(RunsOverTime).Select(d =>
+                {
+                    DrugAdminInfo info = mDrugInfos.First(i => i.indexKey == d.indexKey);
+                    UnitValue given = new UnitValue(mInfused[d.indexKey], info.defaultValue.unit).mul(ReadUnitValue("1 s"));
+                    return new InfusionInfo { indexKey = d.indexKey, rate = new UnitValue(d.adminDose, info.defaultValue.unit), capTotal = d.capTotal, putOnHold = mDrugsOnHold.Contains(d.indexKey),
+                        accDose = given.unit.unitIsVolume() ? given.mul(info.concentrationValue) : given };
+                }).ToArray();
             }
+        }
+
+        /// <summary>Whether the administration runs over time (by the infusion route or up to a total) rather than at once; nebulizers and dermals are listed apart.</summary>
+        private bool RunsOverTime(DrugAdministration d)
+        {
+            DrugAdminInfo info = mDrugInfos.FirstOrDefault(i => i.indexKey == d.indexKey);
+            return info != null && ActiveList(d.indexKey) == InfusionsUpdated
+                && (d.capTotal > 0 || info.adminType == AdminType.INFUSION || info.adminType == AdminType.IV_DRIP || info.picture == FocusPictureType.IV_Dur);
         }
 
         /// <summary>The administrations of a nebulized drug, each with its dose in the drug's unit.</summary>
@@ -1064,7 +1078,10 @@ namespace SimulatorServer
             SetServerValue("seconds", "0");
         }
 
-        /// <summary>Each second of a running session "seconds" counts on; a "Fast Forward" request adds its seconds at once and is done.</summary>
+        /// <summary>
+        /// Each second of a running session "seconds" counts on and the infusions not on hold run; a "Fast Forward"
+        /// request adds its seconds at once and is done.
+        /// </summary>
         private void Tick(object state)
         {
             int seconds, fastForward;
@@ -1073,8 +1090,11 @@ namespace SimulatorServer
                 if (!mStarted || mPaused)
                     return;
                 int.TryParse(EasyValue("Fast Forward", "CL"), out fastForward);
-                mSeconds += 1 + Math.Max(0, fastForward);
+                int step = 1 + Math.Max(0, fastForward);
+                mSeconds += step;
                 seconds = mSeconds;
+                foreach (DrugAdministration d in mDrugs.Values.Where(d => RunsOverTime(d) && !mDrugsOnHold.Contains(d.indexKey)))
+                    mInfused[d.indexKey] += d.adminDose * step;
             }
             if (fastForward > 0)
                 SetServerValue("Fast Forward", "0");

@@ -2,6 +2,7 @@ using ElteNo;
 using Lleap.EventHub.Handler.Services.LleapEventHubHandler;
 using NetClientLib;
 using NetDataLib;
+using ObsaVex;
 using System;
 using System.Linq;
 using System.Threading;
@@ -48,11 +49,28 @@ namespace ElteNo.Tests
             item.PerformClick();
 
             Assert.True(LoggedOnServer("Twist the ear/main"));
-            using (Form form = new Form { ClientSize = pane.Size, Controls = { pane } })
-            {
-                form.Show();
-                FormsOpenTests.Screenshot(form, "ManikinEventRegistration");
-            }
+            Form form = new Form { ClientSize = pane.Size, Controls = { pane } };  // kept, as 001 keeps its panes: they still listen to the simulator
+            form.Show();
+            FormsOpenTests.Screenshot(form, "ManikinEventRegistration");
+        }
+
+        [Fact]
+        public void InfusionGivenInTheDrugDialogIsListedWithItsRateInTheEventPaneAndABolusIsNot()
+        {
+            DrugManager.get().SetupParameters();  // as 001 sets it up on connecting
+            ManikinEventRegistration pane = new ManikinEventRegistration(parent) { Name = "ManikinEventRegistration" };
+            pane.SetupParameters();
+            foreach (int indexKey in new[] { 1, 7 })  // an Adrenaline IV bolus, a Dopamine infusion
+                using (RegisterDrugDialog dialog = new RegisterDrugDialog(ElteNoPaneTests.Drugs(), indexKey, LleapEventHubHandlerService.Instance()))
+                {
+                    dialog.Show();
+                    Button register = Find<Button>(dialog, "registerButton");
+                    Assert.True(simulator.ProcessUntil(() => register.Enabled));
+                    register.PerformClick();
+                }
+
+            Control list = Find<IVPopUpExpandable>(pane, "ivPopUpExpandable").MainCurvedPanel;
+            Assert.True(simulator.ProcessUntil(() => list.Controls.OfType<InfusionInfoControl>().Select(r => r.indexKey + " " + r.rate).SequenceEqual(new[] { "7 10.0 ml/h" })));
         }
 
         [Fact]
