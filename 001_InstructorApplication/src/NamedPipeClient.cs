@@ -171,7 +171,18 @@ namespace InstructorApplication
             // string.
             var readString = System.Text.Encoding.Unicode.GetString(res._readBuffer, 0, nBytesRead);
             // Queued before the event is raised, so a failing handler cannot end the read loop.
-            res._fstream.BeginRead(res._readBuffer, 0, BUFFER_SIZE, ReadDone, res);
+            try
+            {
+                res._fstream.BeginRead(res._readBuffer, 0, BUFFER_SIZE, ReadDone, res);
+            }
+            catch (Exception)
+            {
+                _connected = false;
+                if (this.ErrorOccured != null)
+                {
+                    this.ErrorOccured(this, "PipeException");
+                }
+            }
             try
             {
                 if (this.MessageReceived != null)
