@@ -27,7 +27,7 @@ namespace InstructorApplication
 
         private void HandleEvent(EventEnum ev)
         {
-            if (ev == EventEnum.PatientMonitorSetup)
+            if (ev == EventEnum.PatientMonitorSetup && content.PM != null)
             {
                 // Monitor setup edits files in the local monitor folder rather than on the server.
                 content.PM.editMonitorSetup(ObsaVex.FolderManager.get().getLocalMonitorFileDirectory());
@@ -36,6 +36,8 @@ namespace InstructorApplication
         private void HandleCardiacControlEvent(ElteNo.heartRhythmController.EventEnum ev)
         {
             System.Windows.Forms.Form parentForm = content.FindForm();
+            if (content.PM == null)
+                return;
             // Both events open the same ECG selection dialog; only the boolean argument differs
             // between the running and the waiting rhythm.
             if(ev == ElteNo.heartRhythmController.EventEnum.SetRunningRhythm)
