@@ -321,8 +321,8 @@ namespace InstructorApplication
 				if (drugChanged.SecondsRemaining != -1)
 				{
 					TimeSpan t = TimeSpan.FromSeconds(drugChanged.SecondsRemaining);
-					// Extract minutes and seconds
-					timeString = t.ToString(@"m\:ss");
+					// Extract hours (when present), minutes and seconds
+					timeString = t.TotalHours >= 1 ? (int)t.TotalHours + t.ToString(@"\:mm\:ss") : t.ToString(@"m\:ss");
 					detailsString = detailsString + ", " + timeString + " " + Properties.Resources.StateViewModel_TimeRemaining;
 				}
 				se.Details = detailsString;
