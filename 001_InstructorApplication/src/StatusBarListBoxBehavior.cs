@@ -75,9 +75,10 @@ namespace InstructorApplication
 			ListBox listBox = (ListBox)sender;
 			if (Associations.ContainsKey(listBox))
 				Associations[listBox].Dispose();
-			// Loaded was removed on the first load and Unloaded is removed here, so a list box
-			// that is loaded again does not subscribe again.
-			listBox.Unloaded -= ListBox_Unloaded;
+			// Loaded was removed on the first load and is added again here, so a list box
+			// that is loaded again subscribes again.
+			listBox.Loaded -= ListBox_Loaded;
+			listBox.Loaded += ListBox_Loaded;
 		}
 
 		private static void ListBox_Loaded(object sender, RoutedEventArgs e)
@@ -87,6 +88,8 @@ namespace InstructorApplication
 			if (incc == null)
 				return;
 			listBox.Loaded -= ListBox_Loaded;
+			if (Associations.ContainsKey(listBox))
+				Associations[listBox].Dispose();
 			Associations[listBox] = new Capture(listBox);
 		}
 
