@@ -233,10 +233,10 @@ namespace InstructorApplication
 					// Update debriefing devices
 					if (status.Devices != null && status.Devices.Count > 0)
 					{
-						// The list is cleared before the loop, so DeviceExist only matches
-						// duplicates within this status and UpdateDebriefingDevice mostly sees new
-						// entries.
-						DebriefingDevices.Clear();
+						// Devices no longer reported are dropped before the loop, so DeviceExist
+						// matches devices known from earlier updates and UpdateDebriefingDevice
+						// sees their changed messages.
+						DebriefingDevices.RemoveAll(d => !status.Devices.Any(s => s.Id == d.Id && s.Name == d.Name));
 						lock (lockObject)
 						{
 							foreach (var item in status.Devices)
