@@ -26,6 +26,7 @@ namespace InstructorApplication
         VcaClient _vca;
 
         private bool disposed = false;
+        private readonly object vcaLock = new object();
         BackgroundWorker worker = null;
 
         bool manikinSpeakOpen;
@@ -44,23 +45,30 @@ namespace InstructorApplication
         /// </summary>
         public void Dispose()
         {
-            disposed = true;
-            if (_vca != null)
+            if (worker != null)
             {
-                // Unhooked before the disconnect or shutdown so that closing the pipe does not run
-                // ErrorAtReceive and reconnect.
-                _vca.LinkError -= ErrorAtReceive;
-                // A shared VCA on the engine host is only left with Disconnect, while a VCA this
-                // station started is told to Shutdown.
-                if (UsingSimulationEngineVca)
+                worker.CancelAsync();
+            }
+            lock (vcaLock)
+            {
+                disposed = true;
+                if (_vca != null)
                 {
-                    _vca.Disconnect();
+                    // Unhooked before the disconnect or shutdown so that closing the pipe does not run
+                    // ErrorAtReceive and reconnect.
+                    _vca.LinkError -= ErrorAtReceive;
+                    // A shared VCA on the engine host is only left with Disconnect, while a VCA this
+                    // station started is told to Shutdown.
+                    if (UsingSimulationEngineVca)
+                    {
+                        _vca.Disconnect();
+                    }
+                    else
+                    {
+                        _vca.Shutdown();
+                    }
+                    _vca = null;
                 }
-                else
-                {
-                    _vca.Shutdown();
-                }
-                _vca = null;
             }
         }
 
@@ -98,9 +106,12 @@ namespace InstructorApplication
         {
             // A client left over from an earlier connection has its pipe cleared before a new
             // client replaces it.
-            if (_vca != null)
+            lock (vcaLock)
             {
-                _vca.ClearPipe();
+                if (_vca != null)
+                {
+                    _vca.ClearPipe();
+                }
             }
 
             if (UsingSimulationEngineVca)
@@ -116,16 +127,25 @@ namespace InstructorApplication
                         return;
                     }
 
-                    _vca = new VcaClient();
-                    // A client that is not online is discarded and the next attempt builds a new
-                    // one.
-                    if (_vca.IsOnline)
+                    lock (vcaLock)
                     {
-                        break;
-                    }
+                        if (disposed)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
 
-                    _vca.ClearPipe();
-                    _vca = null;
+                        _vca = new VcaClient();
+                        // A client that is not online is discarded and the next attempt builds a new
+                        // one.
+                        if (_vca.IsOnline)
+                        {
+                            break;
+                        }
+
+                        _vca.ClearPipe();
+                        _vca = null;
+                    }
 
                     System.Threading.Thread.Sleep(1000);
                 }
@@ -135,11 +155,21 @@ namespace InstructorApplication
                     return;
                 }
 
-                _vca.LinkError += ErrorAtReceive;
-                _vca.MicOpenStatusCallback += OnMicOpenChanged;
-                // Pushes the current speak state to the new connection so a choice made while
-                // offline is not lost.
-                _vca.OpenMicToSpeaker(IsManikinSpeakOpen);
+                lock (vcaLock)
+                {
+                    // Dispose has already closed this client.
+                    if (disposed)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+
+                    _vca.LinkError += ErrorAtReceive;
+                    _vca.MicOpenStatusCallback += OnMicOpenChanged;
+                    // Pushes the current speak state to the new connection so a choice made while
+                    // offline is not lost.
+                    _vca.OpenMicToSpeaker(IsManikinSpeakOpen);
+                }
                 // Raised from the worker thread; bindings must accept change notifications that
                 // come from off the UI thread.
                 NotifyPropertyChanged(() => IsLocalVcaOnline);
@@ -206,28 +236,37 @@ namespace InstructorApplication
 
                     ClientWarningManager.@get().reportTrace("VcaLib: Connection attempt " + n_wait);
 
-                    _vca = new VcaClient();
-                    // The callback is attached before IsOnline is checked and removed again on
-                    // failure, so only the client that connects keeps the handler.
-                    _vca.MicOpenStatusCallback += OnMicOpenChanged;
-                    if (!_vca.IsOnline)
+                    lock (vcaLock)
                     {
-                        _vca.MicOpenStatusCallback -= OnMicOpenChanged;
-                        _vca.ClearPipe();
-                        _vca = null;
-                        Thread.Sleep(1000);
-                    }
-                    else
-                    {
-                        _vca.LinkError += ErrorAtReceive;
-                        // Sets up the started VCA with the server's host name and address before
-                        // the speak state is pushed.
-                        _vca.SetupAsIA(machineName, serverAddress);
-                        _vca.OpenMicToSpeaker(IsManikinSpeakOpen);
-                        NotifyPropertyChanged(() => IsLocalVcaOnline);
-                        NotifyPropertyChanged(() => CanToggleSpeak);
-                        ClientWarningManager.@get().reportTrace("VcaLib: Connected in attempt " + n_wait);
-                        break;
+                        if (disposed)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
+
+                        _vca = new VcaClient();
+                        // The callback is attached before IsOnline is checked and removed again on
+                        // failure, so only the client that connects keeps the handler.
+                        _vca.MicOpenStatusCallback += OnMicOpenChanged;
+                        if (!_vca.IsOnline)
+                        {
+                            _vca.MicOpenStatusCallback -= OnMicOpenChanged;
+                            _vca.ClearPipe();
+                            _vca = null;
+                            Thread.Sleep(1000);
+                        }
+                        else
+                        {
+                            _vca.LinkError += ErrorAtReceive;
+                            // Sets up the started VCA with the server's host name and address before
+                            // the speak state is pushed.
+                            _vca.SetupAsIA(machineName, serverAddress);
+                            _vca.OpenMicToSpeaker(IsManikinSpeakOpen);
+                            NotifyPropertyChanged(() => IsLocalVcaOnline);
+                            NotifyPropertyChanged(() => CanToggleSpeak);
+                            ClientWarningManager.@get().reportTrace("VcaLib: Connected in attempt " + n_wait);
+                            break;
+                        }
                     }
                 }
 
