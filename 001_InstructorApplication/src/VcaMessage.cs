@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security;
 using System.Xml;
 
 namespace InstructorApplication
@@ -64,11 +65,11 @@ namespace InstructorApplication
 
         public string Serialize()
         {
-            // Values are joined without XML escaping, so text holding < or & does not come back
+            // Id, Rev and values are XML-escaped, so text holding < or & comes back
             // unchanged through Unserialize.
-            string msg = "<Msg Id=\"" + this._id + "\" Rev=\"" + this._rev + "\">";
+            string msg = "<Msg Id=\"" + SecurityElement.Escape(this._id) + "\" Rev=\"" + SecurityElement.Escape(this._rev) + "\">";
             foreach (KeyValuePair<string, string> par in this.parameters)
-                msg += $"<{par.Key}>{par.Value}</{par.Key}>";
+                msg += $"<{par.Key}>{SecurityElement.Escape(par.Value)}</{par.Key}>";
             msg += "</Msg>";
             return msg;
         }
