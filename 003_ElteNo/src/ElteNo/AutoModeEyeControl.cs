@@ -297,10 +297,11 @@ namespace ElteNo
 		protected override void OnEnabledChanged(EventArgs e)
 		{
 			base.OnEnabledChanged(e);
-			// Assumes patientStatus already exists, because it is recolored along with the panels.
+			// patientStatus is recolored along with the panels once it exists.
 			var newColor = this.Enabled ? CommonStyles.DefaultBackgroundColor : CommonStyles.PauseBackgroundColor;
 			tableLayoutPanel1.BackColor = newColor;
-			patientStatus.BackColor = newColor;
+			if (patientStatus != null)
+				patientStatus.BackColor = newColor;
 			InformationPanel.BackColor = newColor;
 			roundedBackgroundPanel.BackColor = newColor;
 
