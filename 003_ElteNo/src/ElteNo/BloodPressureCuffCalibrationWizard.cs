@@ -110,8 +110,8 @@ namespace ElteNo {
         {
             // Stopping first makes the timeout fire only once per start.
             calibrationTimeoutTimer.Stop();
-            leftBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Failure;
-            rightBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Failure;
+            if (leftBPCuffCalibrationStateDoc != null) leftBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Failure;
+            if (rightBPCuffCalibrationStateDoc != null) rightBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Failure;
         }
 
         string welcomeText = SapsCommonResources.Translator.gettextTranslate("BPWizardWelcome", false);
@@ -353,17 +353,17 @@ namespace ElteNo {
                             if (HasSeparateCalibrationSides())
                             {
                                 if (bothSideCalibrationRadio.Checked) {
-                                    leftBPCuffCalibrationStateDoc.paramValue  = (int)LeftRightCalibrationStateEnum.Requested;
-                                    rightBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Requested;
+                                    if (leftBPCuffCalibrationStateDoc != null) leftBPCuffCalibrationStateDoc.paramValue  = (int)LeftRightCalibrationStateEnum.Requested;
+                                    if (rightBPCuffCalibrationStateDoc != null) rightBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Requested;
                                     calibrationSignalDoc.TriggerEvent(this, e);
                                     ShowState(CalibrationState.Waiting);
                                 }
                                 else if( leftSideCalibrationRadio.Checked) {
-                                    leftBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Requested;
+                                    if (leftBPCuffCalibrationStateDoc != null) leftBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Requested;
                                     ShowState(CalibrationState.Waiting);
                                 }
                                 else if( rightSideCalibrationRadio.Checked) {
-                                    rightBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Requested;
+                                    if (rightBPCuffCalibrationStateDoc != null) rightBPCuffCalibrationStateDoc.paramValue = (int)LeftRightCalibrationStateEnum.Requested;
                                     ShowState(CalibrationState.Waiting);
                                 }
                                 else {
@@ -449,7 +449,7 @@ namespace ElteNo {
                 }
             }
 
-            if (bothSideCalibrationRadio.Checked) {
+            if (bothSideCalibrationRadio.Checked && leftBPCuffCalibrationStateDoc != null && rightBPCuffCalibrationStateDoc != null) {
                 if (leftBPCuffCalibrationStateDoc.paramValue == (int)LeftRightCalibrationStateEnum.Waiting ||
                         leftBPCuffCalibrationStateDoc.paramValue == (int)LeftRightCalibrationStateEnum.Requested ||
                         rightBPCuffCalibrationStateDoc.paramValue == (int)LeftRightCalibrationStateEnum.Waiting ||
@@ -485,7 +485,7 @@ namespace ElteNo {
                 }
             }
 
-            if (bothSideCalibrationRadio.Checked) {
+            if (bothSideCalibrationRadio.Checked && leftBPCuffCalibrationStateDoc != null && rightBPCuffCalibrationStateDoc != null) {
                 if (leftBPCuffCalibrationStateDoc.paramValue == (int)LeftRightCalibrationStateEnum.Success &&
                         rightBPCuffCalibrationStateDoc.paramValue == (int)LeftRightCalibrationStateEnum.Success)
                 {
