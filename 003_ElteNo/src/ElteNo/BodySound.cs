@@ -44,7 +44,7 @@ namespace ElteNo
             // Listeners are attached right after each parameter is created, so every later change,
             // from the server or local, raises this object's events.
             soundVolume.AddValueListener(this.OnSoundVolumeChanged);
-            soundScheme = (ParameterDocValue<string>)pMaker.createServerMirrorParameter(ParameterListName, soundLocation, ParameterType.INT);
+            soundScheme = (ParameterDocValue<string>)pMaker.createServerMirrorParameter(ParameterListName, soundLocation, ParameterType.STRING);
             soundScheme.AddValueListener(this.OnSoundSchemeChanged);
         }
 
