@@ -572,8 +572,8 @@ namespace ElteNo
             standardTime.month = daylight.End.Month;
             standardTime.dayOfWeek = (int)daylight.End.DayOfWeek;
             // Converts the day of the month to a week-of-month index. For example, day 27 gives 1
-            // + 27/7 = 4.
-            standardTime.day = 1 + daylight.End.Day / 7;
+            // + 26/7 = 4.
+            standardTime.day = 1 + (daylight.End.Day - 1) / 7;
             standardTime.hour = daylight.End.Hour;
             standardTime.minute = daylight.End.Minute;
             DayLightInfo dayLightTime = new DayLightInfo();
@@ -581,7 +581,7 @@ namespace ElteNo
             dayLightTime.bias = dsDelta;
             dayLightTime.month = daylight.Start.Month;
             dayLightTime.dayOfWeek = (int)daylight.Start.DayOfWeek;
-            dayLightTime.day = 1 + daylight.Start.Day / 7;
+            dayLightTime.day = 1 + (daylight.Start.Day - 1) / 7;
             dayLightTime.hour = daylight.Start.Hour;
             dayLightTime.minute = daylight.Start.Minute;
             // creating DateTime without offset
