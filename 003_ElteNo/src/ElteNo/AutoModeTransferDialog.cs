@@ -187,11 +187,15 @@ namespace ElteNo
     
         /// <summary>
         /// Closing only hides the dialog, so the queued reports and the form survive and can be
-        /// shown again.
+        /// shown again. An owner close, an application exit or a Windows shutdown closes it.
         /// </summary>
         private void AutoModeTransferDialog_FormClosing(object sender, FormClosingEventArgs e) {
-            e.Cancel = true;
-            Hide();
+            if (e.CloseReason != CloseReason.FormOwnerClosing
+                && e.CloseReason != CloseReason.ApplicationExitCall
+                && e.CloseReason != CloseReason.WindowsShutDown) {
+                e.Cancel = true;
+                Hide();
+            }
         }
     
         private void dataGridView_SelectionChanged(object sender, EventArgs e) {

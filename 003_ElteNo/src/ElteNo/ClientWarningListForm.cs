@@ -223,9 +223,11 @@ namespace ElteNo
         private void ClientWarningListForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing is cancelled and the form hidden instead, so the list and buffer survive for
-            // the next Show. Only an owner close, which Owner = parent makes possible, lets the
-            // form really close.
-            if (e.CloseReason != CloseReason.FormOwnerClosing)
+            // the next Show. An owner close, which Owner = parent makes possible, an application
+            // exit or a Windows shutdown lets the form really close.
+            if (e.CloseReason != CloseReason.FormOwnerClosing
+                && e.CloseReason != CloseReason.ApplicationExitCall
+                && e.CloseReason != CloseReason.WindowsShutDown)
             {
                 e.Cancel = true;
                 this.Hide();

@@ -618,12 +618,18 @@ namespace ElteNo
 
         /// <summary>
         /// Closing is cancelled and the form is only hidden. The same instance is shown again
-        /// later, and its lists are kept.
+        /// later, and its lists are kept. An owner close, an application exit or a Windows
+        /// shutdown closes it.
         /// </summary>
         private void MediaTransferDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
-            Hide();
+            if (e.CloseReason != CloseReason.FormOwnerClosing
+                && e.CloseReason != CloseReason.ApplicationExitCall
+                && e.CloseReason != CloseReason.WindowsShutDown)
+            {
+                e.Cancel = true;
+                Hide();
+            }
         }
 
         /// <summary>
