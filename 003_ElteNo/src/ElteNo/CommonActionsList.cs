@@ -213,7 +213,7 @@ namespace ElteNo {
             // whole. Only when there is room above does it move to the next column and try again.
             if (splitted == null && top > 0) {
               // gone to bottom and no fit, try next column
-              if (++left > cols) break;
+              if (++left >= cols) break;
               top = 0;
 
               // and try again to fit in, putting it all at the top
@@ -242,7 +242,7 @@ namespace ElteNo {
                   bottomMost = top > bottomMost ? top : bottomMost;
                 } else {
                   if (top + child.Height + child.Margin.Top > currentPanelHeight) {
-                    if (++left > cols) {
+                    if (++left >= cols) {
                       break; // out of panel
                     }
 
@@ -276,7 +276,7 @@ namespace ElteNo {
               // An oversized group that did not start at the top of a column still consumes this
               // column, and placement continues in the next one at this group's height.
               if (top > 0) {
-                if (++left > cols) break; // out of panel
+                if (++left >= cols) break; // out of panel
               }
 
               top = pair.Value.TotalHeight;
@@ -298,7 +298,7 @@ namespace ElteNo {
 
         // Running past the last column leaves a partial layout, so it is discarded and the panel
         // shows nothing.
-        if (left > cols) {
+        if (left >= cols) {
           CategoryControlsPanel.Controls.Clear();
         }
 
