@@ -261,5 +261,28 @@ namespace ElteNo.Tests
             Assert.True(simulator.ProcessUntil(() => Find<Label>(pane, "eyesStatusLabel").Text == "R open, L closed"));
             pane.Dispose();
         }
+        [Fact]
+        public void PausingTheSessionGreysTheAutoModeEyePaneUntilItResumes()
+        {
+            // PaneManager.SetPaused sets the pane's Paused on a pause and a resume of the session.
+            AutoModeEyeControl pane = new AutoModeEyeControl(parent) { Name = "AutoModeEyes" };
+            Label eyes = Find<Label>(pane, "eyesStatusLabel");
+            Assert.True(eyes.Enabled);
+
+            pane.Paused = true;
+            Assert.False(eyes.Enabled);
+
+            pane.Paused = false;
+            Assert.True(eyes.Enabled);
+            pane.Dispose();
+        }
+        [Fact]
+        public void CommonActionOfADrugTheServerDoesNotListIsLeftAlone()
+        {
+            CommonActionsManager manager = CommonActionsManager.get(LleapEventHubHandlerService.Instance());
+            CommonAction action = new CommonAction(new ProbableEvent { eventName = "Morphine", tag = "Morphine", route = "IV" });
+
+            manager.PerformAction(action);
+        }
     }
 }

@@ -165,13 +165,18 @@ namespace ElteNo
                 }
             }
 
-            // An empty server list clears everything and returns early, so CommonActionsEvent is
-            // not raised for this change.
+            // An empty server list clears everything and returns early, raising CommonActionsEvent
+            // only if actions were present before.
             if(probableEvents.Count == 0)
             {
                 lock (allActions)
                 {
+                    contentChanged = allActions.Count > 0;
                     allActions.Clear();
+                }
+                if (contentChanged && CommonActionsEvent != null)
+                {
+                    CommonActionsEvent(this, new CommonActionsEventArgs());
                 }
                 return;
             }
@@ -415,6 +420,10 @@ namespace ElteNo
                         string drugname = action.tag;
                         string route = action.route;
                         Drug drug = DrugManager.get().AllDrugs.getDrugFromDrugEnumString(drugname);
+                        if (drug == null)
+                        {
+                            break;
+                        }
                         ArrayList concList = drug.getConcentrations();
 
                         // For routes other than "AR" the preselection is the first concentration
