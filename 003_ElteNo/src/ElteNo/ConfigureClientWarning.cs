@@ -34,7 +34,13 @@ namespace ElteNo
         {
             behaviourList = behaviourData;
 
+            Control[] oldCtrls = new Control[LayoutPanel.Controls.Count];
+            LayoutPanel.Controls.CopyTo(oldCtrls, 0);
             LayoutPanel.Controls.Clear();
+            foreach (Control oldCtrl in oldCtrls)
+            {
+                oldCtrl.Dispose();
+            }
             WarningBehaviourCtrl newCtrl = null;
             foreach (WarningBehaviourData wbd in behaviourData)
             {
