@@ -157,11 +157,11 @@ namespace ElteNo
 
     /// <summary>
     /// With "remember" ticked, closing without a button stores 0 for this id. Ok stores 1 first,
-    /// then calls here with true, so both paths save.
+    /// then calls here with true, which keeps that 1.
     /// </summary>
     private void Close(bool result)
     {
-      if (this.IsSaveChoice)
+      if (this.IsSaveChoice && !result)
         CustomMessageDialogImpl.SaveChoice(this.uniqueId, false);
       if (this.RequestClose == null)
         return;
