@@ -39,8 +39,8 @@ namespace ElteNo
         // Events for updating the lists of active infusions, nebulizers and dermals.
         public delegate void InfusionEventHandler(object sender, EventArgs ea);
       /// <summary>
-      /// Raised unguarded by the change handlers; a server update with no subscriber throws a
-      /// NullReferenceException.
+      /// Raised by the change handlers on a server update; skipped while no handler is
+      /// subscribed.
       /// </summary>
       public event InfusionEventHandler InfusionEvent;
 
@@ -112,9 +112,9 @@ namespace ElteNo
             allDrugs_ = null;
         }
 
-      private void infusionChanged(object sender, System.EventArgs args) { InfusionEvent(this, new EventArgs()); }
-      private void nebulizerChanged(object sender, System.EventArgs args) { NebulizerEvent(this, new EventArgs()); }
-      private void dermalChanged(object sender, System.EventArgs args) { DermalEvent(this, new EventArgs()); }
+      private void infusionChanged(object sender, System.EventArgs args) { InfusionEventHandler h = InfusionEvent; if (h != null) h(this, new EventArgs()); }
+      private void nebulizerChanged(object sender, System.EventArgs args) { NebulizerEventHandler h = NebulizerEvent; if (h != null) h(this, new EventArgs()); }
+      private void dermalChanged(object sender, System.EventArgs args) { DermalEventHandler h = DermalEvent; if (h != null) h(this, new EventArgs()); }
       private void OnStartSession(object sender, System.EventArgs args)
       {
          // The drug list is dropped whenever the session flag is false, so stale drugs do not
