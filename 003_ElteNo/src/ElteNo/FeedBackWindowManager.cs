@@ -31,7 +31,7 @@ namespace ElteNo
     public struct NMHDR
     {
         public IntPtr hwndFrom;
-        public UInt32 idFrom;
+        public UIntPtr idFrom;
         public UInt32 code;
     }
 
