@@ -53,10 +53,9 @@ namespace ElteNo {
 				directionText = directionText + fileNameShort + " ( " + percent + " % )";
 				informationLabel.Text = directionText;
 				fileTransferProgressBar.Minimum = 0;
-				// Maximum and Value are cast to int, so lengths above Int32.MaxValue do not fit
-				// the bar.
-				fileTransferProgressBar.Maximum = (int)length;
-				fileTransferProgressBar.Value = (int)bytes;
+				// The bar runs in percent, so lengths above Int32.MaxValue still fit the bar.
+				fileTransferProgressBar.Maximum = 100;
+				fileTransferProgressBar.Value = percent;
 
 				// isShown stops Show being called again on every progress update.
 				if (!isShown) {
