@@ -68,13 +68,34 @@ namespace ElteNo
 						// The constructor writes the quality into signalStrength through the ref;
 						// the struct itself is not used further.
 						WLAN_CONNECTION_ATTRIBUTES connectionAttributes = new WLAN_CONNECTION_ATTRIBUTES(scanAndConnectionInformation, ref signalStrength);
+						releaseWlan(clientHandle, interfaceList, scanAndConnectionInformation);
 						return signalStrength;
 					}
 				}
 			}
 
+			releaseWlan(clientHandle, interfaceList, scanAndConnectionInformation);
 			return signalStrength;
 		}
+
+		private static void releaseWlan(IntPtr clientHandle, IntPtr interfaceList, IntPtr connectionData)
+		{
+			if (connectionData != IntPtr.Zero)
+				WlanFreeMemory(connectionData);
+			if (interfaceList != IntPtr.Zero)
+				WlanFreeMemory(interfaceList);
+			if (clientHandle != IntPtr.Zero)
+				WlanCloseHandle(clientHandle, IntPtr.Zero);
+		}
+
+        [DllImport("wlanapi.dll", SetLastError = true)]
+        private static extern int WlanCloseHandle(
+            [In] IntPtr hClientHandle,
+            IntPtr pReserved);
+
+        [DllImport("wlanapi.dll", SetLastError = true)]
+        private static extern void WlanFreeMemory(
+            [In] IntPtr pMemory);
 
         [DllImport("wlanapi.dll", SetLastError = true)]
         private static extern int WlanOpenHandle(
@@ -121,7 +142,7 @@ namespace ElteNo
                     // Entry i starts i * 284 bytes after pList, and each field below adds 8 for
                     // the count and index header. For example, entry 1's GUID starts at byte 284 +
                     // 8 = 292.
-                    IntPtr p = new IntPtr(pList.ToInt32() + i * 284);
+                    IntPtr p = new IntPtr(pList.ToInt64() + i * 284);
                     WLAN_INTERFACE_INFO structure = new WLAN_INTERFACE_INFO();
 
                     // The GUID is copied byte by byte from entry offset 8 into a 16-byte array for
@@ -134,11 +155,11 @@ namespace ElteNo
                     structure.InterfaceGuid = new Guid(temp);
                     // This points at the GUID inside native memory, so it is only valid while that
                     // buffer is alive.
-                    structure.InterfacePtr = new IntPtr(p.ToInt32() + 8);
+                    structure.InterfacePtr = new IntPtr(p.ToInt64() + 8);
                     // The description follows the GUID at 8 + 16 = 24 and is read as 256 UTF-16
                     // chars; embedded NULs are stripped so the padding doesn't end up in the
                     // string.
-                    structure.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(p.ToInt32() + 24), 256).Replace("\0", "");
+                    structure.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(p.ToInt64() + 24), 256).Replace("\0", "");
                     InterfaceInfo[i] = structure;
                 }
             }
@@ -161,13 +182,13 @@ namespace ElteNo
                 // The value at offset 0 is read and discarded.
                 Marshal.ReadInt32(pList, 0);
                 wlanConnectionMode = (WLAN_CONNECTION_MODE)Marshal.ReadInt32(pList, 4);
-                strProfileName = Marshal.PtrToStringAnsi(new IntPtr(pList.ToInt32() + 8), 256);
+                strProfileName = Marshal.PtrToStringAnsi(new IntPtr(pList.ToInt64() + 8), 256);
                 wlanAssociationAttributes = new WLAN_ASSOCIATION_ATTRIBUTES();
                 wlanAssociationAttributes.dot11Ssid = new DOT11_SSID();
                 wlanAssociationAttributes.dot11Ssid.uSSIDLength = Marshal.ReadInt32(pList, 520);
                 // The SSID is read with the length stored at 520, so a zero length gives an empty
                 // string.
-                wlanAssociationAttributes.dot11Ssid.ucSSID = Marshal.PtrToStringAnsi(new IntPtr(pList.ToInt32() + 524), (int)wlanAssociationAttributes.dot11Ssid.uSSIDLength).Replace("\0", "");
+                wlanAssociationAttributes.dot11Ssid.ucSSID = Marshal.PtrToStringAnsi(new IntPtr(pList.ToInt64() + 524), (int)wlanAssociationAttributes.dot11Ssid.uSSIDLength).Replace("\0", "");
                 wlanAssociationAttributes.dot11BssType = (DOT11_BSS_TYPE)Marshal.ReadInt32(pList, 556);
                 wlanAssociationAttributes.dot11Bssid = new byte[6];
                 for (int i = 0; i < 6; i++)
