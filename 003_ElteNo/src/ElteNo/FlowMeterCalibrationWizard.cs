@@ -405,6 +405,10 @@ namespace ElteNo
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && calibrationStateDoc != null)
+            {
+                calibrationStateDoc.RemoveValueListener(CalibrationsStateChanged);
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
