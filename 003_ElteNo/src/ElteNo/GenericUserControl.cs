@@ -147,6 +147,9 @@ namespace ElteNo
                 paused = value;
                 FirePausedEvent(this, EventArgs.Empty);
 
+                if (!linkboxDisconnected)
+                    OnPausedChanged(paused);
+
                 // If linkbox disconnected and we're no longer paused, then need to update display since
                 // it was told to ignore Paused but handle it after
                 if (!paused && linkboxDisconnected)
@@ -566,12 +569,12 @@ namespace ElteNo
             {
                 if (visible)
                 {
-                    OwnerForm.Show();
+                    f?.Show();
                     if (ShownEvent != null) ShownEvent(this, null);
                 }
                 else
                 {
-                    OwnerForm.Hide();
+                    f?.Hide();
                     if (HiddenEvent != null) HiddenEvent(this, null);
                 }
             }
