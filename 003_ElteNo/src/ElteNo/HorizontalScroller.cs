@@ -37,13 +37,43 @@ namespace ElteNo
             InitializeComponent();
             updateFrequency = 20;//ms
             yScrollFactor = 1;// pixels
-            // Created once and reused for measuring in reset and for painting from the timer
-            // thread. It keeps the control's handle and size from construction time.
+            // Reused for measuring in reset and for painting from the timer thread. It is
+            // created again whenever the control's size changes.
             g = this.CreateGraphics();
+            this.Disposed += (s, e) =>
+            {
+                lock (this)
+                {
+                    if (t != null)
+                    {
+                        t.Stop();
+                        t.Dispose();
+                        t = null;
+                    }
+                    if (g != null)
+                    {
+                        g.Dispose();
+                        g = null;
+                    }
+                }
+            };
             _spacing = 0.6f;
             gradientPercent = 0.2f;
             scrollBrush = null;
             rows = new List<string>();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            lock (this)
+            {
+                if (g != null)
+                {
+                    g.Dispose();
+                    g = this.CreateGraphics();
+                }
+            }
         }
 
         public string MessageText
@@ -200,6 +230,7 @@ namespace ElteNo
         public void stop()
         {
             t.Stop();
+            t.Dispose();
             t = null;
         }
 
@@ -210,6 +241,8 @@ namespace ElteNo
             bool isInView = false;
             lock (this)
             {
+                if (g == null)
+                    return;
                 Bitmap bgImage = new Bitmap(this.Width, this.Height);
                 Graphics graphics = Graphics.FromImage(bgImage);
                 graphics.Clear(_scrollBackgroundColor);
