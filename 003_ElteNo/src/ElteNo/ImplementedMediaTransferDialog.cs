@@ -106,7 +106,21 @@ namespace ElteNo
 		private void SendMedia(List<MediaDataFileBased> reports, MediaAction.MediaType type, MediaHasBeenSentDelegate mediaSentDelegate, Form sender)
 		{
 			var sendMediaWorkerDelegate = new SendMediaWorkerDelegate(this.SendMediaWorker);
-			sendMediaWorkerDelegate.BeginInvoke(reports, type, mediaSentDelegate, sender, null, null);
+			sendMediaWorkerDelegate.BeginInvoke(reports, type, mediaSentDelegate, sender, ar =>
+			{
+				try
+				{
+					sendMediaWorkerDelegate.EndInvoke(ar);
+				}
+				catch (Exception ex)
+				{
+					NetDataLib.ClientWarningManager.get().reportException(ex,
+						"MediaTransferManager.SendMediaWorker: Sending media failed");
+					// The dialog may have closed meanwhile (that is what failed): nothing to refresh then.
+					if (sender.IsHandleCreated && !sender.IsDisposed)
+						sender.BeginInvoke(mediaSentDelegate);
+				}
+			}, null);
 		}
 
 		public delegate bool WillUserAllowTransferIfFileIsBigDelegate(string path);
@@ -157,9 +171,11 @@ namespace ElteNo
 					{
 						File.Copy(currReport.Pathname, sourcePath, true);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
-						// ignored
+						NetDataLib.ClientWarningManager.get().reportException(ex,
+							"MediaTransferManager.SendMediaWorker: File copy failed");
+						continue;
 					}
 					// Keeps the source's modification time on the copy.
 					try
