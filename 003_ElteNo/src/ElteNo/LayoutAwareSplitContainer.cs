@@ -805,7 +805,7 @@ namespace ElteNo
                         }
 
 
-                        if (minSize > this.Size.Width)
+                        if (minSize > this.Size.Height)
                         {
                             minSize = this.LayoutManager.MinimumHeightReached(Childs[1].Panel1) + Childs[1].SplitterWidth + this.LayoutManager.MinimumHeightReached(Childs[1].Panel2);
                             Childs[1].FixedPanel = FixedPanel.None;
