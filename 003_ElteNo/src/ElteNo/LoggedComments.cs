@@ -309,6 +309,8 @@ namespace ElteNo
                 tempComment.Hit++;
                 tempComment.Popularity = Convert.ToSingle(tempComment.Hit);
 
+                while (this.DateSort.ContainsKey(tempComment.Date))
+                    tempComment.Date = DateTime.Now;
                 this.DateSort.Add(tempComment.Date, tempComment);
 
                 for (int i = 0; i < this.PopularSort.Count; i++)
