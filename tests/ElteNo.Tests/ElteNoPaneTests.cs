@@ -186,6 +186,21 @@ namespace ElteNo.Tests
         }
 
         [Fact]
+        public void LungCalibrationCancelledWithEscapeGivesBackTheRespirationRate()
+        {
+            simulator.SetOnServer("respRate", "14");
+            LungCalibrationDialog dialog = new LungCalibrationDialog(LleapEventHubHandlerService.Instance());
+            Assert.True(simulator.ProcessUntil(() => dialog.RespRateParam == 14));
+            dialog.InitCalibration();  // as 001 opens it: the rate is overridden at 0
+
+            typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { Keys.Escape });
+
+            Assert.Equal("Cancel", simulator.ServerValue("MM lungVentCalibCommand", "Cancel"));
+            Assert.Equal("14", simulator.ServerValue("overrideRespRate", "14"));
+            dialog.Dispose();
+        }
+
+        [Fact]
         public void ClientWarningReportedIsListedInTheWarningList()
         {
             ClientWarningListForm list = new ClientWarningListForm(parent, LleapEventHubHandlerService.Instance());

@@ -202,12 +202,11 @@ namespace ElteNo
 
       protected override bool ProcessDialogKey(Keys keyData)
       {
-          // Escape closes the dialog without sending "Cancel" and without restoring the saved
-          // respiration rate.
+          // Escape behaves like the Cancel button: sends "Cancel", restores the saved
+          // respiration rate and closes the dialog.
           if (keyData == Keys.Escape)
           {
-              DialogResult = DialogResult.Cancel;
-              this.Close();
+              CancelButton_Click(this, EventArgs.Empty);
           }
           return base.ProcessDialogKey(keyData);
       }
