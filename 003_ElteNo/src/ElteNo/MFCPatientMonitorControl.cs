@@ -158,10 +158,10 @@ namespace ElteNo
                 var newX = Bounds.X + Padding.Left;
                 var newY = Bounds.Y + wFormat + Padding.Top;
                 newW = Bounds.Width - Padding.Horizontal;
-                // Bounds.Y is subtracted because newH was measured from the control's own height,
-                // while newY is in the parent's coordinates. For example, a height of 400, a Y of
-                // 20, no panels, no padding, a wFormat of 25 and a spaceLine of 10 give 345.
-                newH = newH - wFormat - Bounds.Y - Padding.Top - spaceLine;
+                // newH was measured from the control's own height, so the control's Y offset in
+                // the parent does not reduce it. For example, a height of 400, a Y of
+                // 20, no panels, no padding, a wFormat of 25 and a spaceLine of 10 give 365.
+                newH = newH - wFormat - Padding.Top - spaceLine;
 
                 m_MfcComponentAdapter.resizeWindow(newX, newY, newW, newH);     /**< Resize the Mfc window */
                 mfcSize = new System.Drawing.Size(newW, newH);
@@ -409,10 +409,12 @@ namespace ElteNo
 
                 IntPtr pt = getLabWindow(ref wPosition);
 
+                if (selectLabDialog == null)
+                    SetupPMParameters();
+
                 if (!selectLabDialog.Visible)
                 {
-                    // selectLabDialog is created only when the instructor monitor is off. With the
-                    // instructor monitor on, this throws.
+                    // selectLabDialog is created and set up here when parameter setup has not done it.
                     selectLabDialog.Show(new WindowWrapper(pt));
                 }
 
