@@ -63,6 +63,7 @@ namespace ElteNo
             // they ended up in.
             prepareMenu( HeadMenu );
             prepareMenu( HeadAutoMenu );
+            prepareMenu( EyesMenu );
             prepareMenu( MouthMenu );
             prepareMenu( MouthAutoMenu );
             prepareMenu( NeckMenu );
