@@ -299,5 +299,29 @@ namespace ElteNo.Tests
 
             manager.PerformAction(action);
         }
+
+        [Fact]
+        public void BlinkRateChosenInTheManualModeEyePaneIsTheOneItsLabelNames()
+        {
+            ManualModeEyeControl pane = new ManualModeEyeControl(parent) { Name = "ManualModeEyes" };
+            parent.Controls.Add(pane);
+            ComboBox rates = Find<ComboBox>(pane, "blinkingFrequency");
+            SimulatorService.EyeService eyes = new SimulatorService.EyeService(null);
+            SimulatorService.EyeService.BlinkingFrequency set = SimulatorService.EyeService.BlinkingFrequency.OneScreenBlinkPerMinute;
+            eyes.BlinkingFrequencyChanged += f => set = f;
+
+            foreach (var rate in new[] { Tuple.Create(Zalrevel.ScenarioFileLib.Enumerations.EyeBlinkRateEnum.FREQUENTLY, SimulatorService.EyeService.BlinkingFrequency.FastEyeBlinking),
+                Tuple.Create(Zalrevel.ScenarioFileLib.Enumerations.EyeBlinkRateEnum.INFREQUENTLY, SimulatorService.EyeService.BlinkingFrequency.SlowEyeBlinking) })
+            {
+                string label = SapsCommonResources.Translator.responseValueTranslate(
+                    Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnumToString(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
+                    Zalrevel.ScenarioFileLib.Enumerations.EyeBlinkRateEnumToString(rate.Item1));
+                rates.SelectedIndex = rates.Items.Cast<object>().Select(rates.GetItemText).ToList().IndexOf(label);
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(rates, new object[] { EventArgs.Empty });
+                eyes.RefreshBlinkingFrequency();
+                Assert.Equal(rate.Item2, set);
+            }
+            pane.Dispose();
+        }
     }
 }

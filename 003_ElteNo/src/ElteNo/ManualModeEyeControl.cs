@@ -74,19 +74,20 @@ namespace ElteNo
 				EyeService.BlinkingFrequency.OneScreenBlinkPerSecond,
 				EyeService.BlinkingFrequency.ThreeScreenBlinksEveryOneSeconds,
 				EyeService.BlinkingFrequency.FiveScreenBlinksEvery10Seconds,
-				EyeService.BlinkingFrequency.FastEyeBlinking,
 				EyeService.BlinkingFrequency.SlowEyeBlinking,
+				EyeService.BlinkingFrequency.FastEyeBlinking,
 				EyeService.BlinkingFrequency.FiveScreenBlinksEveryFiveSeconds
 			};
 
-			// Builds the display list in blinkIndexMap order, so defaultBlink[i] is the label for
+			// Builds the labels from blinkIndexMap, so defaultBlink[i] is the label for
 			// BlinkingFrequency value i. The added items are ordered by rate enum (SlowEyeBlinking
-			// before FastEyeBlinking) while the map puts FastEyeBlinking at index 5, so this
-			// reindexing is what pairs each label with its frequency.
+			// before FastEyeBlinking) and the map follows that order, so this reindexing pairs
+			// each label with its frequency.
 			defaultBlink = blinkIndexMap.Select(index => (string)blinkingFrequency.Items[(int)index]).ToList();
 			blinkingFrequency.ValueMember = "Value";
 			blinkingFrequency.DisplayMember = "Text";
-			blinkingFrequency.DataSource = defaultBlink;
+			// Row i shows the label of blinkIndexMap[i], as the selection handler reads it.
+			blinkingFrequency.DataSource = blinkIndexMap.Select(index => defaultBlink[(int)index]).ToList();
 
 			rightPupilSizeComboBox.ComboBoxAddItem(new ImageComboBoxItem(0, " ", 0));
 			rightPupilSizeComboBox.ComboBoxAddItem(new ImageComboBoxItem(1, " ", 0));
@@ -297,9 +298,9 @@ namespace ElteNo
 
 		private void OnBlinkingFrequencyChanged(EyeService.BlinkingFrequency frequency)
 		{
-			// Only values 0 to 4 are reselected. Other values leave the selection unchanged, and a
-			// value absent from blinkIndexMap gives an IndexOf of -1, which clears the selection.
-			if ((int)frequency >= 0 && (int)frequency <= 4)
+			// Every non-negative value is reselected; a value absent from blinkIndexMap gives an
+			// IndexOf of -1, which clears the selection.
+			if ((int)frequency >= 0)
 			{
 				int indexToSelect = blinkIndexMap.IndexOf(frequency);
 				blinkingFrequency.SelectedIndex = indexToSelect;
