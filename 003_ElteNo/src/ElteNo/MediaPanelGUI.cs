@@ -28,12 +28,13 @@ namespace ElteNo
         }
 
         /// <summary>
-        /// The reciepients argument is never stored here, so Reciepients stays null until set;
+        /// The reciepients argument is stored in Reciepients;
         /// subclasses built through MediaDataFileBased behave the same.
         /// </summary>
         public MediaData(string displayname, LabReportReciepients reciepients)
         {
             Displayname = displayname;
+            Reciepients = reciepients;
             // Goes through the Delay setter, so the text "0 min" is parsed back to 0 rather than
             // stored as text.
             Delay = 0.ToString() + " min";
