@@ -100,6 +100,25 @@ namespace ElteNo.Tests
             dialog.Dispose();
         }
 
+        [Fact]
+        public void SentListWithAFileNotYetDownloadedIsTakenBesideAnUnsentXRay()
+        {
+            ImplementedMediaTransferDialog dialog = new ImplementedMediaTransferDialog(LleapEventHubHandlerService.Instance());
+            string xray = Path.Combine(folder, "chest.jpg");  // a patient case's X-ray, outside the session folder
+            File.WriteAllText(xray, "JPEG film of the chest");
+            dialog.updateUnsentList(new[] { new XRayManager.ImageStruct("Chest", xray, 40, new List<string>()) });
+            // sent by another station: listed in the session folder, not downloaded here
+            string sent = Path.Combine(ObsaVex.FolderManager.get().GetCurrentSessionFolder(), "other" + Guid.NewGuid().ToString("N") + ".jpg");
+
+            dialog.SetSentFiles(new List<MediaDataRadiology> { new MediaDataRadiology(sent, "Other film", null) });
+
+            Func<string, System.ComponentModel.BindingList<MediaDataRadiology>> list = name => (System.ComponentModel.BindingList<MediaDataRadiology>)
+                typeof(MediaTransferDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            Assert.Equal(sent, list("radiologySentBindingList").Single().Pathname);
+            Assert.Equal(xray, list("radiologyUnsentBindingList").Single().Pathname);
+            dialog.Dispose();
+        }
+
         /// <summary>A saved session (.ssx) holding one scenario file.</summary>
         private string SavedSession(string name, byte[] scenario)
         {

@@ -375,8 +375,12 @@ namespace ElteNo
                 // the session folder text goes through the file-metadata comparison.
                 if (!item.Pathname.StartsWith(baseDir))
                 {
-                    // FileInfo.Length throws FileNotFoundException if either file does not exist.
-                    // The exception is not caught here.
+                    // Metadata can only be compared when both files are on local disk, so a URL or
+                    // a missing file is treated as no match.
+                    if (!File.Exists(item.Pathname) || !File.Exists(sentItem.Pathname))
+                    {
+                        continue;
+                    }
                     FileInfo fiItem = new FileInfo(item.Pathname);
                     FileInfo fiSentItem = new FileInfo(sentItem.Pathname);
                     if ((fiItem.Length != fiSentItem.Length) ||
@@ -691,7 +695,7 @@ namespace ElteNo
                     // A path with "://" is a served URL. The text after "CurrentSession\" is kept
                     // so that the extension checks see the file name.
                     bool isUrl = (fileName.IndexOf("://") >= 0);
-                    if (isUrl)
+                    if (isUrl && fileName.IndexOf("CurrentSession\\") >= 0)
                     {
                         // Strip the prefix
                         fileName = fileName.Substring(fileName.IndexOf("CurrentSession\\") + "CurrentSession\\".Length);
