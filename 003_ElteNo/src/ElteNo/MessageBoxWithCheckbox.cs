@@ -217,7 +217,7 @@ namespace ElteNo
         public bool showThisDialog()
         {
             // This local shadows the returnValue field.
-            object returnValue = null;
+            object returnValue = "notSetYet";
             try
             {
                 myRegKey = Registry.CurrentUser.CreateSubKey(regKeyName);
