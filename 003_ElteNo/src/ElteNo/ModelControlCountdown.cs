@@ -212,8 +212,8 @@ namespace ElteNo
 
 
 			this.tableLayoutPanelOuter.Controls.Remove(this.modelControlButton1);
-			this.modelControlButton1.Anchor = (AnchorStyles.Bottom);
-			this.modelControlButton1.Margin = new Padding(0, 5, 0, 0);
+			newButton.Anchor = (AnchorStyles.Bottom);
+			newButton.Margin = new Padding(0, 5, 0, 0);
 
 			this.tableLayoutPanelOuter.Controls.Add(newButton, 1, 0);
 
@@ -230,7 +230,10 @@ namespace ElteNo
 		/// </summary>
 		public void disAbleButton()
 		{
-			this.modelControlButton1.Enabled = false;
+			if (this.modelControlButton1 != null)
+			{
+				this.modelControlButton1.Enabled = false;
+			}
 			btnModelControlCountdown.Enabled = false;
 	
 		}
