@@ -153,7 +153,10 @@ namespace ElteNo
             {
                 showManikinStatus();
             }
-            checkStatus();
+            if (restoredManikinStatus.paramValue != "")
+            {
+                checkStatus();
+            }
         }
 
         private void onSessionStartedStatusChanged(object o, PropertyChangedEventArgs e)
