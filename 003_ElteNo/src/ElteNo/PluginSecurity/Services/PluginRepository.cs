@@ -138,6 +138,9 @@ namespace ElteNo.PluginSecurity.Services
 
             List<PluginDetailedInfo> oldInfoPluginList = ReadPluginInfoListFromFile();
 
+            if (oldInfoPluginList == null) // stored data unreadable, keep the existing file
+                return;
+
             oldInfoPluginList = (oldInfoPluginList ?? new List<PluginDetailedInfo>()); // return empty list instead null
 
             foreach(var plugin in plugins)
@@ -183,8 +186,8 @@ namespace ElteNo.PluginSecurity.Services
         /// </summary>
         private List<PluginDetailedInfo> ReadPluginInfoListFromFile()
         {
-            // Starts empty, so a missing file gives an empty registry. After a logged decrypt or
-            // parse failure the result is also this empty list.
+            // Starts empty, so a missing file gives an empty registry. After a logged parse
+            // failure the result is also this empty list; a logged decrypt failure gives null.
             List<PluginDetailedInfo> pluginList = new List<PluginDetailedInfo>();
 
             try
@@ -202,6 +205,7 @@ namespace ElteNo.PluginSecurity.Services
             catch(PluginProtectedStorageException ex)
             {
                 _logInfo(ex, "PluginRepository: Failed to Read plugin info. Failed to Decrypt data.");
+                return null;
             }
             catch (JsonException ex)
             {
