@@ -287,8 +287,15 @@ namespace ElteNo
                 newConnection.AddComponent(Name, this);    // Enroll the user control to receive SAPS commands
 
                 /* pass language code to ConfigurationManager.AppSettings. This enables the dll to return correct text for neck, chest etc. */
-                System.Configuration.ConfigurationManager.AppSettings["lang"] =
-                    System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+                /* The run-time settings are read-only: a failed store leaves the dll its default language. */
+                try
+                {
+                    System.Configuration.ConfigurationManager.AppSettings["lang"] =
+                        System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+                }
+                catch (Exception)
+                {
+                }
                 m_MfcComponentAdapter =
                     Zalrevel.MfcPatientMonitor.MfcComponentAdapter.CreateInstance(new ZalrevelWndManager(this),
                         newConnection);    // Create the MFC wrapper object

@@ -55,9 +55,16 @@ namespace ElteNo
             {
                 newConnection.AddComponent(this.Name, this);
 
-                // The UI language is stored in "lang" before the adapter is created.
-                System.Configuration.ConfigurationManager.AppSettings["lang"] =
-                    System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+                // The UI language is stored in "lang" before the adapter is created. The run-time
+                // settings are read-only, so a failed store leaves the adapter its default language.
+                try
+                {
+                    System.Configuration.ConfigurationManager.AppSettings["lang"] =
+                        System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+                }
+                catch (System.Exception)
+                {
+                }
 
                 m_MfcComponentAdapter = MfcComponentAdapter.CreateInstance(new ZalrevelWndManager(topExtensionPanel), newConnection);
                 // Sizes the new adapter window right away rather than waiting for a resize.
