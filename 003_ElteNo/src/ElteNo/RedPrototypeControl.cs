@@ -28,7 +28,7 @@ namespace ElteNo
             mEyeBlinkDoc = ( ParameterDocValue<int> )maker.createServerMirrorParameter( ParameterListName, "SAPS_blinkEye_Command", NetParamLibCS.ParameterType.INT, SendBehavior.MULTIPLE_VIEWER ); 
             // Bound to the read-only text box's Text property, so the server value shows up there
             // without any handler code.
-            mRfidTagDoc = ( ParameterDocValue<string> )maker.createServerMirrorParameter( ParameterListName, "SAPS_ivBolusRFIDS", NetParamLibCS.ParameterType.INT, SendBehavior.MULTIPLE_VIEWER, mRfidTagIdTextBox, "Text" );
+            mRfidTagDoc = ( ParameterDocValue<string> )maker.createServerMirrorParameter( ParameterListName, "SAPS_ivBolusRFIDS", NetParamLibCS.ParameterType.STRING, SendBehavior.MULTIPLE_VIEWER, mRfidTagIdTextBox, "Text" );
         }
 
         private void mEyeBlinkButton_Click( object sender, EventArgs e )
