@@ -93,7 +93,7 @@ namespace ElteNo
 				// Reports with at most four lines have no header and are shown whole under a
 				// default title. Longer ones use line 0 as the title, line 1 as the timestamp, and
 				// drop the first four lines with their newlines.
-				if (lines.Length <= 3)
+				if (lines.Length <= 4)
 				{
 					text = reports[i];
 				}
