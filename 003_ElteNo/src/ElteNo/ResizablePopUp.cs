@@ -582,6 +582,7 @@ namespace ElteNo
 
          setNoChangeTimer(time);
          show(true);
+         statusChanged(true);
          closeIfNotUpdated = true;
       }
 
