@@ -219,7 +219,7 @@ namespace ElteNo
         
         [Description("Set Slider thumb size")]
         [Category("ColorSlider")]
-        [DefaultValue(15)]
+        [DefaultValue(10)]
         public int ThumbSize
         {
             get
@@ -471,7 +471,7 @@ namespace ElteNo
 
         [Description("Set whether mouse entry and exit actions have impact on how control look")]
         [Category("ColorSlider")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public bool MouseEffects
         {
             get
@@ -565,7 +565,7 @@ namespace ElteNo
 
         [Description("Set Slider thumb pen color")]
         [Category("ColorSlider")]
-        [DefaultValue(typeof(Color), "Silver")]
+        [DefaultValue(typeof(Color), "Black")]
         public Color ThumbPenColor
         {
             get
@@ -1155,9 +1155,9 @@ namespace ElteNo
         protected override bool ProcessDialogKey(Keys keyData)
         {
             // Arrow, Home, End and Page keys are routed to OnKeyDown here so that
-            // SAPSslider_KeyDown receives them. Tab, Shift combinations and any key pressed while
-            // the text box has focus keep normal dialog handling.
-            if(this.valueText.Focused || keyData == Keys.Tab || (Control.ModifierKeys == Keys.Shift))
+            // SAPSslider_KeyDown receives them. Tab, Shift combinations, all other keys and any
+            // key pressed while the text box has focus keep normal dialog handling.
+            if(this.valueText.Focused || keyData == Keys.Tab || (Control.ModifierKeys == Keys.Shift) || !IsSliderKey(keyData))
             {
                 return base.ProcessDialogKey(keyData);
             }
@@ -1263,6 +1263,24 @@ namespace ElteNo
             if (ValueCommit != null)
             {
                 ValueCommit(this, new EventArgs());
+            }
+        }
+
+        private static bool IsSliderKey(Keys keyData)
+        {
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Left:
+                case Keys.Right:
+                case Keys.Up:
+                case Keys.Down:
+                case Keys.Home:
+                case Keys.End:
+                case Keys.PageUp:
+                case Keys.PageDown:
+                    return true;
+                default:
+                    return false;
             }
         }
 
@@ -1562,6 +1580,7 @@ namespace ElteNo
 
         private void ValidateText()
         {
+            bool accepted = false;
             try
             {
                 if (SetValueCallback != null)
@@ -1578,10 +1597,23 @@ namespace ElteNo
                         throw new Exception();
                     }
                     this.Value = newVal;
+                    // The callback above reports its own value; this path has no one else to.
+                    accepted = true;
                 }
             }
             catch (Exception)
             {
+            }
+            if (accepted)
+            {
+                if (ValueChanged != null)
+                {
+                    ValueChanged(this, new ScrollEventArgs(ScrollEventType.ThumbPosition, Value));
+                }
+                if (ValueCommit != null)
+                {
+                    ValueCommit(this, new EventArgs());
+                }
             }
             // Whether or not parsing succeeded, the readout is rewritten from the current value,
             // so rejected text disappears.
