@@ -85,6 +85,8 @@ namespace ElteNo
 			catch (Exception e)
 			{
 				NetDataLib.ClientWarningManager.get().reportException(e, "ScenarioWithNonEssentialFeaturesDialog.showThisDialog: " + e.Message);
+
+				return true;
 			}
 
 			// Only the stored text "false", in any letter case, hides the dialog. "true", the
