@@ -188,7 +188,7 @@ namespace ElteNo
             // helpButton
             // 
             this.helpButton.BackColor = System.Drawing.Color.White;
-            this.helpButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.helpButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.helpButton.ForeColor = System.Drawing.Color.Black;
             resources.ApplyResources(this.helpButton, "helpButton");
             this.helpButton.Name = "helpButton";

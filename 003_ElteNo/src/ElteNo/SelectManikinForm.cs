@@ -1746,7 +1746,7 @@ namespace ElteNo
             p.StartInfo.Arguments = "doc=" + pageName;
 
             p.Start();
-            // None keeps the dialog open, since the help button is designed with DialogResult OK.
+            // None keeps the dialog open.
             this.DialogResult = DialogResult.None;
         }
 
