@@ -307,8 +307,16 @@ namespace ElteNo
         /// </summary>
         void linkBoxScanner_ScannedManikinsChanged()
         {
-            // The linkbox scanner can raise this off the UI thread, while the method touches
-            // WinForms controls directly.
+            // The linkbox scanner can raise this off the UI thread, so the update is moved to
+            // the UI thread before it touches WinForms controls.
+            if (InvokeRequired)
+            {
+                if (!IsDisposed)
+                {
+                    BeginInvoke(new Action(linkBoxScanner_ScannedManikinsChanged));
+                }
+                return;
+            }
             updateAvailableManikins(null, null);
         }
 
@@ -1076,19 +1084,17 @@ namespace ElteNo
                 // Can't do anything if the server just publishes badly formatted data
             }
             
-            OKButton_Click(sender, e);
             DialogResult = DialogResult.OK;
+            OKButton_Click(sender, e);
         }
 
         private void manikinListBox_KeyUp(object sender, KeyEventArgs e)
         {
-            // Enter closes the dialog as OK with only the name set. storeChoices is not run here,
-            // unlike in the OK and double-click paths.
+            // Enter goes through the OK button, so storeChoices is run here too. The click does
+            // nothing when the OK button is off, e.g. after the form's AcceptButton took the key.
             if (e.KeyCode == Keys.Enter)// either a return or newline
             {
-                mSelectedManikin = getSelectedManikinFromList();
-                OKButton.Enabled = false;
-                this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                OKButton.PerformClick();
             }
         }
 
