@@ -445,9 +445,10 @@ namespace ElteNo {
             {
                 FileInfo file = new FileInfo(ofd.FileName);
                 // Cuts the name at the first occurrence of the profile extension; a file picked
-                // with a different extension via "All files" has no match and IndexOf returns -1,
-                // which makes Substring throw.
-                currentProfileText.Text = file.Name.Substring(0, file.Name.IndexOf(extension));
+                // with a different extension via "All files" has no match and keeps its name
+                // without its own extension.
+                int extIndex = file.Name.IndexOf(extension);
+                currentProfileText.Text = extIndex >= 0 ? file.Name.Substring(0, extIndex) : Path.GetFileNameWithoutExtension(file.Name);
                 ProfileManager.get().RunningProfileWithPath = ofd.FileName;
             }
         }
