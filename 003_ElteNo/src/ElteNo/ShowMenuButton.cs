@@ -30,8 +30,7 @@ namespace ElteNo
 
         /// <summary>
         /// The shape is inset by a quarter of the 4-pixel edge at the top and left and narrowed by
-        /// half of it. The fill is 10 darker per channel, so any channel below 10 makes FromArgb
-        /// throw.
+        /// half of it. The fill is 10 darker per channel, with each channel kept at 0 or above.
         /// </summary>
         private void ShowMenuButton_Paint(object sender, PaintEventArgs e)
         {
@@ -42,7 +41,7 @@ namespace ElteNo
             rect.Y += edgeLength / 4;
             rect.Width -= edgeLength / 2;
 
-            Color middle = Color.FromArgb(this.BackColor.R - 10, this.BackColor.G - 10, this.BackColor.B - 10);
+            Color middle = Color.FromArgb(System.Math.Max(0, this.BackColor.R - 10), System.Math.Max(0, this.BackColor.G - 10), System.Math.Max(0, this.BackColor.B - 10));
 
             e.Graphics.FillPath(new SolidBrush(middle), CreateBackPath(rect, 4));
             e.Graphics.DrawPath(new Pen(Color.Black), CreatePath(rect, 4, true));
