@@ -530,9 +530,9 @@ namespace ElteNo
             var mx = r.Match(x1);
             var my = r.Match(y1);
             // Keys holding "… <digits>…" are compared by prefix, then by number, then by suffix,
-            // so "Case 9" sorts before "Case 10". Match groups always count 4 even when there is
-            // no match, so two keys with no digits both fail at int.Parse.
-            if (mx.Groups.Count == 4 && my.Groups.Count == 4)
+            // so "Case 9" sorts before "Case 10". When either key does not match, both are
+            // compared as plain strings.
+            if (mx.Success && my.Success)
             {
                 int c2;
                 if ((c2 = (mx.Groups[1].Value.CompareTo(my.Groups[1].Value))) != 0)
