@@ -241,6 +241,9 @@ namespace ElteNo
                 }));
             } catch (Exception exc) {
                 NetDataLib.Log.Error(exc, "Error updating scenario list control on tick");
+                this.BeginInvoke(new Action(() => {
+                    updateScenariosTimer.Start();
+                }));
             }
         }
 
