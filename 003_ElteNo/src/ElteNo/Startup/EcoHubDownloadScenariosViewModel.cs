@@ -146,6 +146,10 @@ namespace ElteNo.Startup
 
                 lock (ScenarioDownloadList)
                 {
+                    // A download cancelled by StopDownloads still reports here; once the list is
+                    // cleared it must not advance the wizard.
+                    if (ScenarioDownloadList.Count == 0)
+                        return;
                     int success = 0;
                     int failed = 0;
                     foreach (var item in ScenarioDownloadList)
@@ -187,8 +191,9 @@ namespace ElteNo.Startup
                     {
                         if (item.Downloader != null)
                         {
-                            // Dispose errors are swallowed so one bad client does not stop the
-                            // rest from being released.
+                            // Cancel and dispose errors are swallowed so one bad client does not
+                            // stop the rest from being released.
+                            item.Downloader.CancelAsync();
                             item.Downloader.Dispose();
 
                         }
