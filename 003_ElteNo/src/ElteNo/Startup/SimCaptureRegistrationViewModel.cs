@@ -262,12 +262,12 @@ namespace ElteNo.Startup
             {
                 var doc = JsonConvert.DeserializeObject<PluginFileFormat>(File.ReadAllText(IxroTiaPluginConfigFile));
                 _pluginID = doc.PluginId;
-                this.ixroTiaAPI = this.TripLengthFrom;
+                this.ixroTiaAPI = this.TripLengthFrom ?? SimCaptureConstants.APIGlobal;
                 if (!String.IsNullOrEmpty(doc.MeteorApiEndpointUrl))
                     this.ixroTiaAPI = doc.MeteorApiEndpointUrl;
             }
             else
-                this.ixroTiaAPI = this.TripLengthFrom;
+                this.ixroTiaAPI = this.TripLengthFrom ?? SimCaptureConstants.APIGlobal;
 
             this.UpdateTripLengthList();
         }
@@ -897,6 +897,8 @@ namespace ElteNo.Startup
                 // Only accessKey, and expireIn when non-zero, come from the refresh reply.
                 // refreshToken and the other stored fields are kept from the existing file, so a
                 // reply that omits them does not erase them.
+                try
+                {
                 var returnValue = JsonConvert.DeserializeObject<TokenFileFormat>(Encoding.UTF8.GetString(e.Result));
 
                 var existingdata = File.ReadAllBytes(TokenFile);
@@ -915,6 +917,12 @@ namespace ElteNo.Startup
                 File.WriteAllBytes(TokenFile, encryptedData);
 
                 Log.Info("SimCapture: Refreshed token");
+                }
+                catch (Exception ex)
+                {
+                    Log.Error(ex, "SimCapture: Exception");
+                    this.HasConnectionError = true;
+                }
             }
         }
 
