@@ -41,6 +41,7 @@ namespace ElteNo
             catch( System.Exception )
             {
                 lnkFlash.Visible = true;
+                lnkFlash.Links.Clear();
                 lnkFlash.Links.Add(0, 9, "http://www.adobe.com/products/flashplayer/");
                 Hide();
                 return false;
