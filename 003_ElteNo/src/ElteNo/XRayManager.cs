@@ -172,7 +172,8 @@ namespace ElteNo
                 {
                   if (flag1)
                   {
-                    linkedList2.AddLast(linkedListNode2.Value);
+                    if (flag2)
+                      linkedList2.AddLast(linkedListNode2.Value);
                   }
                   else
                   {
@@ -267,13 +268,12 @@ namespace ElteNo
               string userXRayDirectory = FolderManager.get().getUserXRayDirectory();
               string str2 = userXRayDirectory;
               // The age folder is chosen by age only: under 1 is Infant, under 10 is Child,
-              // otherwise Adult. File.Exists on a directory path is false, so each test falls
-              // through.
-              if (!File.Exists(str2) && num2 < 1)
+              // otherwise Adult. Each test applies only while no age folder has been chosen.
+              if (str2 == userXRayDirectory && num2 < 1)
                 str2 = Path.Combine(userXRayDirectory, "Infant");
-              if (!File.Exists(str2) && num2 < 10)
+              if (str2 == userXRayDirectory && num2 < 10)
                 str2 = Path.Combine(userXRayDirectory, "Child");
-              if (!File.Exists(str2))
+              if (str2 == userXRayDirectory)
                 str2 = Path.Combine(userXRayDirectory, "Adult");
               this.addCondition(patenum, num1, num2, interventionList, innerText2, Path.Combine(str2, str1));
             }
