@@ -151,11 +151,12 @@ namespace ElteNo
 		}
 
 		/// <summary>
-		/// The stop request is sent on mouse release, and the normal icon is restored afterwards.
+		/// The stop request is sent on mouse release over the button, and the normal icon is restored afterwards.
 		/// </summary>
 		private void removeButton_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			caller.guiCall(STOP);
+			if(removeButton.ClientRectangle.Contains(e.Location))
+				caller.guiCall(STOP);
 			removeButton.Image = Resources.IconRemove;
 		}
 

@@ -314,9 +314,10 @@ namespace ElteNo
 
         private void removeTrend_MouseUp(object sender, MouseEventArgs e)
         {
-            // guiCall(STOP) comes first; the image reset after it still runs even if the owner
-            // removes this row in response.
-            caller.guiCall(STOP);
+            // guiCall(STOP), sent only on a release over the button, comes first; the image reset
+            // after it still runs even if the owner removes this row in response.
+            if (removeTrend.ClientRectangle.Contains(e.Location))
+                caller.guiCall(STOP);
             removeTrend.Image = Properties.Resources.IconRemove;
         }
 
