@@ -47,5 +47,38 @@ namespace ElteNo.Tests
             Assert.True(PacingThresholdShown(ManikinNameEnum.SimMan3G));
             Assert.False(PacingThresholdShown(ManikinNameEnum.QCPR2));
         }
+
+        /// <summary>The shocks to conversion the pane shows when it is made, after the user picked one in a pane.</summary>
+        private static string ShocksToConversionShown(int pickedIndex)
+        {
+            SessionManager.get().ManikinType = ManikinNameEnum.SimMan3G;
+            foreach (bool pick in new[] { true, false })
+            {
+                using (heartRhythmController pane = new heartRhythmController())
+                using (Form form = new Form { ClientSize = pane.Size, Controls = { pane } })
+                {
+                    pane.SetupParameters();
+                    form.Show();
+                    DomainUpDown shocks = Find<DomainUpDown>(pane, "shocksToConvUpDown");
+                    if (!pick)
+                        return shocks.Text;
+                    shocks.SelectedIndex = pickedIndex;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ShocksToConversionSetToInfinityIsShownAsInfinity()
+        {
+            try
+            {
+                Assert.Equal("\u221E", ShocksToConversionShown(0));  // the infinity sign heads the list
+            }
+            finally
+            {
+                Assert.Equal("1", ShocksToConversionShown(10));  // back to the cardiac service's default
+            }
+        }
     }
 }

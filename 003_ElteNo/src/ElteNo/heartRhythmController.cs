@@ -210,12 +210,13 @@ namespace ElteNo
                     List<string> energyThresholdValues = ManikinCapabilitiesModel.get().GetChoices(AllResponsesEnum.ZalrevelResponseShockThreshold_Joule, ManikinType);
                     if (energyThresholdValues != null)
                     {
-                        this.energyThresholdValues = new int[energyThresholdValues.Count];
+                        int[] parsedValues = new int[energyThresholdValues.Count];
                         int i = 0;
                         foreach (string s in energyThresholdValues)
                         {
-                            this.energyThresholdValues[i++] = int.Parse(s);
+                            parsedValues[i++] = int.Parse(s);
                         }
+                        this.energyThresholdValues = parsedValues;
                         // Called only after the table is rebuilt, so the slider range matches the
                         // new number of entries.
                         this.prepareEnergyThresholdSlider();
@@ -298,9 +299,9 @@ namespace ElteNo
 
         private void setShocksToConversion(int value)
         {
-            // Looks the value up by its string form. A value not in the list, such as 11, gives
-            // -1.
-            int index = shocksToConvUpDown.Items.IndexOf(value.ToString());
+            // Looks the value up by its string form. The stored infinity value 11 selects the
+            // infinity sign; any other value not in the list gives -1.
+            int index = value == 11 ? shocksToConvUpDown.Items.IndexOf(infinityChar) : shocksToConvUpDown.Items.IndexOf(value.ToString());
             shocksToConvUpDown.SelectedIndex = index;
         }
 
