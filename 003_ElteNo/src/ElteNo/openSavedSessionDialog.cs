@@ -111,6 +111,7 @@ namespace ElteNo
             catch (System.Exception e)
             {
                 ClientWarningManager.get().reportException(e, "openSavedSessionDialog.loadPatients: " + e.Message);
+                patientList = new PatientDescription[0];
             }
 
         }
@@ -490,6 +491,10 @@ namespace ElteNo
                 return;
             }
             //Found a leaf, so go to that case.
+            if (!okButton.Enabled)
+            {
+                return;
+            }
             okButton_Click(sender, e);
         }
 
