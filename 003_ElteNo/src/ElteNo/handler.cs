@@ -34,12 +34,12 @@ namespace ElteNo
         }
 
 		/// <summary>
-		/// Only call once getHandlerInfoLine has created the row, because it is disposed without a
-		/// null check.
+		/// Disposes the row if getHandlerInfoLine has created it.
 		/// </summary>
 		public void Destroy()
 		{
-			this.myHandlerInfoLine.Dispose();
+			if(this.myHandlerInfoLine != null)
+				this.myHandlerInfoLine.Dispose();
 			myHandlerInfoLine = null;
 			this.placedInGui = false;			
 			this.caller = null;

@@ -50,12 +50,12 @@ namespace ElteNo
 		}
 
 		/// <summary>
-		/// Only call once getTrendInfoLine has created the row, because the row is disposed without
-		/// a null check.
+		/// Disposes the row if getTrendInfoLine has created it.
 		/// </summary>
 		public void Destroy()
 		{
-			this.myTrendInfoLine.Dispose();
+			if(this.myTrendInfoLine != null)
+				this.myTrendInfoLine.Dispose();
 			myTrendInfoLine = null;
 			this.placedInGui = false;			
 			this.caller = null;
