@@ -10,6 +10,7 @@ namespace IWshRuntimeLibrary
     /// the COM type library, because calls are dispatched by these ids.
     /// </summary>
     [Guid("F935DC21-1CF0-11D0-ADB9-00C04FD58A0B")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeIdentifier]
     [ComImport]
     public interface IWshShell
@@ -28,6 +29,7 @@ namespace IWshRuntimeLibrary
     /// </summary>
     [DefaultMember("FullName")]
     [Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeIdentifier]
     [ComImport]
     public interface IWshShortcut
