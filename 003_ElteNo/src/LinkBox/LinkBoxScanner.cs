@@ -90,7 +90,15 @@ namespace LinkBox
 						}
 						else
 						{
-							Search();
+							try
+							{
+								Search();
+							}
+							catch (Exception)
+							{
+								// The pending initialisation was cancelled, so start over next tick.
+								state = ScannerState.Idle;
+							}
 						}
 						running = false;
 					}));
