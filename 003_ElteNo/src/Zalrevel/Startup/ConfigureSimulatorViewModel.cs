@@ -83,7 +83,20 @@ namespace Zalrevel.Startup
             // RunOnUIThread before touching the wizard or the visual state.
             System.Threading.Thread getThread = new System.Threading.Thread(async () =>
             {
-                LLEAPGattClient.BLEDevice.AddressInfo ai = await SelectedSimulator.BLE_Device.GetAddressInfo();
+                LLEAPGattClient.BLEDevice.AddressInfo ai;
+                try
+                {
+                    ai = await SelectedSimulator.BLE_Device.GetAddressInfo();
+                }
+                catch (Exception ex)
+                {
+                    Log.Info("Could not get address info for simulator " + SelectedSimulator.Name + " over BLE: " + ex.Message);
+                    Tools.RunOnUIThread(new Action(() =>
+                    {
+                        VisualState = VisualStateEnum.Failed;
+                    }));
+                    return;
+                }
                 
                 IPAddress reachable_ip = null;
 
