@@ -136,7 +136,7 @@ namespace Zalrevel.Startup
                     // The limit is read on every pass, so raising it inside the loop extends the
                     // retries. With the defaults and a status still initializing, up to 180 passes
                     // of about one second each run, roughly three minutes.
-                    for (int i = 0; i < numberOfAttempts; i++)
+                    for (int i = 0; i < numberOfAttempts && !token.IsCancellationRequested; i++)
                     {
                         attemptResult = NetClientManager.sGet().SetDebriefingSystemVer2(debriefing.Address, debriefing.Type == DebriefingType.LioDebriefing);
                         // A null result is treated as a failed attempt; only a non-null result
@@ -154,7 +154,10 @@ namespace Zalrevel.Startup
 
                         // Waits one second between attempts, and also after a failed attempt
                         // before the status is checked.
-                        Thread.Sleep(1000);
+                        if (token.WaitHandle.WaitOne(1000))
+                        {
+                            break;
+                        }
 
                         AVS2.SimViewStatus status = ObsaVex.SessionManager.get().LastDebriefingStatus;
                         // While the status reports initializing, the attempt limit grows to the
@@ -186,6 +189,11 @@ namespace Zalrevel.Startup
                     }
                     else
                     {
+                        // A step cancelled by Back or Close reports no failure and does not go on.
+                        if (token.IsCancellationRequested)
+                        {
+                            return;
+                        }
                         if (ObsaVex.SessionManager.get().LastDebriefingStatus != null)
                         {
                             // HOUSE_V2 - update status before giving up
