@@ -60,8 +60,8 @@ namespace Zalrevel.Startup
         }
 
         /// <summary>
-        /// If creating the parameter throws, the failure is swallowed and _fastforward stays null,
-        /// so PerformGenerate would then throw on the assignment.
+        /// If creating the parameter throws, the failure is passed on to the caller rather than
+        /// leaving _fastforward null for PerformGenerate.
         /// </summary>
         public void SetupParameters()
         {
@@ -72,6 +72,7 @@ namespace Zalrevel.Startup
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
