@@ -177,6 +177,21 @@ namespace Startup.Tests
             Assert.True(connect.Connected);
         }
 
+        /// <summary>After OK the set-up instructions show the next configuration's picture.</summary>
+        [Fact]
+        public void InstructionsShowTheNextConfigurationsPicture()
+        {
+            var instructions = new InstructionsViewModel(new Dictionary<string, string>
+            {
+                { "Zalrevel.Response.Config.FetalPresentation", "LEGACY_SHOULDER_DYSTOCIA" },
+                { "Zalrevel.Response.Config.FetalPosition", "OCCIPUT_ANTERIOR" },
+            }, service);
+            string shown = instructions.ImagePath;
+            instructions.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(instructions.ImagePath)) shown = instructions.ImagePath; };
+            instructions.NextCommand.Execute(null);
+            Assert.Equal("/ElteNo;component/Startup/Resources/SimMom_setup_oa.png", shown);
+        }
+
         [Fact]
         public void ProfileIsChosenFromTheProfileFolder()
         {

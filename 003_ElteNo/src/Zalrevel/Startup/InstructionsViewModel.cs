@@ -100,6 +100,10 @@ namespace Zalrevel.Startup
                     InstructionNumber = 1;
                     Id = id;
                     Value = val;
+                    NotifyPropertyChanged(() => ImagePath);
+                    NotifyPropertyChanged(() => PreviousInstructionExist);
+                    NotifyPropertyChanged(() => NextInstructionExist);
+                    NotifyPropertyChanged(() => HasMultipleInstructions);
                     return true;
                 }
             }
