@@ -244,14 +244,14 @@ namespace Zalrevel.Startup
                 return false;
             }
 
-            // A single choice is stored without asking. The return value says whether more ids
-            // remain, though the next one is not loaded here.
+            // A single choice is stored without asking, and the next question is loaded in its
+            // place.
             if (response.ValidValues.Count == 1)
             {
                 selectedConfigs[response.Id] = response.ValidValues[0].Name;
 
                 currentIndex += 1;
-                return currentIndex < configIds.Count;
+                return LoadConfigurationResponse();
             }
 
             configResponses.Add(response);
