@@ -122,7 +122,7 @@ namespace Zalrevel.Startup
 
         /// <summary>
         /// Moves an entry to the top of the list, or removes it. The first entry that matches by
-        /// name or by address is replaced.
+        /// name, or by address when adding, is replaced.
         /// </summary>
         public static void SaveRecentDebriefing(Debriefing recent, bool removeInsteadOfAdd = false)
         {
@@ -130,7 +130,7 @@ namespace Zalrevel.Startup
             for (int i = 0; i < recents.Count; ++i)
             {
                 var item = recents[i];
-                if (item.Name == recent.Name || item.Address == recent.Address)
+                if (item.Name == recent.Name || (!removeInsteadOfAdd && item.Address == recent.Address))
                 {
                     recents.RemoveAt(i);
                     break;
@@ -180,8 +180,8 @@ namespace Zalrevel.Startup
             {
                 MemoryStream stream = new MemoryStream();
                 serializer.Serialize(stream, rec);
-                // GetBuffer can include unused trailing bytes beyond the serialized data.
-                list.Add(Convert.ToBase64String(stream.GetBuffer()));
+                // ToArray returns only the serialized data.
+                list.Add(Convert.ToBase64String(stream.ToArray()));
             }
 
             ElteNo.Properties.ElteNoSettings.Default.RecentDebriefers = list;
