@@ -276,7 +276,7 @@ namespace Zalrevel.Startup
                         if (service.Value.HostNameWithoutDomain[i] == '-') buff[i] = name[i];
                     }
                     string displayname  = buff.ToString();
-                    var    debriefing = new Debriefing(displayname, debriefingType, ElteNo.Startup.Resources.Version + ": " + version, address2, name, list2, new Version(version), new Version(interfaceVersion));
+                    var    debriefing = new Debriefing(displayname, debriefingType, ElteNo.Startup.Resources.Version + ": " + version, address2, name, list2, ParseVersionOrZero(version), ParseVersionOrZero(interfaceVersion));
                     var    computer     = computerName;
                     try {
                         // These characters become '-', so the computer name can match a host name
@@ -366,6 +366,13 @@ namespace Zalrevel.Startup
         /// </summary>
         private static bool EqualEnoughToConnect(Debriefing a, Debriefing b) {
             return a.Name == b.Name;
+        }
+
+        /// <summary>
+        /// Parses a version text; a missing or unparsable text gives 0.0.
+        /// </summary>
+        private static Version ParseVersionOrZero(string text) {
+            return Version.TryParse(text, out Version parsed) ? parsed : new Version(0, 0);
         }
 
         /// <summary>
