@@ -100,9 +100,9 @@ namespace Zalrevel.Startup
             {
                 simmanager_lib.Registry.Password = "";
             }
-            // Institution is read through its getter, so when none was chosen the placeholder
-            // prompt text is what gets stored.
-            simmanager_lib.Registry.Institution = Institution;
+            // Institution is read from its backing field, so when none was chosen an empty
+            // string is stored rather than the placeholder prompt text.
+            simmanager_lib.Registry.Institution = institution ?? "";
             simmanager_lib.Registry.Organization = Organization;
         }
 
