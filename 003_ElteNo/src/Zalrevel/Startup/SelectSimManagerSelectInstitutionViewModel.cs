@@ -249,6 +249,8 @@ namespace Zalrevel.Startup
 
         private Dispatcher InstitutionCompletedDispatcher;
 
+        private bool institutionsHandlerAttached;
+
         /// <summary>
         /// Starts an asynchronous search for the current filter text, asking for page 1 with 10
         /// results. Returns false only when sending the request throws.
@@ -261,8 +263,11 @@ namespace Zalrevel.Startup
                 // kept for marshalling UI updates.
                 InstitutionCompletedDispatcher = Dispatcher.CurrentDispatcher;
 
-                // A new anonymous handler is attached on every query and never detached, so each
-                // earlier handler also runs on later completions.
+                // The completion handler is attached once per instance and serves every later
+                // query.
+                if (!institutionsHandlerAttached)
+                {
+                institutionsHandlerAttached = true;
                 SimManager.OnGetInstitutionsCompletedEventHandler += delegate(InstitutionEventArgs e)
                                                             {
                                                                 if (e.Error != simmanager_lib.Response.ErrorType.NONE)
@@ -319,6 +324,7 @@ namespace Zalrevel.Startup
                                                                 // dispatcher.
                                                                 NotifyPropertyChanged(() => InstitutionList);
                                                             };
+                }
 
                 SimManager.GetInstitutionsAsync(filterText, 1, 10);
             }
