@@ -242,6 +242,8 @@ namespace Zalrevel.Startup
             Password = Registry.Password;
             Institution = Registry.Institution;
             Organization = Registry.Organization;
+            AccessToken = null;
+            selectedFilterText = "";
             
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {                
@@ -313,8 +315,11 @@ namespace Zalrevel.Startup
             return retTxt;
         }
 
+        private int pendingScheduledSessionQueries;
+
         private void QueryScheduledSessions()
         {
+            bool counted = false;
             try
             {
                 // Retrieve filters:
@@ -322,14 +327,19 @@ namespace Zalrevel.Startup
                 bool IsChecked_Today;
                 GetDeviceFiltering(out IsChecked_Today, out IsChecked_ThisDevice);
 
-                // The handler detaches itself when it runs, so each query gets exactly one
-                // completion callback.
+                // The handler is attached once and detaches itself when the last outstanding
+                // query completes; results of earlier queries are skipped.
+                SimManager.OnGetScheduledSessionsCompletedEventHandler -= SimManager_OnGetScheduledSessionsCompletedEventHandler;
                 SimManager.OnGetScheduledSessionsCompletedEventHandler += SimManager_OnGetScheduledSessionsCompletedEventHandler;
+                Interlocked.Increment(ref pendingScheduledSessionQueries);
+                counted = true;
                 
                 SimManager.GetScheduledSessionsAsync(Username, Password, Organization, AccessToken, IsChecked_ThisDevice, IsChecked_Today);               
             }
             catch (Exception ex)
             {
+                if (counted)
+                    Interlocked.Decrement(ref pendingScheduledSessionQueries);
                 string res = SapsCommonResources.Translator.gettextTranslate("SimManager_ErrorRetrievingSchedule");
                 ClientWarningManager.get().reportException(ex, res);
             }
@@ -340,6 +350,8 @@ namespace Zalrevel.Startup
         /// </summary>
         void SimManager_OnGetScheduledSessionsCompletedEventHandler(ScheduledSessionsEventArgs arg)
         {
+            if (Interlocked.Decrement(ref pendingScheduledSessionQueries) > 0)
+                return;
             SimManager.OnGetScheduledSessionsCompletedEventHandler -= SimManager_OnGetScheduledSessionsCompletedEventHandler;
             
             Application.Current.Dispatcher.Invoke(new Action(() =>
@@ -492,10 +504,11 @@ namespace Zalrevel.Startup
                     SimManager.OnGetSessionCompletedEventHandler -= sessionCompletedHandler;
                 }
 
+                Guid requestedSessionId = SelectedItem.SessionID;
                 sessionCompletedHandler = delegate(SessionEventArgs e)
                                               {
                                                   ClassSessionDTO session = e.result;
-                                                  if (session != null)
+                                                  if (session != null && session.SessionId == requestedSessionId)
                                                   {
                                                       // The auto-generated properties are there only to avoid partially initalized objects in SessionDetailsType
                                                       string author = session.Author;
