@@ -639,10 +639,9 @@ namespace Zalrevel.Startup
             foreach (string str in txts)
             {
                 // Each text record is expected as "key=value". A record without '=' gives a
-                // one-element array, and strs[1] then throws out of the method, which is caught by
-                // the try in Update.
+                // one-element array and is skipped.
                 string[] strs = str.Split(new[] { '=' });
-                if (strs[1] != "")
+                if (strs.Length > 1 && strs[1] != "")
                 {
                     switch (strs[0].ToLower())
                     {
@@ -786,7 +785,16 @@ namespace Zalrevel.Startup
 
                 // NEW Check for compatibility between linkbox and vs2!
                 //
-                VersionDifference versiondiffers = CheckServerVersion(clientVersion, serverVersion, out serverOldest);
+                VersionDifference versiondiffers;
+                try
+                {
+                    versiondiffers = CheckServerVersion(clientVersion, serverVersion, out serverOldest);
+                }
+                catch (Exception e)
+                {
+                    Log.Info(e, "LinkBox version check failed");
+                    return;
+                }
 
                 try
                 {
@@ -906,7 +914,8 @@ namespace Zalrevel.Startup
                     simulator.ManikinType == ManikinNameEnum.SimManBaby ||
                     simulator.ManikinType == ManikinNameEnum.SimJunior)
                 {
-                    simulators.Add(simulator);
+                    if (!simulators.Contains(simulator))
+                        simulators.Add(simulator);
                 }
             }
         }
