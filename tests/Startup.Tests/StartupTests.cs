@@ -302,5 +302,63 @@ namespace Startup.Tests
             Assert.Equal(NetRpcLib.Wcf.ExecutionMode.PATIENTCASEMODE, fixture.Host.Service.getExecutionMode());
             Assert.Contains(fixture.Host.Service.SessionLog, e => e.Text == "Patient started: StartupTestsPatient");
         }
+
+        /// <summary>The patient monitor is not asked for a debriefing system: without one the wizard goes on to the profile.</summary>
+        [Fact]
+        public void PatientMonitorWithoutDebriefingGoesOnToTheProfile()
+        {
+            Manager.ClearAutoConnect();
+            State.Simulator = VirtualSimulatorAtLocalAddress();
+            State.SimulatorConnected = true;
+            Tools.IsPatientMonitor = true;
+            try
+            {
+                Assert.IsType<SelectProfileViewModel>(Next(new LicenseManagerWarningViewModel(service)));
+            }
+            finally
+            {
+                Tools.IsPatientMonitor = false;
+            }
+        }
+
+        /// <summary>A scenario chosen through a shortcut with a long name: the temporary copy of the shortcut goes, the scenario it names stays.</summary>
+        [Fact]
+        public void LongNamedShortcutLeavesItsScenarioInPlace()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "StartupTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string scenario = Path.Combine(folder, "Scenario.scx");
+                File.WriteAllText(scenario, "<scenario/>");
+                // A shell link with only its link info: the local base path of the target.
+                byte[] target = System.Text.Encoding.ASCII.GetBytes(scenario + "\0\0");
+                var link = new byte[0x4C + 0x1C + target.Length];
+                BitConverter.GetBytes(0x4C).CopyTo(link, 0);
+                BitConverter.GetBytes(0x2).CopyTo(link, 0x14);
+                BitConverter.GetBytes(0x1C + target.Length).CopyTo(link, 0x4C);
+                BitConverter.GetBytes(0x1C).CopyTo(link, 0x4C + 4);
+                BitConverter.GetBytes(0x1).CopyTo(link, 0x4C + 8);
+                BitConverter.GetBytes(0x1C).CopyTo(link, 0x4C + 16);
+                BitConverter.GetBytes(0x1C + target.Length - 1).CopyTo(link, 0x4C + 24);
+                target.CopyTo(link, 0x4C + 0x1C);
+                string shortcut = Path.Combine(folder, new string('S', 160) + ".lnk");
+                File.WriteAllBytes(shortcut, link);
+
+                var start = new StartSessionViewModel(null, new StartupState(), service);
+                var args = new object[] { shortcut, null };
+                bool converted = (bool)typeof(StartSessionViewModel).GetMethod("TryCopyToTempPathIfNeeded", Private).Invoke(start, args);
+                Assert.Equal(scenario, args[1]);
+                // As TryLoadScenarioFile does after the start.
+                if (converted)
+                    File.Delete((string)args[1]);
+                Assert.True(File.Exists(scenario));
+                Assert.True(File.Exists(shortcut));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

@@ -137,9 +137,10 @@ namespace Zalrevel.Startup
                 }
             }
 
-            // Set by WindowClosed. If constructing or showing the window throws, the event is
-            // never set and WaitOne below blocks indefinitely.
+            // Set by WindowClosed, or by the catch below if constructing or showing the window
+            // throws.
             var waitEvent = new AutoResetEvent(false);
+            var windowFailed = false;
             Tools.RunOnUIThread(() =>
             {
                 ShowSpinner = false;
@@ -166,9 +167,15 @@ namespace Zalrevel.Startup
                 catch (Exception ex)
                 {
                     Log.Info($"Exception caught when selecting task: {ex}");
+                    windowFailed = true;
+                    waitEvent.Set();
                 }
             });
             waitEvent.WaitOne();
+            if (windowFailed)
+            {
+                return false;
+            }
 
             ScenarioFileItem selectedFile = null;
             // SelectedItem is read on the UI thread after the window closed; a null item means the
@@ -218,8 +225,9 @@ namespace Zalrevel.Startup
         /// <summary>
         /// Paths longer than 250 characters or file names longer than 150 are copied to a temp
         /// file, for example a 260-character path becomes the temp name plus the original
-        /// extension. Returns true only when such a copy was made, and the caller then deletes it.
-        /// A .lnk path is resolved to its shortcut target afterwards.
+        /// extension. Returns true only when such a copy is left at loadPath, and the caller then
+        /// deletes it. A .lnk path is resolved to its shortcut target afterwards, and a temp copy
+        /// of the shortcut is removed here.
         /// </summary>
         private bool TryCopyToTempPathIfNeeded(string selectedPath, out string loadPath)
         {
@@ -237,7 +245,13 @@ namespace Zalrevel.Startup
 
             if (loadPath.ToLower().EndsWith(LINK_EXTENSION))
             {
+                var linkPath = loadPath;
                 loadPath = ((IWshShortcut)wsh.CreateShortcut(loadPath)).TargetPath;
+                if (converted)
+                {
+                    File.Delete(linkPath);
+                    converted = false;
+                }
             }
             return converted;
         }
