@@ -679,8 +679,8 @@ namespace Zalrevel.Startup
             standard.month = daylightSetting.End.Month;
             standard.dayOfWeek = (int)(daylightSetting.End.DayOfWeek);
             // Turns the day of the month into a week index. Example: day 6 gives 1 + 0 = 1 and day
-            // 27 gives 1 + 3 = 4; only days 28 to 31 give 5.
-            standard.day = 1 + daylightSetting.End.Day / 7; // 1, 2, 3, 4, 5 (5 = last)
+            // 27 gives 1 + 3 = 4; only days 29 to 31 give 5.
+            standard.day = 1 + (daylightSetting.End.Day - 1) / 7; // 1, 2, 3, 4, 5 (5 = last)
             standard.hour = daylightSetting.End.Hour;
             standard.minute = daylightSetting.End.Minute;
 
@@ -690,7 +690,7 @@ namespace Zalrevel.Startup
             daylight.bias = daylightBias;
             daylight.month = daylightSetting.Start.Month;
             daylight.dayOfWeek = (int)(daylightSetting.Start.DayOfWeek);
-            daylight.day = 1 + daylightSetting.Start.Day / 7; // 1, 2, 3, 4, 5 (5 = last)
+            daylight.day = 1 + (daylightSetting.Start.Day - 1) / 7; // 1, 2, 3, 4, 5 (5 = last)
             daylight.hour = daylightSetting.Start.Hour;
             daylight.minute = daylightSetting.Start.Minute;
 
