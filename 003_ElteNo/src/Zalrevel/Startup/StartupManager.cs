@@ -293,7 +293,7 @@ namespace Zalrevel.Startup
             {
                 return new SelectDebriefingViewModel(_lleapEventHubHandlerService);
             }
-            else if (state.Debriefing.IsEnabled && !state.DebriefingConnected && !Tools.IsPatientMonitor)
+            else if (state.Debriefing != null && state.Debriefing.IsEnabled && !state.DebriefingConnected && !Tools.IsPatientMonitor)
             {
                 SelectDebriefingViewModel step = GetPreviousOrNew<SelectDebriefingViewModel>(previousSteps);
                 // GetPreviousOrNew never returns null, so this fallback does not run.
@@ -1067,7 +1067,8 @@ namespace Zalrevel.Startup
             inProgress = new WizardManager((cur, stack) =>
             {
                 inProgressStep = GetInProgressWizardStep(cur, stack);
-                inProgressStep.Title = title;
+                if (inProgressStep != null)
+                    inProgressStep.Title = title;
                 return inProgressStep;
             }, new StartupWindow(_lleapEventHubHandlerService));
             inProgress.Start(null, false);
