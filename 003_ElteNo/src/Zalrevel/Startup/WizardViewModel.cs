@@ -285,10 +285,11 @@ namespace Zalrevel.Startup
 
             var nextStep = this.backSteps.Peek();
             // If the step refuses, the history goes back to what it was. The current step has
-            // already been stopped, however, and is not restarted.
+            // already been stopped, so it is started again.
             if(!nextStep.AllowEnteringBackStep()) // Next step may allow entering the previous one. (like destructive back step)
             {
                 this.backSteps = reversedBackSteps;
+                StartCurrentStep(true);
                 return;
             }
             CurrentStep = previousStep;
