@@ -189,7 +189,7 @@ namespace Zalrevel.Wlan.Internal
                 case Wlan.Dot11AuthAlgorithm.WPA:
                     return "WPA";
                 case Wlan.Dot11AuthAlgorithm.WPA_PSK:
-                    return "WPA_PSK";
+                    return "WPAPSK";
                 default:
                     throw new ApplicationException(string.Format("Unable to write authentication algorithm to profile: '{0}'", auth.ToString()));
             }
