@@ -502,16 +502,18 @@ namespace ObsaVex
 				else if (retval.ToLower().Contains("debug") == true || retval.ToLower().Contains("release") == true)
 				{
 					// Running debug or release in SimPlay
-					if (retval.Contains(@"\SapsClient") == true) // the version that runs from the intstaller in in visual studio
+					if (retval.Contains(@"\SimPlay\SapsClient") == true) // the version that runs from the intstaller in in visual studio
 					{
 						sub = retval.Substring(0, retval.IndexOf(@"\SimPlay\SapsClient"));
 					}
-					else if (retval.Contains(@"\InstructorApplication") == true)
+					else if (retval.Contains(@"\SimPlay\InstructorApplication") == true)
 					{
 						sub = retval.Substring(0, retval.IndexOf(@"\SimPlay\InstructorApplication"));
 					}
-					else
+					else if (retval.Contains(@"\PatientMonitorApplication") == true)
 						sub = retval.Substring(0, retval.IndexOf(@"\PatientMonitorApplication")); // Den som kjører i builddir
+					else
+						sub = retval;
 
 
 					sub = Path.Combine(sub, "SimPlayLibraries");
@@ -1051,14 +1053,15 @@ namespace ObsaVex
 					while (File.Exists(uniqueFile))
 					{
 						// "(0)" is appended only when the base name has no "(digits)" part yet.
-						// Otherwise an existing "(1)" is rewritten to "(0)".
+						// Otherwise the number in it is raised by one per step.
 						if (!System.Text.RegularExpressions.Regex.IsMatch(baseFileName, @"\(\d+\)"))
 						{
 							baseFileName = string.Format("{0}(0)", baseFileName);
 						}
 						else
 						{
-							baseFileName = baseFileName.Replace(string.Format("({0})", nCounter), string.Format("({0})", nCounter - 1));
+							baseFileName = baseFileName.Replace(string.Format("({0})", nCounter - 1), string.Format("({0})", nCounter));
+							nCounter++;
 						}
 						uniqueFile = Path.Combine(tempDir, baseFileName + extension);
 					}
