@@ -208,36 +208,38 @@ namespace ObsaVex
 		}
 
         /// <summary>
-        /// The limit is 100 default amounts; this reads defaultAmount without calling init(), so it
-        /// assumes an earlier getter has run.
+        /// The limit is 100 default amounts; this calls init() before reading defaultAmount.
         /// </summary>
         public double getMaxAmount(){
+            init();
             return 100 * defaultAmount.value;
         }
 
         public UnitValue MaxValue {
-            get { return maxValue;}
+            get { init(); return maxValue;}
         }
 
         public UnitValue DefaultValue
         {
-            get { return defaultValue; }
+            get { init(); return defaultValue; }
         }
 
         /// <summary>
-        /// A zero maximum marks the entry as unspecified; like the members below, this reads fields
-        /// without calling init().
+        /// A zero maximum marks the entry as unspecified; like the members below, this calls
+        /// init() before reading fields.
         /// </summary>
         public bool IsUnspecified
         {
-            get { return maxValue.value == 0; }
+            get { init(); return maxValue.value == 0; }
         }
 
         public double getMaxDose(){
+            init();
             return maxValue.value;
         }
 
         public Unit getRateUnit(){
+            init();
             return defaultValue.unit;
         }
 
@@ -529,7 +531,7 @@ namespace ObsaVex
         }
 
         public bool HasFixedDose{
-            get { return hasFixedDose; }
+            get { init(); return hasFixedDose; }
         }
 
         public String getAmountUnitName(){
@@ -753,21 +755,23 @@ namespace ObsaVex
         public event DermalEventHandler DermalEvent;
              
         /// <summary>
-        /// These raise events with no null check, so a subscriber must be attached before
-        /// SetupParameters() lets the server send updates.
+        /// These raise events only when a subscriber is attached.
         /// </summary>
         private void infusionChanged(object sender, EventArgs args){
-            InfusionEvent(this, new EventArgs());
+            InfusionEventHandler handler = InfusionEvent;
+            if (handler != null) handler(this, new EventArgs());
         }
 
         private void nebulizerChanged(object sender, EventArgs args)
         {
-            NebulizerEvent(this, new EventArgs());
+            NebulizerEventHandler handler = NebulizerEvent;
+            if (handler != null) handler(this, new EventArgs());
         }
 
         private void dermalChanged(object sender, EventArgs args)
         {
-            DermalEvent(this, new EventArgs());
+            DermalEventHandler handler = DermalEvent;
+            if (handler != null) handler(this, new EventArgs());
         }
 
         private void OnStartSession(object sender, EventArgs args)

@@ -107,6 +107,21 @@ namespace ObsaVex.Tests
         }
 
         [Fact]
+        public void InfusionGivenWhileNoPaneListensToTheDrugListsIsTakenFromTheServer()
+        {
+            DrugManager.get().SetupParameters();
+            bool updated = false;
+            var infusions = (ParameterDocEvent)ParameterMaker.sGet().createServerMirrorParameter(DrugManager.ParameterListName, "SAPS_activeInfusionsUpdated", ParameterType.DOUBLE, SendBehavior.SERVER_ONLY);
+            infusions.AddEventListener((s, e) => updated = true);
+
+            DrugManager.get().registerDrugAdm(7, 10, false, true, 20, 0, false);
+
+            Assert.True(ProcessUntil(() => updated));
+            Assert.Contains(NetClientManager.sGet().getActiveInfusions(), i => i.indexKey == 7);
+            Assert.Equal(100, DrugManager.get().AllDrugs.getConcentration(7).MaxValue.value);
+        }
+
+        [Fact]
         public void DebriefStatusFollowsTheServersDebriefSystemStatus()
         {
             NetClient recorder = new NetClient();
