@@ -244,8 +244,8 @@ namespace ObsaVex
 					Encryption = defaultProfile.GetValue("Encryption", 0).ToString();
 					AuthenType = defaultProfile.GetValue("AuthenType", 0).ToString();
 					NetworkType = defaultProfile.GetValue("NetworkType", 1).ToString();
-					// This GetValue has no default, so a missing Channel value throws here.
-					Channel = defaultProfile.GetValue("Channel").ToString();
+					// A missing Channel value keeps the adapter-level value.
+					Channel = defaultProfile.GetValue("Channel", Channel).ToString();
 
 					if (SSID == null || SSID.Length == 0)
 					{
