@@ -105,10 +105,9 @@ namespace ObsaVex
 				{
 					if (UTF7Encoding.UTF7.GetString(reader.ReadBytes(fileNameSize)).Equals(fileToExtract))
 					{
-						// Skips the extra field by the size difference instead of by
-						// extraFieldLength, so this works only for stored (uncompressed) entries
-						// that have no extra field.
-						reader.BaseStream.Position += (fileSize - origFileSize);
+						// Skips the extra field by extraFieldLength; this works only for stored
+						// (uncompressed) entries.
+						reader.BaseStream.Position += extraFieldLength;
 						string contents = encoding.GetString(reader.ReadBytes(origFileSize));
 						reader.Close();
                         if (fs != null)

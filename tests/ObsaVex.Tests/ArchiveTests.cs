@@ -11,12 +11,18 @@ namespace ObsaVex.Tests
         /// <summary>An archive of stored (uncompressed) entries, as scenario files are written.</summary>
         private static string MakeArchive(string path, params KeyValuePair<string, byte[]>[] entries)
         {
+            return MakeArchive(path, null, entries);
+        }
+
+        /// <summary>The same, each entry's local header carrying the extra field given (none when null).</summary>
+        private static string MakeArchive(string path, byte[] extraField, params KeyValuePair<string, byte[]>[] entries)
+        {
             using (ZipOutputStream zip = new ZipOutputStream(File.Create(path)))
             {
                 zip.UseZip64 = UseZip64.Off;
                 foreach (var entry in entries)
                 {
-                    ZipEntry zipEntry = new ZipEntry(entry.Key) { CompressionMethod = CompressionMethod.Stored, Size = entry.Value.Length, CompressedSize = entry.Value.Length };
+                    ZipEntry zipEntry = new ZipEntry(entry.Key) { CompressionMethod = CompressionMethod.Stored, Size = entry.Value.Length, CompressedSize = entry.Value.Length, ExtraData = extraField };
                     var crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
                     crc.Update(entry.Value);
                     zipEntry.Crc = crc.Value;
@@ -45,6 +51,18 @@ namespace ObsaVex.Tests
             Assert.Equal("Chest pain.scx", zipManager.get().getScenarioOrPatientFile(scx));
             Assert.Equal("Name: Chest pain\nLevel: 2", zipManager.get().readEntryFromArchive(scx, "ScenarioInfo.txt"));
             Assert.Equal("First line\r\nSecond line", ScenarioExtractor.getComment(scx));
+        }
+
+        [Fact]
+        public void CommentIsReadFromAnEntryWithAnExtraField()
+        {
+            string folder = TestFolders.NewFolder("archives");
+            // An extended timestamp field (id 0x5455, 5 bytes: flags and modification time), as zip tools write.
+            byte[] timestamp = { 0x55, 0x54, 0x05, 0x00, 0x01, 0x00, 0x00, 0x00, 0x60 };
+            string sce = MakeArchive(Path.Combine(folder, "Stamped.sce"), timestamp,
+                Entry("Comment.txt", "First line\tSecond line\r\n", Encoding.UTF8));
+
+            Assert.Equal("First line\r\nSecond line", ScenarioExtractor.getComment(sce));
         }
 
         [Fact]
