@@ -949,7 +949,7 @@ namespace ObsaVex
 				shutdownRequest.paramValue = xml;
 			}
 			DateTime startTime = DateTime.Now;
-			while (shutdownRequest.paramValue != xml && (DateTime.Now - startTime).TotalSeconds <5)
+			while (shutdownRequest != null && shutdownRequest.paramValue != xml && (DateTime.Now - startTime).TotalSeconds <5)
 			{
 				System.Windows.Forms.Application.DoEvents();
 				System.Threading.Thread.Sleep(100);
