@@ -29,8 +29,8 @@ namespace ObsaVex
                     // Each entry is 284 bytes: a 16-byte GUID, a 256-byte description of 128
                     // UTF-16 characters and a 4-byte state. Entry i starts at pList + i*284, and
                     // the 8-byte header is added on the reads below. For example, entry 1's GUID
-                    // is read at pList + 292. ToInt32 truncates pointers in a 64-bit process.
-                    IntPtr tmpPtr = new IntPtr(pList.ToInt32() + (i * 284));
+                    // is read at pList + 292. ToInt64 keeps pointers whole in a 64-bit process.
+                    IntPtr tmpPtr = new IntPtr(pList.ToInt64() + (i * 284));
                     WLAN_INTERFACE_INFO tmp = new WLAN_INTERFACE_INFO();
                     byte[] guidBytes = new byte[16];
                     for (int j = 0; j < 16; j++)
@@ -38,11 +38,11 @@ namespace ObsaVex
                         guidBytes[j] = Marshal.ReadByte(tmpPtr, 8 + j);
                     }
                     tmp.InterfaceGuid = new Guid(guidBytes);
-                    tmp.InterfacePtr = new IntPtr(tmpPtr.ToInt32() + 8);
+                    tmp.InterfacePtr = new IntPtr(tmpPtr.ToInt64() + 8);
                     // The description starts 24 bytes into the entry, 8 for the header plus 16 for
                     // the GUID, and is read as 256 UTF-16 characters. Trailing NULs are then
                     // stripped.
-                    tmp.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(tmpPtr.ToInt32() + 24), 256).Replace("\0", "");
+                    tmp.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(tmpPtr.ToInt64() + 24), 256).Replace("\0", "");
                     InterfaceInfo[i] = tmp;
                 }
             }
