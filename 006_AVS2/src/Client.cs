@@ -340,6 +340,9 @@ namespace AVS2
                 catch (IOException)
                 {
                 }
+                catch (UnauthorizedAccessException)
+                {
+                }
             }
         }
         #endregion
