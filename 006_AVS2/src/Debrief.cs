@@ -109,9 +109,15 @@ namespace AVS2
             if (System.Diagnostics.Process.GetProcessesByName("simviewer").Count() > 0)
             {
                 // CreateSubKey opens the per-user key, creating it if absent; a missing Port value
-                // makes ToString throw, which this method does not catch.
+                // is recorded as an error and gives false.
                 string serverName = (string)Registry.CurrentUser.CreateSubKey(@"Software\TelbeTra\SimViewer").GetValue("ServerName");
-                string port = Registry.CurrentUser.CreateSubKey(@"Software\TelbeTra\SimViewer").GetValue("Port").ToString();
+                object portValue = Registry.CurrentUser.CreateSubKey(@"Software\TelbeTra\SimViewer").GetValue("Port");
+                if (portValue == null)
+                {
+                    errorMessages.AppendLine("SimViewer port is not available!");
+                    return false;
+                }
+                string port = portValue.ToString();
                 // For ServerName "host" and Port 8080 this gives "host:8080", with no scheme.
                 simViewerURL = serverName + ":" + port;
                 return true;
@@ -358,7 +364,7 @@ namespace AVS2
 
             if (outUri != null)
             {
-                authority = outUri.Authority;
+                authority = outUri.Host;
                 localPath = outUri.LocalPath;
             }
             else
