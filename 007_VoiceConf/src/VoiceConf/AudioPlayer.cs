@@ -63,7 +63,7 @@ namespace VoiceConf
 
                 // Worked example: 65536 bytes at 16000 average bytes per second gives 65536 * 1000
                 // / 16000 = 4096 ms.
-                soundlength = (fileData.Length * 1000) / wf.AverageBytesPerSecond;
+                soundlength = ((long)fileData.Length * 1000) / wf.AverageBytesPerSecond;
 
                 bytesRead = fileData.Length;
             }
