@@ -46,10 +46,14 @@ namespace VoiceConf
 
         public void Dispose()
         {           
-            System.Runtime.InteropServices.GCHandle temp =
-                (System.Runtime.InteropServices.GCHandle)myInstance;
-            if (temp.IsAllocated)
-                ((System.Runtime.InteropServices.GCHandle)myInstance).Free();
+            if (myInstance != IntPtr.Zero)
+            {
+                System.Runtime.InteropServices.GCHandle temp =
+                    (System.Runtime.InteropServices.GCHandle)myInstance;
+                if (temp.IsAllocated)
+                    ((System.Runtime.InteropServices.GCHandle)myInstance).Free();
+                myInstance = IntPtr.Zero;
+            }
 
             if (pwf != IntPtr.Zero)
             {
