@@ -1077,7 +1077,7 @@ namespace VoiceConf
 
                 float[] fPlayBuffer = new float[PLAYBUFFERSIZE / 2];
                 float[] floatData = new float[0];
-                if (audioRouteMicData != null)
+                if (audioWaiting && audioRouteMicData != null)
                 {
                     if (ConfigManager.logPlayAudioRouting)
                     {
@@ -1286,6 +1286,8 @@ namespace VoiceConf
                 {
                     bufferHasData = false;
                     audioRouteBufferExist = false;
+                    Array.Clear(fPlayBuffer, 0, fPlayBuffer.Length);
+                    Array.Clear(fPlayBufferAudioRoute, 0, fPlayBufferAudioRoute.Length);
                     // Each pass of the do-loop mixes at most one frame from every remote sender
                     // into one chunk, and it repeats while free space remains and some sender
                     // still holds frames.
@@ -2103,7 +2105,7 @@ namespace VoiceConf
                             // bytes at a time.
                             for (int k = 0; k < count; k += 2)
                             {
-                                BitConverter.GetBytes((short)(BitConverter.ToInt16(dataByUser, k) + BitConverter.ToInt16(dataFromUser, k))).CopyTo(dataByUser, k);
+                                BitConverter.GetBytes((short)Math.Max((int)short.MinValue, Math.Min((int)short.MaxValue, BitConverter.ToInt16(dataByUser, k) + BitConverter.ToInt16(dataFromUser, k)))).CopyTo(dataByUser, k);
                             }
                         }
                     }
