@@ -508,7 +508,7 @@ namespace VoiceConf
             if (captureDevice != null)
             {
                 isSuccesfulStop = true;
-                if (recorderThread != null)
+                if (recorderThread != null || RecordingStatus.IsRecording)
                 {
                     StopRecording(true, true, true);
                 }
@@ -708,9 +708,11 @@ namespace VoiceConf
                     catch (System.ArgumentException)
                     {
                         // An ArgumentException from the buffer is handled by rebuilding the
-                        // capture device. All other per-iteration exceptions are swallowed so the
-                        // loop keeps running.
-                        SetAudioDevice(audioDevice);
+                        // capture device on a pool thread, which restarts recording; this thread
+                        // ends. All other per-iteration exceptions are swallowed so the loop keeps
+                        // running.
+                        ThreadPool.QueueUserWorkItem(state => SetAudioDevice(audioDevice));
+                        break;
                     }
 
                     catch (Exception)
