@@ -187,7 +187,7 @@ namespace VoiceConf
                     // arrival history is cleared so the jitter baseline restarts. The fetch
                     // position moves to this packet so it and its successors are not dropped as
                     // late after a sender restart or sequence jump.
-                    if (diff.Seconds > ConfigManager.talksproutEndDetectionTime)
+                    if (diff.TotalSeconds > ConfigManager.talksproutEndDetectionTime)
                     {
                         if (ConfigManager.logRxAddDataToBuf == true)
                         {
