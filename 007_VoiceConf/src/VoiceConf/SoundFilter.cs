@@ -14,6 +14,7 @@ namespace VoiceConf
         public bool fadingSound = false;
         private int numFadedBuffers = 0;
         float[] fFadeBuffer;
+        FadeDirection fFadeDirection;
 
         public SoundFilter(string channelID_)
         {
@@ -48,11 +49,12 @@ namespace VoiceConf
         /// </summary>
         private float[] getFadeBuffer(float[] playBuffer, int numBuffersToFade, FadeDirection direction)
         {
-            // The table is rebuilt only when its total length changes. It spans all faded buffers,
-            // so each buffer reads its own slice.
-            if (fFadeBuffer == null || fFadeBuffer.Length != playBuffer.Length * numBuffersToFade)
+            // The table is rebuilt only when its total length or direction changes. It spans all
+            // faded buffers, so each buffer reads its own slice.
+            if (fFadeBuffer == null || fFadeBuffer.Length != playBuffer.Length * numBuffersToFade || fFadeDirection != direction)
             {
                 fFadeBuffer = new float[playBuffer.Length * numBuffersToFade];
+                fFadeDirection = direction;
                 // Example: 4 samples and 2 buffers give a length of 8 and a step of 0.125. Fade in
                 // gives 0.125 to 1.0, and fade out gives 0.875 to 0.
                 float fIncrement = 1 / (float)fFadeBuffer.Length;
