@@ -57,8 +57,25 @@ namespace VoiceConf
 
             // The next accept is posted only after this one completes, so one accept is
             // outstanding at a time.
-            CreateNewReceiveConnection(lHandler.EndAccept(aAsyncResult));
-            lHandler.BeginAccept(new AsyncCallback(OnConnectRequestFromClient), lHandler);
+            try
+            {
+                CreateNewReceiveConnection(lHandler.EndAccept(aAsyncResult));
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
+            catch (Exception lEx)
+            {
+                ClientWarningManager.get().reportException(lEx, "Unexpected error during accept of client: " + lEx.Message);
+            }
+            try
+            {
+                lHandler.BeginAccept(new AsyncCallback(OnConnectRequestFromClient), lHandler);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
         }
 
         //client (including server if no backup expert end point)
@@ -101,8 +118,8 @@ namespace VoiceConf
         {
             try
             {
-                // A second call reuses the existing socket and closes it first, so this also acts
-                // as a restart.
+                // A second call closes the existing socket first; CloseSocket gives the link a
+                // fresh one, so this also acts as a restart.
                 if( this.mSocket == null ) {
                     this.mSocket = new Socket( AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp );
                 }
