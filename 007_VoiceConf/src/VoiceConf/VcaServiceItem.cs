@@ -110,6 +110,7 @@ namespace VoiceConf
                 }
 
                 int cnt = 0;
+                connectBackTo.Clear();
                 if (records.TryGetValue("cr_cnt", out sCount) && int.TryParse(sCount, out cnt))
                 {
                     for (int i = 0; i < cnt; ++i)
@@ -118,8 +119,7 @@ namespace VoiceConf
 
                         if (records.TryGetValue("cr" + i, out id))
                         {
-                            // Ids are appended to the existing list. Channels, by contrast, are
-                            // replaced.
+                            // Ids replace the existing list, as channels do.
                             this.connectBackTo.Add(id);
                         }
                     }
