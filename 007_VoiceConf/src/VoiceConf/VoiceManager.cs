@@ -1458,11 +1458,11 @@ namespace VoiceConf
         {
           using (TimedLock tli = TimedLock.Lock(mConnectedClients))
           {
-            if (mConnectedClients.ContainsKey(contentsPacket.mSenderId))
+            if (mConnectedClients.ContainsKey(contentsPacket.mSenderId.ToLower()))
             {
-              mConnectedClients[contentsPacket.mSenderId].clientSoundInfo.mSenderIsManikinWithFirstGenLinkbox = receivedSoundData.mSenderIsManikinWithFirstGenLinkbox;
-              mConnectedClients[contentsPacket.mSenderId].clientSoundInfo.mSenderIsManikinWithSecondGenLinkbox = receivedSoundData.mSenderIsManikinWithSecondGenLinkbox;
-              mConnectedClients[contentsPacket.mSenderId].clientSoundInfo.mSenderIsVirtualManikin = receivedSoundData.mSenderIsVirtualManikin;
+              mConnectedClients[contentsPacket.mSenderId.ToLower()].clientSoundInfo.mSenderIsManikinWithFirstGenLinkbox = receivedSoundData.mSenderIsManikinWithFirstGenLinkbox;
+              mConnectedClients[contentsPacket.mSenderId.ToLower()].clientSoundInfo.mSenderIsManikinWithSecondGenLinkbox = receivedSoundData.mSenderIsManikinWithSecondGenLinkbox;
+              mConnectedClients[contentsPacket.mSenderId.ToLower()].clientSoundInfo.mSenderIsVirtualManikin = receivedSoundData.mSenderIsVirtualManikin;
             }
             else
             {
@@ -1905,6 +1905,7 @@ namespace VoiceConf
     {
       bool foundAttToRemove = true;
       bool atLeastOneRemove = false;
+      if (soundClient != null) { soundClient = soundClient.ToLower(); }
 
       using (TimedLock tc = TimedLock.Lock(mChannels))
       {
