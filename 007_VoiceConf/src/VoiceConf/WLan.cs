@@ -74,16 +74,16 @@ namespace VoiceConf
 
                 for (Int32 i = 0; i < dwNumberOfItems; i++)
                 {
-                    IntPtr pItemList = new IntPtr(pList.ToInt32() + (284 * i));
+                    IntPtr pItemList = new IntPtr(pList.ToInt64() + (284 * i));
                     WLAN_INTERFACE_INFO wii = new WLAN_INTERFACE_INFO();
                     byte[] bGuid = new byte[0x10];
                     for (int j = 0; j < 0x10; j++)
                         bGuid[j] = Marshal.ReadByte(pItemList, 8 + j);
                     wii.InterfaceGuid = new Guid(bGuid);
-                    wii.InterfacePtr = new IntPtr(pItemList.ToInt32() + 0x8);
+                    wii.InterfacePtr = new IntPtr(pItemList.ToInt64() + 0x8);
                     // The description is a fixed 256-character UTF-16 buffer; the padding NULs are
                     // removed.
-                    wii.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(pItemList.ToInt32() + 24), 256).Replace("\0","");
+                    wii.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(pItemList.ToInt64() + 24), 256).Replace("\0","");
                     InterfaceInfo[i] = wii;
                 }
             }
@@ -201,7 +201,7 @@ namespace VoiceConf
                         }
                         finally
                         {
-                            WlanFreeMemory(pData);
+                            Marshal.FreeHGlobal(pData);
                         }
 
                         if (result == 0) return 1;
@@ -260,7 +260,7 @@ namespace VoiceConf
                         }
                         finally
                         {
-                            WlanFreeMemory(pData);
+                            Marshal.FreeHGlobal(pData);
                         }
 
                         if (result == 0) return 1; // success
