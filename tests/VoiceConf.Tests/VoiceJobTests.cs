@@ -116,6 +116,39 @@ namespace VoiceConf.Tests
         }
 
         [Fact]
+        public void LoudStereoWavFileIsSentAsLoudAsEachOfItsChannels()
+        {
+            string loud = System.IO.Path.Combine(st.Dir, "loud_stereo.wav");
+            VoiceStations.WriteTone(loud, 1.0, 20000, 2);
+            string linkBox = st.A.getLinkBox2ndGenChannelName();
+            st.A.addChannel(linkBox, new Dictionary<string, Attendee> { { st.A.localMachineName, new Attendee(st.A.localMachineName, 1, "Instructor", "127.0.0.1") } });
+            st.A.setChannelData(linkBox, 1);
+            st.A.establishChannelConnection(linkBox, VoiceStations.NameB);
+            Thread.Sleep(1000);
+            st.A.setShouldSendWhenNotSpeaking(true);
+            var finished = new ManualResetEvent(false);
+            VoiceManager.PlayFinishedHandler onFinished = sender => finished.Set();
+            st.A.PlayFinished += onFinished;
+            try
+            {
+                short[] heard = VoiceStations.Heard(st.OutB, () =>
+                {
+                    long length;
+                    Assert.True(st.A.PlayFileOnceOnLinkBoxChannel(loud, out length));
+                    Assert.True(finished.WaitOne(5000));
+                });
+                Assert.InRange(VoiceStations.SoundSeconds(heard), 0.8, 1.6);
+                Assert.InRange(VoiceStations.Peak(heard), 15000, 25000);
+            }
+            finally
+            {
+                st.A.PlayFinished -= onFinished;
+                st.A.setShouldSendWhenNotSpeaking(false);
+                st.A.removePrivateChannel(linkBox, -1);
+            }
+        }
+
+        [Fact]
         public void StatisticsCountRecordedAndReceivedFrames()
         {
             st.A.resetPlaybackCounters();

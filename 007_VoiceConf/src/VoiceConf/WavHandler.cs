@@ -197,21 +197,21 @@ namespace VoiceConf
         {
             
             int dataBlocklength = data.Length;
-            byte[] mixedData = new byte[dataBlocklength];
+            byte[] mixedData = (byte[])data.Clone();
             try
             {
                 lock (threadLock)
                 {
                     if (isPlaying || this.repeat || ConfigManager.wavTxFromFile)
                     {
-                        // Only the first mixlength bytes are written; any rest of mixedData stays
-                        // zero.
+                        // Only the first mixlength bytes are mixed; any rest of mixedData keeps
+                        // the input data.
                         int mixlength = Math.Min(dataBlocklength, wavBytes.Length - byteCount);
                         for (int i = 0; i < mixlength; i += 2)
                         {
-                            // The sum is cast to Int16 without clamping, so it wraps. For example,
-                            // 30000 + 10000 becomes -25536.
-                            BitConverter.GetBytes((Int16)Math.Round((float)BitConverter.ToInt16(data, i) + BitConverter.ToInt16(wavBytes, byteCount + i))).CopyTo(mixedData, i);
+                            // The sum is clamped to the Int16 range. For example, 30000 + 10000
+                            // becomes 32767.
+                            BitConverter.GetBytes((Int16)Math.Max(Int16.MinValue, Math.Min(Int16.MaxValue, Math.Round((float)BitConverter.ToInt16(data, i) + BitConverter.ToInt16(wavBytes, byteCount + i))))).CopyTo(mixedData, i);
                         } //for i
 
                         byteCount += mixlength;
@@ -408,16 +408,15 @@ namespace VoiceConf
                 //stereo - > mono
                 if (channels > 1)
                 {
-                    // Channels are summed, not averaged, and wrap past Int16 range: 20000 + 20000
-                    // becomes -25536. For stereo, output byte i reads the input frame at byte i *
-                    // 2.
+                    // Channels are averaged, so 20000 and 20000 give 20000. For stereo, output
+                    // byte i reads the input frame at byte i * 2.
                     byte[] mixChannelsData = new byte[fileWavData.Length / channels];
                     for (int i = 0; i < mixChannelsData.Length; i += 2)
                     {
                         float sum = 0;
                         for (int j = 0; j < channels; j++)
                             sum += BitConverter.ToInt16(fileWavData, i * channels + j * 2);
-                        BitConverter.GetBytes((Int16)Math.Round(sum)).CopyTo(mixChannelsData, i);
+                        BitConverter.GetBytes((Int16)Math.Round(sum / channels)).CopyTo(mixChannelsData, i);
                     }
                     fileWavData = mixChannelsData;
                 }
@@ -581,8 +580,8 @@ namespace VoiceConf
                     //Start conversion
                     proc.StartInfo = oProcessStartInfo;
                     proc.Start();
-                    // Polls without sleeping until the process exits or 10 s pass. Only the exit
-                    // within time is checked, not the exit code.
+                    // Polls without sleeping until the process exits or 10 s pass. The exit
+                    // within time and the exit code are checked.
                     while (!proc.HasExited && timePassed.TotalMilliseconds < 10000)
                     {
                         timePassed = DateTime.Now - startTime;
@@ -590,6 +589,11 @@ namespace VoiceConf
                     if (timePassed.TotalMilliseconds >= 10000)
                     {
                         ClientWarningManager.get().reportTrace("File could not be converted to standard format. Timeout.");
+                        return filename;
+                    }
+                    if (proc.ExitCode != 0)
+                    {
+                        ClientWarningManager.get().reportTrace("File could not be converted to standard format.");
                         return filename;
                     }
                 }
