@@ -353,9 +353,13 @@ namespace WaveLib.MixerLib
                 // A failure aborts with false. Sources already written keep the new volume, and
                 // currentMicVol is not updated.
                 if (RetVal != VoiceConfTypes.MMResult.NOERROR)
+                {
+                    Marshal.FreeCoTaskMem(mxlcA.pamxctrl);
                     return false;
+                }
 
                 mxcA = (MIXERCONTROL)Marshal.PtrToStructure(mxlcA.pamxctrl, typeof(MIXERCONTROL));
+                Marshal.FreeCoTaskMem(mxlcA.pamxctrl);
 
                 MIXERCONTROLDETAILS mxcdA = new MIXERCONTROLDETAILS();
                 MIXERCONTROLDETAILS_UNSIGNED mxcduA = new MIXERCONTROLDETAILS_UNSIGNED();
@@ -373,6 +377,7 @@ namespace WaveLib.MixerLib
                 Marshal.StructureToPtr(mxcduA, mxcdA.paDetails, false);
 
                 RetVal = (VoiceConfTypes.MMResult)MixerNative.mixerSetControlDetails(hMixer, ref mxcdA, MixerNative.MIXER_SETCONTROLDETAILSF_VALUE);
+                Marshal.FreeCoTaskMem(mxcdA.paDetails);
 
                 if (RetVal != VoiceConfTypes.MMResult.NOERROR)
                 {
