@@ -186,6 +186,21 @@ namespace ElteNo.Tests
         }
 
         [Fact]
+        public void LungCalibrationCancelledWithEscapeGivesBackTheRespirationRate()
+        {
+            simulator.SetOnServer("respRate", "14");
+            LungCalibrationDialog dialog = new LungCalibrationDialog(LleapEventHubHandlerService.Instance());
+            Assert.True(simulator.ProcessUntil(() => dialog.RespRateParam == 14));
+            dialog.InitCalibration();  // as 001 opens it: the rate is overridden at 0
+
+            typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { Keys.Escape });
+
+            Assert.Equal("Cancel", simulator.ServerValue("MM lungVentCalibCommand", "Cancel"));
+            Assert.Equal("14", simulator.ServerValue("overrideRespRate", "14"));
+            dialog.Dispose();
+        }
+
+        [Fact]
         public void ClientWarningReportedIsListedInTheWarningList()
         {
             ClientWarningListForm list = new ClientWarningListForm(parent, LleapEventHubHandlerService.Instance());
@@ -259,6 +274,53 @@ namespace ElteNo.Tests
 
             Assert.True(simulator.ProcessUntil(() => Find<Label>(pane, "blinkingStatusLabel").Text == "FastEyeBlinking"));
             Assert.True(simulator.ProcessUntil(() => Find<Label>(pane, "eyesStatusLabel").Text == "R open, L closed"));
+            pane.Dispose();
+        }
+        [Fact]
+        public void PausingTheSessionGreysTheAutoModeEyePaneUntilItResumes()
+        {
+            // PaneManager.SetPaused sets the pane's Paused on a pause and a resume of the session.
+            AutoModeEyeControl pane = new AutoModeEyeControl(parent) { Name = "AutoModeEyes" };
+            Label eyes = Find<Label>(pane, "eyesStatusLabel");
+            Assert.True(eyes.Enabled);
+
+            pane.Paused = true;
+            Assert.False(eyes.Enabled);
+
+            pane.Paused = false;
+            Assert.True(eyes.Enabled);
+            pane.Dispose();
+        }
+        [Fact]
+        public void CommonActionOfADrugTheServerDoesNotListIsLeftAlone()
+        {
+            CommonActionsManager manager = CommonActionsManager.get(LleapEventHubHandlerService.Instance());
+            CommonAction action = new CommonAction(new ProbableEvent { eventName = "Morphine", tag = "Morphine", route = "IV" });
+
+            manager.PerformAction(action);
+        }
+
+        [Fact]
+        public void BlinkRateChosenInTheManualModeEyePaneIsTheOneItsLabelNames()
+        {
+            ManualModeEyeControl pane = new ManualModeEyeControl(parent) { Name = "ManualModeEyes" };
+            parent.Controls.Add(pane);
+            ComboBox rates = Find<ComboBox>(pane, "blinkingFrequency");
+            SimulatorService.EyeService eyes = new SimulatorService.EyeService(null);
+            SimulatorService.EyeService.BlinkingFrequency set = SimulatorService.EyeService.BlinkingFrequency.OneScreenBlinkPerMinute;
+            eyes.BlinkingFrequencyChanged += f => set = f;
+
+            foreach (var rate in new[] { Tuple.Create(Zalrevel.ScenarioFileLib.Enumerations.EyeBlinkRateEnum.FREQUENTLY, SimulatorService.EyeService.BlinkingFrequency.FastEyeBlinking),
+                Tuple.Create(Zalrevel.ScenarioFileLib.Enumerations.EyeBlinkRateEnum.INFREQUENTLY, SimulatorService.EyeService.BlinkingFrequency.SlowEyeBlinking) })
+            {
+                string label = SapsCommonResources.Translator.responseValueTranslate(
+                    Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnumToString(Zalrevel.ScenarioFileLib.Enumerations.AllResponsesEnum.ZalrevelResponseEyesBlinkRate),
+                    Zalrevel.ScenarioFileLib.Enumerations.EyeBlinkRateEnumToString(rate.Item1));
+                rates.SelectedIndex = rates.Items.Cast<object>().Select(rates.GetItemText).ToList().IndexOf(label);
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(rates, new object[] { EventArgs.Empty });
+                eyes.RefreshBlinkingFrequency();
+                Assert.Equal(rate.Item2, set);
+            }
             pane.Dispose();
         }
     }

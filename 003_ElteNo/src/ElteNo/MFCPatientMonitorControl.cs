@@ -158,10 +158,10 @@ namespace ElteNo
                 var newX = Bounds.X + Padding.Left;
                 var newY = Bounds.Y + wFormat + Padding.Top;
                 newW = Bounds.Width - Padding.Horizontal;
-                // Bounds.Y is subtracted because newH was measured from the control's own height,
-                // while newY is in the parent's coordinates. For example, a height of 400, a Y of
-                // 20, no panels, no padding, a wFormat of 25 and a spaceLine of 10 give 345.
-                newH = newH - wFormat - Bounds.Y - Padding.Top - spaceLine;
+                // newH was measured from the control's own height, so the control's Y offset in
+                // the parent does not reduce it. For example, a height of 400, a Y of
+                // 20, no panels, no padding, a wFormat of 25 and a spaceLine of 10 give 365.
+                newH = newH - wFormat - Padding.Top - spaceLine;
 
                 m_MfcComponentAdapter.resizeWindow(newX, newY, newW, newH);     /**< Resize the Mfc window */
                 mfcSize = new System.Drawing.Size(newW, newH);
@@ -287,8 +287,15 @@ namespace ElteNo
                 newConnection.AddComponent(Name, this);    // Enroll the user control to receive SAPS commands
 
                 /* pass language code to ConfigurationManager.AppSettings. This enables the dll to return correct text for neck, chest etc. */
-                System.Configuration.ConfigurationManager.AppSettings["lang"] =
-                    System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+                /* The run-time settings are read-only: a failed store leaves the dll its default language. */
+                try
+                {
+                    System.Configuration.ConfigurationManager.AppSettings["lang"] =
+                        System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+                }
+                catch (Exception)
+                {
+                }
                 m_MfcComponentAdapter =
                     Zalrevel.MfcPatientMonitor.MfcComponentAdapter.CreateInstance(new ZalrevelWndManager(this),
                         newConnection);    // Create the MFC wrapper object
@@ -409,10 +416,12 @@ namespace ElteNo
 
                 IntPtr pt = getLabWindow(ref wPosition);
 
+                if (selectLabDialog == null)
+                    SetupPMParameters();
+
                 if (!selectLabDialog.Visible)
                 {
-                    // selectLabDialog is created only when the instructor monitor is off. With the
-                    // instructor monitor on, this throws.
+                    // selectLabDialog is created and set up here when parameter setup has not done it.
                     selectLabDialog.Show(new WindowWrapper(pt));
                 }
 
