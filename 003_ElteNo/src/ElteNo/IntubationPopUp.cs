@@ -76,7 +76,7 @@ namespace ElteNo
             // Tracks whether any airway outside the stop-only list is present; the last one found
             // in the loop decides the header.
             bool hasStrictIntubation = false;
-            Intubation lastStrictIntubation = (Intubation)(-1);
+            Intubation lastStrictIntubation = Intubation.Extubated;
 
             // Show all subinfo controls again
             foreach (IntubationInfoControl i in subControls)
