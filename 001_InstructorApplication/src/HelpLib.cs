@@ -55,7 +55,7 @@ namespace InstructorApplication
 			string licensePath = "file://" + path + @"\Resources\Licenses\LegalInfo.html";
 			SapsCommonResources.AboutView.ShowWindow(licensePath, Translator.gettextTranslate("Title_AdditionalVersionInformation"),
 				   string.Format(Translator.gettextTranslate("AboutCapabiliesVersions_Format"),
-				   (object)ManikinCapabilitiesModel.get().Capabilities.DataVersion, (object)ManikinCapabilitiesModel.get().EventCapabilities.DataVersion));
+				   ManikinCapabilitiesModel.get().Capabilities.DataVersion, ManikinCapabilitiesModel.get().EventCapabilities.DataVersion));
 		}
 	}
 }

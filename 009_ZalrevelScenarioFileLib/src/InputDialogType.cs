@@ -265,7 +265,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
         set
         {
             // Check Restrictions
-            CheckAttributeRestriction(6, (object)value);            
+            CheckAttributeRestriction(6, value);            
             
             // Set the value
             m_IsValidColorIndex = true;

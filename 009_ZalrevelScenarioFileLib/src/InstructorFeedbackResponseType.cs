@@ -119,7 +119,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
         set
         {
             // Check Restrictions
-            CheckAttributeRestriction(0, (object)value);            
+            CheckAttributeRestriction(0, value);            
             
             // Set the value
             m_IsValidDelay_Seconds = true;
@@ -216,7 +216,7 @@ Zalrevel.ScenarioFile.Registration.iRegistrationIndicator = 0;
         set
         {
             // Check Restrictions
-            CheckAttributeRestriction(2, (object)value);            
+            CheckAttributeRestriction(2, value);            
             
             // Set the value
             m_IsValidColorIndex = true;

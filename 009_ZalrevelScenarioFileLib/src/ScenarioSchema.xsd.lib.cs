@@ -110,7 +110,7 @@ namespace Zalrevel.ScenarioFileLib
                 // The index 0 is this attribute's position among the class's attribute
                 // restrictions; ForceDisplay uses 3 and WaitForOngoing 4, so indexes must stay in
                 // step with attribute order.
-                base.CheckAttributeRestriction(0, (object)value);
+                base.CheckAttributeRestriction(0, value);
                 m_IsValidDelay_Seconds = true;
                 m_Delay_Seconds = value; 
                 base.NotifyPropertyChanged("Delay_Seconds");
@@ -142,7 +142,7 @@ namespace Zalrevel.ScenarioFileLib
                 // The value passes through the preserve whitespace rule before the restriction
                 // check, so the check sees the same text that is stored.
                 value = WhitespaceUtils.Preserve(value);
-                base.CheckAttributeRestriction(1, (object)value);
+                base.CheckAttributeRestriction(1, value);
                 m_FileName = value; 
                 base.NotifyPropertyChanged("FileName");
             }
@@ -163,7 +163,7 @@ namespace Zalrevel.ScenarioFileLib
             get { return m_ForceDisplay; }
             set 
             { 
-                base.CheckAttributeRestriction(3, (object)value);
+                base.CheckAttributeRestriction(3, value);
                 m_ForceDisplay = value; 
                 base.NotifyPropertyChanged("ForceDisplay");
             }
@@ -177,7 +177,7 @@ namespace Zalrevel.ScenarioFileLib
             }
             set 
             { 
-                base.CheckAttributeRestriction(4, (object)value);
+                base.CheckAttributeRestriction(4, value);
                 m_IsValidWaitForOngoing = true;
                 m_WaitForOngoing = value; 
                 base.NotifyPropertyChanged("WaitForOngoing");
@@ -235,7 +235,7 @@ namespace Zalrevel.ScenarioFileLib
             }
             set 
             { 
-                base.CheckAttributeRestriction(6, (object)value);
+                base.CheckAttributeRestriction(6, value);
                 m_IsValidAutoCloseAfter_Seconds = true;
                 m_AutoCloseAfter_Seconds = value; 
                 base.NotifyPropertyChanged("AutoCloseAfter_Seconds");
@@ -264,7 +264,7 @@ namespace Zalrevel.ScenarioFileLib
             }
             set 
             { 
-                base.CheckAttributeRestriction(7, (object)value);
+                base.CheckAttributeRestriction(7, value);
                 m_IsValidManualCloseAfter_Seconds = true;
                 m_ManualCloseAfter_Seconds = value; 
                 base.NotifyPropertyChanged("ManualCloseAfter_Seconds");
@@ -508,7 +508,7 @@ namespace Zalrevel.ScenarioFileLib
             }
             set 
             { 
-                base.CheckAttributeRestriction(0, (object)value);
+                base.CheckAttributeRestriction(0, value);
                 m_IsValidSchemaVersion = true;
                 m_SchemaVersion = value; 
                 base.NotifyPropertyChanged("SchemaVersion");
@@ -535,7 +535,7 @@ namespace Zalrevel.ScenarioFileLib
             set 
             { 
                 value = WhitespaceUtils.Preserve(value);
-                base.CheckAttributeRestriction(1, (object)value);
+                base.CheckAttributeRestriction(1, value);
                 m_LibraryVersion = value; 
                 base.NotifyPropertyChanged("LibraryVersion");
             }
@@ -684,7 +684,7 @@ namespace Zalrevel.ScenarioFileLib
 			}
 			set 
 			{ 
-				base.CheckAttributeRestriction(1, (object)value);
+				base.CheckAttributeRestriction(1, value);
 				m_IsValidNextExecutionElementStorageId = true;
 				m_NextExecutionElementStorageId = value; 
 				base.NotifyPropertyChanged("NextExecutionElementStorageId");

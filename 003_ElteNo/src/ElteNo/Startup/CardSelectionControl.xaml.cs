@@ -93,7 +93,7 @@ namespace ElteNo.Startup
         /// </summary>
         public object InnerContent
         {
-            get { return (object)GetValue(InnerContentProperty); }
+            get { return GetValue(InnerContentProperty); }
             set { SetValue(InnerContentProperty, value); }
         }
 
