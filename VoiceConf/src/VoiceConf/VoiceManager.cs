@@ -377,14 +377,14 @@ namespace VoiceConf
     {
       opusCompressor = new OpusEncoder(
       (SamplingRate)ConfigManager.SampleRate,
-      (POpusCodec.Enums.Channels)1,
+      POpusCodec.Enums.Channels.Mono,
       ConfigManager.opusBitRate, //Bitrate: can init to 100 - 1000000
       OpusApplicationType.Voip, //Application type: optimize signal processing for voip
       Delay.Delay40ms); //Library signal processing delay
 
       opusCompressorLinkBox = new OpusEncoder(
       (SamplingRate)ConfigManager.SampleRate,
-      (POpusCodec.Enums.Channels)1,
+      POpusCodec.Enums.Channels.Mono,
       ConfigManager.opusBitRate, //Bitrate: can init to 100 - 1000000
       OpusApplicationType.Voip, //Application type: optimize signal processing for voip
       Delay.Delay40ms); //Library signal processing delay
@@ -428,7 +428,7 @@ namespace VoiceConf
       {
         od = new OpusDecoder(
           (SamplingRate)ConfigManager.SampleRate,
-          (POpusCodec.Enums.Channels)1);
+          POpusCodec.Enums.Channels.Mono);
 
         opusDecompressors.Add(senderId, od);
       }
