@@ -20,7 +20,7 @@ namespace ElteNo
   {
     public static ICustomMessageDialog Create(string uniqueId, bool enableSaveLastChoise = true)
     {
-      return (ICustomMessageDialog) new CustomMessageDialogImpl(uniqueId, enableSaveLastChoise)
+      return new CustomMessageDialogImpl(uniqueId, enableSaveLastChoise)
       {
         Title = Tools.ProgramName
       };
@@ -42,14 +42,14 @@ namespace ElteNo
     internal static bool? ShowDialog(ICustomMessageDialog vm)
     {
       CustomMessageDialogView v = new CustomMessageDialogView(Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService.Instance());
-      Log.Info("Custom message to user: {0}, {1}", (object) vm.Title, (object) vm.Message);
-      (vm as CustomMessageDialogImpl).RequestClose = (Action<bool>) (accepted =>
+      Log.Info("Custom message to user: {0}, {1}", vm.Title, vm.Message);
+      (vm as CustomMessageDialogImpl).RequestClose = accepted =>
       {
         v.DialogResult = new bool?(accepted);
         v.Close();
-      });
+      };
       ((System.Windows.Window) v).Topmost = true;
-      ((System.Windows.FrameworkElement) v).DataContext = (object) vm;
+      ((System.Windows.FrameworkElement) v).DataContext = vm;
       return ((System.Windows.Window) v).ShowDialog();
     }
 
@@ -60,16 +60,16 @@ namespace ElteNo
     internal static void Show(ICustomMessageDialog vm, Action<CustomDialogResult> closeCallback)
     {
       CustomMessageDialogView v = new CustomMessageDialogView(Lleap.EventHub.Handler.Services.LleapEventHubHandler.LleapEventHubHandlerService.Instance());
-      Log.Info("Custom message to user: {0}, {1}", (object) vm.Title, (object) vm.Message);
-      (vm as CustomMessageDialogImpl).RequestClose = (Action<bool>) (accepted =>
+      Log.Info("Custom message to user: {0}, {1}", vm.Title, vm.Message);
+      (vm as CustomMessageDialogImpl).RequestClose = accepted =>
       {
         v.Close();
         if (!accepted || closeCallback == null)
           return;
         closeCallback((vm as CustomMessageDialogImpl).DialogResult);
-      });
+      };
       ((System.Windows.Window) v).Topmost = true;
-      ((System.Windows.FrameworkElement) v).DataContext = (object) vm;
+      ((System.Windows.FrameworkElement) v).DataContext = vm;
       ((System.Windows.Window) v).Show();
     }
   }
@@ -142,12 +142,12 @@ namespace ElteNo
 
     public bool? ShowDialog()
     {
-      return CustomMessageDialog.ShowDialog((ICustomMessageDialog) this);
+      return CustomMessageDialog.ShowDialog(this);
     }
 
     public void Show(Action<CustomDialogResult> closeCallback)
     {
-      CustomMessageDialog.Show((ICustomMessageDialog) this, closeCallback);
+      CustomMessageDialog.Show(this, closeCallback);
     }
 
     public void Close()
@@ -184,14 +184,14 @@ namespace ElteNo
     /// </summary>
     private static bool? GetChoice(string uniqueId)
     {
-      string customMessageDialog = Properties.ElteNoSettings.Default.CustomMessageDialog;
-      if (string.IsNullOrEmpty(customMessageDialog))
+      string savedChoices = Properties.ElteNoSettings.Default.CustomMessageDialog;
+      if (string.IsNullOrEmpty(savedChoices))
         return new bool?();
-      string str = uniqueId + ":";
-      int num = customMessageDialog.IndexOf(str);
-      if (num == -1)
+      string idPrefix = uniqueId + ":";
+      int index = savedChoices.IndexOf(idPrefix);
+      if (index == -1)
         return new bool?();
-      return new bool?((int) customMessageDialog[num + str.Length] == 49);
+      return new bool?((int) savedChoices[index + idPrefix.Length] == 49);
     }
 
     /// <summary>
@@ -199,43 +199,42 @@ namespace ElteNo
     /// </summary>
     private static void SaveChoice(string uniqueId, bool enabled)
     {
-      string customMessageDialog1 = Properties.ElteNoSettings.Default.CustomMessageDialog;
-      string str1 = "";
-      string str2 = uniqueId + ":";
-      string str3 = enabled ? "1" : "0";
-      string str4;
-      if (string.IsNullOrEmpty(customMessageDialog1))
+      string savedChoices = Properties.ElteNoSettings.Default.CustomMessageDialog;
+      string idPrefix = uniqueId + ":";
+      string choiceText = enabled ? "1" : "0";
+      string newChoices;
+      if (string.IsNullOrEmpty(savedChoices))
       {
-        str4 = str2 + str3;
+        newChoices = idPrefix + choiceText;
       }
       else
       {
-        bool flag = false;
+        bool found = false;
         List<string> choiceList = new List<string>();
-        foreach (string str5 in customMessageDialog1.Split(new char[1]
+        foreach (string entry in savedChoices.Split(new char[1]
         {
           ';'
         }))
         {
-          if (str5.StartsWith(str2))
+          if (entry.StartsWith(idPrefix))
           {
-            choiceList.Add(str2 + str3);
-            flag = true;
+            choiceList.Add(idPrefix + choiceText);
+            found = true;
           }
           else
-            choiceList.Add(str5);
+            choiceList.Add(entry);
         }
-        if (!flag)
-          choiceList.Add(str2 + str3);
-        str4 = string.Join(";", choiceList.ToArray());
+        if (!found)
+          choiceList.Add(idPrefix + choiceText);
+        newChoices = string.Join(";", choiceList.ToArray());
       }
-      Properties.ElteNoSettings.Default.CustomMessageDialog = str4;
+      Properties.ElteNoSettings.Default.CustomMessageDialog = newChoices;
       Properties.ElteNoSettings.Default.Save();
     }
 
     public static void ClearAllChoices()
     {
-      Properties.ElteNoSettings.Default.CustomMessageDialog = (string) null;
+      Properties.ElteNoSettings.Default.CustomMessageDialog = null;
       Properties.ElteNoSettings.Default.Save();
     }
 
@@ -269,7 +268,7 @@ namespace ElteNo
         if (this.isSaveChoice == value)
           return;
         this.isSaveChoice = value;
-        this.NotifyPropertyChanged<bool>((System.Linq.Expressions.Expression<Func<bool>>) (() => this.IsSaveChoice));
+        this.NotifyPropertyChanged<bool>(() => this.IsSaveChoice);
       }
     }
 
@@ -284,7 +283,7 @@ namespace ElteNo
         if (this.saveChoiceText == value)
           return;
         this.saveChoiceText = value;
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.SaveChoiceText));
+        this.NotifyPropertyChanged<string>(() => this.SaveChoiceText);
       }
     }
 
@@ -308,11 +307,11 @@ namespace ElteNo
     private static BitmapImage FromIcon(Icon icon)
     {
       MemoryStream destination = new MemoryStream();
-      icon.ToBitmap().Save((Stream) destination, ImageFormat.Png);
+      icon.ToBitmap().Save(destination, ImageFormat.Png);
       destination.Position = 0L;
       BitmapImage bitmapImage = new BitmapImage();
       bitmapImage.BeginInit();
-      bitmapImage.StreamSource = (Stream) destination;
+      bitmapImage.StreamSource = destination;
       bitmapImage.EndInit();
       return bitmapImage;
     }
@@ -328,9 +327,9 @@ namespace ElteNo
         if (this.icon == value)
           return;
         this.icon = value;
-        this.iconImageSource = (BitmapImage) null;
-        this.NotifyPropertyChanged<Icon>((System.Linq.Expressions.Expression<Func<Icon>>) (() => this.Icon));
-        this.NotifyPropertyChanged<BitmapImage>((System.Linq.Expressions.Expression<Func<BitmapImage>>) (() => this.IconImageSource));
+        this.iconImageSource = null;
+        this.NotifyPropertyChanged<Icon>(() => this.Icon);
+        this.NotifyPropertyChanged<BitmapImage>(() => this.IconImageSource);
       }
     }
 
@@ -345,7 +344,7 @@ namespace ElteNo
         if (this.message == value)
           return;
         this.message = value;
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Message));
+        this.NotifyPropertyChanged<string>(() => this.Message);
       }
     }
 
@@ -360,7 +359,7 @@ namespace ElteNo
         if (this.title == value)
           return;
         this.title = value;
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Title));
+        this.NotifyPropertyChanged<string>(() => this.Title);
       }
     }
 
@@ -375,7 +374,7 @@ namespace ElteNo
         if (this.button_01_Tooltip == value)
           return;
         this.button_01_Tooltip = value;
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Button_01_Tooltip));
+        this.NotifyPropertyChanged<string>(() => this.Button_01_Tooltip);
       }
     }
 
@@ -390,7 +389,7 @@ namespace ElteNo
         if (this.button_01_Enabled == value)
           return;
         this.button_01_Enabled = value;
-        this.NotifyPropertyChanged<bool>((System.Linq.Expressions.Expression<Func<bool>>) (() => this.Button_01_Enabled));
+        this.NotifyPropertyChanged<bool>(() => this.Button_01_Enabled);
       }
     }
 
@@ -409,8 +408,8 @@ namespace ElteNo
           return;
         this.button_01_Text = value;
         this.Button_01_Enabled = !string.IsNullOrEmpty(this.button_01_Text);
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Button_01_Text));
-        this.NotifyPropertyChanged<bool>((System.Linq.Expressions.Expression<Func<bool>>) (() => this.Button_01_Enabled));
+        this.NotifyPropertyChanged<string>(() => this.Button_01_Text);
+        this.NotifyPropertyChanged<bool>(() => this.Button_01_Enabled);
       }
     }
 
@@ -424,8 +423,8 @@ namespace ElteNo
       get
       {
         if (this.button_01_Command == null)
-          this.button_01_Command = new RelayCommand((Action<object>) (p => this.Button_01()));
-        return (System.Windows.Input.ICommand) this.button_01_Command;
+          this.button_01_Command = new RelayCommand(p => this.Button_01());
+        return this.button_01_Command;
       }
     }
 
@@ -440,7 +439,7 @@ namespace ElteNo
         if (this.button_02_Tooltip == value)
           return;
         this.button_02_Tooltip = value;
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Button_02_Tooltip));
+        this.NotifyPropertyChanged<string>(() => this.Button_02_Tooltip);
       }
     }
 
@@ -455,7 +454,7 @@ namespace ElteNo
         if (this.button_02_Enabled == value)
           return;
         this.button_02_Enabled = value;
-        this.NotifyPropertyChanged<bool>((System.Linq.Expressions.Expression<Func<bool>>) (() => this.Button_02_Enabled));
+        this.NotifyPropertyChanged<bool>(() => this.Button_02_Enabled);
       }
     }
 
@@ -471,8 +470,8 @@ namespace ElteNo
           return;
         this.button_02_Text = value;
         this.Button_02_Enabled = !string.IsNullOrEmpty(this.button_02_Text);
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Button_02_Text));
-        this.NotifyPropertyChanged<bool>((System.Linq.Expressions.Expression<Func<bool>>) (() => this.Button_02_Enabled));
+        this.NotifyPropertyChanged<string>(() => this.Button_02_Text);
+        this.NotifyPropertyChanged<bool>(() => this.Button_02_Enabled);
       }
     }
 
@@ -486,8 +485,8 @@ namespace ElteNo
       get
       {
         if (this.button_02_Command == null)
-          this.button_02_Command = new RelayCommand((Action<object>) (p => this.Button_02()));
-        return (System.Windows.Input.ICommand) this.button_02_Command;
+          this.button_02_Command = new RelayCommand(p => this.Button_02());
+        return this.button_02_Command;
       }
     }
 
@@ -502,7 +501,7 @@ namespace ElteNo
         if (this.button_03_Tooltip == value)
           return;
         this.button_03_Tooltip = value;
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Button_03_Tooltip));
+        this.NotifyPropertyChanged<string>(() => this.Button_03_Tooltip);
       }
     }
 
@@ -517,7 +516,7 @@ namespace ElteNo
         if (this.button_03_Enabled == value)
           return;
         this.button_03_Enabled = value;
-        this.NotifyPropertyChanged<bool>((System.Linq.Expressions.Expression<Func<bool>>) (() => this.Button_03_Enabled));
+        this.NotifyPropertyChanged<bool>(() => this.Button_03_Enabled);
       }
     }
 
@@ -533,8 +532,8 @@ namespace ElteNo
           return;
         this.button_03_Text = value;
         this.Button_03_Enabled = !string.IsNullOrEmpty(this.button_03_Text);
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Button_03_Text));
-        this.NotifyPropertyChanged<bool>((System.Linq.Expressions.Expression<Func<bool>>) (() => this.Button_03_Enabled));
+        this.NotifyPropertyChanged<string>(() => this.Button_03_Text);
+        this.NotifyPropertyChanged<bool>(() => this.Button_03_Enabled);
       }
     }
 
@@ -548,8 +547,8 @@ namespace ElteNo
       get
       {
         if (this.button_03_Command == null)
-          this.button_03_Command = new RelayCommand((Action<object>) (p => this.Button_03()));
-        return (System.Windows.Input.ICommand) this.button_03_Command;
+          this.button_03_Command = new RelayCommand(p => this.Button_03());
+        return this.button_03_Command;
       }
     }
 
@@ -564,7 +563,7 @@ namespace ElteNo
         if (this.button_04_Tooltip == value)
           return;
         this.button_04_Tooltip = value;
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Button_04_Tooltip));
+        this.NotifyPropertyChanged<string>(() => this.Button_04_Tooltip);
       }
     }
 
@@ -579,7 +578,7 @@ namespace ElteNo
         if (this.button_04_Enabled == value)
           return;
         this.button_04_Enabled = value;
-        this.NotifyPropertyChanged<bool>((System.Linq.Expressions.Expression<Func<bool>>) (() => this.Button_04_Enabled));
+        this.NotifyPropertyChanged<bool>(() => this.Button_04_Enabled);
       }
     }
 
@@ -595,8 +594,8 @@ namespace ElteNo
           return;
         this.button_04_Text = value;
         this.Button_04_Enabled = !string.IsNullOrEmpty(this.button_04_Text);
-        this.NotifyPropertyChanged<string>((System.Linq.Expressions.Expression<Func<string>>) (() => this.Button_04_Text));
-        this.NotifyPropertyChanged<bool>((System.Linq.Expressions.Expression<Func<bool>>) (() => this.Button_04_Enabled));
+        this.NotifyPropertyChanged<string>(() => this.Button_04_Text);
+        this.NotifyPropertyChanged<bool>(() => this.Button_04_Enabled);
       }
     }
 
@@ -610,8 +609,8 @@ namespace ElteNo
       get
       {
         if (this.button_04_Command == null)
-          this.button_04_Command = new RelayCommand((Action<object>) (p => this.Button_04()));
-        return (System.Windows.Input.ICommand) this.button_04_Command;
+          this.button_04_Command = new RelayCommand(p => this.Button_04());
+        return this.button_04_Command;
       }
     }
   }
