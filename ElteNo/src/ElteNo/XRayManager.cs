@@ -47,7 +47,7 @@ namespace ElteNo
         if (XRayManager.isValidXML(this.DEFAULT_FILE))
           this.initXML();
         else
-          MessageBox.Show(string.Format(Resources.XMLDidNotValidateFormat, (object) this.DEFAULT_FILE), Resources.ERROR_INVALID_XML);
+          MessageBox.Show(string.Format(Resources.XMLDidNotValidateFormat, this.DEFAULT_FILE), Resources.ERROR_INVALID_XML);
       }
       catch (Exception ex)
       {
@@ -82,28 +82,28 @@ namespace ElteNo
         if (!sortedList.ContainsKey(int16))
           sortedList.Add(int16, int16);
       }
-      LinkedList<XRayManager.ImageStruct> linkedList1 = new LinkedList<XRayManager.ImageStruct>();
+      LinkedList<XRayManager.ImageStruct> selectedImages = new LinkedList<XRayManager.ImageStruct>();
       foreach (KeyValuePair<short, short> keyValuePair in sortedList)
       {
         // Best age distance so far for this ID; 999 stands above any realistic age gap.
-        int num1 = 999;
-        LinkedListNode<XRayManager.Condition> linkedListNode1 = this.xrayList.First;
+        int bestAgeDistance = 999;
+        LinkedListNode<XRayManager.Condition> conditionNode = this.xrayList.First;
         // Set once an image matching a placed tube is found; from then on only tube-matching
         // images count and age closeness is ignored.
-        bool flag1 = false;
-        LinkedList<XRayManager.ImageStruct> linkedList2 = new LinkedList<XRayManager.ImageStruct>();
+        bool tubeMatchFound = false;
+        LinkedList<XRayManager.ImageStruct> picks = new LinkedList<XRayManager.ImageStruct>();
         for (int index1 = 0; index1 < this.xrayList.Count; ++index1)
         {
-          if ((int) linkedListNode1.Value.ID == (int) keyValuePair.Key)
+          if ((int) conditionNode.Value.ID == (int) keyValuePair.Key)
           {
-            LinkedListNode<XRayManager.ImageStruct> linkedListNode2 = linkedListNode1.Value.Image.First;
-            for (int index2 = 0; index2 < linkedListNode1.Value.Image.Count; ++index2)
+            LinkedListNode<XRayManager.ImageStruct> imageNode = conditionNode.Value.Image.First;
+            for (int index2 = 0; index2 < conditionNode.Value.Image.Count; ++index2)
             {
-              // flag2 marks that the image shows a tube that is placed; flag3 marks that it shows
-              // a tube that is not placed, which rules the image out.
-              bool flag2 = false;
-              bool flag3 = false;
-              foreach (string intervention in linkedListNode2.Value.InterventionList)
+              // showsPlacedTube marks that the image shows a tube that is placed; showsMissingTube
+              // marks that it shows a tube that is not placed, which rules the image out.
+              bool showsPlacedTube = false;
+              bool showsMissingTube = false;
+              foreach (string intervention in imageNode.Value.InterventionList)
               {
                 switch (intervention)
                 {
@@ -114,34 +114,34 @@ namespace ElteNo
                   case "chesttuberight":
                     if (chesttuberight)
                     {
-                      flag2 = true;
+                      showsPlacedTube = true;
                       break;
                     }
-                    flag3 = true;
+                    showsMissingTube = true;
                     break;
                   case "chesttubeleft":
                     if (chesttubeleft)
                     {
-                      flag2 = true;
+                      showsPlacedTube = true;
                       break;
                     }
-                    flag3 = true;
+                    showsMissingTube = true;
                     break;
                   case "intubation":
                     if (intubation)
                     {
-                      flag2 = true;
+                      showsPlacedTube = true;
                       break;
                     }
-                    flag3 = true;
+                    showsMissingTube = true;
                     break;
                   case "nasogastric":
                     if (nasogastrictube)
                     {
-                      flag2 = true;
+                      showsPlacedTube = true;
                       break;
                     }
-                    flag3 = true;
+                    showsMissingTube = true;
                     break;
                   case "none":
                     break;
@@ -151,56 +151,56 @@ namespace ElteNo
               }
               // Example with patientAge 30 and no tubes: images of age 25, 40 and 35 give
               // distances 5, 10 and 5, so the 25 and 35 images are kept.
-              if (!flag3)
+              if (!showsMissingTube)
               {
                 // The first tube-matching image discards any age-based picks gathered before it.
-                if (flag2 && !flag1)
+                if (showsPlacedTube && !tubeMatchFound)
                 {
-                  flag1 = true;
-                  linkedList2.Clear();
+                  tubeMatchFound = true;
+                  picks.Clear();
                 }
                 // Skips an image whose Src is already in the picks for this ID.
-                bool flag4 = true;
-                LinkedListNode<XRayManager.ImageStruct> linkedListNode3 = linkedList2.First;
-                for (int index3 = 0; index3 < linkedList2.Count; ++index3)
+                bool isNewPick = true;
+                LinkedListNode<XRayManager.ImageStruct> pickNode = picks.First;
+                for (int index3 = 0; index3 < picks.Count; ++index3)
                 {
-                  if (linkedListNode3.Value.Src == linkedListNode2.Value.Src)
-                    flag4 = false;
-                  linkedListNode3 = linkedListNode3.Next;
+                  if (pickNode.Value.Src == imageNode.Value.Src)
+                    isNewPick = false;
+                  pickNode = pickNode.Next;
                 }
-                if (flag4)
+                if (isNewPick)
                 {
-                  if (flag1)
+                  if (tubeMatchFound)
                   {
-                    if (flag2)
-                      linkedList2.AddLast(linkedListNode2.Value);
+                    if (showsPlacedTube)
+                      picks.AddLast(imageNode.Value);
                   }
                   else
                   {
-                    int num2 = Math.Abs(linkedListNode2.Value.PatientAge - patientAge);
-                    if (num2 < num1)
+                    int ageDistance = Math.Abs(imageNode.Value.PatientAge - patientAge);
+                    if (ageDistance < bestAgeDistance)
                     {
-                      linkedList2.Clear();
-                      num1 = num2;
-                      linkedList2.AddLast(linkedListNode2.Value);
+                      picks.Clear();
+                      bestAgeDistance = ageDistance;
+                      picks.AddLast(imageNode.Value);
                     }
-                    else if (num2 == num1)
-                      linkedList2.AddLast(linkedListNode2.Value);
+                    else if (ageDistance == bestAgeDistance)
+                      picks.AddLast(imageNode.Value);
                   }
                 }
               }
-              linkedListNode2 = linkedListNode2.Next;
+              imageNode = imageNode.Next;
             }
           }
-          linkedListNode1 = linkedListNode1.Next;
+          conditionNode = conditionNode.Next;
         }
-        foreach (XRayManager.ImageStruct imageStruct in linkedList2)
-          linkedList1.AddLast(imageStruct);
+        foreach (XRayManager.ImageStruct imageStruct in picks)
+          selectedImages.AddLast(imageStruct);
       }
-      XRayManager.ImageStruct[] array = new XRayManager.ImageStruct[linkedList1.Count];
-      linkedList1.CopyTo(array, 0);
+      XRayManager.ImageStruct[] array = new XRayManager.ImageStruct[selectedImages.Count];
+      selectedImages.CopyTo(array, 0);
       // Final order is by display name, case-insensitive, not by condition ID.
-      Array.Sort((Array) array, (IComparer) new XRayManager.XraySortClass());
+      Array.Sort(array, new XRayManager.XraySortClass());
       return array;
     }
 
@@ -215,7 +215,7 @@ namespace ElteNo
       settings.ValidationType = ValidationType.DTD;
       settings.ValidationEventHandler += new ValidationEventHandler(XRayManager.ValidationCallBack);
       // Resolves the DTD and other external references relative to the catalogue's own folder.
-      settings.XmlResolver = (XmlResolver) new XRayManager.LocalXmlResolver(Path.GetDirectoryName(xmlFile));
+      settings.XmlResolver = new XRayManager.LocalXmlResolver(Path.GetDirectoryName(xmlFile));
       if (!File.Exists(xmlFile))
       {
         XRayManager.invalidXMLErrorMessage = Resources.ERROR_FILENOTFOUND;
@@ -253,29 +253,29 @@ namespace ElteNo
           {
             try
             {
-              string innerText1 = selectNode.SelectSingleNode("location/path").InnerText;
+              string locationPath = selectNode.SelectSingleNode("location/path").InnerText;
               char directorySeparatorChar = Path.DirectorySeparatorChar;
-              string str1 = innerText1 + directorySeparatorChar.ToString() + selectNode.SelectSingleNode("location/filename").InnerText;
-              string innerText2 = selectNode.SelectSingleNode("location/displayname").InnerText;
+              string relativePath = locationPath + directorySeparatorChar.ToString() + selectNode.SelectSingleNode("location/filename").InnerText;
+              string displayName = selectNode.SelectSingleNode("location/displayname").InnerText;
               // SelectSingleNode returns null for a missing element, so the entry throws and is
               // skipped.
               string patenum = selectNode.SelectSingleNode("pathology/@patenum").Value;
-              int num1 = Convert.ToInt32(selectNode.SelectSingleNode("pathology").InnerText);
-              int num2 = Convert.ToInt32(selectNode.SelectSingleNode("patientdata/@age").Value);
+              int pathologyId = Convert.ToInt32(selectNode.SelectSingleNode("pathology").InnerText);
+              int patientAge = Convert.ToInt32(selectNode.SelectSingleNode("patientdata/@age").Value);
               List<string> interventionList = new List<string>();
               foreach (XmlNode xmlNode in selectNode.SelectNodes("interventions/intervention/@intenum"))
                 interventionList.Add(xmlNode.Value);
               string userXRayDirectory = FolderManager.get().getUserXRayDirectory();
-              string str2 = userXRayDirectory;
+              string ageDirectory = userXRayDirectory;
               // The age folder is chosen by age only: under 1 is Infant, under 10 is Child,
               // otherwise Adult. Each test applies only while no age folder has been chosen.
-              if (str2 == userXRayDirectory && num2 < 1)
-                str2 = Path.Combine(userXRayDirectory, "Infant");
-              if (str2 == userXRayDirectory && num2 < 10)
-                str2 = Path.Combine(userXRayDirectory, "Child");
-              if (str2 == userXRayDirectory)
-                str2 = Path.Combine(userXRayDirectory, "Adult");
-              this.addCondition(patenum, num1, num2, interventionList, innerText2, Path.Combine(str2, str1));
+              if (ageDirectory == userXRayDirectory && patientAge < 1)
+                ageDirectory = Path.Combine(userXRayDirectory, "Infant");
+              if (ageDirectory == userXRayDirectory && patientAge < 10)
+                ageDirectory = Path.Combine(userXRayDirectory, "Child");
+              if (ageDirectory == userXRayDirectory)
+                ageDirectory = Path.Combine(userXRayDirectory, "Adult");
+              this.addCondition(patenum, pathologyId, patientAge, interventionList, displayName, Path.Combine(ageDirectory, relativePath));
             }
             catch (Exception ex)
             {
@@ -297,7 +297,7 @@ namespace ElteNo
     private void addCondition(string pathologyName, int pathologyID, int patientAge, List<string> interventionList, string imageName, string imageSrc)
     {
       LinkedListNode<XRayManager.Condition> linkedListNode1 = this.xrayList.First;
-      LinkedListNode<XRayManager.ImageStruct> linkedListNode2 = (LinkedListNode<XRayManager.ImageStruct>) null;
+      LinkedListNode<XRayManager.ImageStruct> linkedListNode2 = null;
       for (int index = 0; index < this.xrayList.Count; ++index)
       {
         if ((int) linkedListNode1.Value.ID == pathologyID)
@@ -435,7 +435,7 @@ namespace ElteNo
     {
       public int Compare(object x, object y)
       {
-        return new CaseInsensitiveComparer().Compare((object) ((XRayManager.ImageStruct) x).Name, (object) ((XRayManager.ImageStruct) y).Name);
+        return new CaseInsensitiveComparer().Compare(((XRayManager.ImageStruct) x).Name, ((XRayManager.ImageStruct) y).Name);
       }
     }
 
@@ -451,7 +451,7 @@ namespace ElteNo
       public override object GetEntity(Uri absoluteUri, string role, Type ofObjectToReturn)
       {
         // Reads the whole file as text and hands it back re-encoded as UTF-8.
-        return (object) new MemoryStream(Encoding.UTF8.GetBytes(File.ReadAllText(absoluteUri.LocalPath)));
+        return new MemoryStream(Encoding.UTF8.GetBytes(File.ReadAllText(absoluteUri.LocalPath)));
       }
 
       public override Uri ResolveUri(Uri baseUri, string relativeUri)
