@@ -254,8 +254,7 @@ namespace ElteNo
             try
             {
               string locationPath = selectNode.SelectSingleNode("location/path").InnerText;
-              char directorySeparatorChar = Path.DirectorySeparatorChar;
-              string relativePath = locationPath + directorySeparatorChar.ToString() + selectNode.SelectSingleNode("location/filename").InnerText;
+              string relativePath = locationPath + Path.DirectorySeparatorChar + selectNode.SelectSingleNode("location/filename").InnerText;
               string displayName = selectNode.SelectSingleNode("location/displayname").InnerText;
               // SelectSingleNode returns null for a missing element, so the entry throws and is
               // skipped.
