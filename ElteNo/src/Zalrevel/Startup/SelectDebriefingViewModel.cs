@@ -225,13 +225,13 @@ namespace Zalrevel.Startup
             key += "=";
             int index = input.IndexOf(key);
             if (index < 0) return null;
-            int index2 = input.IndexOf("&", index + key.Length);
-            int index3 = input.IndexOf("==", index + key.Length);
+            int end = input.IndexOf("&", index + key.Length);
+            int equalsIndex = input.IndexOf("==", index + key.Length);
             // "==" ends the value only when it comes before the next "&".
-            if (index3 > 0 && index3 < index2) index2 = index3;
+            if (equalsIndex > 0 && equalsIndex < end) end = equalsIndex;
             int length = input.Length;
-            int num3 = (index2 >= 0 && index2 < length) ? index2 : length;
-            string retVal = input.Substring(index + key.Length, num3 - index - key.Length);
+            int valueEnd = (end >= 0 && end < length) ? end : length;
+            string retVal = input.Substring(index + key.Length, valueEnd - index - key.Length);
             if (retVal.StartsWith("'") && retVal.EndsWith("'"))
                 retVal = retVal.Substring(1, retVal.Length - 2);
             return retVal;
@@ -264,10 +264,10 @@ namespace Zalrevel.Startup
                 // Only the first text record is read; services whose record does not parse are
                 // skipped.
                 if (list.Count >= 1 && TryParse_SimVenture(list[0], out string name, out string version, out DebriefingType debriefingType, out string interfaceVersion)) {
-                    List<IPAddress> list2 = new List<IPAddress>();
+                    List<IPAddress> ipv4Addresses = new List<IPAddress>();
                     foreach (var address in service.Value.Addresses)
-                        if (address.IPAddress.AddressFamily == AddressFamily.InterNetwork) list2.Add(address.IPAddress);
-                    string address2 = list2.Count > 0 ? string.Join(",", list2.ConvertAll(o => o.ToString()).ToArray()) : ElteNo.Startup.Resources.NoIPAddress;
+                        if (address.IPAddress.AddressFamily == AddressFamily.InterNetwork) ipv4Addresses.Add(address.IPAddress);
+                    string addressText = ipv4Addresses.Count > 0 ? string.Join(",", ipv4Addresses.ConvertAll(o => o.ToString()).ToArray()) : ElteNo.Startup.Resources.NoIPAddress;
                     var    buff     = new StringBuilder(service.Value.HostNameWithoutDomain);
                     // Each '-' in the host name is replaced by the character at the same place in
                     // the advertised name, up to the shorter length. Example: host "A-B" with name
@@ -276,7 +276,7 @@ namespace Zalrevel.Startup
                         if (service.Value.HostNameWithoutDomain[i] == '-') buff[i] = name[i];
                     }
                     string displayname  = buff.ToString();
-                    var    debriefing = new Debriefing(displayname, debriefingType, ElteNo.Startup.Resources.Version + ": " + version, address2, name, list2, ParseVersionOrZero(version), ParseVersionOrZero(interfaceVersion));
+                    var    debriefing = new Debriefing(displayname, debriefingType, ElteNo.Startup.Resources.Version + ": " + version, addressText, name, ipv4Addresses, ParseVersionOrZero(version), ParseVersionOrZero(interfaceVersion));
                     var    computer     = computerName;
                     try {
                         // These characters become '-', so the computer name can match a host name
@@ -290,7 +290,7 @@ namespace Zalrevel.Startup
                         // machine; lookup errors leave it not local.
                         var    host = Dns.GetHostEntry(Dns.GetHostName());
                         foreach (var host_address in host.AddressList)
-                            foreach (var address in list2)
+                            foreach (var address in ipv4Addresses)
                                 if (host_address.Equals(address)) {
                                     thisComputer = true;
                                     break;
