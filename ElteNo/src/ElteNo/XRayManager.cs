@@ -73,17 +73,17 @@ namespace ElteNo
         s = s.Substring(0, s.Length - 1);
       if (s == "")
         return new XRayManager.ImageStruct[0];
-      string[] strArray = s.Split(';');
+      string[] ids = s.Split(';');
       // Used as a sorted set: duplicate IDs are looked up once, in ascending order.
-      SortedList<short, short> sortedList = new SortedList<short, short>();
-      for (int index = 0; index < strArray.Length; ++index)
+      SortedList<short, short> idSet = new SortedList<short, short>();
+      for (int index = 0; index < ids.Length; ++index)
       {
-        short int16 = Convert.ToInt16(strArray[index]);
-        if (!sortedList.ContainsKey(int16))
-          sortedList.Add(int16, int16);
+        short id = Convert.ToInt16(ids[index]);
+        if (!idSet.ContainsKey(id))
+          idSet.Add(id, id);
       }
       LinkedList<XRayManager.ImageStruct> selectedImages = new LinkedList<XRayManager.ImageStruct>();
-      foreach (KeyValuePair<short, short> keyValuePair in sortedList)
+      foreach (KeyValuePair<short, short> idEntry in idSet)
       {
         // Best age distance so far for this ID; 999 stands above any realistic age gap.
         int bestAgeDistance = 999;
@@ -94,7 +94,7 @@ namespace ElteNo
         LinkedList<XRayManager.ImageStruct> picks = new LinkedList<XRayManager.ImageStruct>();
         for (int index1 = 0; index1 < this.xrayList.Count; ++index1)
         {
-          if ((int) conditionNode.Value.ID == (int) keyValuePair.Key)
+          if ((int) conditionNode.Value.ID == (int) idEntry.Key)
           {
             LinkedListNode<XRayManager.ImageStruct> imageNode = conditionNode.Value.Image.First;
             for (int index2 = 0; index2 < conditionNode.Value.Image.Count; ++index2)
@@ -295,23 +295,23 @@ namespace ElteNo
     /// </summary>
     private void addCondition(string pathologyName, int pathologyID, int patientAge, List<string> interventionList, string imageName, string imageSrc)
     {
-      LinkedListNode<XRayManager.Condition> linkedListNode1 = this.xrayList.First;
-      LinkedListNode<XRayManager.ImageStruct> linkedListNode2 = null;
+      LinkedListNode<XRayManager.Condition> conditionNode = this.xrayList.First;
+      LinkedListNode<XRayManager.ImageStruct> imageNode = null;
       for (int index = 0; index < this.xrayList.Count; ++index)
       {
-        if ((int) linkedListNode1.Value.ID == pathologyID)
+        if ((int) conditionNode.Value.ID == pathologyID)
         {
-          linkedListNode2 = linkedListNode1.Value.Image.First;
-          for (int index1 = 0; index1 < linkedListNode1.Value.Image.Count; ++index1)
+          imageNode = conditionNode.Value.Image.First;
+          for (int index1 = 0; index1 < conditionNode.Value.Image.Count; ++index1)
           {
-            if (linkedListNode2.Value.Src == imageSrc)
+            if (imageNode.Value.Src == imageSrc)
               return;
-            linkedListNode2 = linkedListNode2.Next;
+            imageNode = imageNode.Next;
           }
-          linkedListNode1.Value.AddImage(imageName, imageSrc, patientAge, interventionList);
+          conditionNode.Value.AddImage(imageName, imageSrc, patientAge, interventionList);
           return;
         }
-        linkedListNode1 = linkedListNode1.Next;
+        conditionNode = conditionNode.Next;
       }
       XRayManager.Condition condition = new XRayManager.Condition(pathologyName, pathologyID);
       condition.AddImage(imageName, imageSrc, patientAge, interventionList);
