@@ -141,8 +141,6 @@ namespace ElteNo.PluginSecurity.Services
             if (oldInfoPluginList == null) // stored data unreadable, keep the existing file
                 return;
 
-            oldInfoPluginList = (oldInfoPluginList ?? new List<PluginDetailedInfo>()); // return empty list instead null
-
             foreach(var plugin in plugins)
             {
                 // Each incoming plugin gets a fresh GUID, replacing any id it had on the caller's
