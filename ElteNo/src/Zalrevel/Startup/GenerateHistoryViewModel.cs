@@ -65,15 +65,8 @@ namespace Zalrevel.Startup
         /// </summary>
         public void SetupParameters()
         {
-            try
-            {
-                ParameterMaker pm = ParameterMaker.sGet();
-                _fastforward = (ParameterDocValue<int>)pm.createServerMirrorParameter(ParameterListName, "Fast Forward", ParameterType.Number, SendBehavior.RemoveQueueSend);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            ParameterMaker pm = ParameterMaker.sGet();
+            _fastforward = (ParameterDocValue<int>)pm.createServerMirrorParameter(ParameterListName, "Fast Forward", ParameterType.Number, SendBehavior.RemoveQueueSend);
         }
 
         public CtgLibraryViewModel Library => library;
