@@ -1458,11 +1458,12 @@ namespace VoiceConf
         {
           using (TimedLock tli = TimedLock.Lock(mConnectedClients))
           {
-            if (mConnectedClients.ContainsKey(contentsPacket.mSenderId.ToLower()))
+            string senderKey = contentsPacket.mSenderId.ToLower();
+            if (mConnectedClients.ContainsKey(senderKey))
             {
-              mConnectedClients[contentsPacket.mSenderId.ToLower()].clientSoundInfo.mSenderIsManikinWithFirstGenLinkbox = receivedSoundData.mSenderIsManikinWithFirstGenLinkbox;
-              mConnectedClients[contentsPacket.mSenderId.ToLower()].clientSoundInfo.mSenderIsManikinWithSecondGenLinkbox = receivedSoundData.mSenderIsManikinWithSecondGenLinkbox;
-              mConnectedClients[contentsPacket.mSenderId.ToLower()].clientSoundInfo.mSenderIsVirtualManikin = receivedSoundData.mSenderIsVirtualManikin;
+              mConnectedClients[senderKey].clientSoundInfo.mSenderIsManikinWithFirstGenLinkbox = receivedSoundData.mSenderIsManikinWithFirstGenLinkbox;
+              mConnectedClients[senderKey].clientSoundInfo.mSenderIsManikinWithSecondGenLinkbox = receivedSoundData.mSenderIsManikinWithSecondGenLinkbox;
+              mConnectedClients[senderKey].clientSoundInfo.mSenderIsVirtualManikin = receivedSoundData.mSenderIsVirtualManikin;
             }
             else
             {
