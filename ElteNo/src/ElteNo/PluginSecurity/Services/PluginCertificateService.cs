@@ -31,11 +31,8 @@ namespace ElteNo.PluginSecurity.Services
         /// </summary>
         private Func<string, bool> _isSignatureValid = (filePath) =>
         {
-            // Only an unsigned file or an untrusted root counts as invalid. Every other status
-            // from Verify is accepted.
             Lleap.Common.CertificateManager.SignatureStatus signatureStatus = Lleap.Common.CertificateManager.CertificateManager.Verify(filePath);
-            return signatureStatus != Lleap.Common.CertificateManager.SignatureStatus.CERT_NOT_SIGNED &&
-                   signatureStatus != Lleap.Common.CertificateManager.SignatureStatus.CERT_UNTRUSTED_ROOT;
+            return signatureStatus == Lleap.Common.CertificateManager.SignatureStatus.CERT_VALID;
         };
 
         /// <summary>
