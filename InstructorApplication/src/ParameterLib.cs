@@ -29,12 +29,11 @@ namespace InstructorApplication
             action();
         }
         /// <summary>
-        /// Requests ParameterType.DocEventBool whatever T is; if the created parameter is not a
-        /// ParameterDocValue&lt;T&gt; the cast throws.
+        /// Requests ParameterType.DocEventBool for a bool and ParameterType.DOC for any other T.
         /// </summary>
         internal static void Assign<T>(out ParameterDocValue<T> parameter, string name, Action action) where T : IComparable<T>
         {
-            parameter = (ParameterDocValue<T>)ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, ParameterType.DocEventBool, SendBehavior.WhenStarted);
+            parameter = (ParameterDocValue<T>)ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, name, typeof(T) == typeof(bool) ? ParameterType.DocEventBool : ParameterType.DOC, SendBehavior.WhenStarted);
             parameter.AddValueListener((object o, PropertyChangedEventArgs p) => { action(); });
             action();
         }
