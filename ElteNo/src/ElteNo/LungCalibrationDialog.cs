@@ -84,7 +84,7 @@ namespace ElteNo
          lungVentCommand = (ParameterDocValue<string>)
              pm.createServerMirrorParameter
              (
-                  ParameterListName, "MM lungVentCalibCommand", ParameterType.MT_INT,
+                  ParameterListName, "MM lungVentCalibCommand", ParameterType.STRING,
                   SendBehavior.SB_PROPAGATE
              );
 
