@@ -80,6 +80,34 @@ namespace ElteNo.Tests
         }
 
         [Fact]
+        public void BigTrendIsNotSentWhenTheUserSavedNoToBigTransfers()
+        {
+            TrendsControl pane = new TrendsControl(parent) { Name = "Trends" };
+            TrendHandlerControllerGUI.get().SetupParameters();
+            string file = Path.Combine(folder, "Big" + Guid.NewGuid().ToString("N") + ".tnd");
+            File.WriteAllBytes(file, new byte[10 * 1024 * 1000]);  // 10 MB: the size that asks
+            DisableableMessage.SaveChoice("WillUserAllowTransferIfFileIsBig", false);  // answered Cancel with "do not show again"
+            try
+            {
+                pane.TrendHandlerControler.addAndStartTrendToServer(file);
+                Assert.Null(simulator.Host.Files.DownloadFile("CurrentSession/" + Path.GetFileName(file)));
+            }
+            finally
+            {
+                DisableableMessage.ClearAllChoices();
+            }
+        }
+
+        [Fact]
+        public void TrendBarTakesBackItsOwnColorsAfterAPause()
+        {
+            customProgressBar bar = new customProgressBar { progressBarUpperColor = System.Drawing.Color.Orange };
+            bar.Enable = false;
+            bar.Enable = true;
+            Assert.Equal(System.Drawing.Color.Orange, bar.progressBarUpperColor);
+        }
+
+        [Fact]
         public void MediaSentFromTheTransferDialogReachesTheServer()
         {
             // The manager's XRayManager shows a message box when the x-ray definitions (xrays.xml in the user's

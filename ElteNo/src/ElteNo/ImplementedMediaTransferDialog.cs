@@ -306,9 +306,9 @@ namespace ElteNo
 			disableableMessage.Message = Properties.Resources.WillUserAllowTransferIfFileIsBig_Message;
 			disableableMessage.Title = Properties.Resources.WillUserAllowTransferIfFileIsBig_Title;
 
-			// If the user has turned this message off, the transfer counts as approved without
-			// showing the dialog.
-			var okay = disableableMessage.IsDisabled || disableableMessage.ShowDialog().GetValueOrDefault();
+			// If the user has turned this message off, the saved choice answers without showing
+			// the dialog.
+			var okay = (disableableMessage.IsDisabled ? disableableMessage.LastChoice : disableableMessage.ShowDialog()).GetValueOrDefault();
 			if (okay) _maxFileSizeMBThisSession = localSizeMB;
 
 			return okay;

@@ -115,12 +115,12 @@ namespace ElteNo
 
 		public Color progressBarUpperColor {
 			get {return currentBarColorUpper;}
-			set {currentBarColorUpper = value; this.Update();}
+			set {BarColorUpper = value; if (enabled) currentBarColorUpper = value; this.Invalidate();}
 		}
 
 		public Color progressBarLowerColor {
 			get {return currentBarColorLower;}
-			set {currentBarColorLower = value; this.Update();}
+			set {BarColorLower = value; if (enabled) currentBarColorLower = value; this.Invalidate();}
 		}
 
 		/// <summary>
