@@ -165,6 +165,25 @@ namespace ElteNo.Tests
         }
 
         [Fact]
+        public void AirwayDeviceWithoutAnOkIsTakenByADoubleClickAndNeverAsNoTube()
+        {
+            IntubationDialog dialog = new IntubationDialog(Intubation.Endotracheal, LleapEventHubHandlerService.Instance());
+            dialog.Show();
+            Find<RadioButton>(dialog, "TubeCrico").PerformClick();  // from the endotracheal tube to a device OK does not take
+            Assert.False(Find<Button>(dialog, "OKButton").Enabled);
+            Find<RadioButton>(dialog, "TubeNasogastric").PerformClick();
+            Find<RadioButton>(dialog, "TubeNasogastric").PerformClick();  // clicked twice: the dialog closes with OK
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(Intubation.Nasogastric, dialog.getIntubation());
+
+            dialog = new IntubationDialog(Intubation.Extubated, LleapEventHubHandlerService.Instance());
+            dialog.Show();
+            Find<RadioButton>(dialog, "TubeNasopharyngeal").PerformClick();
+            Find<RadioButton>(dialog, "TubeNasopharyngeal").PerformClick();
+            Assert.Equal(Intubation.Nasopharyngeal, dialog.getIntubation());
+        }
+
+        [Fact]
         public void FlowCalibrationWizardStepsThroughItsPagesAsTheSimulatorReports()
         {
             FlowMeterCalibrationWizard wizard = new FlowMeterCalibrationWizard(LleapEventHubHandlerService.Instance());

@@ -178,8 +178,8 @@ namespace ElteNo
 
         private void SetOkButtonStatus()
         {
-            // OK is enabled only for the four devices that updateStatus can return. Choosing any
-            // other button leaves only Remove, Cancel or a quick double click to close.
+            // OK is enabled only for the four tubes. Choosing any other button leaves only
+            // Remove, Cancel or a quick double click to close.
             this.OKButton.Enabled = this.TubeEndotracheal.Checked ||
                                     this.TubeCombitube.Checked ||
                                     this.TubeLMA.Checked ||
@@ -230,12 +230,16 @@ namespace ElteNo
 
         public void updateStatus()
         {
-            // Only four buttons map to a device. Any other checked button, or none at all, yields
-            // NONE.
+            // The crico button gives the surgical crico and the gastric button the nasogastric
+            // tube. TubeNoTube, or no checked button at all, yields NONE.
             if (this.TubeEndotracheal.Checked) this.intubation = Intubation.Endotracheal;
             else if (this.TubeCombitube.Checked) this.intubation = Intubation.Combitube;
             else if (this.TubeLMA.Checked) this.intubation = Intubation.LMA;
             else if (this.TubeLMAFastrach.Checked) this.intubation = Intubation.LMAFastrach;
+            else if (this.TubeNasopharyngeal.Checked) this.intubation = Intubation.Nasopharyngeal;
+            else if (this.TubeOropharyngeal.Checked) this.intubation = Intubation.Oropharyngeal;
+            else if (this.TubeCrico.Checked) this.intubation = Intubation.SurgicalCrico;
+            else if (this.TubeNasogastric.Checked) this.intubation = Intubation.Nasogastric;
             else this.intubation = Intubation.Extubated;
         }
 
@@ -407,6 +411,7 @@ namespace ElteNo
             resources.ApplyResources(this.TubeCrico, "TubeCrico");
             this.TubeCrico.Name = "TubeCrico";
             this.TubeCrico.UseVisualStyleBackColor = true;
+            this.TubeCrico.Click += new EventHandler(this.Tube_Click);
             // 
             // TubeSurgicalCricoLabel
             // 
@@ -423,6 +428,7 @@ namespace ElteNo
             resources.ApplyResources(this.TubeNasogastric, "TubeNasogastric");
             this.TubeNasogastric.Name = "TubeNasogastric";
             this.TubeNasogastric.UseVisualStyleBackColor = true;
+            this.TubeNasogastric.Click += new EventHandler(this.Tube_Click);
             // 
             // TubeNasogastricLabel
             // 
