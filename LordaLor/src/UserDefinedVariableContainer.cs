@@ -91,6 +91,11 @@ namespace LordaLor
                 // joined to the next piece.
                 if (candidate.EndsWith(@"\"))
                 {
+                    if (current != "")
+                    {
+                        // The escaped semicolon between two joined pieces is put back too.
+                        current += ";";
+                    }
                     current += candidate;
                 }
                 else
@@ -229,11 +234,9 @@ namespace LordaLor
                                     UserDefinedVariable variableBase = existing as UserDefinedVariable;
                                     if (variableBase != null)
                                     {
-                                        // This goes through the local path with changedByServer
-                                        // false, so it calls the server instead of copying the
-                                        // values into the cache.
-                                        variableBase.SetIsSubscribed(udv.IsSubscribed, false);
-                                        variableBase.SetStringValue(udv.StringValue, false);
+                                        // The values just read from the server go into the cache.
+                                        variableBase.SetIsSubscribed(udv.IsSubscribed, true);
+                                        variableBase.SetStringValue(udv.StringValue, true);
                                     }
                                     udv = existing;
                                     break;

@@ -397,7 +397,7 @@ namespace SimulatorServer
         {
             lock (mLock)
             {
-                return mUserDefinedVariables.Select(v => v.Key + ";0;" + v.Value + ";VariableTypeEnum_STRING;" + (mSubscribedVariables.Contains(v.Key) ? "1" : "0")).ToArray();
+                return mUserDefinedVariables.Select(v => v.Key + ";0;" + v.Value.Replace(";", "\\;") + ";VariableTypeEnum_STRING;" + (mSubscribedVariables.Contains(v.Key) ? "1" : "0")).ToArray();
             }
         }
 
@@ -437,7 +437,8 @@ namespace SimulatorServer
 
         /// <summary>
         /// Tells the clients a subscribed variable's value and that it is subscribed: "UT/UserDefinedVariable"
-        /// takes "name;running;subscribed;value". An unsubscribed variable is not posted.
+        /// takes "name;running;subscribed;value", a ';' in the value escaped as "\;" (as in the list). An
+        /// unsubscribed variable is not posted.
         /// </summary>
         private void PostUserDefinedVariable(string name)
         {
@@ -446,7 +447,7 @@ namespace SimulatorServer
             {
                 if (!mSubscribedVariables.Contains(name))
                     return;
-                post = name + ";0;1;" + mUserDefinedVariables[name];
+                post = name + ";0;1;" + mUserDefinedVariables[name].Replace(";", "\\;");
             }
             SetServerValue("UserDefinedVariable", post);
         }

@@ -68,5 +68,18 @@ namespace LordaLor.Tests
 
             Assert.True(Until(() => held.Value == "strong"));
         }
+
+        [Fact]
+        public void ListReadAgainHoldsTheServersNewValueWithItsSemicolons()
+        {
+            host.Service.SetUserDefinedVariableValue("Airway note", "clear");  // set on the simulator, no client subscribed
+            IManikin manikin = Tools.CreateManikin();
+            IUserDefinedVariableString note = (IUserDefinedVariableString)manikin.GetUserDefinedVariables().Single(v => v.Name == "Airway note");
+            Assert.Equal("clear", note.Value);
+
+            host.Service.SetUserDefinedVariableValue("Airway note", "tube; cuff; 22 cm");
+            Assert.Same(note, manikin.GetUserDefinedVariables().Single(v => v.Name == "Airway note"));
+            Assert.Equal("tube; cuff; 22 cm", note.Value);
+        }
     }
 }
