@@ -141,9 +141,10 @@ namespace ElteNo
 
         private void SetDefaultContractionSound()
         {
-            // Only when the service has no contraction sound is a default chosen. The flag keeps
-            // this choice from being sent to the server, and the sync toggle is turned off.
-            if (soundService.PregnancyContractionSound == string.Empty)
+            // Only when the service has no contraction sound, and the list has sounds, is a default
+            // chosen. The flag keeps this choice from being sent to the server, and the sync
+            // toggle is turned off.
+            if (soundService.PregnancyContractionSound == string.Empty && comboBoxContractionSounds.Items.Count > 0)
             {
                 dontSendIndexChangeToServer = true;
                 comboBoxContractionSounds.SelectedIndex = 0;
@@ -1201,7 +1202,7 @@ namespace ElteNo
             VolumeSapsSlider.Minimum = (int)bp_char.Min;
             VolumeSapsSlider.Maximum = (int)bp_char.Max;
 
-            tableLayoutPanelContractionSound.Visible = ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponsePregnantContractionPhase, manikinType) ? Visible : Hidden;
+            tableLayoutPanelContractionSound.Visible = ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponsePregnantContractionPhase, manikinType);
             advancedSoundsControl.Visible =
                 ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationHeartPresetName, manikinType) ||
                 ManikinCapabilitiesModel.get().HasFeature(ZalrevelResponseAuscultationLungLeftPresetName, manikinType) ||
