@@ -25,6 +25,8 @@ namespace ObsaVex
                     return SapsCommonResources.Translator.gettextTranslate("OtherDeviceMagillForceps", false);
 				case OtherDevice.DeviceSuction:
 					return SapsCommonResources.Translator.gettextTranslate("OtherDeviceSuction", false);
+				case OtherDevice.DeviceRespirator:
+					return SapsCommonResources.Translator.gettextTranslate("OtherDeviceRespirator", false);
 				case OtherDevice.DeviceNasogastricTube:
 					return SapsCommonResources.Translator.gettextTranslate("OtherDeviceNasogastricTube", false);
 				case OtherDevice.DeviceOrogastricTube:
