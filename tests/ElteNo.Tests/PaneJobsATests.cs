@@ -77,6 +77,20 @@ namespace ElteNo.Tests
         }
 
         [Fact]
+        public void CountdownOfTheSimulatorKeepsItsStartButtonInThePane()
+        {
+            simulator.SetOnServer("apneaTimerShowCountdown", "1");
+            ModelControlContainer pane = new ModelControlContainer(parent) { Name = "ModelControl" };
+            pane.ConnectionObtained(client);
+            pane.SetupParameters();
+            ModelControlCountdown countdown = null;
+            Assert.True(simulator.ProcessUntil(() => (countdown = pane.containerPanel.Controls.OfType<ModelControlCountdown>().FirstOrDefault()) != null));
+
+            Assert.Single(countdown.Controls.Find("btnModelControlCountdown", true));
+            pane.Dispose();
+        }
+
+        [Fact]
         public void CommentPostedFromTheCommentPaneIsLoggedOnTheServer()
         {
             FolderManager.get();

@@ -247,7 +247,7 @@ namespace ElteNo
 			this.tableLayoutPanelOuter.Controls.Remove(this.modelControlButton1);
 			if (!hasnewbutton)
 			{
-				this.tableLayoutPanelOuter.Controls.RemoveAt(1);
+				this.tableLayoutPanelOuter.Controls.Remove(this.tableLayoutPanelOuter.GetControlFromPosition(3, 0));
 			}
 			// This zero-width column style is inserted at index 3, which collapses the column the
 			// button occupied.
