@@ -560,10 +560,36 @@ namespace ElteNo
             // The timers tick on the UI thread, but ScannedManikinsChanged can call this method
             // from the scanner's thread. The dictionaries and list controls here are then touched
             // from two threads.
-            mClientFacade.GetServerAliveDataNoOlderThan(mServerAliveObsolescence);
+            List<AliveData> aliveDataList = mClientFacade.GetServerAliveDataNoOlderThan(mServerAliveObsolescence);
 
 
             manikinInfoMap.Clear();
+
+            // adding manikins answering through the availability server. The one running on this
+            // computer is kept under its name (GetManikinInfo maps "localhost" to it); a virtual one
+            // is the virtual entry below, named with its type.
+            foreach (AliveData alive in aliveDataList)
+            {
+                String item = alive.mSender;
+
+                if (alive.mSender == localManikin)
+                {
+                    mLocalManikinReplied = true;
+                    if (alive.IsVirtualManikin)
+                    {
+                        virtualItem = item = mVirtualName + " [" + getManikinTypeName(alive) + "]";
+                    }
+                }
+
+                AddManikinInfo(alive.mSender, alive);
+                manikinAliveData[item] = alive;
+
+                if (item != virtualItem)
+                {
+                    manikins.Add(item);
+                    ToolTips.Add(alive.mIP);
+                }
+            }
 
             if (loginManager.usemDNSDiscovery)
             {
@@ -721,8 +747,8 @@ namespace ElteNo
                 }
             }
 
-            // virtualItem is always mVirtualName in this method, so only
-            // AllowStartingVirtualManikin decides whether the virtual entry is shown.
+            // A virtual manikin already running on this computer is shown even when starting one
+            // is not allowed.
             if (AllowStartingVirtualManikin || virtualItem != mVirtualName)
             {
                 manikins.Add(virtualItem);
@@ -738,8 +764,6 @@ namespace ElteNo
                 manikinAliveData[linkboxSimBabyItem] = null;
             }
 
-            // mLocalManikinReplied is reset to false earlier in this method and is not set again
-            // here, so this branch always adds the "will be started" tooltip.
             if (mLocalManikinReplied)
             {
                 ToolTips.Add(CultureConverter.translate("Virtual manikin running on local computer"));
@@ -1516,9 +1540,7 @@ namespace ElteNo
             }
             else if (mSelectedManikin.StartsWith(mVirtualName))
             {
-                // The type dialog appears only when no local virtual manikin has answered. Since
-                // updateAvailableManikins always resets mLocalManikinReplied, that is whenever the
-                // virtual entry is chosen.
+                // The type dialog appears only when no local manikin has answered.
                 if (mLocalManikinReplied == false)
                 {
                     var selectedVirtualManikinType = virtualManikinType;
@@ -1790,8 +1812,7 @@ namespace ElteNo
 
                 int retryCounter = 0;
                 // This waits up to 20 × 500 ms, about 10 s, for the local manikin, on the UI
-                // thread. DoEvents keeps the progress dialog painted. mLocalManikinReplied is
-                // reset by every update, so as the code stands the loop runs all 20 rounds.
+                // thread. DoEvents keeps the progress dialog painted.
                 while (!mLocalManikinReplied && retryCounter < 20)
                 {
                     requestAvailableManikins(null, null);
