@@ -1,7 +1,7 @@
 // Simulator server stand-in (the real simulator server is a host that cannot be had here).
 // Usage: mono SimulatorServer.exe [address]   (address defaults to 127.0.0.1)
 // Serves the manikin service on http://address:15020 and net.tcp://address:15021 and the file
-// transfer service on http://address:15023 until Ctrl+C.
+// transfer service on http://address:15023, and answers alive data requests on udp port 15024, until Ctrl+C.
 using System;
 using System.Threading;
 

@@ -1,9 +1,15 @@
 // Simulator server stand-in: hosts the manikin service (005's contract) and the file transfer
-// service on the ports the program's code fixes.
+// service on the ports the program's code fixes, and answers requests for its alive data.
+using NetDataLib;
 using NetFileLib.Wcf;
 using NetRpcLib.Wcf;
 using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.ServiceModel;
+using System.Threading;
+using System.Xml.Serialization;
 
 namespace SimulatorServer
 {
@@ -20,6 +26,7 @@ namespace SimulatorServer
         private readonly string mHost;
         private ServiceHost mManikinHost;
         private ServiceHost mFileHost;
+        private UdpClient mAlive;
 
         public SimulatorHost(string host)
         {
@@ -63,12 +70,38 @@ namespace SimulatorServer
             mFileHost = new ServiceHost(Files);
             mFileHost.AddServiceEndpoint(typeof(IFileTransferService), FileTransferBinding.Create(TimeSpan.FromMinutes(5)), FileTransferServiceAddress);
             mFileHost.Open();
+
+            mAlive = new UdpClient(new IPEndPoint(IPAddress.Any, ClientFacade.AliveDataPort));  // any: the requests are broadcast
+            new Thread(AnswerAliveRequests) { IsBackground = true, Name = "Alive data" }.Start(mAlive);
+        }
+
+        /// <summary>Answers each request on the alive data port with the service's alive data in XML, giving this host's address.</summary>
+        private void AnswerAliveRequests(object udp)
+        {
+            UdpClient socket = (UdpClient)udp;
+            XmlSerializer serializer = new XmlSerializer(typeof(AliveData));
+            try
+            {
+                while (true)
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    socket.Receive(ref from);
+                    AliveData alive = Service.GetServerAliveData();
+                    alive.mIP = mHost;
+                    MemoryStream xml = new MemoryStream();
+                    serializer.Serialize(xml, alive);
+                    socket.Send(xml.ToArray(), (int)xml.Length, from);
+                }
+            }
+            catch (Exception) { }  // closed by Stop
         }
 
         public void Stop()
         {
             Close(ref mManikinHost);
             Close(ref mFileHost);
+            mAlive?.Close();
+            mAlive = null;
         }
 
         private static void Close(ref ServiceHost host)

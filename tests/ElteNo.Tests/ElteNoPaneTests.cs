@@ -220,6 +220,20 @@ namespace ElteNo.Tests
         }
 
         [Fact]
+        public void VirtualManikinRunningOnThisComputerIsListedWithItsTypeInTheManikinSelection()
+        {
+            // As the log-in managers create it (new SelectManikinForm(this)); the simulator stand-in runs
+            // on this computer and answers the form's alive data requests as a virtual manikin.
+            SelectManikinForm form = new SelectManikinForm(FormsOpenTests.MonitorLoginManager());
+            form.Show();
+            ListBox manikins = Find<ListBox>(form, "manikinListBox");
+
+            Assert.True(simulator.ProcessUntil(() => manikins.Items.Cast<object>().Any(i => i.ToString().StartsWith("Virtual manikin ["))));
+            Assert.Single(manikins.Items.Cast<object>(), i => i.ToString().StartsWith("Virtual manikin"));
+            form.Dispose();
+        }
+
+        [Fact]
         public void ClientWarningReportedIsListedInTheWarningList()
         {
             ClientWarningListForm list = new ClientWarningListForm(parent, LleapEventHubHandlerService.Instance());
