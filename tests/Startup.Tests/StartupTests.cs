@@ -155,6 +155,34 @@ namespace Startup.Tests
             Assert.True(given.ForceNext);
         }
 
+        /// <summary>
+        /// Behind the licence check, a simulator found by its address and not yet by its version, whose
+        /// manikin is one of those whose disk space is checked: Continue, run on a thread with a window's
+        /// synchronization context, asks the simulator for its version (no answer here) and goes on.
+        /// </summary>
+        [Fact]
+        public void ContinueOnAWindowsThreadAsksForTheVersionAndGoesOn()
+        {
+            var connect = new ConnectSimulatorViewModel(new Simulator { Name = "127.0.0.1", IP = "127.0.0.1", IsLocalSimEngine = true, IsVirtual = true, CanConnect = true }, false, service);
+            connect.Start(CancellationToken.None);
+            Assert.True(connect.Connected, connect.WizardMessage?.Details + connect.WizardMessage?.Message + connect.Details);
+            var manikinType = SessionManager.get().ManikinType;
+            SessionManager.get().ManikinType = ManikinNameEnum.Sim3G;
+            try
+            {
+                var window = new Thread(() =>
+                {
+                    SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+                    connect.ContinueCommand.Execute(null);
+                }) { IsBackground = true };
+                Assert.True(GoesOn(connect, () => { window.Start(); Assert.True(window.Join(TimeSpan.FromSeconds(20))); }));
+            }
+            finally
+            {
+                SessionManager.get().ManikinType = manikinType;
+            }
+        }
+
         [Fact]
         public void DebriefingCanBeLeftOutOrChosenAndAChosenOneMustAnswer()
         {

@@ -606,7 +606,7 @@ namespace Zalrevel.Startup
             if (string.IsNullOrEmpty(applicationVersion))
             {
                 string serverHostName = global::NetClientLib.NetClientManager.sGet().getServerHostName(); //the rest detection only returns IP so use the method to fetch name
-                applicationVersion = GetRiAppVersionAsync(serverHostName, simulator.IP).Result;
+                applicationVersion = Task.Run(() => GetRiAppVersionAsync(serverHostName, simulator.IP)).Result;
             }
 
             if (string.IsNullOrEmpty(applicationVersion))
