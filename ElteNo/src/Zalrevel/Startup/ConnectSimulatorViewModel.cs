@@ -414,8 +414,9 @@ namespace Zalrevel.Startup
             {
                 this.IsSimulatorReadyTimedout = DateTime.Now > this.simulatorReadyWaitEnd;
                 StartupLib.ProcessBufferedData(this);
-                if (ObsaVex.SessionManager.@get().IsLinkboxReady)
+                if (ObsaVex.SessionManager.@get().IsLinkboxReady && Interlocked.Exchange(ref this.simulatorReadyTimer, null) is Timer timer)
                 {
+                    timer.Dispose();
                     try
                     {
                         Log.Info("Simulator is now ready, continue automatically");
@@ -563,10 +564,7 @@ namespace Zalrevel.Startup
 
         public override void Stop(StopMethod method)
         {
-            if (this.simulatorReadyTimer != null)
-            {
-                this.simulatorReadyTimer.Dispose();
-            }
+            this.simulatorReadyTimer?.Dispose();
 
             base.Stop(method);
 
