@@ -87,24 +87,19 @@ namespace LordaLor
             String current = "";
             foreach (string candidate in candidatesWithEscapedSemicolons)
             {
+                if (current != "")
+                {
+                    // This puts back the semicolon removed by Split between the joined pieces.
+                    current += ";";
+                }
                 // A piece that ends with a backslash had an escaped semicolon after it, so it is
                 // joined to the next piece.
                 if (candidate.EndsWith(@"\"))
                 {
-                    if (current != "")
-                    {
-                        // The escaped semicolon between two joined pieces is put back too.
-                        current += ";";
-                    }
                     current += candidate;
                 }
                 else
                 {
-                    if (current != "")
-                    {
-                        // This puts back the semicolon removed by Split between the joined pieces.
-                        current += ";";
-                    }
                     current += candidate;
                     semiColonSplits.Add(current.Replace("\\;", ";"));
                     current = "";
