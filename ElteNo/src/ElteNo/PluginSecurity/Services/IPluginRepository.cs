@@ -15,7 +15,7 @@ namespace ElteNo.PluginSecurity.Services
 		List<PluginDetailedInfo> GetPluginsInfoWithSelectedActions(params PluginActionTypeEnum[] actions);
 		bool IsAnyPluginsWithSelectedActions(params PluginActionTypeEnum[] actions);
 		/// <summary>
-		/// Each tuple pairs a plugin name with its new action. Name is the key for the update.
+		/// Each tuple pairs a plugin id with its new action. Id is the key for the update.
 		/// </summary>
 		void UpdatePluginsAction(List<(string PluginId, PluginActionTypeEnum PluginAction)> updatedPluginsAction);
 		void WritePluginsInfo(List<PluginDetailedInfo> plugins);
