@@ -45,11 +45,7 @@ namespace ElteNo
                 lock (this)
                 {
                     if (t != null)
-                    {
-                        t.Stop();
-                        t.Dispose();
-                        t = null;
-                    }
+                        stop();
                     if (g != null)
                     {
                         g.Dispose();
